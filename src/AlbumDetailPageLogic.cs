@@ -1,0 +1,17 @@
+using UnityEngine;
+
+/// <summary>
+/// Page model with no components to set up or release.
+/// </summary>
+public class AlbumDetailPageLogic : ModelBase
+{
+    protected override void InitComponents()
+    {
+
+    }
+
+    protected override void ReleaseComponents()
+    {
+
+    }
+}

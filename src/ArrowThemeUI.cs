@@ -1,0 +1,243 @@
+using DG.Tweening;
+using UnityEngine;
+using UnityEngine.UI;
+
+public class ArrowThemeModule : UIControllerBase
+{
+    private ArrowThemeView _ui;
+
+    /// <summary>
+    /// Only one theme popup exists at a time; the first open request made while it is showing is
+    /// held and replayed after it closes.
+    /// </summary>
+    public override void OpenUI(object args = null)
+    {
+        if (_ui == null)
+        {
+            _ui = new ArrowThemeView(this);
+            _ui.Open(args);
+        }
+        else if (pendingArgs == null)
+        {
+            pendingArgs = args;
+        }
+    }
+
+    public override void CloseUI(object args = null)
+    {
+        if (_ui != null && !_ui.isClose)
+        {
+            _ui.Close();
+        }
+        _ui = null;
+
+        if (pendingArgs != null)
+        {
+            // The held request reopens the popup 0.2 seconds after this close.
+            DOVirtual.DelayedCall(0.2f, ReopenPending);
+        }
+    }
+
+    public override uint GetOpenUIMsg(string uiName)
+    {
+        return this.open_UI_msg;
+    }
+
+    public override uint GetCloseUIMsg(string uiName)
+    {
+        return close_UI_msg;
+    }
+
+    private object pendingArgs = null;
+
+    private uint open_UI_msg = UiMessageIds.ArrowThemeUI_Open;
+    private uint close_UI_msg = UiMessageIds.ArrowThemeUI_Close;
+
+    protected override void OnAwake()
+    {
+    }
+
+    protected override void OnDestroy()
+    {
+    }
+
+    protected override void RegisterMessage()
+    {
+        MessageCenter.AddListener(open_UI_msg, OpenUI);
+        MessageCenter.AddListener(close_UI_msg, CloseUI);
+    }
+
+    protected override void RemoveMessage()
+    {
+        MessageCenter.RemoveListener(open_UI_msg, OpenUI);
+        MessageCenter.RemoveListener(close_UI_msg, CloseUI);
+    }
+
+    protected override void OnInit()
+    {
+    }
+
+    protected override void OnRelease()
+    {
+    }
+
+    private void ReopenPending()
+    {
+        // pendingArgs is cleared only after OpenUI, which keeps the reopen from being queued a
+        // second time.
+        OpenUI(pendingArgs);
+        pendingArgs = null;
+    }
+}
+
+public class ArrowThemeView : UIBase
+{
+    private ArrowThemeModule ctrl;
+    private ThemePanel ui;
+    
+
+    public ArrowThemeView(ArrowThemeModule _ui) : base(_ui)
+    {
+        uiName = "ArrowThemeUI";
+        ctrl = _ui;
+    }
+
+    protected override void ConfigureUI(UIConfig layout)
+    {
+        layout.packageName = "Arrow_Theme";
+        layout.assetName = "com_theme";
+        layout.layerType = UILayer.Popup;
+        layout.isNeedOpenAnim = true;
+        layout.isNeedCloseAnim = true;
+        layout.isNeedUIMask = true;
+    }
+
+    protected override void OnHide()
+    {
+        EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.StopArrowTouch, true);
+    }
+    private void UpdataUI()
+    {
+        // Theme 0 is dark, 1 is worm and 2 is colours; the active theme's button is disabled and
+        // shown in state 0, while the others stay clickable in state 1. Any other value leaves the
+        // buttons untouched.
+        switch (GameData.ArrowTheme.Value)
+        {
+            case 0:
+                ui.btn_dark.is_enabled = false;
+                ui.btn_worm.is_enabled = true;
+                ui.btn_colours.is_enabled = true;
+
+                ui.btn_dark.state.current_state = 0;
+                ui.btn_worm.state.current_state = 1;
+                ui.btn_colours.state.current_state = 1;
+                break;
+            case 1:
+                ui.btn_dark.is_enabled = true;
+                ui.btn_worm.is_enabled = false;
+                ui.btn_colours.is_enabled = true;
+
+                ui.btn_dark.state.current_state = 1;
+                ui.btn_worm.state.current_state = 0;
+                ui.btn_colours.state.current_state = 1;
+                break;
+            case 2:
+                ui.btn_dark.is_enabled = true;
+                ui.btn_worm.is_enabled = true;
+                ui.btn_colours.is_enabled = false;
+
+                ui.btn_dark.state.current_state = 1;
+                ui.btn_worm.state.current_state = 1;
+                ui.btn_colours.state.current_state = 0;
+                break;
+            default:
+                break;
+        }
+    }
+
+    protected override void OnOpened(object parameter)
+    {
+        // Arrow input is paused while the theme popup is open and resumed in OnHide.
+        EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.StopArrowTouch, false);
+        var theme_state = GameData.ArrowDarkTheme.Value;
+        ui.btn_switch.state.current_state = theme_state;
+        UpdataUI();
+        ButtonUtil.SetClick(ui.btn_dark, OnClickDark, false, true);
+        ButtonUtil.SetClick(ui.btn_colours, OnClickColour, false, true);
+        ButtonUtil.SetClick(ui.btn_switch, OnClickSwitch, false, true);
+        ButtonUtil.SetClick(ui.btn_close, OnClickClose, false, true);
+    }
+
+    private void OnClickClose()
+    {
+        CtrlCloseUI();
+    }
+
+    private void OnClickColour()
+    {
+        ChangeTheme(2);
+    }
+
+    private void OnClickDark()
+    {
+        ChangeTheme(0);
+    }
+
+    protected override void BindPanel()
+    {
+        ui = baseUI as ThemePanel;
+    }
+
+    private void OnClickSwitch()
+    {
+        // The dark flag toggles between 0 and 1; any value other than 0 becomes 0.
+        if (GameData.ArrowDarkTheme.Value == 0)
+        {
+            GameData.ArrowDarkTheme.Value = 1;
+        }
+        else
+        {
+            GameData.ArrowDarkTheme.Value = 0;
+        }
+
+        var theme_state = GameData.ArrowDarkTheme.Value;
+        ui.btn_switch.state.current_state = theme_state;
+
+        // Listeners are told about the theme change after the stored value and the button state
+        // have been updated.
+        EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.ThemeChange, null);
+    }
+
+    protected override void RegisterEvents()
+    {
+    }
+
+    private void ChangeTheme(int theme)
+    {
+        // The stored theme is updated before the buttons are redrawn and before listeners are
+        // notified.
+        GameData.ArrowTheme.Value = theme;
+        UpdataUI();
+        EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.ThemeChange, null);
+    }
+
+    protected override void UnregisterEvents()
+    {
+    }
+
+    protected override void OnShowStart(object parameter)
+    {
+    }
+
+    protected override void OnLateUpdate()
+    {
+    }
+
+    protected override void ResolveModel()
+    {
+    }
+
+    protected override void OnCloseStart(object parameter)
+    {
+    }
+}

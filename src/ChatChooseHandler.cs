@@ -1,0 +1,13 @@
+/// <summary>
+/// Model with no state or lifecycle work.
+/// </summary>
+public class ChatChooseHandler : ModelBase
+{
+    protected override void OnCreate()
+    {
+    }
+
+    protected override void OnDestroy()
+    {
+    }
+}

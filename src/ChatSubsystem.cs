@@ -1,0 +1,9 @@
+public class ChatSubsystem : ModelBase
+{
+    protected override void OnSubInit()
+    {
+    }
+    protected override void OnSubRelease()
+    {
+    }
+}

@@ -1,0 +1,4 @@
+namespace GartaZa
+{
+    public class LoveLegendCore : SingletonUnity<LoveLegendCore> { }
+}

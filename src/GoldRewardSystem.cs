@@ -1,0 +1,25 @@
+/// <summary>
+/// 通用 金币奖励 模块
+/// </summary>
+public class GoldRewardSystem : ModuleBase
+{
+    private LiveUnlockModel model;
+
+    /// <summary>
+    /// 利用这个静态属性 得到自己的实例
+    /// </summary>
+    public static GoldRewardSystem Instance { private set; get; }
+
+    /// <summary>
+    /// Instance is set only while the module is alive and is null after OnPreDestroy.
+    /// </summary>
+    protected override void OnPreInit()
+    {
+        Instance = this;
+    }
+
+    protected override void OnPreDestroy()
+    {
+        Instance = null;
+    }
+}

@@ -1,0 +1,11 @@
+/// <summary>
+/// 游戏中H5 UI 的数据模型
+/// </summary>
+public class H5ViewModel : ModelBase
+{
+    protected override void OnEnable()
+    { }
+
+    protected override void OnDisable()
+    { }
+}

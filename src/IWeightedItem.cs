@@ -1,0 +1,7 @@
+/// <summary>
+/// Implementers expose SerialNumber as read-only.
+/// </summary>
+public interface IWeightedItem
+{
+    int SerialNumber { get; }
+}

@@ -1,0 +1,10 @@
+public class LanguageModel : ModelBase
+{
+    protected override void OnClearData()
+    {
+    }
+
+    protected override void OnLoadData()
+    {
+    }
+}

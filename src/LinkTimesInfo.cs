@@ -1,0 +1,11 @@
+using System;
+
+
+
+/// <summary>
+/// A link with a count of times.
+/// </summary>
+public class LinkTimesInfo{
+		public System.String link;
+		public int times;
+}

@@ -1,0 +1,83 @@
+using System;
+using GartaZa;
+using UnityEngine.UI;
+
+#pragma warning disable
+
+#region 模板代码，不允许修改
+
+/// <summary>
+/// Controller for the unlock popup; same single-instance open and guarded close as the live detail
+/// controller.
+/// </summary>
+public class LiveUnlockController : UIControllerBase
+{
+    LiveUnlockView2 uiModel;
+    LiveDetailModel model;
+    protected override void OnAwake()
+    {
+    }
+
+    protected override void OnDestroy()
+    {
+    }
+
+    public override void OpenUI(System.Object args = null)
+    {
+        // Repeated open messages are ignored while a view exists.
+        if(uiModel == null)
+        {
+            uiModel = new LiveUnlockView2(this);
+            uiModel.Open(args);
+        }
+    }
+
+    public override void CloseUI(System.Object args = null)
+    {
+        // Close only a view that has not already closed; the reference is cleared regardless so a
+        // later open recreates it.
+        if(uiModel != null && uiModel.isClose == false)
+        {
+            uiModel.Close();
+        }
+        uiModel = null;
+    }
+
+    public override uint GetOpenUIMsg(string uiName)
+    {
+        return LiveUnlockUI_Open;
+    }
+
+    public override uint GetCloseUIMsg(string uiName)
+    {
+        return LiveUnlockUI_Close;
+    }
+
+    protected override void OnAddListener()
+    {
+        // These registrations are undone in OnRemoveListener with the same ids.
+        MessageCenter.AddListener(LiveUnlockUI_Open, OpenUI);
+        MessageCenter.AddListener(LiveUnlockUI_Close, CloseUI);
+    }
+
+    protected override void OnRemoveListener()
+    {
+        MessageCenter.RemoveListener(LiveUnlockUI_Open, OpenUI);
+        MessageCenter.RemoveListener(LiveUnlockUI_Close, CloseUI);
+    }
+    
+    protected override void OnUILoadStart()
+    {
+        
+    }
+
+    protected override void OnLoadUIComplete()
+    {
+        
+    }
+
+    private uint LiveUnlockUI_Open = UiMessageIds.LiveUnlockUI_Open;
+    private uint LiveUnlockUI_Close = UiMessageIds.LiveUnlockUI_Close;
+}
+
+#endregion

@@ -1,0 +1,22 @@
+using GartaZa;
+using UnityEngine.UI;
+
+#pragma warning disable
+
+#region 模板代码，不允许修改
+
+/// <summary>
+/// Model with no state; both lifecycle hooks are empty.
+/// </summary>
+public class LiveUnlockModel : ModelBase
+{
+    protected override void OnSubInit()
+    {
+    }
+
+    protected override void OnSubRelease()
+    {
+    }
+}
+
+#endregion

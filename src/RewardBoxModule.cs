@@ -1,0 +1,23 @@
+/// <summary>
+/// Exposes the active module through CurrentModule while it is entered; null after exit.
+/// </summary>
+public class RewardBoxModule:ModuleBase
+{
+    private RewardBoxSubModule subModule;
+    public static RewardBoxModule CurrentModule { get; private set; }
+
+    protected override void OnEnterModule()
+    {        
+        CurrentModule = this;
+    }
+
+    protected override void OnExitModule()
+    {
+        CurrentModule = null;
+    }
+
+    public RewardBoxModule()
+    {
+   
+    }
+}

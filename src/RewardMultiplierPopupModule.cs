@@ -1,0 +1,24 @@
+/// <summary>
+/// Exposes the live instance statically between init and dispose.
+/// </summary>
+public class RewardMultiplierPopupModule : ModuleBase
+{
+    private RewardMultiplierPopupView _view;
+
+    public static RewardMultiplierPopupModule Instance { get; private set; }
+
+    public RewardMultiplierPopupModule()
+    {
+    }
+
+    protected override void OnInit()
+    {
+        Instance = this;
+    }
+
+    protected override void OnDispose()
+    {
+        // Instance is null after dispose; callers must check for it.
+        Instance = null;
+    }
+}

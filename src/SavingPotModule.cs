@@ -1,0 +1,20 @@
+/// <summary>
+/// 存钱罐 Module
+/// </summary>
+public class SavingPotModule : ModuleBase
+{
+    private SavingPotState state;
+
+    public static SavingPotModule Instance { get; private set; }
+
+    protected override void OnInit()
+    {
+        // Set on init and cleared on dispose, so it is null outside the module's lifetime.
+        Instance = this;
+    }
+
+    protected override void OnDispose()
+    {
+        Instance = null;
+    }
+}

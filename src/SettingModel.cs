@@ -1,0 +1,10 @@
+public class SettingModel : ModelBase
+{
+    protected override void OnClearData()
+    {
+    }
+
+    protected override void OnLoadData()
+    {
+    }
+}

@@ -1,0 +1,14 @@
+/// <summary>
+/// Model shell with no state of its own.
+/// </summary>
+public class SubPanelView : ModelBase
+{
+
+    protected override void OnEnterState()
+    {
+    }
+
+    protected override void OnExitState()
+    {
+    }
+}

@@ -1,0 +1,10 @@
+public class UnlockTipsView : ModelBase
+    {
+        protected override void OnBindUI()
+        {
+        }
+
+        protected override void OnUnbindUI()
+        {
+        }
+    }
