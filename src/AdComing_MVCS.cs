@@ -14,44 +14,44 @@ public class AdcomingModule : ModuleBase
         private set;
     }
 
-    protected override void OnEnter()
+    protected override void OnBindUI()
     {
         Instance = this;
     }
-    protected override void OnExit()
+    protected override void OnUnbindUI()
     {
         Instance = null;
     }
-    protected override void OnRegister()
+    protected override void RegisterEvents()
     {
 
     }
-    protected override void OnUnregister()
+    protected override void UnregisterEvents()
     {
 
     }
-    protected override void OnStart()
+    protected override void OnRefreshViewData()
     {
     }
-    protected override void OnStop()
+    protected override void OnReleaseViewData()
     {
     }
 }
 
 public class AdcomingView : ModelBase
 {
-    protected override void OnShow()
+    protected override void OnLoadModel()
     {
 
     }
-    protected override void OnHide()
+    protected override void OnUnloadModel()
     {
 
     }
-    protected override void OnBind()
+    protected override void OnInitModel()
     {
     }
-    protected override void OnUnbind()
+    protected override void OnDisposeModel()
     {
     }
 }
@@ -72,10 +72,10 @@ public class AdcomingPanel : UIBase
         uiName = "AdcomingUI";
         this.controller = controller;
     }
-    protected override void OnStart()
+    protected override void OnInitialize()
     {
     }
-    protected override void OnRegister()
+    protected override void RegisterListeners()
     {
         EventDispatcher<GameEventGroup, uint, object>.Instance.AddListener(GameMessageIds.pack_close, HandlePackCloseEvent);
     }
@@ -88,7 +88,7 @@ public class AdcomingPanel : UIBase
         GameHelper.ShowInterstitial("interstitial_gameend");
     }
 
-    protected override void OnConfigure(UIConfig config)
+    protected override void ConfigureUI(UIConfig config)
     {
         config.packageName = "ZM_Pack_16";
         config.assetName = "com_adcoming";
@@ -106,19 +106,16 @@ public class AdcomingPanel : UIBase
         countdownTween.Pause();
     }
 
-    protected override void OnOpen(object args)
+    protected override void OnShow(object args)
     {
         HandleOnOpened();
     }
 
-    protected override void OnShow(object args)
-    {
-    }
-    protected override void OnUnregister()
+    protected override void UnregisterListeners()
     {
         EventDispatcher<GameEventGroup, uint, object>.Instance.RemoveListener(GameMessageIds.pack_close, HandlePackCloseEvent);
     }
-    protected override void OnHide(object args)
+    protected override void OnHide()
     {
     }
     protected override void BindView()
@@ -138,10 +135,6 @@ public class AdcomingPanel : UIBase
         // 5, while line 140 sets the starting 5 before the first update.
         adView.time_text.text = ((int)value).ToString();
     }
-    protected override void OnStop()
-    {
-    }
-
 
     private void HandleOnOpened()
     {
@@ -152,9 +145,6 @@ public class AdcomingPanel : UIBase
         countdownTween.onComplete += HandleCountdownComplete;
         ButtonUtil.SetClick(adView.btn_removead, HandleRemoveAdClick, false, true);
     }
-    protected override void OnClose()
-    {
-    }
 }
 
 public class AdcomingController : UIControllerBase
@@ -164,10 +154,10 @@ public class AdcomingController : UIControllerBase
     }
     private AdcomingPanel panel;
     private AdcomingView view;
-    protected override void OnEnter()
+    protected override void OnBindUI()
     {
     }
-    protected override void OnExit()
+    protected override void OnUnbindUI()
     {
     }
     /// <summary>
@@ -203,23 +193,23 @@ public class AdcomingController : UIControllerBase
 
     private uint UiOpen = UiMessageIds.AdcomingUI_Open;
     private uint UiClose = UiMessageIds.AdcomingUI_Close;
-    protected override void OnRegister()
+    protected override void RegisterEvents()
     {
         MessageCenter.AddListener(UiOpen, OpenUI);
         MessageCenter.AddListener(UiClose, CloseUI);
     }
 
-    protected override void OnUnregister()
+    protected override void UnregisterEvents()
     {
         MessageCenter.RemoveListener(UiOpen, OpenUI);
         MessageCenter.RemoveListener(UiClose, CloseUI);
     }
 
-    protected override void OnStart()
+    protected override void OnRefreshViewData()
     {
     }
 
-    protected override void OnStop()
+    protected override void OnReleaseViewData()
     {
     }
 }

@@ -200,22 +200,22 @@ public class AdRewardManager
             //已经领取过
             if (isPackLimit || isRemoveAds)
             {
-                key.Value.interactable = false;
+                key.Value.touchable = false;
             }
             //在冷却时间内
             else if (GameHelper.GetNowTime(false) < ctime && !Satisfied(key.Key))
             {
-                key.Value.interactable = false;
-                key.Value.can_buy.uiState = 1;
+                key.Value.touchable = false;
+                key.Value.can_buy.selectedIndex = 1;
                 // The countdown is the remaining whole seconds. For example, with ctime 1000 and
                 // now 940 it formats 60 seconds.
-                key.Value.btn_text.trdsStrValue = GameUtils.TimeFormat(ctime - Convert.ToInt32(GameHelper.GetNowTime(false)), TimeUnit.Hour, "");
+                key.Value.btn_text.text = GameUtils.TimeFormat(ctime - Convert.ToInt32(GameHelper.GetNowTime(false)), TimeUnit.Hour, "");
             }
             else
             {
-                key.Value.interactable = true;
+                key.Value.touchable = true;
 
-                key.Value.can_buy.uiState = 0;
+                key.Value.can_buy.selectedIndex = 0;
                 BtnClick(key.Value, key.Key);
             }
         }
@@ -229,25 +229,25 @@ public class AdRewardManager
 
         if (Satisfied(keyName))
         {
-            button.buy_state.uiState = 1;
+            button.buy_state.selectedIndex = 1;
             ButtonUtil.SetClick(button, () =>
             {
                 // The button is disabled before Exchange runs. If Exchange rejects the click for
                 // rate or count, the button stays disabled until the next tick re-enables it.
-                button.interactable = false;
+                button.touchable = false;
                 AdStatsInfo exData = new AdStatsInfo() { type = keyName, ad_count = GetCeilingNeedAds(keyName) };
                 Exchange(exData);
             }, false, true);
         }
         else
         {
-            button.buy_state.uiState = 0;
+            button.buy_state.selectedIndex = 0;
             //已经领取过
             bool isPackLimit = keyName == IAPPayManager.PRODUCT_FIRST_GIFT && SaveManager.GetSaveObject().is_get_packreward;
             bool isRemoveAds = keyName == IAPPayManager.PRODUCT_REMOVE_ADS && SaveManager.GetSaveObject().is_get_removead;
             if (isPackLimit || isRemoveAds)
             {
-                button.interactable = false;
+                button.touchable = false;
                 ButtonUtil.SetClick(button, () => { }, false, true);
             }
             else
@@ -260,10 +260,10 @@ public class AdRewardManager
                         // Every registered action runs after any successful video, not just the
                         // action for this key.
                         ClearAllInvoke();
-                        button.interactable = false;
+                        button.touchable = false;
                         // The cooldown is set and the ticker restarted one tenth of a second
                         // later, outside the ad callback.
-                        TimerHub.Instance.AddTimer(0.1f, () =>
+                        TimerHub.SimpleTimer.AddTimer(0.1f, () =>
                         {
                             int nowTime = Convert.ToInt32(GameHelper.GetNowTime(false));
                             // The cooldown end is stored as an absolute time, so it carries over

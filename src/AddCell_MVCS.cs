@@ -17,44 +17,44 @@ public class AddViewModule : ModuleBase
         private set;
     }
 
-    protected override void OnEnter()
+    protected override void OnBindUI()
     {
         Instance = this;
     }
-    protected override void OnExit()
+    protected override void OnUnbindUI()
     {
         Instance = null;
     }
-    protected override void OnRegister()
+    protected override void RegisterEvents()
     {
 
     }
-    protected override void OnUnregister()
+    protected override void UnregisterEvents()
     {
 
     }
-    protected override void OnStart()
+    protected override void OnRefreshViewData()
     {
     }
-    protected override void OnStop()
+    protected override void OnReleaseViewData()
     {
     }
 }
 
 public class AddViewView : ModelBase
 {
-    protected override void OnShow()
+    protected override void OnLoadModel()
     {
 
     }
-    protected override void OnHide()
+    protected override void OnUnloadModel()
     {
 
     }
-    protected override void OnBind()
+    protected override void OnInitModel()
     {
     }
-    protected override void OnUnbind()
+    protected override void OnDisposeModel()
     {
     }
 }
@@ -76,20 +76,13 @@ public class AddViewPanel : UIBase
         uiName = "AddViewUI";
         this.controller = controller;
     }
-    protected override void OnShow(object args)
-    {
-    }
-
-    protected override void OnHide(object args)
-    {
-    }
     public int ad_cool_down = 120;
     protected override void BindView()
     {
         dialog = baseUI as PayAdDialog;
     }
 
-    protected override void OnUnregister()
+    protected override void UnregisterListeners()
     {
         EventDispatcher<GameEventGroup, uint, object>.Instance.RemoveListener(GameMessageIds.IAP_PAY_SUCCESS, HandleIAP_PAY_SUCCESS);
     }
@@ -102,7 +95,7 @@ public class AddViewPanel : UIBase
         dialog.tips.SetVar("E+4c32L46bR5KAeQcLyinkUqe8/PQG6gy7XJ+kGF3hc=", num.ToString()).FlushVars();
         dialog.tips.SetVar("BpjB5VTVL/tQqclzT6CntkH8gl/KrkXSgHsTrS7vcvQ=", myAds.ToString()).FlushVars();
     }
-    protected override void OnRegister()
+    protected override void RegisterListeners()
     {
         EventDispatcher<GameEventGroup, uint, object>.Instance.AddListener(GameMessageIds.IAP_PAY_SUCCESS, HandleIAP_PAY_SUCCESS);
     }
@@ -116,7 +109,7 @@ public class AddViewPanel : UIBase
             CtrlCloseUI();
         }
     }
-    protected override void OnStart()
+    protected override void OnInitialize()
     {
     }
 
@@ -129,7 +122,7 @@ public class AddViewPanel : UIBase
         ButtonUtil.SetClick(dialog.btn_close, HandleCloseClick, false, true);
     }
 
-    protected override void OnConfigure(UIConfig config)
+    protected override void ConfigureUI(UIConfig config)
     {
         config.packageName = "ZM_AddCell_12";
         config.assetName = "com_addView";
@@ -149,10 +142,7 @@ public class AddViewPanel : UIBase
         dialog.tips.SetVar("needAds", num.ToString()).FlushVars();
         dialog.tips.SetVar("myAds", myAds.ToString()).FlushVars();
     }
-    protected override void OnStop()
-    {
-    }
-    protected override void OnClose()
+    protected override void OnHide()
     {
         // Closing always restores the game UI, whichever way the popup was dismissed.
         GameHelper.showGameUI = true;
@@ -167,7 +157,7 @@ public class AddViewPanel : UIBase
     }
 
 
-    protected override void OnOpen(object args)
+    protected override void OnShow(object args)
     {
         TrackingService.SendEvent(GameHelper.GetEventName(), GameEvents2.ShopEvents.buy_one_show, 1);
         if (args != null)
@@ -183,7 +173,7 @@ public class AddViewPanel : UIBase
             // redrawn whenever the watch button reports progress.
             AdRewardManager.Instance.SetWatchAd(GartaZa.IAPPayManager.PRODUCT_SPACE_BONUS, dialog.btn_watch as WatchAdBuyButton, SetTextString);
             dialog.pay_type.selectedIndex = 0;
-            // The reward manager is started here and destroyed in OnClose under the same ad-mode
+            // The reward manager is started here and destroyed in OnHide under the same ad-mode
             // check, so each open and close pair matches.
             AdRewardManager.Instance.Start();
             SetTextString();
@@ -219,10 +209,10 @@ public class BuySlotController : UIControllerBase
     }
     private AddViewPanel panel;
     private AddViewView view;
-    protected override void OnEnter()
+    protected override void OnBindUI()
     {
     }
-    protected override void OnExit()
+    protected override void OnUnbindUI()
     {
     }
     /// <summary>
@@ -256,23 +246,23 @@ public class BuySlotController : UIControllerBase
 
     private uint AddcellUIOpen = UiMessageIds.BuyslotUI_Open;
     private uint AddcellUIClose = UiMessageIds.BuyslotUI_Close;
-    protected override void OnRegister()
+    protected override void RegisterEvents()
     {
         MessageCenter.AddListener(AddcellUIOpen, OpenUI);
         MessageCenter.AddListener(AddcellUIClose, CloseUI);
     }
 
-    protected override void OnUnregister()
+    protected override void UnregisterEvents()
     {
         MessageCenter.RemoveListener(AddcellUIOpen, OpenUI);
         MessageCenter.RemoveListener(AddcellUIClose, CloseUI);
     }
 
-    protected override void OnStart()
+    protected override void OnRefreshViewData()
     {
     }
 
-    protected override void OnStop()
+    protected override void OnReleaseViewData()
     {
     }
 }
@@ -287,11 +277,11 @@ public class BuySlotModule : ModuleBase
         private set;
     }
 
-    protected override void OnEnter()
+    protected override void OnBindUI()
     {
         Instance = this;
     }
-    protected override void OnExit()
+    protected override void OnUnbindUI()
     {
         Instance = null;
     }
@@ -299,10 +289,10 @@ public class BuySlotModule : ModuleBase
 
 public class BuySlotView : ModelBase
 {
-    protected override void OnShow()
+    protected override void OnLoadModel()
     {
     }
-    protected override void OnHide()
+    protected override void OnUnloadModel()
     {
     }
 }

@@ -11,11 +11,11 @@ public class AlbumController : UIControllerBase
         private uint m_ClosePageMsg = UiMessageIds.AlubumUI_Close;
 
 
-    protected override void OnEnable()
+    protected override void OnBindUI()
     {
     }
 
-    protected override void OnDisable()
+    protected override void OnUnbindUI()
     {
     }
 
@@ -57,25 +57,25 @@ public class AlbumController : UIControllerBase
         return m_ClosePageMsg;
     }
 
-    protected override void AddListeners()
+    protected override void RegisterEvents()
     {
-        // The same handler pair must be removed in RemoveListeners, or the controller keeps
+        // The same handler pair must be removed in UnregisterEvents, or the controller keeps
         // receiving messages.
         MessageCenter.AddListener(m_OpenPageMsg,OpenUI);
         MessageCenter.AddListener(m_ClosePageMsg,CloseUI);
     }
 
-    protected override void RemoveListeners()
+    protected override void UnregisterEvents()
     {
         MessageCenter.RemoveListener(m_OpenPageMsg,OpenUI);
         MessageCenter.RemoveListener(m_ClosePageMsg,CloseUI);
     }
 
-    protected override void OnShow()
+    protected override void OnRefreshViewData()
     {
     }
 
-    protected override void OnHide()
+    protected override void OnReleaseViewData()
     {
     }
 }

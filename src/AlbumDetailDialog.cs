@@ -20,15 +20,9 @@ public class AlbumDetailDialog : UIBase
         m_ctrl = ctrl;
     }
 
-    protected override void OnPageInit()
+    protected override void BindView()
     {
         m_view_component = baseUI as AlbumDetailPanel;
-    }
-    protected override void OnPageShown()
-    {
-    }
-    protected override void OnPageHidden()
-    {
     }
     protected override void RegisterListeners()
     {
@@ -60,7 +54,7 @@ public class AlbumDetailDialog : UIBase
         CtrlCloseUI();
     }
 
-    protected override void OnPageOpened(object userData)
+    protected override void OnShow(object userData)
     {
         // userData must be a boxed int holding the album index; any other type makes the cast
         // throw.
@@ -71,18 +65,10 @@ public class AlbumDetailDialog : UIBase
         SetupView();
     }
 
-    protected override void OnPageUpdate(object userData)
-    {
-    }
-
-    protected override void OnPageRefresh(object userData)
-    {
-    }
-
     void SetupView()
     {
         AlbumDetailItem item = m_view_component.com_item;
-        // Keeps the loader in a field so OnPageClosed can dispose its texture; each call to
+        // Keeps the loader in a field so OnHide can dispose its texture; each call to
         // SetupView replaces the reference.
         mLoader = item.com_loader.GetChild("loader") as ImageLoader;
         var downloadCoinNum = ConfigManager.GetCommonConf().CoinsDownload;
@@ -90,16 +76,16 @@ public class AlbumDetailDialog : UIBase
         coinButton.downloadCoinNum = ConvertExtensions.As<string>(downloadCoinNum, null, null, null);
         // Controller state 0 is the free VIP look and 1 shows the coin price; it uses the same
         // privilege check as the branch below.
-        coinButton.down_load.value = GameHelper.GetVipPrivilege(ConvertExtensions.As<int>(ConfigKeys.FreeDownImage, 0, null, null)) ? 0 : 1;
+        coinButton.down_load.selectedIndex = GameHelper.GetVipPrivilege(ConvertExtensions.As<int>(ConfigKeys.FreeDownImage, 0, null, null)) ? 0 : 1;
 
         if (GameHelper.GetVipPrivilege(ConvertExtensions.As<int>(ConfigKeys.FreeDownImage, 0, null, null)))
         {
-            (item.btn_download as ClaimButton).have_vip.value = 1;
-            item.is_vip.value = 1;
+            (item.btn_download as ClaimButton).have_vip.selectedIndex = 1;
+            item.is_vip.selectedIndex = 1;
         }
         else
         {
-            item.is_vip.value = 0;
+            item.is_vip.selectedIndex = 0;
         }
 
         // Indices below MultiModal - 1 always take the picture straight from the level unlock
@@ -142,7 +128,7 @@ public class AlbumDetailDialog : UIBase
                 else
                 {
                     GameHelper.ShowTips("no_enough_gold", true);
-                    npl.Dispatch(UiMessageIds.BuygoldUI_Open, null);
+                    UIDispatcher.Dispatch(UiMessageIds.BuygoldUI_Open, null);
                 }
             }, false, true);
             return;
@@ -151,7 +137,7 @@ public class AlbumDetailDialog : UIBase
         // Levels are 1-based in the unlock records while mIndex is 0-based, so index 4 matches
         // level_ 5. When no record matches, the code falls through to the mSources path at the end
         // of this method.
-        LevelInfo conf = GameData.LevelUnlockListNew.Items.FirstOrDefault(info => info.level_ == mIndex + 1);
+        LevelInfo conf = GameData.LevelUnlockListNew.Value.FirstOrDefault(info => info.level_ == mIndex + 1);
         // Stays empty if conf.type is not 0 to 3; the buttons are still wired and would save with
         // an empty name.
         var file_name = "";
@@ -222,7 +208,7 @@ public class AlbumDetailDialog : UIBase
                 else
                 {
                     GameHelper.ShowTips("no_enough_gold", true);
-                    npl.Dispatch(UiMessageIds.BuygoldUI_Open, null);
+                    UIDispatcher.Dispatch(UiMessageIds.BuygoldUI_Open, null);
                 }
             }, false, true);
             return;
@@ -255,12 +241,12 @@ public class AlbumDetailDialog : UIBase
             else
             {
                 GameHelper.ShowTips("no_enough_gold", true);
-                npl.Dispatch(UiMessageIds.BuygoldUI_Open, null);
+                UIDispatcher.Dispatch(UiMessageIds.BuygoldUI_Open, null);
             }
         }, false, true);
     }
 
-    protected override void OnPageClosed()
+    protected override void OnHide()
     {
         // Releases the texture by hand when the popup closes, and only when the loader is still
         // alive and holds one, so closing twice or closing a never-loaded popup does nothing.
@@ -279,7 +265,7 @@ public class AlbumDetailDialog : UIBase
         }
     }
 
-    protected override void ConfigureWindow(UIConfig bounds)
+    protected override void ConfigureUI(UIConfig bounds)
     {
         bounds.packageName = "LG_albums";
         bounds.assetName = "com_albumsDetail";

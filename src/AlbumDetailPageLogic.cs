@@ -5,12 +5,12 @@ using UnityEngine;
 /// </summary>
 public class AlbumDetailPageLogic : ModelBase
 {
-    protected override void InitComponents()
+    protected override void OnLoadModel()
     {
 
     }
 
-    protected override void ReleaseComponents()
+    protected override void OnUnloadModel()
     {
 
     }

@@ -9,11 +9,11 @@ public class AlbumDetailUI : UIControllerBase
     private uint OpenMsgId = UiMessageIds.AlbumDetailUI_Open;
     private uint CloseMsgId = UiMessageIds.AlbumDetailUI_Close;
 
-    protected override void OnInit()
+    protected override void OnBindUI()
     {
     }
 
-    protected override void OnUninit()
+    protected override void OnUnbindUI()
     {
     }
 
@@ -55,7 +55,7 @@ public class AlbumDetailUI : UIControllerBase
         return CloseMsgId;
     }
 
-    protected override void RegisterListeners()
+    protected override void RegisterEvents()
     {
         // Listeners are registered against the same ids returned by GetOpenUIMsg and
         // GetCloseUIMsg.
@@ -63,17 +63,17 @@ public class AlbumDetailUI : UIControllerBase
         MessageCenter.AddListener(CloseMsgId, CloseUI);
     }
 
-    protected override void UnregisterListeners()
+    protected override void UnregisterEvents()
     {
         MessageCenter.RemoveListener(OpenMsgId, OpenUI);
         MessageCenter.RemoveListener(CloseMsgId, CloseUI);
     }
 
-    protected override void InitComponents()
+    protected override void OnRefreshViewData()
     {
 
     }
-    protected override void ReleaseComponents()
+    protected override void OnReleaseViewData()
     {
 
     }

@@ -3,11 +3,11 @@ public class AlbumLockController : UIControllerBase
     private AlbumLockPanel view;
     private SavingPotState state;
 
-    protected override void OnInit()
+    protected override void OnBindUI()
     {
     }
 
-    protected override void OnDispose()
+    protected override void OnUnbindUI()
     {
     }
 
@@ -50,23 +50,23 @@ public class AlbumLockController : UIControllerBase
     /// <summary>
     /// Listeners stay active between register and unregister; both must list the same handlers.
     /// </summary>
-    protected override void RegisterMessages()
+    protected override void RegisterEvents()
     {
         MessageCenter.AddListener(openMsg, OpenUI);
         MessageCenter.AddListener(closeMsg, CloseUI);
     }
 
-    protected override void UnregisterMessages()
+    protected override void UnregisterEvents()
     {
         MessageCenter.RemoveListener(openMsg, OpenUI);
         MessageCenter.RemoveListener(closeMsg, CloseUI);
     }
 
-    protected override void OnStart()
+    protected override void OnRefreshViewData()
     {
     }
 
-    protected override void OnStop()
+    protected override void OnReleaseViewData()
     {
     }
 }

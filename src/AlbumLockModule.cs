@@ -4,30 +4,30 @@ public class AlbumLockModule : ModuleBase
 
     public static AlbumLockModule Instance { get; private set; }
 
-    protected override void OnInit()
+    protected override void OnBindUI()
     {
         // Set on init and cleared on dispose, so callers must expect null outside that window.
         Instance = this;
     }
 
-    protected override void OnDispose()
+    protected override void OnUnbindUI()
     {
         Instance = null;
     }
 
-    protected override void RegisterMessages()
+    protected override void RegisterEvents()
     {
     }
 
-    protected override void UnregisterMessages()
+    protected override void UnregisterEvents()
     {
     }
 
-    protected override void OnStart()
+    protected override void OnRefreshViewData()
     {
     }
 
-    protected override void OnStop()
+    protected override void OnReleaseViewData()
     {
     }
 }

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using DG.Tweening;
-using TMPro;
 using Spine;
 using Spine.Unity;
 using GartaZa;
@@ -18,7 +17,7 @@ public class AlbumLockPanel : UIBase
         controller = uiController;
     }
 
-    protected override void ConfigureOptions(UIConfig info)
+    protected override void ConfigureUI(UIConfig info)
     {
         info.packageName = "LG_Unlock";
         info.assetName = "com_scAlbumLock";
@@ -28,7 +27,7 @@ public class AlbumLockPanel : UIBase
         info.isNeedUIMask = true;
     }
 
-    protected override void OnLoad()
+    protected override void OnInitialize()
     {
     }
 
@@ -54,15 +53,11 @@ public class AlbumLockPanel : UIBase
         view = baseUI as AlbumLockView;
     }
 
-    protected override void RemoveEventListeners()
+    protected override void UnregisterListeners()
     {
     }
 
-    protected override void OnRefresh(object args)
-    {
-
-    }
-    protected override void AddEventListeners()
+    protected override void RegisterListeners()
     {
 
     }
@@ -72,18 +67,8 @@ public class AlbumLockPanel : UIBase
         InitData();
     }
 
-    protected override void OnHideBegin()
+    protected override void OnHide()
     {
-    }
-
-    protected override void OnReleaseResources()
-    {
-        
-    }
-
-    protected override void OnResume(object args)
-    {
-     
     }
 
     private void OnClickClose()

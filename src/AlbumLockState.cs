@@ -3,19 +3,19 @@ public class AlbumLockState : ModelBase
     /// <summary>
     /// All state hooks are empty; nothing is kept between entries.
     /// </summary>
-    protected override void OnStateEnter()
+    protected override void OnLoadModel()
     {
     }
 
-    protected override void OnStateExit()
+    protected override void OnUnloadModel()
     {
     }
 
-    protected override void OnStateUpdate()
+    protected override void OnInitModel()
     {
     }
 
-    protected override void OnStateReset()
+    protected override void OnDisposeModel()
     {
     }
 }

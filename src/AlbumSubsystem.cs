@@ -3,11 +3,11 @@
 /// </summary>
 public class AlbumSubsystem : ModelBase
 {
-    protected override void OnEnter()
+    protected override void OnLoadModel()
     {
     }
 
-    protected override void OnExit()
+    protected override void OnUnloadModel()
     {
     }
 }

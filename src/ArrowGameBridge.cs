@@ -40,7 +40,7 @@ public class ArrowGameBridge : UIControllerBase
         return closeUIMsg;
     }
 
-    protected override void RegisterListeners()
+    protected override void RegisterEvents()
     {
         MessageCenter.AddListener(openUIMsg, new Action<object>(OpenUI));
         MessageCenter.AddListener(closeUIMsg, new Action<object>(CloseUI));
@@ -48,7 +48,7 @@ public class ArrowGameBridge : UIControllerBase
         EventDispatcher<GameEventGroup, uint, object>.Instance.AddListener(GameMessageIds.Update102, new Action<object>(OnUpdate102));
     }
 
-    protected override void UnregisterListeners()
+    protected override void UnregisterEvents()
     {
         // Removal passes new delegates; this relies on delegate equality by target and method to
         // match the ones added.
@@ -58,13 +58,13 @@ public class ArrowGameBridge : UIControllerBase
         EventDispatcher<GameEventGroup, uint, object>.Instance.RemoveListener(GameMessageIds.Update102, new Action<object>(OnUpdate102));
     }
 
-    protected override void OnEnter() { }
+    protected override void OnBindUI() { }
 
-    protected override void OnExit() { }
+    protected override void OnUnbindUI() { }
 
-    protected override void OnStart() { }
+    protected override void OnRefreshViewData() { }
 
-    protected override void OnStop() { }
+    protected override void OnReleaseViewData() { }
 
     private void OnUpdate101(object data)
     {

@@ -11,12 +11,12 @@ public class ArrowGameResultModule : UIControllerBase
     private uint open_UI_msg = UiMessageIds.ArrowGameResultUI_Open;
     private uint close_UI_msg = UiMessageIds.ArrowGameResultUI_Close;
 
-    protected override void OnAwake()
+    protected override void OnBindUI()
     {
 
     }
 
-    protected override void OnDestroy()
+    protected override void OnUnbindUI()
     {
     }
 
@@ -63,23 +63,23 @@ public class ArrowGameResultModule : UIControllerBase
         return close_UI_msg;
     }
     
-    protected override void RegisterMessage()
+    protected override void RegisterEvents()
     {
         MessageCenter.AddListener(open_UI_msg, OpenUI);
         MessageCenter.AddListener(close_UI_msg, CloseUI);
     }
 
-    protected override void RemoveMessage()
+    protected override void UnregisterEvents()
     {
         MessageCenter.RemoveListener(open_UI_msg, OpenUI);
         MessageCenter.RemoveListener(close_UI_msg, CloseUI);
     }
 
-    protected override void OnInit()
+    protected override void OnRefreshViewData()
     {
     }
 
-    protected override void OnRelease()
+    protected override void OnReleaseViewData()
     {
     }
 

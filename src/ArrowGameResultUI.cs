@@ -44,7 +44,7 @@ public class ArrowGameResultUI : UIBase
     }
 
     //资源路径
-    protected override void ConfigureUIPackage(UIConfig pathInfo)
+    protected override void ConfigureUI(UIConfig pathInfo)
     {
         pathInfo.packageName = "GameResult_08";
         pathInfo.assetName = "com_end"; 
@@ -54,19 +54,7 @@ public class ArrowGameResultUI : UIBase
         pathInfo.isNeedUIMask = true;
     }
 
-    protected override void OnCtrlInit()
-    {
-    }
-
-    protected override void OnDispose()
-    {
-    }
-
-    protected override void OnReceive(object message)
-    {
-    }
-
-    protected override void OnUpdate(object message)
+    protected override void OnInitialize()
     {
     }
 
@@ -87,7 +75,7 @@ public class ArrowGameResultUI : UIBase
         ((MoneyDisplay)_UIView.top_money).btn_ch.title = GameHelper.getDesByKey("ch_out_1");
         if (GameHelper.IsGiftSwitch())
         {
-            _UIView.switchgift.mode = 1;
+            _UIView.switchgift.selectedIndex = 1;
         }
 
         _UIView.tips_text.text = GameHelper.getDesByKey("ww_condition_lv");
@@ -129,18 +117,18 @@ public class ArrowGameResultUI : UIBase
 
         if (_isWin)
         {
-            _UIView.win_lose.mode = 1;
+            _UIView.win_lose.selectedIndex = 1;
 
         }
         else
         {
-            _UIView.win_lose.mode = 2;
+            _UIView.win_lose.selectedIndex = 2;
             _UIView.lab_lose_des.text = GameHelper.getDesByKey("game_resulte_1");
         }
 
         ButtonUtil.SetClick(_UIView.btn_restart, ClickGoOn, false, true);
 
-        ((ClaimButton3)_UIView.com_arrow_end.btn_watchAd).state.mode = GameData.ArrowResultLevel.Value == 1 ? 1 : 0;
+        ((ClaimButton3)_UIView.com_arrow_end.btn_watchAd).state.selectedIndex = GameData.ArrowResultLevel.Value == 1 ? 1 : 0;
         ((ClaimButton3)_UIView.com_arrow_end.btn_watchAd).title = GameData.ArrowResultLevel.Value == 1 ? Localization.GetContent("free_revive") : Localization.GetContent("revive");
         ButtonUtil.SetClick(_UIView.com_arrow_end.btn_watchAd, ClickBtnWatchAd, false, true);//继续玩
         ButtonUtil.SetClick(_UIView.com_arrow_end.btn_restart, ReClickBtnWatchAd, false, true);//再试一次
@@ -183,7 +171,7 @@ public class ArrowGameResultUI : UIBase
         {
             if (SaveManager.GetSaveObject().LargeRewardNum < ConfigManager.GetCommonConf().FreeClaims)
             {
-                ((ClaimButtonWithPot)_UIView.btn_mult).state.mode = 1;
+                ((ClaimButtonWithPot)_UIView.btn_mult).state.selectedIndex = 1;
             }
             else if (ConfigManager.GetCommonConf().PiggyBankSwitch == 1)
             {
@@ -220,12 +208,12 @@ public class ArrowGameResultUI : UIBase
         _actionSpine?.Invoke();
     }
 
-    protected override void SubscribeHall()
+    protected override void RegisterListeners()
     {
         SingletonUnity<HallManager>.Instance.OneSecondTick += OnBroadcastTick;
     }
 
-    protected override void UnsubscribeHall()
+    protected override void UnregisterListeners()
     {
         SingletonUnity<HallManager>.Instance.OneSecondTick -= OnBroadcastTick;
     }
@@ -576,7 +564,7 @@ public class ArrowGameResultUI : UIBase
                 for (int i = 0; i < _gridItems.Count; i++)
                 {
                     //奖励倍数动画
-                    _gridItems[i].type.mode = (i + _wheelOffset) % 3;
+                    _gridItems[i].type.selectedIndex = (i + _wheelOffset) % 3;
                     _gridItems[i].text_rate.text = "X" + _OpenSuccess.boost_array[i % _OpenSuccess.boost_array.Length].ToString();
                 }
             }
@@ -600,7 +588,7 @@ public class ArrowGameResultUI : UIBase
         }
         GameHelper.addInterAdnumber();
         GameHelper.SetLevelstate(3);
-        uiDispatcher.Dispatch(UiMessageIds.MakeupConfirmUI_Open, makeupTaskData);
+        UIDispatcher.Dispatch(UiMessageIds.MakeupConfirmUI_Open, makeupTaskData);
         EventDispatcher<UIEventType, uint, object>.Instance.Dispatch(UiMessageIds.LevelSuccessUI_Close, null);
         if (resetGame)
         {
@@ -611,7 +599,7 @@ public class ArrowGameResultUI : UIBase
     private void OpenMakeupConfirm(ExchangeOrder makeupTaskData)
     {
         GameHelper.addInterAdnumber();
-        uiDispatcher.Dispatch(UiMessageIds.MakeupConfirmUI_Open, makeupTaskData);
+        UIDispatcher.Dispatch(UiMessageIds.MakeupConfirmUI_Open, makeupTaskData);
         EventDispatcher<UIEventType, uint, object>.Instance.Dispatch(UiMessageIds.LevelSuccessUI_Close, null);
     }
 
@@ -679,7 +667,7 @@ public class ArrowGameResultUI : UIBase
             for (int i = 0; i < _gridItems.Count; i++)
             {
                 //奖励倍数动画
-                _gridItems[i].type.mode = (i + _wheelOffset) % 3;
+                _gridItems[i].type.selectedIndex = (i + _wheelOffset) % 3;
                 _gridItems[i].text_rate.text = "X" + _list[i].ToString();
             }
             //循环动画
@@ -728,7 +716,7 @@ public class ArrowGameResultUI : UIBase
         for (int i = 0; i < _gridItems.Count; i++)
         {
             //奖励倍数动画
-            _gridItems[i].type.mode = (i + _wheelOffset) % 3;
+            _gridItems[i].type.selectedIndex = (i + _wheelOffset) % 3;
             _gridItems[i].text_rate.text = "X" + _list[i].ToString();
             Debug.Log((_UIView.wheel.GetChild("wheel_") as WheelSlots).SpinTransition.timeScale);
         }

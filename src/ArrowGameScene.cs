@@ -2,22 +2,22 @@ public class ArrowGameScene : ModuleBase
 {
     public static ArrowGameScene Instance { get; private set; }
 
-    protected override void OnEnter()
+    protected override void OnBindUI()
     {
         // Instance is only valid between enter and exit; callers must check for null.
         Instance = this;
     }
 
-    protected override void OnExit()
+    protected override void OnUnbindUI()
     {
         Instance = null;
     }
 
-    protected override void RegisterListeners() { }
+    protected override void RegisterEvents() { }
 
-    protected override void UnregisterListeners() { }
+    protected override void UnregisterEvents() { }
 
-    protected override void OnStart() { }
+    protected override void OnRefreshViewData() { }
 
-    protected override void OnStop() { }
+    protected override void OnReleaseViewData() { }
 }

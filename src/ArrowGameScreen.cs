@@ -3,19 +3,19 @@
 /// </summary>
 public class ArrowGameScreen : ModelBase
 {
-    protected override void OnShow()
+    protected override void OnLoadModel()
     {
     }
 
-    protected override void OnHide()
+    protected override void OnUnloadModel()
     {
     }
 
-    protected override void OnPause()
+    protected override void OnDisposeModel()
     {
     }
 
-    protected override void OnResume()
+    protected override void OnInitModel()
     {
     }
 }

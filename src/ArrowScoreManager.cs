@@ -3,16 +3,16 @@ using UnityEngine;
 public class ArrowScoreManager : ModuleBase
 {
     /// <summary>
-    /// Holds the live instance and is null before OnAwake and after OnDestroy.
+    /// Holds the live instance and is null before OnBindUI and after OnUnbindUI.
     /// </summary>
     public static ArrowScoreManager Instance { get; private set; }
 
-    protected override void OnAwake()
+    protected override void OnBindUI()
     {
         Instance = this;
     }
 
-    protected override void OnDestroy()
+    protected override void OnUnbindUI()
     {
         Instance = null;
     }
@@ -20,11 +20,11 @@ public class ArrowScoreManager : ModuleBase
 
 public class ArrowScoreModel : ModelBase
 {
-    protected override void LoadData()
+    protected override void OnLoadModel()
     {
     }
 
-    protected override void SaveData()
+    protected override void OnUnloadModel()
     {
     }
 }

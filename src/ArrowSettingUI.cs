@@ -8,12 +8,12 @@ public class ArrowSettingModule : UIControllerBase
 {
     private ArrowSettingView _ui;
 
-    protected override void OnAwake()
+    protected override void OnBindUI()
     {
 
     }
 
-    protected override void OnDestroy()
+    protected override void OnUnbindUI()
     {
     }
 
@@ -49,23 +49,23 @@ public class ArrowSettingModule : UIControllerBase
     private uint open_UI_msg = UiMessageIds.ArrowSettingUI_Open;
     private uint close_UI_msg = UiMessageIds.ArrowSettingUI_Close;
 
-    protected override void RegisterMessage()
+    protected override void RegisterEvents()
     {
         MessageCenter.AddListener(open_UI_msg, OpenUI);
         MessageCenter.AddListener(close_UI_msg, CloseUI);
     }
 
-    protected override void RemoveMessage()
+    protected override void UnregisterEvents()
     {
         MessageCenter.RemoveListener(open_UI_msg, OpenUI);
         MessageCenter.RemoveListener(close_UI_msg, CloseUI);
     }
 
-    protected override void OnInit()
+    protected override void OnRefreshViewData()
     {
     }
 
-    protected override void OnRelease()
+    protected override void OnReleaseViewData()
     {
     }
 }
@@ -96,7 +96,7 @@ public class ArrowSettingView : UIBase
     private void Slice()
     {
         // Maps a 0-100 slider onto a speed of 1200-1700, e.g. 50 gives 1200 + 0.5 * 500 = 1450.
-        float sliderValue = Mathf.Clamp((float)ui.speed_slide.current_value, 0, 100f);
+        float sliderValue = Mathf.Clamp((float)ui.speed_slide.value, 0, 100f);
         float mappedSpeed = 1200f + (sliderValue / 100f) * (1700f - 1200f);
         mappedSpeed = Mathf.Clamp(mappedSpeed, 1200, 1700f);
         EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.UpdateSpeed, mappedSpeed);
@@ -106,10 +106,10 @@ public class ArrowSettingView : UIBase
     {
         model.MusicOn = !model.MusicOn;
         // Button state 0 means on and 1 means off.
-        ui.btn_music.on_off.current_state = model.MusicOn ? 0 : 1;
+        ui.btn_music.on_off.selectedIndex = model.MusicOn ? 0 : 1;
     }
 
-    protected override void OnShowStart(object parameter)
+    protected override void OnOpenAnimation()
     {
         ui.show.Play();
     }
@@ -125,16 +125,12 @@ public class ArrowSettingView : UIBase
         // out-of-range speeds are clamped first.
         float ss = Mathf.Clamp(s, 1200, 1700f);
         float percent = (ss - 1200) * 100 / 500;
-        ui.speed_slide.current_value = Mathf.Clamp(percent, 0, 100);
+        ui.speed_slide.value = Mathf.Clamp(percent, 0, 100);
     }
 
-    protected override void OnLateUpdate()
+    protected override void OnInitialize()
     {
-    }
-
-    protected override void ResolveModel()
-    {
-        model = ModelManager.GetModel("ArrowSettingModel") as ArrowSettingModel;
+        model = ModelCenter<ModelKey>.Instance.GetModel("ArrowSettingModel") as ArrowSettingModel;
     }
 
     private void Save()
@@ -155,7 +151,7 @@ public class ArrowSettingView : UIBase
         GameData.PlayerName.Value = edit_text;
     }
 
-    protected override void RegisterEvents()
+    protected override void RegisterListeners()
     {
         SingletonUnity<HallManager>.Instance.AddChangeGiftSwitch(UpdateView);
     }
@@ -189,9 +185,9 @@ public class ArrowSettingView : UIBase
         ButtonUtil.SetClick(ui.btn_revive, Revive, false, true);
         ui.level_text.SetVar("lv", GameHelper.GetLevel().ToString()).FlushVars();
         // Each call adds another Slice listener to the slider.
-        ui.speed_slide.onValueChanged.Add(Slice);
-        ui.btn_music.on_off.current_state = model.MusicOn ? 0 : 1;
-        ui.btn_sound.on_off.current_state = AudioSettings.Instance.volume > 0 ? 0 : 1;
+        ui.speed_slide.onChanged.Add(Slice);
+        ui.btn_music.on_off.selectedIndex = model.MusicOn ? 0 : 1;
+        ui.btn_sound.on_off.selectedIndex = AudioSettings.root.volume > 0 ? 0 : 1;
         ButtonUtil.SetClick(ui.btn_music, MusicChange, false, true);
         ButtonUtil.SetClick(ui.btn_sound, SoundChange, false, true);
         ButtonUtil.SetClick(ui.btn_close, OnClickClose, false, true);
@@ -207,17 +203,13 @@ public class ArrowSettingView : UIBase
 
     private void SoundChange()
     {
-        float newVolume = AudioSettings.Instance.volume;
+        float newVolume = AudioSettings.root.volume;
         // Sound is an on/off toggle: any volume above zero becomes 0, and zero becomes 1; the
         // value is also saved to PlayerPrefs.
         newVolume = newVolume > 0 ? 0 : 1;
-        AudioSettings.Instance.volume = newVolume;
+        AudioSettings.root.volume = newVolume;
         PlayerPrefs.SetFloat("soundVolume", newVolume);
-        ui.btn_sound.on_off.current_state = newVolume > 0 ? 0 : 1;
-    }
-
-    protected override void OnCloseStart(object parameter)
-    {
+        ui.btn_sound.on_off.selectedIndex = newVolume > 0 ? 0 : 1;
     }
 
     private void Revive()
@@ -236,12 +228,12 @@ public class ArrowSettingView : UIBase
         EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.StopArrowTouch, true);
     }
 
-    protected override void BindPanel()
+    protected override void BindView()
     {
         ui = baseUI as ArrowSettingsPanel;
     }
 
-    protected override void UnregisterEvents()
+    protected override void UnregisterListeners()
     {
         SingletonUnity<HallManager>.Instance.RemoveChangeGiftSwitch(UpdateView);
     }
@@ -258,7 +250,7 @@ public class ArrowSettingView : UIBase
         ui.hide.Play(new ActionCallback(OnBack));
     }
 
-    protected override void OnOpened(object parameter)
+    protected override void OnShow(object parameter)
     {
         // Arrow input is paused while this popup is open and resumed in OnHide.
         EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.StopArrowTouch, false);

@@ -4,33 +4,33 @@ using GartaZa;
 public class ArrowSettingManager : ModuleBase
 {
     /// <summary>
-    /// Points to the live instance between OnAwake and OnDestroy, and is null outside that span.
+    /// Points to the live instance between OnBindUI and OnUnbindUI, and is null outside that span.
     /// </summary>
     public static ArrowSettingManager Instance { get; private set;}
 
-    protected override void OnAwake()
+    protected override void OnBindUI()
     {
         Instance = this;
     }
 
-    protected override void OnDestroy()
+    protected override void OnUnbindUI()
     {
         Instance = null;
     }
 
-    protected override void RegisterMessage()
+    protected override void RegisterEvents()
     {
     }
 
-    protected override void RemoveMessage()
+    protected override void UnregisterEvents()
     {
     }
 
-    protected override void OnInit()
+    protected override void OnRefreshViewData()
     {
     }
 
-    protected override void OnRelease()
+    protected override void OnReleaseViewData()
     {
     }
 }
@@ -55,19 +55,19 @@ public class ArrowSettingModel : ModelBase
         set { SingletonUnity<AudioManager>.Instance.IsSoundOn = value; }
     }
 
-    protected override void LoadData()
+    protected override void OnLoadModel()
     {
     }
 
-    protected override void SaveData()
+    protected override void OnUnloadModel()
     {
     }
 
-    protected override void ResetData()
+    protected override void OnInitModel()
     {
     }
 
-    protected override void ClearData()
+    protected override void OnDisposeModel()
     {
     }
 }

@@ -53,31 +53,31 @@ public class ArrowThemeModule : UIControllerBase
     private uint open_UI_msg = UiMessageIds.ArrowThemeUI_Open;
     private uint close_UI_msg = UiMessageIds.ArrowThemeUI_Close;
 
-    protected override void OnAwake()
+    protected override void OnBindUI()
     {
     }
 
-    protected override void OnDestroy()
+    protected override void OnUnbindUI()
     {
     }
 
-    protected override void RegisterMessage()
+    protected override void RegisterEvents()
     {
         MessageCenter.AddListener(open_UI_msg, OpenUI);
         MessageCenter.AddListener(close_UI_msg, CloseUI);
     }
 
-    protected override void RemoveMessage()
+    protected override void UnregisterEvents()
     {
         MessageCenter.RemoveListener(open_UI_msg, OpenUI);
         MessageCenter.RemoveListener(close_UI_msg, CloseUI);
     }
 
-    protected override void OnInit()
+    protected override void OnRefreshViewData()
     {
     }
 
-    protected override void OnRelease()
+    protected override void OnReleaseViewData()
     {
     }
 
@@ -124,27 +124,27 @@ public class ArrowThemeView : UIBase
         switch (GameData.ArrowTheme.Value)
         {
             case 0:
-                ui.btn_dark.is_enabled = false;
-                ui.btn_worm.is_enabled = true;
-                ui.btn_colours.is_enabled = true;
+                ui.btn_dark.enabled = false;
+                ui.btn_worm.enabled = true;
+                ui.btn_colours.enabled = true;
 
                 ui.btn_dark.state.current_state = 0;
                 ui.btn_worm.state.current_state = 1;
                 ui.btn_colours.state.current_state = 1;
                 break;
             case 1:
-                ui.btn_dark.is_enabled = true;
-                ui.btn_worm.is_enabled = false;
-                ui.btn_colours.is_enabled = true;
+                ui.btn_dark.enabled = true;
+                ui.btn_worm.enabled = false;
+                ui.btn_colours.enabled = true;
 
                 ui.btn_dark.state.current_state = 1;
                 ui.btn_worm.state.current_state = 0;
                 ui.btn_colours.state.current_state = 1;
                 break;
             case 2:
-                ui.btn_dark.is_enabled = true;
-                ui.btn_worm.is_enabled = true;
-                ui.btn_colours.is_enabled = false;
+                ui.btn_dark.enabled = true;
+                ui.btn_worm.enabled = true;
+                ui.btn_colours.enabled = false;
 
                 ui.btn_dark.state.current_state = 1;
                 ui.btn_worm.state.current_state = 1;
@@ -155,12 +155,12 @@ public class ArrowThemeView : UIBase
         }
     }
 
-    protected override void OnOpened(object parameter)
+    protected override void OnShow(object parameter)
     {
         // Arrow input is paused while the theme popup is open and resumed in OnHide.
         EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.StopArrowTouch, false);
         var theme_state = GameData.ArrowDarkTheme.Value;
-        ui.btn_switch.state.current_state = theme_state;
+        ui.btn_switch.state.selectedIndex = theme_state;
         UpdataUI();
         ButtonUtil.SetClick(ui.btn_dark, OnClickDark, false, true);
         ButtonUtil.SetClick(ui.btn_colours, OnClickColour, false, true);
@@ -183,7 +183,7 @@ public class ArrowThemeView : UIBase
         ChangeTheme(0);
     }
 
-    protected override void BindPanel()
+    protected override void BindView()
     {
         ui = baseUI as ThemePanel;
     }
@@ -201,14 +201,14 @@ public class ArrowThemeView : UIBase
         }
 
         var theme_state = GameData.ArrowDarkTheme.Value;
-        ui.btn_switch.state.current_state = theme_state;
+        ui.btn_switch.state.selectedIndex = theme_state;
 
         // Listeners are told about the theme change after the stored value and the button state
         // have been updated.
         EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.ThemeChange, null);
     }
 
-    protected override void RegisterEvents()
+    protected override void RegisterListeners()
     {
     }
 
@@ -221,23 +221,11 @@ public class ArrowThemeView : UIBase
         EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.ThemeChange, null);
     }
 
-    protected override void UnregisterEvents()
+    protected override void UnregisterListeners()
     {
     }
 
-    protected override void OnShowStart(object parameter)
-    {
-    }
-
-    protected override void OnLateUpdate()
-    {
-    }
-
-    protected override void ResolveModel()
-    {
-    }
-
-    protected override void OnCloseStart(object parameter)
+    protected override void OnInitialize()
     {
     }
 }

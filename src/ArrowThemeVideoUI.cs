@@ -3,33 +3,33 @@ using UnityEngine;
 public class ArrowThemeManager : ModuleBase
 {
     /// <summary>
-    /// Set in OnAwake and cleared in OnDestroy, so it is null while no instance is alive.
+    /// Set in OnBindUI and cleared in OnUnbindUI, so it is null while no instance is alive.
     /// </summary>
     public static ArrowThemeManager Instance { get; private set;}
 
-    protected override void OnAwake()
+    protected override void OnBindUI()
     {
         Instance = this;
     }
 
-    protected override void OnDestroy()
+    protected override void OnUnbindUI()
     {
         Instance = null;
     }
 
-    protected override void RemoveMessage()
+    protected override void UnregisterEvents()
     {
     }
 
-    protected override void OnInit()
+    protected override void OnRefreshViewData()
     {
     }
 
-    protected override void RegisterMessage()
+    protected override void RegisterEvents()
     {
     }
 
-    protected override void OnRelease()
+    protected override void OnReleaseViewData()
     {
     }
 }
@@ -37,19 +37,19 @@ public class ArrowThemeManager : ModuleBase
 
 public class ArrowThemeModel : ModelBase
 {
-    protected override void LoadData()
+    protected override void OnLoadModel()
     {
     }
 
-    protected override void SaveData()
+    protected override void OnUnloadModel()
     {
     }
 
-    protected override void ResetData()
+    protected override void OnInitModel()
     {
     }
 
-    protected override void ClearData()
+    protected override void OnDisposeModel()
     {
     }
 }

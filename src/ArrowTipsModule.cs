@@ -7,11 +7,11 @@ public class ArrowTipsModule : UIControllerBase
     private uint m_CloseUIMsg = UiMessageIds.ArrowTipsUI_Close;
     private ArrowTipsUI mWindow;
 
-    protected override void OnLoad()
+    protected override void OnBindUI()
     {
     }
 
-    protected override void OnUnload()
+    protected override void OnUnbindUI()
     {
     }
 
@@ -48,14 +48,14 @@ public class ArrowTipsModule : UIControllerBase
     }
 
     // 添加事件监听
-    protected override void RegisterListeners()
+    protected override void RegisterEvents()
     {
         MessageCenter.AddListener(m_OpenUIMsg, OpenUI);
         MessageCenter.AddListener(m_CloseUIMsg, CloseUI);
     }
 
     // 移除事件监听
-    protected override void UnregisterListeners()
+    protected override void UnregisterEvents()
     {
         MessageCenter.RemoveListener(m_OpenUIMsg, OpenUI);
         MessageCenter.RemoveListener(m_CloseUIMsg, CloseUI);

@@ -3,11 +3,11 @@
 /// </summary>
 public class ArrowTipsPanel : ModelBase
 {
-    protected override void OnEnterEmpty()
+    protected override void OnLoadModel()
     {
     }
 
-    protected override void OnExitEmpty()
+    protected override void OnUnloadModel()
     {
     }
 }

@@ -5,12 +5,12 @@ public class ArrowTipsService : ModuleBase
 {
     public static ArrowTipsService Instance { get; private set; }
 
-    protected override void OnEnterService()
+    protected override void OnBindUI()
     {
         Instance = this;
     }
 
-    protected override void OnExitService()
+    protected override void OnUnbindUI()
     {
         Instance = null;
     }

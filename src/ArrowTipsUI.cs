@@ -32,24 +32,24 @@ public class ArrowTipsUI : UIBase
         WatchButton wTBtn = _viewComponent.btn_watch;
         // The stored cooldown is an end time in the same units as GetNowTime(false); the button
         // unlocks once now reaches it.
-        if (GameData.NewWatchCd.Time[cdIndex] > Convert.ToInt32(GameHelper.GetNowTime(false)))
+        if (GameData.NewWatchCd.Value[cdIndex] > Convert.ToInt32(GameHelper.GetNowTime(false)))
         {
-            wTBtn.interactable = false;
+            wTBtn.touchable = false;
             wTBtn.untouch_img.mode = 1;
             // Shows the remaining time, for example an end of 1000 with now at 940 formats 60.
-            wTBtn.text.text = GameUtils.TimeFormat(GameData.NewWatchCd.Time[cdIndex] -
+            wTBtn.text.text = GameUtils.TimeFormat(GameData.NewWatchCd.Value[cdIndex] -
                                                    Convert.ToInt32(GameHelper.GetNowTime(false)), TimeUnit.Hour, "");
         }
         else
         {
-            _viewComponent.btn_watch.interactable = true;
+            _viewComponent.btn_watch.touchable = true;
 
             wTBtn.untouch_img.mode = 0;
             wTBtn.text.text = "Use Item";
         }
     }
 
-    protected override void RegisterEvents()
+    protected override void RegisterListeners()
     {
     }
 
@@ -57,7 +57,7 @@ public class ArrowTipsUI : UIBase
     /// 初始化UI选项
     /// </summary>
     /// <param name="op">ui参数</param>
-    protected override void ConfigureWindow(UIConfig op)
+    protected override void ConfigureUI(UIConfig op)
     {
         op.packageName = "Arrow_game";
         op.assetName = "com_tips";
@@ -76,23 +76,23 @@ public class ArrowTipsUI : UIBase
         _viewComponent = baseUI as TipsDialog;
     }
 
-    protected override void PlayFadeIn(object args)
+    protected override void OnOpenAnimation()
     {
         GameUtils.FadeIn(_viewComponent, 0.3f, 0f);
     }
 
-    protected override void UnregisterEvents()
+    protected override void UnregisterListeners()
     {
     }
 
-    protected override void OnStartEmpty()
+    protected override void OnInitialize()
     {
     }
 
     /// <summary>
     /// 窗口关闭回调, 可以制作一些关闭效果
     /// </summary>
-    protected override void OnCloseCleanup()
+    protected override void OnHide()
     {
         EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.StopArrowTouch, true);
         GameUtils.FadeOut(_viewComponent, 0.3f, 0f);
@@ -108,7 +108,7 @@ public class ArrowTipsUI : UIBase
             if (isSuccess)
             {
                 Debug.Log($"isSuccess tips state = {state} ");
-                // Uses cdIndex, which OnOpenData sets after init runs; the click can only come
+                // Uses cdIndex, which OnShow sets after init runs; the click can only come
                 // later, so the value is ready by then.
                 GameHelper.SetWatchCd(cdIndex);
                 EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.UseProps, state);
@@ -116,7 +116,7 @@ public class ArrowTipsUI : UIBase
             }
         }
 
-        _viewComponent.state.mode = state;
+        _viewComponent.state.selectedIndex = state;
         Debug.Log($"tips state = {state} ");
         ButtonUtil.SetClick(_viewComponent.btn_watch, () =>
         {
@@ -126,9 +126,9 @@ public class ArrowTipsUI : UIBase
         ButtonUtil.SetClick(_viewComponent.btn_close, CtrlCloseUI, false, true);
     }
 
-    protected override void OnOpenData(object data)
+    protected override void OnShow(object data)
     {
-        // Blocks board touches while the dialog is open; OnCloseCleanup sends true to allow them
+        // Blocks board touches while the dialog is open; OnHide sends true to allow them
         // again.
         EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.StopArrowTouch, false);
         // With no data, state and cdIndex keep their defaults and no click handlers are set.
@@ -139,13 +139,13 @@ public class ArrowTipsUI : UIBase
             cdIndex = ((int) data) + 5;
         }
 
-        // Must be removed again in OnCloseCleanup, or the closed dialog would keep getting ticks.
+        // Must be removed again in OnHide, or the closed dialog would keep getting ticks.
         SingletonUnity<HallManager>.Instance.OneSecondTick += UpdateTime;
         UpdateTime();
 
         if (GameHelper.IsGiftSwitch() && ConfigManager.GetCommonConf().PiggyBankSwitch == 1)
         {
-            _viewComponent.btn_watch.img_saveingpot.mActive = true;
+            _viewComponent.btn_watch.img_saveingpot.visible = true;
         }
     }
 }

@@ -1,47 +1,46 @@
-using ssj;
 using GartaZa;
 
 /// <summary>
-/// Exposes itself through Instance from OnInit until OnDispose.
+/// Exposes itself through Instance from OnBindUI until OnUnbindUI.
 /// </summary>
 public class AuxPanelHost : ModuleBase
 {
 	private AuxPanelView mModel;
 	public static AuxPanelHost Instance { get; private set; }
-	protected override void OnInit()
+	protected override void OnBindUI()
 	{
 		Instance = this;
 	}
-	protected override void OnDispose()
+	protected override void OnUnbindUI()
 	{
 		Instance = null;
 	}
-	protected override void UnregisterListeners()
+	protected override void UnregisterEvents()
 	{
 	}
-	protected override void OnStart()
+	protected override void OnRefreshViewData()
 	{
 	}
-	protected override void RegisterListeners()
+	protected override void RegisterEvents()
 	{
 	}
-	protected override void OnStop()
+	protected override void OnReleaseViewData()
 	{
 	}
 }
 
 public class AuxPanelView : ModelBase
 {
-	protected override void OnTick()
+	protected override void OnLoadModel()
 	{
 	}
-	protected override void OnLateTick()
+	protected override void OnUnloadModel()
 	{
 	}
-	protected override void OnPause()
+	protected override void OnDisposeModel()
 	{
 	}
-	protected override void OnResume()
+	protected override void OnInitModel()
 	{
 	}
 }

@@ -7,11 +7,11 @@ public class BroadcastModule : UIControllerBase
     private uint m_CloseUIMsg = UiMessageIds.BroadcastUI_Close;
     private BroadcastUI mWindow;
 
-    protected override void OnLoad()
+    protected override void OnBindUI()
     {
     }
 
-    protected override void OnUnload()
+    protected override void OnUnbindUI()
     {
     }
 
@@ -50,24 +50,24 @@ public class BroadcastModule : UIControllerBase
     }
 
     // 添加事件监听
-    protected override void RegisterListeners()
+    protected override void RegisterEvents()
     {
         MessageCenter.AddListener(m_OpenUIMsg, OpenUI);
         MessageCenter.AddListener(m_CloseUIMsg, CloseUI);
     }
 
     // 移除事件监听
-    protected override void UnregisterListeners()
+    protected override void UnregisterEvents()
     {
         MessageCenter.RemoveListener(m_OpenUIMsg, OpenUI);
         MessageCenter.RemoveListener(m_CloseUIMsg, CloseUI);
     }
 
-    protected override void OnShowEmpty()
+    protected override void OnRefreshViewData()
     {
     }
 
-    protected override void OnHideEmpty()
+    protected override void OnReleaseViewData()
     {
     }
 }

@@ -3,19 +3,19 @@
 /// </summary>
 public class BroadcastPanel2 : ModelBase
 {
-    protected override void OnEnterEmpty()
+    protected override void OnLoadModel()
     {
     }
 
-    protected override void OnExitEmpty()
+    protected override void OnUnloadModel()
     {
     }
 
-    protected override void OnPauseEmpty()
+    protected override void OnDisposeModel()
     {
     }
 
-    protected override void OnResumeEmpty()
+    protected override void OnInitModel()
     {
     }
 }

@@ -6,29 +6,29 @@ public class BroadcastService : ModuleBase
 {
     public static BroadcastService Instance { get; private set; }
 
-    protected override void OnEnterService()
+    protected override void OnBindUI()
     {
         Instance = this;
     }
 
-    protected override void OnExitService()
+    protected override void OnUnbindUI()
     {
         Instance = null;
     }
 
-    protected override void OnRegisterEmpty()
+    protected override void RegisterEvents()
     {
     }
 
-    protected override void OnUnregisterEmpty()
+    protected override void UnregisterEvents()
     {
     }
 
-    protected override void OnShowEmpty()
+    protected override void OnRefreshViewData()
     {
     }
 
-    protected override void OnHideEmpty()
+    protected override void OnReleaseViewData()
     {
     }
 }

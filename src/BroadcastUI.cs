@@ -61,7 +61,7 @@ public class BroadcastUI : UIBase
             }
             string moneyuse = GameHelper.Get102Str(decimal.Parse(money_list[idx2]));
 
-            string tes = string.Format(GameHelper.getDesByKey("makeup_4"), nameuse, moneyuse, ModelCenter<ServerTimeProvider>.Instance.GetCurrDateTime());
+            string tes = string.Format(GameHelper.getDesByKey("makeup_4"), nameuse, moneyuse, ServerClock.GetCurrDateTime());
             cast_broadcast_text.cast_text.text = tes;
             _block.t0.Play();
             // The show tween plays at once and the hide tween 3.5 seconds later, which leaves the
@@ -69,7 +69,7 @@ public class BroadcastUI : UIBase
             DOVirtual.DelayedCall(3.5f, CastText, true);
             // The record entry uses the raw money string, while the banner shows the formatted
             // value.
-            string tex = nameuse + "-" + money_list[idx2] + "-" + ModelCenter<ServerTimeProvider>.Instance.GetCurrDateTime();
+            string tex = nameuse + "-" + money_list[idx2] + "-" + ServerClock.GetCurrDateTime();
             EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.updateRecordList, tex);
         }
     }
@@ -85,13 +85,13 @@ public class BroadcastUI : UIBase
         }
     }
 
-    protected override void OnStartEmpty()
+    protected override void OnInitialize()
     {
     }
 
     private void fx()
     {
-        // Tick subscription starts here and is not removed in UnregisterEvents or OnCloseCleanup.
+        // Tick subscription starts here and is not removed in UnregisterListeners or OnHide.
         SingletonUnity<HallManager>.Instance.OneSecondTick += UpdateBroadcast;
         SkeletonAnimation sp_ty;
         sp_ty = SingletonUnity<FXManager>.Instance.SetFx<SkeletonAnimation>(_block.broad_cast_text.bg_panel, FxId.fx_broad, ref action);
@@ -99,7 +99,7 @@ public class BroadcastUI : UIBase
         _block.broad_cast_text.bg_panel.scale = 1.1f;
     }
 
-    protected override void UnregisterEvents()
+    protected override void UnregisterListeners()
     {
         EventDispatcher<GameEventGroup, uint, object>.Instance.RemoveListener(GameMessageIds.hideBroadCast, this.closebroad);
         EventDispatcher<GameEventGroup, uint, object>.Instance.RemoveListener(GameMessageIds.showBroadCast, this.openbroad);
@@ -107,11 +107,11 @@ public class BroadcastUI : UIBase
         EventDispatcher<UIEventType, uint, object>.Instance.RemoveListener(UiMessageIds.RainPlayUI_Open, this.openrainplay);
     }
 
-    protected override void PlayFadeIn(object args)
+    protected override void OnOpenAnimation()
     {
     }
 
-    protected override void OnCloseCleanup()
+    protected override void OnHide()
     {
     }
 
@@ -119,7 +119,7 @@ public class BroadcastUI : UIBase
     /// 初始化UI选项
     /// </summary>
     /// <param name="op">ui参数</param>
-    protected override void ConfigureWindow(UIConfig op)
+    protected override void ConfigureUI(UIConfig op)
     {
         op.packageName = "ZM_Common_01";
         op.assetName = "com_broadcast1";
@@ -128,10 +128,6 @@ public class BroadcastUI : UIBase
         op.isNeedOpenAnim = false;
         op.isNeedCloseAnim = false;
         op.isNeedUIMask = false;
-    }
-
-    protected override void OnRefreshEmpty(object args)
-    {
     }
 
     void CastText()
@@ -143,14 +139,10 @@ public class BroadcastUI : UIBase
     {
         Debug.Log("hide");
         isBroadShow = false;
-        _block.mActive = false;
+        _block.visible = false;
     }
 
-    protected override void OnUnloadEmpty()
-    {
-    }
-
-    protected override void RegisterEvents()
+    protected override void RegisterListeners()
     {
         EventDispatcher<GameEventGroup, uint, object>.Instance.AddListener(GameMessageIds.hideBroadCast, this.closebroad);
         EventDispatcher<GameEventGroup, uint, object>.Instance.AddListener(GameMessageIds.showBroadCast, this.openbroad);
@@ -177,7 +169,7 @@ public class BroadcastUI : UIBase
     {
         Debug.Log("show");
         isBroadShow = true;
-        _block.mActive = true;
+        _block.visible = true;
     }
 
     protected override void BindView()
@@ -185,7 +177,7 @@ public class BroadcastUI : UIBase
         _block = baseUI as BroadcastPanel;
     }
 
-    protected override void OnOpenData(object args)
+    protected override void OnShow(object args)
     {
         // Centers a 1080-wide layout, for example a 1280-wide screen gives an x of 100.
         _block.pos_x = (AudioSettings.screenSize.width - 1080) / 2;

@@ -7,7 +7,6 @@ using Spine;
 using Spine.Unity;
 using UnityEngine;
 using UnityEngine.UI;
-using TMPro;
 
 public class BuyGoldPanel2 : UIBase
 {
@@ -27,7 +26,7 @@ public class BuyGoldPanel2 : UIBase
     /// save array.
     /// </summary>
     List<PaidCoinsConfig> shop_payment = ConfigManager.GetConfig<PaidCoinsConfig>();
-    protected override void ConfigureWindow(UIConfig config)
+    protected override void ConfigureUI(UIConfig config)
     {
 
         config.packageName = "ZM_store_17";
@@ -41,7 +40,7 @@ public class BuyGoldPanel2 : UIBase
     {
         baseView = baseUI as BuyGoldPanel;
     }
-    protected override void OnClosed()
+    protected override void OnHide()
     {
         WebviewManager.Instance.SetDarkThough(true);
         GameHelper.showGameUI = true;
@@ -63,7 +62,7 @@ public class BuyGoldPanel2 : UIBase
         {
             // Moves the balance bar down by the safe area offset less 15. The offset is added on
             // every show, so repeated shows of the same panel shift it again.
-            baseView.top_gold.Y += Screen.safeArea.y - 15;
+            baseView.top_gold.y += Screen.safeArea.y - 15;
         }
         WebviewManager.Instance.SetDarkThough(false);
         TrackingService.SendEvent(GameHelper.IsAdModelOfPay() ? GameEvents2.Event : GameEvents2.MaxPayEvent, GameEvents2.ShopEvents.shop_show, 1);
@@ -75,7 +74,7 @@ public class BuyGoldPanel2 : UIBase
 
 
         // Both refreshers run once a second while the panel is open so countdowns tick. They are
-        // removed in OnClosed, and any change here needs the matching removal there.
+        // removed in OnHide, and any change here needs the matching removal there.
         HallManager.Instance.OneSecondTick += InitButton;
         HallManager.Instance.OneSecondTick += upWatchAdsBtn;
         HeadButton com_head = baseView.com_head as HeadButton;
@@ -229,7 +228,7 @@ public class BuyGoldPanel2 : UIBase
         item.off_text.text = shop_payment[index].Discount_rate.ToString() + "%";
         // Discount badges appear only in store mode. Free packs turn the badge off again further
         // down.
-        item.discount.active = !GameHelper.IsAdModelOfPay() && shop_payment[index].Discount_rate > 0;
+        item.discount.visible = !GameHelper.IsAdModelOfPay() && shop_payment[index].Discount_rate > 0;
         if (shop_payment[index].Discount_rate != 0)
         {
             item.off_text.text = shop_payment[index].Discount_rate.ToString() + "%";
@@ -244,11 +243,11 @@ public class BuyGoldPanel2 : UIBase
             if (!GameHelper.IsAdModelOfPay())//正常付费情况
             {
                 item.btn_buy.index.selectedIndex = 1;
-                item.text_ads.active = false;  //ad
+                item.text_ads.visible = false;  //ad
                 if (!is_paid)
                 {
                     item.btn_buy.btn_text.text = "Free";
-                    item.discount.active = false;
+                    item.discount.visible = false;
                     item.index.selectedIndex = 0;
                 }
                 else
@@ -303,7 +302,7 @@ public class BuyGoldPanel2 : UIBase
             }
             if (!GameHelper.IsAdModelOfPay())
             {
-                item.text_ads.active = false;  //ad
+                item.text_ads.visible = false;  //ad
             }
             else
             {
@@ -339,34 +338,20 @@ public class BuyGoldPanel2 : UIBase
         // event.
         SetupView();
     }
-    protected override void OnHidden()
-    {
-
-    }
-    protected override void RegisterEvents()
+    protected override void RegisterListeners()
     {
         EventDispatcher<GameEventGroup, uint, object>.Instance.AddListener(GameMessageIds.IAP_PAY_SUCCESS, his_IAPSuccess);
     }
-    protected override void UnregisterEvents()
+    protected override void UnregisterListeners()
     {
         EventDispatcher<GameEventGroup, uint, object>.Instance.RemoveListener(GameMessageIds.IAP_PAY_SUCCESS, his_IAPSuccess);
     }
-    protected override void OnUpdateEmpty(object param)
-    {
-    }
-    protected override void OnUpdateEmptyArgs(object param)
-    {
-    }
-    protected override void OnDisposeEmpty()
-    {
-    }
-
 }
 public class BuyGoldManager : UIControllerBase
 {
     private BuyGoldPanel2 panel;
 
-    protected override void RegisterListeners()
+    protected override void RegisterEvents()
     {
         MessageCenter.AddListener(OpenUI_MsgID, OpenUI);
         MessageCenter.AddListener(CloseUI_MsgID, CloseUI);
@@ -411,16 +396,16 @@ public class BuyGoldManager : UIControllerBase
             SaveManager.GetSaveObject().remove_ad_time = 0;
         }
     }
-    protected override void OnStopEmpty()
+    protected override void OnReleaseViewData()
     {
 
     }
-    protected override void UnregisterListeners()
+    protected override void UnregisterEvents()
     {
         MessageCenter.RemoveListener(OpenUI_MsgID, OpenUI);
         MessageCenter.RemoveListener(CloseUI_MsgID, CloseUI);
     }
-    protected override void OnStartEmpty()
+    protected override void OnRefreshViewData()
     {
 
     }
@@ -428,12 +413,12 @@ public class BuyGoldManager : UIControllerBase
     {
         return CloseUI_MsgID;
     }
-    protected override void OnInitEmpty()
+    protected override void OnBindUI()
     {
     }
     private uint OpenUI_MsgID = UiMessageIds.BuygoldUI_Open;
     private uint CloseUI_MsgID = UiMessageIds.BuygoldUI_Close;
-    protected override void OnDisposeEmptyManager()
+    protected override void OnUnbindUI()
     {
 
     }
@@ -443,27 +428,27 @@ public class BuyGoldHolder : ModuleBase
     public static BuyGoldHolder Current { get; private set; }
 
 
-    protected override void SetCurrentOnInit()
+    protected override void OnBindUI()
     {
         Current = this;
     }
-    protected override void ClearCurrentOnDispose()
+    protected override void OnUnbindUI()
     {
         Current = null;
     }
-    protected override void OnRegisterEmpty()
+    protected override void RegisterEvents()
     {
 
     }
-    protected override void OnUnregisterEmpty()
+    protected override void UnregisterEvents()
     {
 
     }
-    protected override void OnStartHolderEmpty()
+    protected override void OnRefreshViewData()
     {
 
     }
-    protected override void OnStopHolderEmpty()
+    protected override void OnReleaseViewData()
     {
 
     }
@@ -473,19 +458,19 @@ public class BuyGoldHolder : ModuleBase
 }
 public class BuyGoldSubController : ModelBase
 {
-    protected override void HandleStartup()
+    protected override void OnLoadModel()
     {
 
     }
-    protected override void HandleShutdown()
+    protected override void OnUnloadModel()
     {
 
     }
-    protected override void HandleRefresh()
+    protected override void OnInitModel()
     {
 
     }
-    protected override void HandleReset()
+    protected override void OnDisposeModel()
     {
 
     }

@@ -8,11 +8,11 @@ public class BuyPropModule : UIControllerBase
     private uint m_CloseUIMsg = UiMessageIds.SheepwindowUI_Close;
     private BuyPropUI mWindow;
 
-    protected override void OnLoad()
+    protected override void OnBindUI()
     {
     }
 
-    protected override void OnUnload()
+    protected override void OnUnbindUI()
     {
     }
 
@@ -51,25 +51,25 @@ public class BuyPropModule : UIControllerBase
     }
 
     // 添加事件监听
-    protected override void RegisterListeners()
+    protected override void RegisterEvents()
     {
         MessageCenter.AddListener(m_OpenUIMsg, this.OpenUI);
         MessageCenter.AddListener(m_CloseUIMsg, this.CloseUI);
     }
 
     // 移除事件监听
-    protected override void UnregisterListeners()
+    protected override void UnregisterEvents()
     {
         MessageCenter.RemoveListener(m_OpenUIMsg, this.OpenUI);
         MessageCenter.RemoveListener(m_CloseUIMsg, this.CloseUI);
     }
 
-    protected override void OnShowEmpty()
+    protected override void OnRefreshViewData()
     {
 
     }
 
-    protected override void OnHideEmpty()
+    protected override void OnReleaseViewData()
     {
 
     }

@@ -5,12 +5,12 @@ public class BuyPropService : ModuleBase
 {
     public static BuyPropService Instance { get; private set; }
 
-    protected override void OnEnterService()
+    protected override void OnBindUI()
     {
         Instance = this;
     }
 
-    protected override void OnExitService()
+    protected override void OnUnbindUI()
     {
         Instance = null;
     }

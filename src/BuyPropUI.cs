@@ -15,7 +15,7 @@ public class BuyPropUI : UIBase
         _module = ctrl;
     }
 
-    protected override void ConfigureWindow(UIConfig op)
+    protected override void ConfigureUI(UIConfig op)
     {
         op.packageName = "ZM_Prop_09";
         op.assetName = "com_prop";
@@ -25,12 +25,7 @@ public class BuyPropUI : UIBase
         op.isNeedUIMask = true;
     }
 
-    protected override void RegisterEvents()
-    {
-
-    }
-
-    protected override void OnUnloadEmpty()
+    protected override void RegisterListeners()
     {
 
     }
@@ -67,11 +62,11 @@ public class BuyPropUI : UIBase
         }
     }
 
-    protected override void OnOpenData(object data)
+    protected override void OnShow(object data)
     {
         // Data must be a boxed int item id; null or another type throws here.
         prop = (int)data;
-        _Block.prop.mode = prop;
+        _Block.prop.selectedIndex = prop;
         _Block.btn_buy.GetChild("text_gold").text = GameHelper.Get101Str(ConfigManager.GetCommonConf().Purchaseprops);
         ButtonUtil.SetClick(_Block.btn_buy, BuyClick, false, true);
 
@@ -79,12 +74,7 @@ public class BuyPropUI : UIBase
         Click();
     }
 
-    protected override void OnStartEmpty()
-    {
-
-    }
-
-    protected override void OnRefreshEmpty(object data)
+    protected override void OnInitialize()
     {
 
     }
@@ -92,7 +82,7 @@ public class BuyPropUI : UIBase
     /// <summary>
     /// Sets showGameUI back on, whatever way the dialog was closed.
     /// </summary>
-    protected override void OnCloseCleanup()
+    protected override void OnHide()
     {
         GameHelper.showGameUI = true;
     }
@@ -101,11 +91,11 @@ public class BuyPropUI : UIBase
     {
     }
 
-    protected override void UnregisterEvents()
+    protected override void UnregisterListeners()
     {
     }
 
-    protected override void PlayFadeIn(object data)
+    protected override void OnOpenAnimation()
     {
     }
 

@@ -3,11 +3,11 @@
 /// </summary>
 public class ChatChooseHandler : ModelBase
 {
-    protected override void OnCreate()
+    protected override void OnLoadModel()
     {
     }
 
-    protected override void OnDestroy()
+    protected override void OnUnloadModel()
     {
     }
 }

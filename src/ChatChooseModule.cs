@@ -9,11 +9,11 @@ public class ChatChooseModule : UIControllerBase
     private uint _openMsg = UiMessageIds.ChatChooseUI_Open;
     private uint _closeMsg = UiMessageIds.ChatChooseUI_Close;
 
-    protected override void OnServiceStart()
+    protected override void OnBindUI()
     {
     }
 
-    protected override void OnServiceStop()
+    protected override void OnUnbindUI()
     {
     }
 
@@ -57,24 +57,24 @@ public class ChatChooseModule : UIControllerBase
         return _closeMsg;
     }
 
-    protected override void RegisterMessages()
+    protected override void RegisterEvents()
     {
         // Open and close are driven only through these message IDs.
         MessageCenter.AddListener(_openMsg, this.OpenUI);
         MessageCenter.AddListener(_closeMsg, this.CloseUI);
     }
 
-    protected override void UnregisterMessages()
+    protected override void UnregisterEvents()
     {
         MessageCenter.RemoveListener(_openMsg, this.OpenUI);
         MessageCenter.RemoveListener(_closeMsg, this.CloseUI);
     }
 
-    protected override void OnPreload()
+    protected override void OnRefreshViewData()
     {
     }
 
-    protected override void OnPostload()
+    protected override void OnReleaseViewData()
     {
     }
 }

@@ -34,7 +34,7 @@ public class ChatChooseUI : UIBase
     protected override void OnInitialize()
     {}
 
-    protected override void OnDispose()
+    protected override void OnHide()
     {}
 
     ///<summary>UI初始化</summary>
@@ -44,7 +44,7 @@ public class ChatChooseUI : UIBase
     }
 
     ///<summary>UI信息初始化</summary>
-    protected override void ConfigurePopup(UIConfig config)
+    protected override void ConfigureUI(UIConfig config)
     {
         config.packageName = "LG_AIchat";
         config.assetName = "com_chatChoose";
@@ -53,15 +53,6 @@ public class ChatChooseUI : UIBase
         config.isNeedCloseAnim = false;
         config.isNeedUIMask = true;
     }
-
-    protected override void OnRefresh(object args)
-    {}
-
-    protected override void OnHide(object args)
-    {}
-
-    protected override void OnPause()
-    {}
 
     ///<summary>UI打开</summary>
     ///<param name="args">界面参数</param>
@@ -84,14 +75,14 @@ public class ChatChooseUI : UIBase
     }
 
     ///<summary>添加界面监听</summary>
-    protected override void RegisterEvents()
+    protected override void RegisterListeners()
     {
         EventDispatcher<GameEventGroup, uint, object>.Instance.AddListener(GameMessageIds.Gold_refresh, this.SetTopCurr);
         EventDispatcher<GameEventGroup, uint, object>.Instance.AddListener(GameMessageIds.RefreshRedDot, this.RefreshRedDot);
     }
 
     ///<summary>移除界面监听</summary>
-    protected override void UnregisterEvents()
+    protected override void UnregisterListeners()
     {
         EventDispatcher<GameEventGroup, uint, object>.Instance.RemoveListener(GameMessageIds.Gold_refresh, this.SetTopCurr);
         EventDispatcher<GameEventGroup, uint, object>.Instance.RemoveListener(GameMessageIds.RefreshRedDot, this.RefreshRedDot);

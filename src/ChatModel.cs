@@ -76,9 +76,9 @@ public class ChatHelper : MonoBehaviour
     /// </summary>
     public static void CheckReply()
     {
-        if (GameData.ChatData.data == null)
+        if (GameData.ChatData.Value == null)
         {
-            GameData.ChatData.data = new List<ChatHistory>();
+            GameData.ChatData.Value = new List<ChatHistory>();
         }
         if (s_CheckReplyRoutine != null)
         {
@@ -118,7 +118,7 @@ public class ChatHelper : MonoBehaviour
 
                                 // The history entry is looked up or created now, so delayed
                                 // appends for one role all land in the same list.
-                                var item = GameData.ChatData.data.FirstOrDefault(p => p.role == role);
+                                var item = GameData.ChatData.Value.FirstOrDefault(p => p.role == role);
                                 if (item == null)
                                 {
                                     item = new ChatHistory()
@@ -126,7 +126,7 @@ public class ChatHelper : MonoBehaviour
                                         role = role,
                                         content_list = new List<ChatContent>()
                                     };
-                                    GameData.ChatData.data.Add(item);
+                                    GameData.ChatData.Value.Add(item);
                                 }
                                 // Counted up now and down when the delayed append runs, so a
                                 // nonzero value means replies are still queued for display.

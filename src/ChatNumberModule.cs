@@ -9,11 +9,11 @@ public class ChatNumberModule : UIControllerBase
     private uint _openMsg = UiMessageIds.ChatNumberUI_Open;
     private uint _closeMsg = UiMessageIds.ChatNumberUI_Close;
 
-    protected override void OnServiceStart()
+    protected override void OnBindUI()
     {
     }
 
-    protected override void OnServiceStop()
+    protected override void OnUnbindUI()
     {
     }
 
@@ -58,23 +58,23 @@ public class ChatNumberModule : UIControllerBase
     /// <summary>
     /// Open and close requests arrive only as these messages.
     /// </summary>
-    protected override void RegisterMessages()
+    protected override void RegisterEvents()
     {
         MessageCenter.AddListener(_openMsg, this.OpenUI);
         MessageCenter.AddListener(_closeMsg, this.CloseUI);
     }
 
-    protected override void UnregisterMessages()
+    protected override void UnregisterEvents()
     {
         MessageCenter.RemoveListener(_openMsg, this.OpenUI);
         MessageCenter.RemoveListener(_closeMsg, this.CloseUI);
     }
 
-    protected override void OnPreload()
+    protected override void OnRefreshViewData()
     {
     }
 
-    protected override void OnPostload()
+    protected override void OnReleaseViewData()
     {
     }
 }

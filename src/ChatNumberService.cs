@@ -7,13 +7,13 @@ public class ChatNumberService : ModuleBase
 {
     private ChatNumberHandler _handler;
     public static ChatNumberService Instance { get; private set; }
-    protected override void OnServiceStart()
+    protected override void OnBindUI()
     {
         // Static access point, set on start and cleared on stop; callers must handle null.
         ChatNumberService.Instance = this;
     }
 
-    protected override void OnServiceStop()
+    protected override void OnUnbindUI()
     {
         ChatNumberService.Instance = null;
     }

@@ -73,7 +73,7 @@ public class ChatNumberUI : UIBase
     protected override void OnInitialize()
     {}
 
-    protected override void OnDispose()
+    protected override void OnHide()
     {}
 
     ///<summary>UI初始化</summary>
@@ -83,7 +83,7 @@ public class ChatNumberUI : UIBase
     }
 
     ///<summary>UI信息初始化</summary>
-    protected override void ConfigurePopup(UIConfig config)
+    protected override void ConfigureUI(UIConfig config)
     {
         config.packageName = "LG_AIchat";
         config.assetName = "com_ChatNumber";
@@ -92,15 +92,6 @@ public class ChatNumberUI : UIBase
         config.isNeedCloseAnim = false;
         config.isNeedUIMask = true;
     }
-
-    protected override void OnRefresh(object args)
-    {}
-    
-    protected override void OnHide(object args)
-    {}
-
-    protected override void OnPause()
-    {}
 
     ///<summary>UI打开</summary>
     ///<param name="args">界面参数</param>
@@ -112,10 +103,10 @@ public class ChatNumberUI : UIBase
     /// <summary>
     /// This popup listens to no events; the balance it checks is read at click time.
     /// </summary>
-    protected override void RegisterEvents()
+    protected override void RegisterListeners()
     {}
 
-    protected override void UnregisterEvents()
+    protected override void UnregisterListeners()
     {}
     #endregion
 }

@@ -1,9 +1,9 @@
 public class ChatSubsystem : ModelBase
 {
-    protected override void OnSubInit()
+    protected override void OnLoadModel()
     {
     }
-    protected override void OnSubRelease()
+    protected override void OnUnloadModel()
     {
     }
 }

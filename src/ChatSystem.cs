@@ -7,11 +7,11 @@ public class ChatSystem : ModuleBase
         get;
         private set;
     }
-    protected override void RegisterInstance()
+    protected override void OnBindUI()
     {
         Instance = this;
     }
-    protected override void ClearInstance()
+    protected override void OnUnbindUI()
     {
         Instance = null;
     }

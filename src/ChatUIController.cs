@@ -15,12 +15,12 @@ public class ChatUIController : UIBase
     private ChatPanel panel;
     private ChatHistory chatHistory;
     private int shownCount;
-    protected override void MarkRedDotRead()
+    protected override void OnHide()
     {
         ChatHelper.chat_red_list[roleIndex] = false;
-        EventDispatcher<GameEventGroup, uint, object>.qqk.Dispatch(GameMessageIds.RefreshRedDot);
+        EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.RefreshRedDot);
     }
-    protected override void ConfigureWindow(UIConfig a)
+    protected override void ConfigureUI(UIConfig a)
     {
         a.packageName = "LG_AIchat";
         a.assetName = "com_chat";
@@ -34,7 +34,7 @@ public class ChatUIController : UIBase
         this.uiName = "ChatUI";
         this.module = a;
     }
-    protected override void BindViews()
+    protected override void BindView()
     {
         panel = baseUI as ChatPanel;
     }
@@ -44,31 +44,31 @@ public class ChatUIController : UIBase
         {
             this.roleIndex = ((int)a);
         }
-        if (GameData.ChatData.psd == null)
+        if (GameData.ChatData.Value == null)
         {
-            GameData.ChatData.psd = new List<ChatHistory>();
+            GameData.ChatData.Value = new List<ChatHistory>();
         }
         if (Screen.safeArea.y != 0)
         {
-            panel.group_.qgi += Screen.safeArea.y - 15f;
+            panel.group_.y += Screen.safeArea.y - 15f;
         }
-        Debug.Log(JsonConvert.SerializeObject(GameData.ChatData.psd));
+        Debug.Log(JsonConvert.SerializeObject(GameData.ChatData.Value));
         ButtonUtil.SetClick(panel.btn_close, CtrlCloseUI);
-        panel.type.qah = panel.btn_tophead.type.qah = this.roleIndex;
+        panel.type.selectedIndex = panel.btn_tophead.type.selectedIndex = this.roleIndex;
         LoadChat();
         ButtonUtil.SetClick(panel.btn_photo, () => GameHelper.ShowTips("launching_soon", true));
         ButtonUtil.SetClick(panel.btn_video, () => GameHelper.ShowTips("launching_soon", true));
     }
     private void LoadChat()
     {
-        Debug.Log(GameData.ChatData.psd);
+        Debug.Log(GameData.ChatData.Value);
         SetTopCurr();
-        chatHistory = GameData.ChatData.psd.FirstOrDefault(a => a.role == PersonaCatalog.GetType(roleIndex));
+        chatHistory = GameData.ChatData.Value.FirstOrDefault(a => a.role == PersonaCatalog.GetType(roleIndex));
         Debug.Log(JsonConvert.SerializeObject(chatHistory));
-        if (GameData.ChatRecoverDays.psd != DateTime.Now.Day)
+        if (GameData.ChatRecoverDays.Value != DateTime.Now.Day)
         {
-            GameData.ChatFreeNumber.psd = GameHelper.GetCommonModel().FreeMessages;
-            GameData.ChatRecoverDays.psd = DateTime.Now.Day;
+            GameData.ChatFreeNumber.Value = GameHelper.GetCommonModel().FreeMessages;
+            GameData.ChatRecoverDays.Value = DateTime.Now.Day;
         }
         RefreshSendButton();
         if (chatHistory != null)
@@ -86,15 +86,15 @@ public class ChatUIController : UIBase
                 if (chatHistory.content_list[j].type == 0)
                 {
                     ChatTextRightItem a = (ChatTextRightItem)ObjectFactory.CreateObject("LG_AIchat", "item_chatText_right");
-                    a.text_content.qay = chatHistory.content_list[j].text_content;
-                    GameHelper.SetSelfAvatar(a.btn_head.load_avatar, GameData.PlayerAvatarId.psd);
+                    a.text_content.text = chatHistory.content_list[j].text_content;
+                    GameHelper.SetSelfAvatar(a.btn_head.load_avatar, GameData.PlayerAvatarId.Value);
                     panel.list_.AddChild(a);
                 }
                 else
                 {
                     ChatTextLeftItem a = (ChatTextLeftItem)ObjectFactory.CreateObject("LG_AIchat", "item_chatText_left");
-                    a.text_content.qay = chatHistory.content_list[j].text_content;
-                    a.type.qah = this.roleIndex;
+                    a.text_content.text = chatHistory.content_list[j].text_content;
+                    a.type.selectedIndex = this.roleIndex;
                     panel.list_.AddChild(a);
                 }
             }
@@ -134,7 +134,7 @@ public class ChatUIController : UIBase
     /// </summary>
     private void RefreshMessages(object a = null)
     {
-        chatHistory = GameData.ChatData.psd.FirstOrDefault(IsCurrentRole);
+        chatHistory = GameData.ChatData.Value.FirstOrDefault(IsCurrentRole);
         if (chatHistory.content_list.Count > this.shownCount)
         {
             if (hasTypingItem && ChatHelper.unshow_message[roleIndex] <= 0)
@@ -147,15 +147,15 @@ public class ChatUIController : UIBase
                 if (chatHistory.content_list[i].type == 1)
                 {
                     ChatTextLeftItem item = (ChatTextLeftItem)ObjectFactory.CreateObject("LG_AIchat", "item_chatText_left");
-                    item.text_content.qay = chatHistory.content_list[i].text_content;
-                    item.type.qah = roleIndex;
+                    item.text_content.text = chatHistory.content_list[i].text_content;
+                    item.type.selectedIndex = roleIndex;
                     if (ChatHelper.unshow_message[roleIndex] <= 0 || !hasTypingItem)
                     {
                         panel.list_.AddChild(item);
                     }
                     else
                     {
-                        panel.list_.AddChildAt(item, panel.list_.qcd - 1);
+                        panel.list_.AddChildAt(item, panel.list_.numChildren - 1);
                     }
 
                 }
@@ -170,29 +170,29 @@ public class ChatUIController : UIBase
     private void OnSendClick()
     {
 
-        if (GameData.ChatFreeNumber.psd > 0 || GameData.ChatNumber.psd > 0)
+        if (GameData.ChatFreeNumber.Value > 0 || GameData.ChatNumber.Value > 0)
         {
-            if (StringUtil.IsNullOrWhiteSpace(panel.input_message.qay))
+            if (StringUtil.IsNullOrWhiteSpace(panel.input_message.text))
             {
                 GameHelper.ShowTips("message_tips", true);
                 return;
             }
-            Debug.Log(panel.input_message.qay.Length);
-            if (panel.input_message.qay.Length > 200)
+            Debug.Log(panel.input_message.text.Length);
+            if (panel.input_message.text.Length > 200)
             {
                 GameHelper.ShowTips("character_limit", true);
                 return;
             }
-            if (GameData.ChatFreeNumber.psd > 0)
+            if (GameData.ChatFreeNumber.Value > 0)
             {
-                GameData.ChatFreeNumber.psd--;
+                GameData.ChatFreeNumber.Value--;
             }
             else
             {
-                GameData.ChatNumber.psd--;
+                GameData.ChatNumber.Value--;
             }
             RefreshSendButton();
-            ChatHelper.SendMessage(roleIndex, panel.input_message.qay);
+            ChatHelper.SendMessage(roleIndex, panel.input_message.text);
             shownCount++;
             DOVirtual.DelayedCall(4f, () =>
             {
@@ -202,15 +202,15 @@ public class ChatUIController : UIBase
             });
             if (hasTypingItem)
             {
-                panel.list_.RemoveChildAt(panel.list_.qef - 1);
+                panel.list_.RemoveChildAt(panel.list_.numItems - 1);
             }
             ChatTextRightItem item = (ChatTextRightItem)ObjectFactory.CreateObject("LG_AIchat", "item_chatText_right");
-            item.text_content.qay = panel.input_message.qay;
-            GameHelper.SetSelfAvatar(item.btn_head.load_avatar, GameData.PlayerAvatarId.psd);
+            item.text_content.text = panel.input_message.text;
+            GameHelper.SetSelfAvatar(item.btn_head.load_avatar, GameData.PlayerAvatarId.Value);
             panel.list_.AddChild(item);
             ChatTextLeftItem right_item = (ChatTextLeftItem)ObjectFactory.CreateObject("LG_AIchat", "item_chatText_left");
             right_item.ShowTransition.Play(-1, 0f, null);
-            right_item.type.qah = roleIndex;
+            right_item.type.selectedIndex = roleIndex;
             panel.list_.AddChild(right_item);
             hasTypingItem = true;
             if (chatHistory == null)
@@ -220,17 +220,17 @@ public class ChatUIController : UIBase
                     role = PersonaCatalog.GetType(roleIndex),
                     content_list = new List<ChatContent>()
                 };
-                GameData.ChatData.psd.Add(chatHistory);
+                GameData.ChatData.Value.Add(chatHistory);
             }
             chatHistory.content_list.Add(new ChatContent()
             {
                 type = 0,
-                text_content = panel.input_message.qay,
+                text_content = panel.input_message.text,
                 chat_time = GameHelper.GetNowTime()
             });
             GameData.ChatData.Save();
-            panel.input_message.qay = "";
-            this.panel.list_.ScrollToView(panel.list_.qef - 1);
+            panel.input_message.text = "";
+            this.panel.list_.ScrollToView(panel.list_.numItems - 1);
             DOVirtual.DelayedCall(1f, () =>
             {
                 ChatHelper.CheckReply();
@@ -243,57 +243,43 @@ public class ChatUIController : UIBase
         }
 
     }
-    protected override void OnHide(object a)
-    {
-
-    }
-    protected override void OnClose()
-    {
-    }
-    protected override void OnResume(object a)
-    {
-
-    }
-    protected override void OnDestroy()
-    {
-    }
     protected override void RegisterListeners()
     {
-        EventDispatcher<GameEventGroup, uint, object>.qqk.AddListener(GameMessageIds.LiveChange, RefreshMessages);
-        EventDispatcher<GameEventGroup, uint, object>.qqk.AddListener(GameMessageIds.AddChatNum, RefreshSendButton);
+        EventDispatcher<GameEventGroup, uint, object>.Instance.AddListener(GameMessageIds.LiveChange, RefreshMessages);
+        EventDispatcher<GameEventGroup, uint, object>.Instance.AddListener(GameMessageIds.AddChatNum, RefreshSendButton);
 
-        EventDispatcher<GameEventGroup, uint, object>.qqk.AddListener(GameMessageIds.Gold_refresh, SetTopCurr);
+        EventDispatcher<GameEventGroup, uint, object>.Instance.AddListener(GameMessageIds.Gold_refresh, SetTopCurr);
     }
     protected override void UnregisterListeners()
     {
-        EventDispatcher<GameEventGroup, uint, object>.qqk.RemoveListener(GameMessageIds.LiveChange, RefreshMessages);
-        EventDispatcher<GameEventGroup, uint, object>.qqk.RemoveListener(GameMessageIds.AddChatNum, RefreshSendButton);
-        EventDispatcher<GameEventGroup, uint, object>.qqk.RemoveListener(GameMessageIds.Gold_refresh, SetTopCurr);
+        EventDispatcher<GameEventGroup, uint, object>.Instance.RemoveListener(GameMessageIds.LiveChange, RefreshMessages);
+        EventDispatcher<GameEventGroup, uint, object>.Instance.RemoveListener(GameMessageIds.AddChatNum, RefreshSendButton);
+        EventDispatcher<GameEventGroup, uint, object>.Instance.RemoveListener(GameMessageIds.Gold_refresh, SetTopCurr);
     }
 
     private bool hasTypingItem;
     private void RefreshSendButton(object a = null)
     {
-        if (GameData.ChatFreeNumber.psd == 0 && GameData.ChatNumber.psd == 0)
+        if (GameData.ChatFreeNumber.Value == 0 && GameData.ChatNumber.Value == 0)
         {
-            panel.btn_send.qax = Localization.GetContent("get_more");
+            panel.btn_send.title = Localization.GetContent("get_more");
         }
         else
         {
-            panel.btn_send.qax = Localization.GetContent("Send");
+            panel.btn_send.title = Localization.GetContent("Send");
         }
-        if (GameData.ChatFreeNumber.psd > 0)
+        if (GameData.ChatFreeNumber.Value > 0)
         {
-            panel.btn_send.text_remainNum.qay = Localization.GetContentParams("Free_1", GameData.ChatFreeNumber.psd);
+            panel.btn_send.text_remainNum.text = Localization.GetContentParams("Free_1", GameData.ChatFreeNumber.Value);
         }
         else
         {
-            panel.btn_send.text_remainNum.qay = GameData.ChatNumber.psd.ToString();
+            panel.btn_send.text_remainNum.text = GameData.ChatNumber.Value.ToString();
         }
     }
     public void SetTopCurr(object a = null)
     {
         Debug.Log("刷新");
-        (panel.btn_gold as GoldComponent).text_gold.qay = string.Format("{0:N0}", GameData.Coin.psd);
+        (panel.btn_gold as GoldComponent).text_gold.text = string.Format("{0:N0}", GameData.Coin.Value);
     }
 }

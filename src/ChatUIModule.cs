@@ -1,22 +1,22 @@
 public class ChatUIModule : UIControllerBase
 {
 
-    protected override void OnModuleEnable()
+    protected override void OnBindUI()
     {
     }
-    protected override void OnModuleDisable()
+    protected override void OnUnbindUI()
     {
     }
     private ChatUIController chatUI;
     private BuyPropPanel buyPropPanel;
     private uint openMsg = UiMessageIds.ChatUI_Open;
     private uint closeMsg = UiMessageIds.ChatUI_Close;
-    protected override void RegisterModuleListeners()
+    protected override void RegisterEvents()
     {
         MessageCenter.AddListener(openMsg, OpenUI);
         MessageCenter.AddListener(closeMsg, CloseUI);
     }
-    protected override void UnregisterModuleListeners()
+    protected override void UnregisterEvents()
     {
         MessageCenter.RemoveListener(openMsg, OpenUI);
         MessageCenter.RemoveListener(closeMsg, CloseUI);
@@ -49,10 +49,10 @@ public class ChatUIModule : UIControllerBase
         return this.closeMsg;
     }
 
-    protected override void OnModuleStart()
+    protected override void OnRefreshViewData()
     {
     }
-    protected override void OnModuleStop()
+    protected override void OnReleaseViewData()
     {
     }
 }

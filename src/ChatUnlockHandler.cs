@@ -3,19 +3,19 @@
 /// </summary>
 public class ChatUnlockHandler : ModelBase
 {
-    protected override void OnCreate()
+    protected override void OnLoadModel()
     {
     }
 
-    protected override void OnDestroy()
+    protected override void OnUnloadModel()
     {
     }
 
-    protected override void OnEnterScene()
+    protected override void OnInitModel()
     {
     }
 
-    protected override void OnExitScene()
+    protected override void OnDisposeModel()
     {
     }
 }

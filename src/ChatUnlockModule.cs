@@ -9,11 +9,11 @@ public class ChatUnlockModule : UIControllerBase
     private uint _openMsg = UiMessageIds.ChatUnlockUI_Open;
     private uint _closeMsg = UiMessageIds.ChatUnlockUI_Close;
 
-    protected override void OnServiceStart()
+    protected override void OnBindUI()
     {
     }
 
-    protected override void OnServiceStop()
+    protected override void OnUnbindUI()
     {
     }
 
@@ -59,23 +59,23 @@ public class ChatUnlockModule : UIControllerBase
     /// <summary>
     /// Open and close come only through these message IDs.
     /// </summary>
-    protected override void RegisterMessages()
+    protected override void RegisterEvents()
     {
         MessageCenter.AddListener(_openMsg, this.OpenUI);
         MessageCenter.AddListener(_closeMsg, this.CloseUI);
     }
 
-    protected override void UnregisterMessages()
+    protected override void UnregisterEvents()
     {
         MessageCenter.RemoveListener(_openMsg, this.OpenUI);
         MessageCenter.RemoveListener(_closeMsg, this.CloseUI);
     }
 
-    protected override void OnPreload()
+    protected override void OnRefreshViewData()
     {
     }
 
-    protected override void OnPostload()
+    protected override void OnReleaseViewData()
     {
     }
 }

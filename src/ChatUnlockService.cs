@@ -10,12 +10,12 @@ public class ChatUnlockService : ModuleBase
     /// <summary>
     /// Instance is set on start and cleared on stop, so it is null outside the service's lifetime.
     /// </summary>
-    protected override void OnServiceStart()
+    protected override void OnBindUI()
     {
         ChatUnlockService.Instance = this;
     }
 
-    protected override void OnServiceStop()
+    protected override void OnUnbindUI()
     {
         ChatUnlockService.Instance = null;
     }
@@ -23,19 +23,19 @@ public class ChatUnlockService : ModuleBase
     /// <summary>
     /// This service registers no messages; ChatUnlockModule handles the popup's open and close.
     /// </summary>
-    protected override void RegisterMessages()
+    protected override void RegisterEvents()
     {
     }
 
-    protected override void UnregisterMessages()
+    protected override void UnregisterEvents()
     {
     }
 
-    protected override void OnPreload()
+    protected override void OnRefreshViewData()
     {
     }
 
-    protected override void OnPostload()
+    protected override void OnReleaseViewData()
     {
     }
 }

@@ -23,7 +23,7 @@ public class ChatUnlockUI : UIBase
     void unlockui()
     {
         // All three effects share m_SpineCallBack through ref, so only what FXManager leaves in it
-        // after the last call is kept for OnDispose.
+        // after the last call is kept for OnHide.
         FXManager.Instance.SetFx<Spine.Unity.SkeletonAnimation>(_holder.ani_parent, FxId.fx_chatunlock, ref m_SpineCallBack).state.SetAnimation(0, "animation",
             true);
         FXManager.Instance.SetFx<Spine.Unity.SkeletonAnimation>(_holder.ani_parent1, FxId.fx_chatunlock1, ref m_SpineCallBack).state.SetAnimation(0, "animation",
@@ -39,7 +39,7 @@ public class ChatUnlockUI : UIBase
     #region UIBase
 
     ///<summary>UI信息初始化</summary>
-    protected override void ConfigurePopup(UIConfig config)
+    protected override void ConfigureUI(UIConfig config)
     {
         config.packageName = "LG_Unlock";
         config.assetName = "com_chatUnlock";
@@ -65,19 +65,10 @@ public class ChatUnlockUI : UIBase
         unlockui();
     }
 
-    protected override void OnRefresh(object args)
+    protected override void RegisterListeners()
     { }
 
-    protected override void OnHide(object args)
-    { }
-
-    protected override void OnPause()
-    { }
-
-    protected override void RegisterEvents()
-    { }
-
-    protected override void UnregisterEvents()
+    protected override void UnregisterListeners()
     { }
 
     #endregion
@@ -86,7 +77,7 @@ public class ChatUnlockUI : UIBase
     /// Runs the stored effect callback on dispose, so the effects set up in unlockui are handed
     /// back when the popup goes away.
     /// </summary>
-    protected override void OnDispose()
+    protected override void OnHide()
     {
         if (m_SpineCallBack != null)
         {

@@ -7,13 +7,13 @@ public class ChoosePropController : UIControllerBase
     private ChoosePropPanel mUIModule;
     private uint m_OpenUIMsg = UiMessageIds.ChoosePropUI_Open;
     private uint m_CloseUIMsg = UiMessageIds.ChoosePropUI_Close;
-    protected override void RegisterListeners()
+    protected override void RegisterEvents()
     {
         MessageCenter.AddListener(m_OpenUIMsg, OpenUI);
         MessageCenter.AddListener(m_CloseUIMsg, CloseUI);
     }
 
-    protected override void UnregisterListeners()
+    protected override void UnregisterEvents()
     {
         MessageCenter.RemoveListener(m_OpenUIMsg, OpenUI);
         MessageCenter.RemoveListener(m_CloseUIMsg, CloseUI);
@@ -60,19 +60,19 @@ public class ChoosePropController : UIControllerBase
         return m_CloseUIMsg;
     }
 
-    protected override void OnAwake()
+    protected override void OnBindUI()
     {
     }
 
-    protected override void OnDestroy()
+    protected override void OnUnbindUI()
     {
     }
 
-    protected override void OnEnablePanel()
+    protected override void OnRefreshViewData()
     {
     }
 
-    protected override void OnDisablePanel()
+    protected override void OnReleaseViewData()
     {
     }
 }

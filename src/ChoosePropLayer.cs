@@ -5,19 +5,19 @@ using UnityEngine;
 /// </summary>
 public class ChoosePropLayer : ModelBase
 {
-    protected override void OnPrepareLayer()
+    protected override void OnLoadModel()
     {
     }
 
-    protected override void OnStartLayer()
+    protected override void OnInitModel()
     {
     }
 
-    protected override void OnUpdateLayer()
+    protected override void OnDisposeModel()
     {
     }
 
-    protected override void OnEndLayer()
+    protected override void OnUnloadModel()
     {
     }
 }

@@ -8,29 +8,29 @@ public class ChoosePropManager : ModuleBase
     /// Set on awake and cleared on destroy, so it is null outside that window.
     /// </summary>
     public static ChoosePropManager Instance { get; private set; }
-    protected override void OnAwake()
+    protected override void OnBindUI()
     {
         Instance = this;
     }
 
-    protected override void OnDestroy()
+    protected override void OnUnbindUI()
     {
         Instance = null;
     }
 
-    protected override void RegisterListeners()
+    protected override void RegisterEvents()
     {
     }
 
-    protected override void UnregisterListeners()
+    protected override void UnregisterEvents()
     {
     }
 
-    protected override void OnEnableLayer()
+    protected override void OnRefreshViewData()
     {
     }
 
-    protected override void OnDisableLayer()
+    protected override void OnReleaseViewData()
     {
     }
 }

@@ -26,7 +26,7 @@ public partial class ChoosePropPanel : UIBase
         // paying by coins leaves state 2 (video still open).
         if (data == 3)
         {
-            UIBind.state.currentStateKey = UIBind._State_all_;
+            UIBind.state.selectedIndex = UIBind._State_all_;
             ButtonUtil.SetClick(UIBind.btn_ad,()=> AdCallback(1),false,true);
             ButtonUtil.SetClick(UIBind.btn_gold_buy,()=> GoldCallback(need_cost, 2),false,true);
         }
@@ -34,12 +34,12 @@ public partial class ChoosePropPanel : UIBase
         {
             // Using the only remaining option drops the state to 0, so a later loss offers no
             // continue button.
-            UIBind.state.currentStateKey = UIBind._State_ad;
+            UIBind.state.selectedIndex = UIBind._State_ad;
             ButtonUtil.SetClick(UIBind.btn_ad, () => AdCallback(0), false, true);
         }
         else if(data == 1)
         {
-            UIBind.state.currentStateKey = UIBind._State_gold;
+            UIBind.state.selectedIndex = UIBind._State_gold;
             ButtonUtil.SetClick(UIBind.btn_gold_buy, () => GoldCallback(need_cost, 0), false, true);
         }
     }
@@ -57,27 +57,10 @@ public partial class ChoosePropPanel : UIBase
     {
     }
 
-    protected override void OnShowPanel()
+    protected override void OnHide()
     {
     }
 
-    protected override void OnHidePanel()
-    {
-    }
-
-    protected override void OnRefreshPanel()
-    {
-    }
-
-    protected override void OnDisposePanel()
-    {
-    }
-    protected override void OnPanelData(object args)
-    {
-    }
-    protected override void OnDataUpdate(object args)
-    {
-    }
     /// <summary>
     /// Runs on every open because the panel instance is recreated per open; the coin label and
     /// branches must reflect the current saved state.
@@ -93,7 +76,7 @@ public partial class ChoosePropPanel : UIBase
         ButtonUtil.SetClick(UIBind.btn_thanks, EndCallback , false, true);
         ButtonUtil.SetClick(UIBind.btn_close, CloseCallBack, false, true);
     }
-    protected override void OnPanelOpened(object args)
+    protected override void OnShow(object args)
     {
         AddorUpdate_GlobalBtn();
     }

@@ -7,15 +7,15 @@ public class CoinDisplayData : ModelBase
 
     public decimal showDollar;
 
-    protected override void OnEnable()
+    protected override void OnLoadModel()
     { }
 
-    protected override void OnDisable()
+    protected override void OnUnloadModel()
     { }
 
-    protected override void OnLoad()
+    protected override void OnInitModel()
     { }
 
-    protected override void OnUnload()
+    protected override void OnDisposeModel()
     { }
 }

@@ -13,7 +13,7 @@ public class CoinDisplaySystem : ModuleBase
     /// <summary>
     /// Instance is set only while the module is alive.
     /// </summary>
-    protected override void OnPreInit()
+    protected override void OnBindUI()
     {
         Instance = this;
     }
@@ -21,20 +21,20 @@ public class CoinDisplaySystem : ModuleBase
     /// <summary>
     /// Cleared so the module is not reached after it is destroyed.
     /// </summary>
-    protected override void OnPreDestroy()
+    protected override void OnUnbindUI()
     {
         Instance = null;
     }
 
-    protected override void OnAddLiskener()
+    protected override void RegisterEvents()
     { }
 
-    protected override void OnRemoveLiskener()
+    protected override void UnregisterEvents()
     { }
 
-    protected override void OnAfterCreatView()
+    protected override void OnRefreshViewData()
     { }
 
-    protected override void OnBeforeDestroyView()
+    protected override void OnReleaseViewData()
     { }
 }

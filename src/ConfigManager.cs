@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Newtonsoft.Json;
 using GartaZa;
-using GartaZa.SuperApplication;
 using PrivoVel.Common.Base;
 using PrivoVel.ConfigLoader;
 using PrivoVel.NetKit;
@@ -322,7 +321,7 @@ public class ConfigManager : ManagerBase
     {
         TrackingService.TrackLoginFunnel(FunnelStep.LoadFinish, "");
 
-        string url = "https://assets.example";
+        string url = LoginKit.Instance.CurrentLoginResult.CdnURL.TrimEnd('/');
 
         ImageLoader2.imgUrl = url + "/" + GetConfigResVersion() + "/";
         LiveVideoManager.videoBaseUrl = url + "/" + GetConfigResVersion() + "/";

@@ -47,7 +47,7 @@ public class ConsumeService : ManagerBase
         ConsumeRequest request = ConsumeRequest.Get(itemId, itemNum, onCompleted);
         request.isConsume = isConsume;
         // isConsume must be set before dispatch, because the handler reads it while processing.
-        EventDispatcher<AdEventGroup, uint, object>.qqk.Dispatch(GameEvents.ConsumeResources, request);
+        EventDispatcher<AdEventGroup, uint, object>.Instance.Dispatch(GameEvents.ConsumeResources, request);
     }
     public static void Consume(int[] itemIds, int[] itemNums, Action<bool> onCompleted = null, bool isConsume = true)
     {
@@ -60,7 +60,7 @@ public class ConsumeService : ManagerBase
             request.AddConsume(itemIds[i], itemNums[i]);
         }
         request.isConsume = isConsume;
-        EventDispatcher<AdEventGroup, uint, object>.qqk.Dispatch(GameEvents.ConsumeResources, request);
+        EventDispatcher<AdEventGroup, uint, object>.Instance.Dispatch(GameEvents.ConsumeResources, request);
     }
     public static void CheckItemDecimalValue(int itemId, decimal itemNum, Action<bool> onCompleted = null)
     {
@@ -75,7 +75,7 @@ public class ConsumeService : ManagerBase
             request.AddConsume(itemIds[i], itemNums[i]);
         }
         request.isConsume = isConsume;
-        EventDispatcher<AdEventGroup, uint, object>.qqk.Dispatch(GameEvents.ConsumeResources, request);
+        EventDispatcher<AdEventGroup, uint, object>.Instance.Dispatch(GameEvents.ConsumeResources, request);
     }
     public sealed override void Init()
     {
@@ -100,7 +100,7 @@ public class ConsumeService : ManagerBase
                     {
                         // Each entry is compared on its own against the full balance. Two coin
                         // entries of 60 pass against 100 coins even though together they need 120.
-                        if (itemValue <= GameData.Coin.psd)
+                        if (itemValue <= GameData.Coin.Value)
                         {
                             index++;
                         }
@@ -114,7 +114,7 @@ public class ConsumeService : ManagerBase
                     }
                 case TicketItemId:
                     {
-                        if (itemValue <= GameData.Ticket.psd)
+                        if (itemValue <= GameData.Ticket.Value)
                         {
                             index++;
                         }
@@ -143,17 +143,17 @@ public class ConsumeService : ManagerBase
                                 // The balance is checked again before each deduction. An earlier
                                 // entry in this loop may have lowered it, and such an entry is
                                 // then skipped while success is still reported.
-                                if (itemValue <= GameData.Coin.psd)
+                                if (itemValue <= GameData.Coin.Value)
                                 {
-                                    GameData.Coin.psd -= (int)itemValue;
+                                    GameData.Coin.Value -= (int)itemValue;
                                 }
                                 break;
                             }
                         case TicketItemId:
                             {
-                                if (itemValue <= GameData.Ticket.psd)
+                                if (itemValue <= GameData.Ticket.Value)
                                 {
-                                    GameData.Ticket.psd -= itemValue;
+                                    GameData.Ticket.Value -= itemValue;
                                 }
                                 break;
                             }
@@ -183,7 +183,7 @@ public class ConsumeService : ManagerBase
     {
         // Each Init call adds another listener. Handlers on two instances would each process and
         // release the same request.
-        EventDispatcher<AdEventGroup, uint, object>.qqk.AddListener(GameEvents.ConsumeResources, new Action<object>(OnConsumeResources));
+        EventDispatcher<AdEventGroup, uint, object>.Instance.AddListener(GameEvents.ConsumeResources, new Action<object>(OnConsumeResources));
     }
     public static void Consume(int itemId, int itemNum, Action<bool> onCompleted = null, bool isConsume = true)
     {
@@ -192,7 +192,7 @@ public class ConsumeService : ManagerBase
 
         request.isConsume = isConsume;
 
-        EventDispatcher<AdEventGroup, uint, object>.qqk.Dispatch(GameEvents.ConsumeResources, request);
+        EventDispatcher<AdEventGroup, uint, object>.Instance.Dispatch(GameEvents.ConsumeResources, request);
     }
     public static void Consume(int itemId, decimal itemNum, Action<bool> onCompleted = null, bool isConsume = true)
     {
@@ -200,7 +200,7 @@ public class ConsumeService : ManagerBase
 
         request.isConsume = isConsume;
 
-        EventDispatcher<AdEventGroup, uint, object>.qqk.Dispatch(GameEvents.ConsumeResources, request);
+        EventDispatcher<AdEventGroup, uint, object>.Instance.Dispatch(GameEvents.ConsumeResources, request);
     }
     public static void Consume(int[] itemIds, decimal[] itemNums, Action<bool> onCompleted = null, bool isConsume = true)
     {
@@ -211,7 +211,7 @@ public class ConsumeService : ManagerBase
             request.AddConsume(itemIds[i], itemNums[i]);
         }
         request.isConsume = isConsume;
-        EventDispatcher<AdEventGroup, uint, object>.qqk.Dispatch(GameEvents.ConsumeResources, request);
+        EventDispatcher<AdEventGroup, uint, object>.Instance.Dispatch(GameEvents.ConsumeResources, request);
     }
     public static void CheckDecimalBatch(int[] itemId, decimal[] itemNum, Action<bool> onCompleted = null)
     {
@@ -255,7 +255,7 @@ public class ConsumeService : ManagerBase
 
         request.isConsume = isConsume;
 
-        EventDispatcher<AdEventGroup, uint, object>.qqk.Dispatch(GameEvents.ConsumeResources, request);
+        EventDispatcher<AdEventGroup, uint, object>.Instance.Dispatch(GameEvents.ConsumeResources, request);
 
     }
 }

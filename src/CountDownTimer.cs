@@ -125,7 +125,7 @@ public class CountDownTimer
     {
         // The server timestamp is in milliseconds, so dividing by 1000 gives seconds. Example:
         // 1700000000123 ms with 60 s left gives an end time of 1700000060.
-        END_TIME = ((int)(ModelCenter<ServerTimeProvider>.Instance.GetServerCurrTimestamp() / 1000)) + SurplusGameTime;
+        END_TIME = ((int)(ServerClock.GetServerCurrTimestamp() / 1000)) + SurplusGameTime;
         UpdateUI();
         // A loop count of -1 repeats the call until Stop kills the tween.
         _tween = DOVirtual.DelayedCall(interval, Time).SetLoops(-1);
@@ -135,7 +135,7 @@ public class CountDownTimer
     {
         // This variant divides by 94 rather than 1000, so END_TIME is not in the same unit as the
         // seconds compared in Time.
-        END_TIME = ((int)(ModelCenter<ServerTimeProvider>.Instance.GetServerCurrTimestamp() / 94)) + SurplusGameTime;
+        END_TIME = ((int)(ServerClock.GetServerCurrTimestamp() / 94)) + SurplusGameTime;
         UpdateUI();
         _tween = DOVirtual.DelayedCall(interval, Time).SetLoops(-1);
     }
@@ -168,7 +168,7 @@ public class CountDownTimer
         // once server time passes END_TIME.
         if (_isDependenceServerTime)
         {
-            var now = ModelCenter<ServerTimeProvider>.Instance.GetServerCurrTimestamp()/1000;
+            var now = ServerClock.GetServerCurrTimestamp()/1000;
             if (END_TIME <= now)
             {
                 SurplusGameTime = 0;
@@ -286,9 +286,9 @@ public class CountDownTimer
         {
             // A bar at zero is first set to the full time, so the tween animates down from
             // GameTime.
-            if(gProgressBar.m_Value == 0)
+            if(gProgressBar.value == 0)
             {
-                gProgressBar.m_Value = GameTime;
+                gProgressBar.value = GameTime;
             }
             gProgressBar.TweenValue(SurplusGameTime, 1);
         }

@@ -268,7 +268,7 @@ public class CreatAnimalCard : MonoBehaviour
             int mask = 1 << 6;
             if (Physics.Raycast(ray, out hit, Mathf.Infinity, mask))
             {
-                EventDispatcher<GameEventGroup, uint, object>.qqk.Dispatch(GameMessageIds.card_click, hit.collider.gameObject.name);
+                EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.card_click, hit.collider.gameObject.name);
             }
         }
     }

@@ -13,7 +13,7 @@ public class DataEncoder
         }
 
         key = FileHasher.MD5String1(key);
-        data = Base64Helper.Base64Encode(data + key);
+        data = Base64Codec.Encode(data + key);
 
         byte[] arr = System.Text.Encoding.UTF8.GetBytes(data);
         for (int i = 0, j = arr.Length - 1; i < j; i++, j--)
@@ -46,7 +46,7 @@ public class DataEncoder
             }
         }
 
-        data = Base64Helper.Base64Decode(System.Text.Encoding.UTF8.GetString(arr));
+        data = Base64Codec.Decode(System.Text.Encoding.UTF8.GetString(arr));
 
         key = FileHasher.MD5String1(key);
 
@@ -63,7 +63,7 @@ public class DataEncoder
         }
 
         key = FileHasher.MD5String1(key);
-        data = Base64Helper.Base64Encode(data + key);
+        data = Base64Codec.Encode(data + key);
 
         byte[] arr = System.Text.Encoding.UTF8.GetBytes(data);
         for (int i = 0, j = arr.Length - 1; i < j; i++, j--)
@@ -87,7 +87,7 @@ public class DataEncoder
 
         key = FileHasher.MD5String1(key);
 
-        data = Base64Helper.Base64Encode(data + key);
+        data = Base64Codec.Encode(data + key);
 
         byte[] arr = System.Text.Encoding.UTF8.GetBytes(data);
         for (int i = 0, j = arr.Length - 1; i < j; i++, j--)
@@ -110,7 +110,7 @@ public class DataEncoder
         string key = "game-host.example";
 
         key = FileHasher.MD5String1(key);
-        data = Base64Helper.Base64Encode(data + key);
+        data = Base64Codec.Encode(data + key);
 
         byte[] arr = System.Text.Encoding.UTF8.GetBytes(data);
         for (int i = 0, j = arr.Length - 1; i < j; i++, j--)
@@ -143,7 +143,7 @@ public class DataEncoder
             }
         }
 
-        data = Base64Helper.Base64Decode(System.Text.Encoding.UTF8.GetString(arr));
+        data = Base64Codec.Decode(System.Text.Encoding.UTF8.GetString(arr));
 
         key = FileHasher.MD5String1(key);
 
@@ -165,7 +165,7 @@ public class DataEncoder
             }
         }
 
-        data = Base64Helper.Base64Decode(System.Text.Encoding.UTF8.GetString(arr));
+        data = Base64Codec.Decode(System.Text.Encoding.UTF8.GetString(arr));
 
         string key = FileHasher.MD5String1("game-host.example");
 
@@ -183,7 +183,7 @@ public class DataEncoder
 
         key = FileHasher.MD5String1(key);
 
-        data = Base64Helper.Base64Encode(data + key);
+        data = Base64Codec.Encode(data + key);
 
         byte[] arr = System.Text.Encoding.UTF8.GetBytes(data);
         for (int i = 0, j = arr.Length - 1; i < j; i++, j--)
@@ -207,7 +207,7 @@ public class DataEncoder
 
         key = FileHasher.MD5String1(key);
 
-        data = Base64Helper.Base64Encode(data + key);
+        data = Base64Codec.Encode(data + key);
 
         byte[] arr = System.Text.Encoding.UTF8.GetBytes(data);
         for (int i = 0, j = arr.Length - 1; i < j; i++, j--)
@@ -236,7 +236,7 @@ public class DataEncoder
 
         key = FileHasher.MD5String1(key);
 
-        data = Base64Helper.Base64Encode(data + key);
+        data = Base64Codec.Encode(data + key);
 
         byte[] arr = System.Text.Encoding.UTF8.GetBytes(data);
         for (int i = 0, j = arr.Length - 1; i < j; i++, j--)
@@ -265,7 +265,7 @@ public class DataEncoder
 
         key = FileHasher.MD5String1(key);
 
-        data = Base64Helper.Base64Encode(data + key);
+        data = Base64Codec.Encode(data + key);
 
         byte[] arr = System.Text.Encoding.UTF8.GetBytes(data);
         for (int i = 0, j = arr.Length - 1; i < j; i++, j--)
@@ -298,7 +298,7 @@ public class DataEncoder
             }
         }
 
-        data = Base64Helper.Base64Decode(System.Text.Encoding.UTF8.GetString(arr));
+        data = Base64Codec.Decode(System.Text.Encoding.UTF8.GetString(arr));
 
         key = FileHasher.MD5String1(key);
 
@@ -320,7 +320,7 @@ public class DataEncoder
             }
         }
 
-        data = Base64Helper.Base64Decode(System.Text.Encoding.UTF8.GetString(arr));
+        data = Base64Codec.Decode(System.Text.Encoding.UTF8.GetString(arr));
 
         key = FileHasher.MD5String1(key);
 
@@ -342,7 +342,7 @@ public class DataEncoder
             }
         }
 
-        data = Base64Helper.Base64Decode(System.Text.Encoding.UTF8.GetString(arr));
+        data = Base64Codec.Decode(System.Text.Encoding.UTF8.GetString(arr));
         string key = "YOUR_DEFAULT_DECODE_KEY";
 
         key = FileHasher.MD5String1(key);
@@ -365,7 +365,7 @@ public class DataEncoder
             }
         }
 
-        data = Base64Helper.Base64Decode(System.Text.Encoding.UTF8.GetString(arr));
+        data = Base64Codec.Decode(System.Text.Encoding.UTF8.GetString(arr));
 
         key = FileHasher.MD5String1(key);
 

@@ -8,12 +8,12 @@ public class EggRewardSingleton : ModuleBase
     /// </summary>
     public static EggRewardSingleton Current { get; private set; }
 
-    protected override void OnEnable()
+    protected override void OnBindUI()
     {
         Current = this;
     }
 
-    protected override void OnDisable()
+    protected override void OnUnbindUI()
     {
         Current = null;
     }
@@ -26,30 +26,30 @@ public class EggRewardSingleton : ModuleBase
     {
     }
 
-    protected override void OnInit()
+    protected override void OnRefreshViewData()
     {
     }
 
-    protected override void OnRelease()
+    protected override void OnReleaseViewData()
     {
     }
 }
 
 public class EggRewardSubModule : ModelBase
 {
-    protected override void OnStart()
+    protected override void OnLoadModel()
     {
     }
 
-    protected override void OnStop()
+    protected override void OnUnloadModel()
     {
     }
 
-    protected override void OnShowSub()
+    protected override void OnInitModel()
     {
     }
 
-    protected override void OnHideSub()
+    protected override void OnDisposeModel()
     {
     }
 }

@@ -20,7 +20,7 @@ public class EggRewardPanel2 : UIBase
         this.mediator = mediator;
     }
 
-    protected override void ConfigurePanel(UIConfig config)
+    protected override void ConfigureUI(UIConfig config)
     {
         config.packageName = "Egg_20";
         config.assetName = "com_egg";
@@ -30,16 +30,16 @@ public class EggRewardPanel2 : UIBase
         config.isNeedUIMask = true;
     }
 
-    protected override void BindViewComponent()
+    protected override void BindView()
     {
         this.ui = baseUI as EggRewardPanel;
     }
 
-    protected override void OnInit()
+    protected override void OnInitialize()
     {
     }
 
-    protected override void OnOpen(object args)
+    protected override void OnShow(object args)
     {
         // 适配刘海屏
         if (Screen.safeArea.y != 0)
@@ -62,7 +62,7 @@ public class EggRewardPanel2 : UIBase
         // eggReward of [50, 100] the roll is 50 to 100 inclusive.
         int randomNumber = UnityEngine.Random.Range(minCoin, maxCoin + 1);
         DisplayClaimMult(false);
-        ui.btn_claim.interactable = false;
+        ui.btn_claim.touchable = false;
         ButtonUtil.SetClick(ui.btn_close, () =>
         {
             // Closing after an egg has opened still grants the base reward, so an opened egg is
@@ -103,7 +103,7 @@ public class EggRewardPanel2 : UIBase
                         ButtonUtil.SetClick(ui.btn_claim_mult, () => { }, false, true);
                         // Watching the ad doubles the same rolled amount; a roll of 75 pays 150.
                         ReqReward(2 * randomNumber);
-                        EventDispatcher<GameEventGroup, uint, object>.gi.Dispatch(GameMessageIds.RefreshMakeupData, null);
+                        EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.RefreshMakeupData, null);
                     }
                 });
             }
@@ -113,21 +113,21 @@ public class EggRewardPanel2 : UIBase
         for (int i = 0; i < castItemList.Count; i++)
         {
             int index = i;
-            castItemList[index].egg_state.curPage = 0;
+            castItemList[index].egg_state.selectedIndex = 0;
             ButtonUtil.SetClick(castItemList[index], () =>
             {
-                castItemList[index].egg.interactable = false;
+                castItemList[index].egg.touchable = false;
                 // All eggs stop taking touches once one is tapped, so only one egg can be cracked
                 // per opening.
                 time_reset(false);
-                if (SingletonUnity<AudioManager>.gi.isEffect)
+                if (SingletonUnity<AudioManager>.Instance.isEffect)
                 {
-                    SingletonUnity<AudioManager>.gi.PlayDynamicEffect("egg", 0f, false, true);
+                    SingletonUnity<AudioManager>.Instance.PlayDynamicEffect("egg", 0f, false, true);
                 }
                 //开启宝箱
                 castItemList[index].text_num.text = "x" + GameHelper.Get101Str(randomNumber);
                 var anim_bg = castItemList[index].GetChild("anim_bg") as AnimBase;    // 背景光
-                var skeletonAnim = SingletonUnity<FXManager>.gi.SetFx<SkeletonAnimation>(anim_bg, FxId.fx_egg_light, ref uiDestroyCallback);
+                var skeletonAnim = SingletonUnity<FXManager>.Instance.SetFx<SkeletonAnimation>(anim_bg, FxId.fx_egg_light, ref uiDestroyCallback);
                 skeletonAnim.state.SetAnimation(0, "animation", false);
                 // isShowAd turns true only after the light animation finishes, so claim and close
                 // do nothing rewarding until the egg is fully revealed.
@@ -136,8 +136,8 @@ public class EggRewardPanel2 : UIBase
                     // 宝箱
                     isShowAd = true;
                     var anim_bg1 = castItemList[index].GetChild("anim_bg1") as AnimBase;   // 宝箱背景
-                    SingletonUnity<FXManager>.gi.SetFx<SkeletonAnimation>(anim_bg1, FxId.fx_egg, ref uiDestroyCallback).state.SetAnimation(0, "animation", true);  // 宝箱特效
-                    castItemList[index].egg_state.curPage = 1;
+                    SingletonUnity<FXManager>.Instance.SetFx<SkeletonAnimation>(anim_bg1, FxId.fx_egg, ref uiDestroyCallback).state.SetAnimation(0, "animation", true);  // 宝箱特效
+                    castItemList[index].egg_state.selectedIndex = 1;
                     DisplayClaimMult(true);
                 };
             }, false, true);
@@ -150,10 +150,10 @@ public class EggRewardPanel2 : UIBase
     /// </summary>
     private void DisplayClaimMult(bool show)
     {
-        ui.btn_claim_mult.interactable = show;
+        ui.btn_claim_mult.touchable = show;
         DOVirtual.DelayedCall(1f, () =>
         {
-            ui.btn_claim.interactable = show;
+            ui.btn_claim.touchable = show;
         });
     }
 
@@ -180,14 +180,14 @@ public class EggRewardPanel2 : UIBase
             {
                 // The counter is rolled up from the balance before this award; with oldValue 1200
                 // and an award of 150 it counts from 1050 to the new total over one second.
-                var srcGoldNum = GameData.Coin.oldValue - awardNum;
+                var srcGoldNum = GameData.Coin.Value - awardNum;
                 var newGoldNum = GameHelper.GetGoldNumber();
                 Tweener tweenFloat = DOVirtual.Float(srcGoldNum, newGoldNum, 1, (setV) =>
                 {
                     ui.com_gold.GetChild("text_gold").text = GameHelper.Get101Str((decimal)setV);
                 }).OnComplete(() =>
                 {
-                    ui.com_gold.GetChild("text_gold").text = GameHelper.Get101Str((decimal)GameData.Coin.oldValue);
+                    ui.com_gold.GetChild("text_gold").text = GameHelper.Get101Str((decimal)GameData.Coin.Value);
                 });
                 // Closing waits 1.2 seconds so the one-second counter tween can finish on screen.
                 DOVirtual.DelayedCall(1.2f, () =>
@@ -201,26 +201,10 @@ public class EggRewardPanel2 : UIBase
             }
         }
         list.AddCompleted(Callback);
-        EventDispatcher<GameEventGroup, uint, object>.gi.Dispatch(GameMessageIds.GetReward, list);
+        EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.GetReward, list);
     }
 
     protected override void OnHide()
-    {
-    }
-
-    protected override void OnRefresh()
-    {
-    }
-
-    protected override void OnDisplay(object args)
-    {
-    }
-
-    protected override void OnPause()
-    {
-    }
-
-    protected override void OnResume()
     {
     }
 
@@ -230,10 +214,5 @@ public class EggRewardPanel2 : UIBase
         {
             castItemList[i].touchable = show;
         }
-    }
-
-    protected override void OnDataChanged(object args)
-    {
-
     }
 }

@@ -22,7 +22,7 @@ public class EggViewModule : UIControllerBase
         }
     }
 
-    protected override void RegisterListeners()
+    protected override void RegisterEvents()
     {
         //所有关闭当前界面的操作通过通知来关闭该界面
         //业务脚本不持有controller和view的引用
@@ -43,25 +43,25 @@ public class EggViewModule : UIControllerBase
         view = null;
     }
 
-    protected override void UnregisterListeners()
+    protected override void UnregisterEvents()
     {
         MessageCenter.RemoveListener(openMsg, OpenUI);
         MessageCenter.RemoveListener(closeMsg, CloseUI);
     }
 
-    protected override void OnEnable()
+    protected override void OnBindUI()
     {
     }
 
-    protected override void OnDisable()
+    protected override void OnUnbindUI()
     {
     }
 
-    protected override void OnLoad()
+    protected override void OnRefreshViewData()
     {
     }
 
-    protected override void OnUnload()
+    protected override void OnReleaseViewData()
     {
     }
 

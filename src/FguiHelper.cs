@@ -1,5 +1,3 @@
-using FairyGUI;
-
 public static class FguiHelper
 {
 	public static string SetGLoaderUrl(ImageLoader gLoader, string pkgName, string resName)

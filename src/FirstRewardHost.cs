@@ -5,31 +5,31 @@ public class FirstRewardHost : ModuleBase
     /// </summary>
     public static FirstRewardHost Current { get; private set; }
     private FirstRewardView m_Model;
-    protected override void OnEnter()
+    protected override void OnBindUI()
     {
         Current = this;
     }
 
-    protected override void OnExit()
+    protected override void OnUnbindUI()
     {
         Current = null;
     }
 
-    protected override void RegisterListeners()
+    protected override void RegisterEvents()
     {
         
     }
     
-    protected override void UnregisterListeners()
+    protected override void UnregisterEvents()
     {
         
     }
 
-    protected override void OnStart()
+    protected override void OnRefreshViewData()
     {
     }
 
-    protected override void OnDispose()
+    protected override void OnReleaseViewData()
     {
     }
 }

@@ -24,7 +24,7 @@ public class FirstRewardUI : UIBase
         m_Ui = ui;
     }
 
-    protected override void ConfigureLayout(UIConfig config)
+    protected override void ConfigureUI(UIConfig config)
     {
         config.packageName = "ZM_Lobby_03";
         config.assetName = "com_first_award";
@@ -34,12 +34,7 @@ public class FirstRewardUI : UIBase
         config.isNeedUIMask = true;
     }
 
-    protected override void OnRefresh()
-    {
-        
-    }
-
-    protected override void OnPanelOpened(object obj)
+    protected override void OnShow(object obj)
     {
         // Shifts the coin bar down by the safe-area offset so notches do not cover it; skipped
         // when the offset is zero.
@@ -54,7 +49,7 @@ public class FirstRewardUI : UIBase
     {
         UI.com_gold.GetChild("text_gold").text = $"{GameData.Coin.Value:N0}";
         UI.text_num.text = GameHelper.Get101Str(ConfigManager.GetCommonConf().InitialNum);
-        // destoryFx is filled by the effect manager and invoked from InvokeFxFinished to tear the
+        // destoryFx is filled by the effect manager and invoked from OnHide to tear the
         // gift effect down.
         var sk = FXManager.Instance.SetFx<Spine.Unity.SkeletonAnimation>(UI.spine_parent, FxId.fx_first_reward, ref destoryFx);
         sk.state.SetAnimation(0, "newbie_reward_an01", false);
@@ -80,21 +75,9 @@ public class FirstRewardUI : UIBase
         ButtonUtil.SetClick(UI.btn_close, GetAward, false, true);
     }
 
-    protected override void OnDataSet(object args)
-    {
-    }
-
-    protected override void OnUpdate(object obj)
-    {
-    }
-
-    protected override void InvokeFxFinished()
-    {
-        destoryFx?.Invoke();
-    }
-
     protected override void OnHide()
     {
+        destoryFx?.Invoke();
     }
 
     private void GetAward()
@@ -140,11 +123,7 @@ public class FirstRewardUI : UIBase
         EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.GetReward, coinGroup);
     }
 
-    protected override void OnDestroy()
-    {
-    }
-
-    protected override void BindModel()
+    protected override void OnInitialize()
     {
         m_Model = ModelCenter<ModelKey>.Instance.GetModel("FirstRewardModel") as EggRewardSubModule;
     }

@@ -8,12 +8,12 @@ public class FirstRewardUIController : UIControllerBase
 
     private uint CloseUIMsg = UiMessageIds.FirstRewardUI_Close;
 
-    protected override void OnEnter()
+    protected override void OnBindUI()
     {
         
     }
 
-    protected override void OnExit()
+    protected override void OnUnbindUI()
     {
 
     }
@@ -49,24 +49,24 @@ public class FirstRewardUIController : UIControllerBase
         return CloseUIMsg;
     }
 
-    protected override void RegisterListeners()
+    protected override void RegisterEvents()
     {
         MessageCenter.AddListener(OpenUIMsg, OpenUI);
         MessageCenter.AddListener(CloseUIMsg, CloseUI);
     }
 
-    protected override void UnregisterListeners()
+    protected override void UnregisterEvents()
     {
 
         MessageCenter.RemoveListener(OpenUIMsg, OpenUI);
         MessageCenter.RemoveListener(CloseUIMsg, CloseUI);
     }
 
-    protected override void OnStart()
+    protected override void OnRefreshViewData()
     {
     }
 
-    protected override void OnDispose()
+    protected override void OnReleaseViewData()
     {
     }
 

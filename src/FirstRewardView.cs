@@ -3,19 +3,19 @@
 /// </summary>
 public class FirstRewardView : ModelBase
 {
-    protected override void OnLoad()
+    protected override void OnLoadModel()
     {
     }
 
-    protected override void OnShowView()
+    protected override void OnInitModel()
     {
     }
 
-    protected override void OnHideView()
+    protected override void OnDisposeModel()
     {
     }
 
-    protected override void OnCleanup()
+    protected override void OnUnloadModel()
     {
     }
 }

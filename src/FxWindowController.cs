@@ -1,7 +1,6 @@
 using System;
 using GartaZa;
 using DG.Tweening;
-using ssj;
 
 /// <summary>
 /// Opens its window on demand whenever an effect is requested, so callers only need to send
@@ -56,75 +55,75 @@ public class FxWindowController : UIControllerBase
 	{
 		return m_UICloseMsg;
 	}
-	protected override void OnInit()
+	protected override void OnBindUI()
 	{
 	}
-	protected override void OnDispose()
+	protected override void OnUnbindUI()
 	{
 	}
-	protected override void RegisterListeners()
+	protected override void RegisterEvents()
 	{
-		// Every register here must match a remove in UnregisterListeners, or the handlers stay
+		// Every register here must match a remove in UnregisterEvents, or the handlers stay
 		// attached.
 		MessageCenter.AddListener(m_UIOpenMsg, OpenUI);
 		MessageCenter.AddListener(m_UICloseMsg, CloseUI);
 		MessageCenter.AddListener(UiMessageIds.PlayUIFX, _OnUIFx);
 	}
-	protected override void UnregisterListeners()
+	protected override void UnregisterEvents()
 	{
 		MessageCenter.RemoveListener(m_UIOpenMsg, OpenUI);
 		MessageCenter.RemoveListener(m_UICloseMsg, CloseUI);
 		MessageCenter.RemoveListener(UiMessageIds.PlayUIFX, _OnUIFx);
 	}
-	protected override void OnStop()
+	protected override void OnReleaseViewData()
 	{
 	}
-	protected override void OnStart()
+	protected override void OnRefreshViewData()
 	{
 	}
 }
 
 /// <summary>
-/// Publishes itself through Instance only between OnInit and OnDispose.
+/// Publishes itself through Instance only between OnBindUI and OnUnbindUI.
 /// </summary>
 public class GameResultRoot : ModuleBase
 {
 	private GameResultView mModel;
 	public static GameResultRoot Instance { get; private set; }
-	protected override void OnInit()
+	protected override void OnBindUI()
 	{
 		Instance = this;
 	}
-	protected override void OnDispose()
+	protected override void OnUnbindUI()
 	{
 		Instance = null;
 	}
-	protected override void UnregisterListeners()
+	protected override void UnregisterEvents()
 	{
 	}
-	protected override void OnStart()
+	protected override void OnRefreshViewData()
 	{
 	}
-	protected override void RegisterListeners()
+	protected override void RegisterEvents()
 	{
 	}
-	protected override void OnStop()
+	protected override void OnReleaseViewData()
 	{
 	}
 }
 
 public class GameResultView : ModelBase
 {
-	protected override void OnTick()
+	protected override void OnLoadModel()
 	{
 	}
-	protected override void OnLateTick()
+	protected override void OnUnloadModel()
 	{
 	}
-	protected override void OnPause()
+	protected override void OnDisposeModel()
 	{
 	}
-	protected override void OnResume()
+	protected override void OnInitModel()
 	{
 	}
 }

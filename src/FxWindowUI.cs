@@ -22,19 +22,19 @@ public class FxWindowUI : UIBase
         mUI = ui;
     }
 
-    protected override void ConfigureLayout(UIConfig config)
+    protected override void ConfigureUI(UIConfig config)
     {
         config.packageName = "ZM_Fx_502";
         config.assetName = "com_FX";
         config.layerType = UILayer.Animation;
     }
 
-    protected override void OnPanelOpened(object obj)
+    protected override void OnShow(object obj)
     {
         _fxParent = m_View.displayObject.cachedTransform;
     }
 
-    protected override void BindModel()
+    protected override void OnInitialize()
     {
     }
 
@@ -146,26 +146,6 @@ public class FxWindowUI : UIBase
         m_View = baseUI as FxView;
     }
 
-    protected override void OnDataSet(object obj)
-    {
-    }
-
-    protected override void OnDestroy()
-    {
-    }
-
-    protected override void OnRefresh()
-    {
-    }
-
-    protected override void InvokeFxFinished()
-    {
-    }
-
-    protected override void OnUpdate(object obj)
-    {
-    }
-
     #endregion
 }
 
@@ -202,7 +182,7 @@ public class FxPlayData
         // A zero position means the screen centre; a zero duration becomes one second.
         if (_pot == Vector2.zero)
         {
-            fxData.startPot =  AudioSettings.Instance.ScreenSize / 2f;
+            fxData.startPot =  AudioSettings.root.ScreenSize / 2f;
         }
         else
         {

@@ -1,6 +1,5 @@
 using System;
 using GartaZa;
-using ssj;
 using DG.Tweening;
 
 /// <summary>
@@ -14,10 +13,10 @@ public class GameAgainController : UIControllerBase
 	private uint m_UIOpenMsg = UiMessageIds.GameAgainUI_Open;
 	private uint m_UICloseMsg = UiMessageIds.GameAgainUI_Close;
 	private System.Object msgOpenArg;
-	protected override void OnInit()
+	protected override void OnBindUI()
 	{
 	}
-	protected override void OnDispose()
+	protected override void OnUnbindUI()
 	{
 	}
 	public override void OpenUI(System.Object args = null)
@@ -62,20 +61,20 @@ public class GameAgainController : UIControllerBase
 	{
 		return m_UICloseMsg;
 	}
-	protected override void RegisterListeners()
+	protected override void RegisterEvents()
 	{
 		MessageCenter.AddListener(m_UIOpenMsg, OpenUI);
 		MessageCenter.AddListener(m_UICloseMsg, CloseUI);
 	}
-	protected override void UnregisterListeners()
+	protected override void UnregisterEvents()
 	{
 		MessageCenter.RemoveListener(m_UIOpenMsg, OpenUI);
 		MessageCenter.RemoveListener(m_UICloseMsg, CloseUI);
 	}
-	protected override void OnStart()
+	protected override void OnRefreshViewData()
 	{
 	}
-	protected override void OnStop()
+	protected override void OnReleaseViewData()
 	{
 	}
 }

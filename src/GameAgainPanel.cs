@@ -1,5 +1,4 @@
 using System;
-using ssj;
 using DG.Tweening;
 using GartaZa;
 
@@ -29,48 +28,33 @@ public class GameAgainPanel : UIBase
 		OptionsNow.isNeedCloseAnim = true;
 		OptionsNow.isNeedUIMask = true;
 	}
-	protected override void OnAwake()
+	protected override void OnInitialize()
 	{
 	}
-	protected override void OnBeforeClose()
+	protected override void OnHide()
 	{
 	}
-	protected override void CacheBaseUI()
+	protected override void BindView()
 	{
 		mView = baseUI as ArrowEndAgainPopup;
 	}
-	protected override void OnShown(System.Object OptionsNow)
+	protected override void OnShow(System.Object OptionsNow)
 	{
 		ButtonUtil.SetClick(mView.btn_revive, _btn_revive_click, false, true);
 		ButtonUtil.SetClick(mView.btn_restart, _btn_restart_click, false, true);
 		ButtonUtil.SetClick(mView.btn_back, _btn_back_click, false, true);
-	}
-	protected override void OnAppear(System.Object OptionsNow)
-	{
-	}
-	protected override void OnDisappear()
-	{
-	}
-	protected override void OnRefresh(System.Object OptionsNow)
-	{
-	}
-	protected override void OnFocus()
-	{
-	}
-	protected override void OnBlur()
-	{
 	}
 	/// <summary>
 	/// Restart and back both dispatch reset_game with false, so they behave the same.
 	/// </summary>
 	private void _btn_restart_click()
 	{
-		EventDispatcher<GameEventGroup, uint, System.Object>.qqk.Dispatch(GameMessageIds.reset_game, false);
+		EventDispatcher<GameEventGroup, uint, System.Object>.Instance.Dispatch(GameMessageIds.reset_game, false);
 		CtrlCloseUI();
 	}
 	private void _btn_back_click()
 	{
-		EventDispatcher<GameEventGroup, uint, System.Object>.qqk.Dispatch(GameMessageIds.reset_game, false);
+		EventDispatcher<GameEventGroup, uint, System.Object>.Instance.Dispatch(GameMessageIds.reset_game, false);
 		CtrlCloseUI();
 	}
 	/// <summary>
@@ -90,7 +74,7 @@ public class GameAgainPanel : UIBase
 		// The success popup opens 0.1 seconds later, after this popup has started closing.
 		DG.Tweening.DOVirtual.DelayedCall(0.1f, () =>
 		{
-			EventDispatcher<UIEventType, uint, System.Object>.qqk.Dispatch(UiMessageIds.LevelSuccessUI_Open, temp);
+			EventDispatcher<UIEventType, uint, System.Object>.Instance.Dispatch(UiMessageIds.LevelSuccessUI_Open, temp);
 		});
 		CtrlCloseUI();
 	}

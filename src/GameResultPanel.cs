@@ -29,7 +29,7 @@ public class GameResultPanel : UIBase
         this.model = model;
     }
 
-    protected override void ApplyUIConfig(UIConfig a)
+    protected override void ConfigureUI(UIConfig a)
     {
         a.packageName = "GameResult_08";
         a.assetName = "com_end";
@@ -45,36 +45,20 @@ public class GameResultPanel : UIBase
         _view = baseUI as GameEndPanel;
     }
 
-    protected override void OnUIRegister()
+    protected override void RegisterListeners()
     {
         SingletonUnity<HallManager>.Instance.OneSecondTick += OnSecondTick;
     }
 
-    protected override void OnUIUnregister()
+    protected override void UnregisterListeners()
     {
         SingletonUnity<HallManager>.Instance.OneSecondTick -= OnSecondTick;
     }
 
-    protected override void OnPreHide()
+    protected override void OnHide()
     {
         EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.StopArrowTouch, true);
         _onHideAction?.Invoke();
-    }
-
-    protected override void OnPauseUI(object a)
-    {
-    }
-
-    protected override void OnFocusOut()
-    {
-    }
-
-    protected override void OnRefreshData(object a)
-    {
-    }
-
-    protected override void OnUIDispose()
-    {
     }
 
     private float count_num = 20;
@@ -94,7 +78,7 @@ public class GameResultPanel : UIBase
     /// LevelResult, because data1 is read without a null check. logEB keeps the same object as
     /// data1, so the overrides below change the caller's LevelResult too.
     /// </summary>
-    protected override void ApplyResultData(object data)
+    protected override void OnShow(object data)
     {
         EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.StopArrowTouch, false);
         if (Screen.safeArea.y != 0)
@@ -186,7 +170,7 @@ public class GameResultPanel : UIBase
         }
 
         // This call resets _onHideAction to null, so it has to run before the SetFx calls below.
-        // Those calls add their cleanup to _onHideAction through ref, and OnPreHide invokes it.
+        // Those calls add their cleanup to _onHideAction through ref, and OnHide invokes it.
         InitMakeupTask();
 
         if (isWin)
@@ -304,7 +288,7 @@ public class GameResultPanel : UIBase
                 DOVirtual.DelayedCall(2, var_end ??= () =>
                 {
                     GameHelper.addInterAdnumber();
-                    eventApp.Dispatch(UiMessageIds.MakeupConfirmUI_Open, makeupTaskData);
+                    UIDispatcher.Dispatch(UiMessageIds.MakeupConfirmUI_Open, makeupTaskData);
                     EventDispatcher<UIEventType, uint, object>.Instance.Dispatch(UiMessageIds.LevelSuccessUI_Close, null);
                 });
             }
@@ -313,7 +297,7 @@ public class GameResultPanel : UIBase
                 GameHelper.addInterAdnumber();
                 if (!isWin)
                     GameHelper.SetLevelstate(3);
-                eventApp.Dispatch(UiMessageIds.MakeupConfirmUI_Open, makeupTaskData);
+                UIDispatcher.Dispatch(UiMessageIds.MakeupConfirmUI_Open, makeupTaskData);
                 EventDispatcher<UIEventType, uint, object>.Instance.Dispatch(UiMessageIds.LevelSuccessUI_Close, null);
             }
         }, false, true);
@@ -321,7 +305,7 @@ public class GameResultPanel : UIBase
         ButtonUtil.SetClick(_view.top_money.GetChild("btn_ch"), () =>
         {
             GameHelper.addInterAdnumber();
-            eventApp.Dispatch(UiMessageIds.MakeupConfirmUI_Open, makeupTaskData);
+            UIDispatcher.Dispatch(UiMessageIds.MakeupConfirmUI_Open, makeupTaskData);
             EventDispatcher<UIEventType, uint, object>.Instance.Dispatch(UiMessageIds.LevelSuccessUI_Close, null);
         }, false, true);
 

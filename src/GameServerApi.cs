@@ -19,7 +19,7 @@ public static class GameServerApi
             // is read, not here. onCompleted may be null, in which case the request still fires.
             onCompleted?.Invoke(result.IsSuccess, (T)result.Data);
         };
-        WebLinkInfo param = new WebLinkInfo()
+        LinkInfo param = new LinkInfo()
         {
             link = link,
             type = type,
@@ -39,7 +39,7 @@ public static class GameServerApi
         {
             onCompleted?.Invoke(result.IsSuccess, (T)result.Data);
         };
-        // Uses LinkInfo2 with capitalised Link/Type, while the click event uses WebLinkInfo with
+        // Uses LinkInfo2 with capitalised Link/Type, while the click event uses LinkInfo with
         // lowercase fields. Keep each type paired with its route.
         LinkInfo2 param = new LinkInfo2()
         {

@@ -32,7 +32,7 @@ public static class GameUtils
         // reads as a different day and triggers a reset.
         if (savedDate != date.ToString())
         {
-            GameData.VideoWatchCount.value = 0;
+            GameData.VideoWatchCount.Value = 0;
             SaveManager.GetSaveObject().ad_task_record = new List<int>();
             PlayerPrefs.SetString("task_ad_times", date.ToString());
             return;
@@ -394,7 +394,7 @@ public static class GameUtils
     { 
         // The value is read after it has already been updated; coin is the amount just added, so
         // the counter animates from the old total up to the current one.
-        decimal number = (id == 102) ? GameData.Ticket.value : (decimal)GameData.Coin.value;
+        decimal number = (id == 102) ? GameData.Ticket.Value : (decimal)GameData.Coin.Value;
         decimal oldCoin = number - coin; 
         if (id == 102) 
         { 
@@ -413,7 +413,7 @@ public static class GameUtils
                         { 
                             // Snaps to the exact coin value at the end, since the float tween can
                             // stop on a rounded value.
-                            text_gold.text = GameHelper.Get101Str((decimal)GameData.Coin.value) ?? ""; 
+                            text_gold.text = GameHelper.Get101Str((decimal)GameData.Coin.Value) ?? ""; 
                         }); 
         } 
     }

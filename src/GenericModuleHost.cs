@@ -2,12 +2,12 @@ public class GenericModuleHost : ModuleBase
 {
     public static GenericModuleHost Instance { get; private set; }
 
-    protected override void OnAwake()
+    protected override void OnBindUI()
     {
         Instance = this;
     }
 
-    protected override void OnDestroy()
+    protected override void OnUnbindUI()
     {
         Instance = null;
     }
@@ -15,11 +15,11 @@ public class GenericModuleHost : ModuleBase
 
 public class GenericModel : ModelBase
 {
-    protected override void OnInitData()
+    protected override void OnLoadModel()
     {
     }
 
-    protected override void OnClearData()
+    protected override void OnUnloadModel()
     {
     }
 }

@@ -9,11 +9,11 @@ public class GetTaskRewardController : UIControllerBase
     private GetTaskRewardView view;
     private LevelSuccessView model;
 
-    protected override void OnInitialize()
+    protected override void OnBindUI()
     {
     }
 
-    protected override void OnDispose()
+    protected override void OnUnbindUI()
     {
     }
 
@@ -47,23 +47,23 @@ public class GetTaskRewardController : UIControllerBase
         return closeMsg;
     }
 
-    protected override void RegisterListeners()
+    protected override void RegisterEvents()
     {
         MessageCenter.AddListener(openMsg, OpenUI);
         MessageCenter.AddListener(closeMsg, CloseUI);
     }
 
-    protected override void UnregisterListeners()
+    protected override void UnregisterEvents()
     {
         MessageCenter.RemoveListener(openMsg, OpenUI);
         MessageCenter.RemoveListener(closeMsg, CloseUI);
     }
 
-    protected override void OnShow()
+    protected override void OnRefreshViewData()
     {
     }
 
-    protected override void OnHide()
+    protected override void OnReleaseViewData()
     {
     }
 }

@@ -46,7 +46,7 @@ public class GetTaskRewardView : UIBase
         {
             StartFastSpin();
             // Both buttons are locked once the spin starts so the reward cannot be granted twice.
-            panel.btn_claim.interactable = panel.btn_mult.interactable = false;
+            panel.btn_claim.touchable = panel.btn_mult.touchable = false;
         }
     }
 
@@ -57,7 +57,7 @@ public class GetTaskRewardView : UIBase
         spinMode = 2;
     }
 
-    protected override void OnEnable()
+    protected override void RegisterListeners()
     {
     }
 
@@ -90,23 +90,7 @@ public class GetTaskRewardView : UIBase
         return rst;
     }
 
-    protected override void OnResume()
-    {
-    }
-
-    protected override void OnDisable()
-    {
-    }
-
-    protected override void OnPause()
-    {
-    }
-
-    protected override void OnCloseFinished(object args)
-    {
-    }
-
-    protected override void OnRefresh(object args)
+    protected override void UnregisterListeners()
     {
     }
 
@@ -119,7 +103,7 @@ public class GetTaskRewardView : UIBase
             StartFastSpin();
             SaveManager.GetSaveObject().LargeRewardNum += 1;
             SaveManager.SaveDataFunc();
-            panel.btn_claim.interactable = panel.btn_mult.interactable = false;
+            panel.btn_claim.touchable = panel.btn_mult.touchable = false;
         }
         else
         {
@@ -205,7 +189,7 @@ public class GetTaskRewardView : UIBase
         ((WheelSlots)panel.wheel.GetChild("wheel_")).SpinTransition.timeScale -= 0.3f;
     }
 
-    protected override void ConfigureLayer(UIConfig config)
+    protected override void ConfigureUI(UIConfig config)
     {
         config.packageName = "ZM_Tasks_13";
         config.assetName = "com_task_reward";
@@ -215,18 +199,18 @@ public class GetTaskRewardView : UIBase
         config.isNeedUIMask = true;
     }
 
-    protected override void OnUpdate()
+    protected override void OnHide()
     {
-        // Runs the fx release callback on every update once it has been set by SetFx.
+        // Releases the effect that SetFx handed out in OnShow.
         this.onFxRelease?.Invoke();
     }
 
-    protected override void OnBind()
+    protected override void BindView()
     {
         panel = baseUI as TaskRewardPanel;
     }
 
-    protected override void OnOpenWithData(object args)
+    protected override void OnShow(object args)
     {
         if (args == null)
         {

@@ -20,18 +20,12 @@ public class GoldRewardPanel : UIBase
     protected override void OnInitialize()
     { }
 
-    protected override void OnRefresh(object data)
-    { }
-
     protected override void BindView()
     {
         vb = baseUI as GoldRewardDialog;
     }
 
-    protected override void OnDispose()
-    { }
-
-    protected override void ConfigurePopup(UIConfig vo)
+    protected override void ConfigureUI(UIConfig vo)
     {
         vo.packageName = "ZM_AddCell_12";
         vo.assetName = "com_goldreward";
@@ -42,7 +36,7 @@ public class GoldRewardPanel : UIBase
 
     }
 
-    protected override void OnOpened(object data)
+    protected override void OnShow(object data)
     {
         listVo = ConfigManager.GetConfig<TurnOffRewardConfig>();
         initreward();
@@ -54,12 +48,6 @@ public class GoldRewardPanel : UIBase
                 CtrlCloseUI();
             }, false, true);
     }
-
-    protected override void OnClosed(object data)
-    { }
-
-    protected override void OnShow()
-    { }
 
     protected override void OnHide()
     { }
@@ -136,8 +124,5 @@ public class GoldRewardPanel : UIBase
             }, false, true);
 
     }
-
-    protected override void OnEnter()
-    { }
 
 }

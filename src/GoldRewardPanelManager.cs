@@ -13,10 +13,10 @@ public class GoldRewardPanelManager : UIControllerBase
 
     private uint closeMsg = UiMessageIds.GoldRewardUI_Close;
 
-    protected override void OnPreInit()
+    protected override void OnBindUI()
     { }
 
-    protected override void OnPreDestroy()
+    protected override void OnUnbindUI()
     { }
 
     /// <summary>
@@ -58,24 +58,24 @@ public class GoldRewardPanelManager : UIControllerBase
     }
 
     /// <summary>
-    /// Routes the open and close messages to OpenUI and CloseUI; OnRemoveLiskener must remove the
+    /// Routes the open and close messages to OpenUI and CloseUI; UnregisterEvents must remove the
     /// same pairs.
     /// </summary>
-    protected override void OnAddLiskener()
+    protected override void RegisterEvents()
     {
         MessageCenter.AddListener(openMsg, OpenUI);
         MessageCenter.AddListener(closeMsg, CloseUI);
     }
 
-    protected override void OnRemoveLiskener()
+    protected override void UnregisterEvents()
     {
         MessageCenter.RemoveListener(openMsg, OpenUI);
         MessageCenter.RemoveListener(closeMsg, CloseUI);
     }
 
-    protected override void OnAfterCreatView()
+    protected override void OnRefreshViewData()
     { }
 
-    protected override void OnBeforeDestroyView()
+    protected override void OnReleaseViewData()
     { }
 }

@@ -11,14 +11,14 @@ public class GoldRewardSystem : ModuleBase
     public static GoldRewardSystem Instance { private set; get; }
 
     /// <summary>
-    /// Instance is set only while the module is alive and is null after OnPreDestroy.
+    /// Instance is set only while the module is alive and is null after OnUnbindUI.
     /// </summary>
-    protected override void OnPreInit()
+    protected override void OnBindUI()
     {
         Instance = this;
     }
 
-    protected override void OnPreDestroy()
+    protected override void OnUnbindUI()
     {
         Instance = null;
     }

@@ -20,7 +20,7 @@ public class GuideViewPanel : UIBase
         this.owner = owner;
     }
 
-    protected override void ConfigurePopup(UIConfig vo)
+    protected override void ConfigureUI(UIConfig vo)
     {
         vo.packageName = "ZM_Novice_21";
         vo.assetName = "com_guide";
@@ -31,10 +31,7 @@ public class GuideViewPanel : UIBase
         vo.isNeedUIMask = false;
     }
 
-    protected override void OnClosed(object data)
-    { }
-
-    protected override void OnDispose()
+    protected override void OnHide()
     { }
 
     protected override void BindView()
@@ -42,28 +39,24 @@ public class GuideViewPanel : UIBase
         vb = baseUI as GuideView;
     }
 
-    protected override void OnOpened(object data)
+    protected override void OnShow(object data)
     {
         // The start button is made clickable only after the 0.7 second delay, together with the
         // looping finger hint, so early taps are ignored.
-        TimerHub.Instance.AddTimer(0.7f, () =>
+        TimerHub.SimpleTimer.AddTimer(0.7f, () =>
         {
-            vb.btn_new_start.interactable = true;
+            vb.btn_new_start.touchable = true;
             GartaZa.SingletonUnity<GartaZa.FXManager>.Instance.SetFx<Spine.Unity.SkeletonAnimation>(vb.finger_parent, FxId.fx_hand_pre, ref onFxIdle).state.SetAnimation(0, "idle", true);
         });
         ButtonUtil.SetClick(vb.btn_new_start, () =>
             {
                 // Flags the first play and sets game type 0 before OpenGame is dispatched, so the
                 // game reads them as it starts.
-                GameData.NoviceGuide.isFirstPlay = true;
+                GameData.NoviceGuide.Value = true;
                 GameHelper.gameType = 0;
                 EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.OpenGame, null);
                 CtrlCloseUI();
             }, false, true);
-    }
-
-    protected override void OnEnter()
-    {
     }
 
     DG.Tweening.Tweener fingerTweener;

@@ -11,10 +11,10 @@ public class GuideViewPanelManager : UIControllerBase
 
     private uint closeMsg = UiMessageIds.GuideViewUI_Close;
 
-    protected override void OnPreInit()
+    protected override void OnBindUI()
     { }
 
-    protected override void OnPreDestroy()
+    protected override void OnUnbindUI()
     { }
 
     /// <summary>
@@ -54,22 +54,22 @@ public class GuideViewPanelManager : UIControllerBase
         return closeMsg;
     }
 
-    protected override void OnAfterCreatView()
+    protected override void OnRefreshViewData()
     { }
 
-    protected override void OnBeforeDestroyView()
+    protected override void OnReleaseViewData()
     { }
 
     /// <summary>
-    /// Each listener added here has to be removed in OnRemoveLiskener.
+    /// Each listener added here has to be removed in UnregisterEvents.
     /// </summary>
-    protected override void OnAddLiskener()
+    protected override void RegisterEvents()
     {
         MessageCenter.AddListener(openMsg, OpenUI);
         MessageCenter.AddListener(closeMsg, CloseUI);
     }
 
-    protected override void OnRemoveLiskener()
+    protected override void UnregisterEvents()
     {
         MessageCenter.RemoveListener(openMsg, OpenUI);
         MessageCenter.RemoveListener(closeMsg, CloseUI);

@@ -11,14 +11,14 @@ public class GuideViewSystem : ModuleBase
     public static GuideViewSystem Instance { private set; get; }
 
     /// <summary>
-    /// Instance is valid only between OnPreInit and OnPreDestroy.
+    /// Instance is valid only between OnBindUI and OnUnbindUI.
     /// </summary>
-    protected override void OnPreInit()
+    protected override void OnBindUI()
     {
         Instance = this;
     }
 
-    protected override void OnPreDestroy()
+    protected override void OnUnbindUI()
     {
         Instance = null;
     }

@@ -12,10 +12,6 @@ public class H5Panel : UIBase
     FlyWebView vb;
     H5Data vo;
 
-    protected override void OnClosed(object data)
-    {
-    }
-
     public H5Panel(H5PanelManager owner) : base(owner)
     {
         uiName = "H5UI";
@@ -26,7 +22,7 @@ public class H5Panel : UIBase
     /// Arrow touch, the broadcast and the hall camera are restored before the null check, so they
     /// are restored even when the panel opened without H5Data.
     /// </summary>
-    protected override void OnDispose()
+    protected override void OnHide()
     {
         EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.StopArrowTouch, true);
         EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.showBroadCast, null);
@@ -35,7 +31,7 @@ public class H5Panel : UIBase
         {
             return;
         }
-        // Closes through the same path that OnOpened used to show the page.
+        // Closes through the same path that OnShow used to show the page.
         if (vo.normal)
         {
             LhorionSdkManager.SharedInstance.CloseWebView();
@@ -55,7 +51,7 @@ public class H5Panel : UIBase
         vb = baseUI as FlyWebView;
     }
 
-    protected override void ConfigurePopup(UIConfig vo)
+    protected override void ConfigureUI(UIConfig vo)
     {
         vo.packageName = "ZM_H5_15";
         vo.assetName = "com_webview";
@@ -65,7 +61,7 @@ public class H5Panel : UIBase
         vo.isNeedUIMask = true;
     }
 
-    protected override void OnOpened(object data)
+    protected override void OnShow(object data)
     {
         // Without H5Data nothing is shown or hidden, and the close button is not bound.
         vo = data as H5Data;
@@ -111,12 +107,6 @@ public class H5Panel : UIBase
         }
     }
 
-    protected override void OnRefresh(object data)
-    { }
-
-    protected override void OnShow()
-    { }
-
     void InitClickEvents()
     {
     }
@@ -127,11 +117,4 @@ public class H5Panel : UIBase
 
     protected override void OnInitialize()
     { }
-
-    protected override void OnHide()
-    { }
-
-    protected override void OnEnter()
-    {
-    }
 }

@@ -9,14 +9,14 @@ public class H5PanelManager : UIControllerBase
     private uint openMsg = UiMessageIds.H5UI_Open;
     private uint closeMsg = UiMessageIds.H5UI_Close;
 
-    protected override void OnRemoveLiskener()
+    protected override void UnregisterEvents()
     {
         MessageCenter.RemoveListener(openMsg, OpenUI);
         MessageCenter.RemoveListener(closeMsg, CloseUI);
         GameMessageCenter.RemoveListener(GameMessageIds.H5ViewClickBtn, OnCtrH5View);
     }
 
-    protected override void OnAfterCreatView()
+    protected override void OnRefreshViewData()
     { }
 
     public override void OpenUI(object args = null)
@@ -28,14 +28,14 @@ public class H5PanelManager : UIControllerBase
         }
     }
 
-    protected override void OnPreDestroy()
+    protected override void OnUnbindUI()
     { }
 
     /// <summary>
-    /// Besides open and close, forwards page button clicks to the open panel; OnRemoveLiskener
+    /// Besides open and close, forwards page button clicks to the open panel; UnregisterEvents
     /// removes all three.
     /// </summary>
-    protected override void OnAddLiskener()
+    protected override void RegisterEvents()
     {
         MessageCenter.AddListener(openMsg, OpenUI);
         MessageCenter.AddListener(closeMsg, CloseUI);
@@ -55,7 +55,7 @@ public class H5PanelManager : UIControllerBase
         viewUi?.ClickBtn((string)msg);
     }
 
-    protected override void OnPreInit()
+    protected override void OnBindUI()
     { }
 
     /// <summary>
@@ -70,7 +70,7 @@ public class H5PanelManager : UIControllerBase
         viewUi = null;
     }
 
-    protected override void OnBeforeDestroyView()
+    protected override void OnReleaseViewData()
     { }
 
     public override uint GetOpenUIMsg(string uiName)

@@ -3,9 +3,9 @@
 /// </summary>
 public class H5ViewModel : ModelBase
 {
-    protected override void OnEnable()
+    protected override void OnLoadModel()
     { }
 
-    protected override void OnDisable()
+    protected override void OnUnloadModel()
     { }
 }

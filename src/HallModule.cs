@@ -3,15 +3,15 @@ public class HallModule : ModuleBase
     private TipsQueueModel tipsModel;
 
     /// <summary>
-    /// Set in OnCreate and cleared in OnDestroy, so it is null before creation and after teardown.
+    /// Set in OnBindUI and cleared in OnUnbindUI, so it is null before creation and after teardown.
     /// </summary>
     public static HallModule Instance { get; private set; }
 
-    protected override void OnCreate()
+    protected override void OnBindUI()
     {
         Instance = this;
     }
-    protected override void OnDestroy()
+    protected override void OnUnbindUI()
     {
         Instance = null;
     }

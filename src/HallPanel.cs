@@ -36,16 +36,16 @@ public class HallPanel : UIBase
         hallUI = owner;
     }
 
-    protected override void UnregisterEvents()
+    protected override void UnregisterListeners()
     {
-        SingletonUnity<HallManager>.Ins.RemoveChangeGiftSwitch(InitView);
-        EventDispatcher<PrefEventGroup<int>, string, EventArg<int>>.Ins.RemoveListener("Preferences_playerAvatarId", OnAvatarChanged);
-        EventDispatcher<PrefEventGroup<string>, string, EventArg<string>>.Ins.RemoveListener("Preferences_playerName", OnPlayerNameChanged);
-        EventDispatcher<GameEventGroup, uint, object>.Ins.RemoveListener(GameMessageIds.RefreshRedDot, RefreshRedDots);
-        EventDispatcher<GameEventGroup, uint, object>.Ins.RemoveListener(GameMessageIds.Gold_refresh, Chang101);
-        EventDispatcher<GameEventGroup, uint, object>.Ins.RemoveListener(GameMessageIds.UpdateNoads, RefreshNoAdsButton);
-        EventDispatcher<UIEventType, uint, object>.Ins.RemoveListener(UiMessageIds.AlubumUI_Close, RefreshBackground);
-        EventDispatcher<GameEventGroup, uint, object>.Ins.RemoveListener(GameMessageIds.Update101, Chang101);
+        SingletonUnity<HallManager>.Instance.RemoveChangeGiftSwitch(InitView);
+        EventDispatcher<PrefEventGroup<int>, string, EventArg<int>>.Instance.RemoveListener("Preferences_playerAvatarId", OnAvatarChanged);
+        EventDispatcher<PrefEventGroup<string>, string, EventArg<string>>.Instance.RemoveListener("Preferences_playerName", OnPlayerNameChanged);
+        EventDispatcher<GameEventGroup, uint, object>.Instance.RemoveListener(GameMessageIds.RefreshRedDot, RefreshRedDots);
+        EventDispatcher<GameEventGroup, uint, object>.Instance.RemoveListener(GameMessageIds.Gold_refresh, Chang101);
+        EventDispatcher<GameEventGroup, uint, object>.Instance.RemoveListener(GameMessageIds.UpdateNoads, RefreshNoAdsButton);
+        EventDispatcher<UIEventType, uint, object>.Instance.RemoveListener(UiMessageIds.AlubumUI_Close, RefreshBackground);
+        EventDispatcher<GameEventGroup, uint, object>.Instance.RemoveListener(GameMessageIds.Update101, Chang101);
     }
 
     private void RefreshLevelButtons(int avatarId = (-1))
@@ -81,9 +81,9 @@ public class HallPanel : UIBase
                 playButtons[m].state.selectedIndex = 1;
                 ButtonUtil.SetClick(playButtons[m], StartGame);
 
-                // The effect's release handle is chained into fxRelease, which OnClose invokes so
+                // The effect's release handle is chained into fxRelease, which OnHide invokes so
                 // every effect started here is released together.
-                SingletonUnity<FXManager>.Ins.SetFx<SkeletonAnimation>(playButtons[m].anim, FxId.fx_play_button, ref fxRelease).state
+                SingletonUnity<FXManager>.Instance.SetFx<SkeletonAnimation>(playButtons[m].anim, FxId.fx_play_button, ref fxRelease).state
                     .SetAnimation(0, "animation", true);
             }
             else
@@ -93,10 +93,10 @@ public class HallPanel : UIBase
         }
     }
 
-    protected override void OnClose()
+    protected override void OnHide()
     {
-        // Undoes the subscription made in OnOpened.
-        SingletonUnity<HallManager>.Ins.OneSecondTick -= RefreshStatus;
+        // Undoes the subscription made in OnShow.
+        SingletonUnity<HallManager>.Instance.OneSecondTick -= RefreshStatus;
         // Static, so it reflects the most recent open or close of any instance.
         isClosed = true;
         // active_cd is saved per player id, taken from uid at open time.
@@ -108,7 +108,7 @@ public class HallPanel : UIBase
         // the next open starts fresh.
         foreach (var loader in loaders)
         {
-            if (loader != null && !loader.isUnLoaded)
+            if (loader != null && !loader.isDisposed)
             {
                 if (loader.texture != null)
                 {
@@ -123,12 +123,8 @@ public class HallPanel : UIBase
 
     protected override void OnInitialize()
     {
-        coinData = ModelManager.GetModel("HallModel") as CoinDisplayData;
+        coinData = ModelCenter<ModelKey>.Instance.GetModel("HallModel") as CoinDisplayData;
         SyncShowCurrency();
-    }
-
-    protected override void OnEnter()
-    {
     }
 
     public void AddShowCoin(object obj = null)
@@ -149,20 +145,16 @@ public class HallPanel : UIBase
         GameHelper.SetName(label, CZ);
     }
 
-    protected override void RegisterEvents()
+    protected override void RegisterListeners()
     {
-        SingletonUnity<HallManager>.Ins.AddChangeGiftSwitch(InitView);
-        EventDispatcher<PrefEventGroup<int>, string, EventArg<int>>.Ins.AddListener("Preferences_playerAvatarId", OnAvatarChanged);
-        EventDispatcher<PrefEventGroup<string>, string, EventArg<string>>.Ins.AddListener("Preferences_playerName", OnPlayerNameChanged);
-        EventDispatcher<GameEventGroup, uint, object>.Ins.AddListener(GameMessageIds.RefreshRedDot, RefreshRedDots);
-        EventDispatcher<GameEventGroup, uint, object>.Ins.AddListener(GameMessageIds.Gold_refresh, Chang101);
-        EventDispatcher<GameEventGroup, uint, object>.Ins.AddListener(GameMessageIds.UpdateNoads, RefreshNoAdsButton);
-        EventDispatcher<UIEventType, uint, object>.Ins.AddListener(UiMessageIds.AlubumUI_Close, RefreshBackground);
-        EventDispatcher<GameEventGroup, uint, object>.Ins.AddListener(GameMessageIds.Update101, Chang101);
-    }
-
-    protected override void OnRefreshed(object data)
-    {
+        SingletonUnity<HallManager>.Instance.AddChangeGiftSwitch(InitView);
+        EventDispatcher<PrefEventGroup<int>, string, EventArg<int>>.Instance.AddListener("Preferences_playerAvatarId", OnAvatarChanged);
+        EventDispatcher<PrefEventGroup<string>, string, EventArg<string>>.Instance.AddListener("Preferences_playerName", OnPlayerNameChanged);
+        EventDispatcher<GameEventGroup, uint, object>.Instance.AddListener(GameMessageIds.RefreshRedDot, RefreshRedDots);
+        EventDispatcher<GameEventGroup, uint, object>.Instance.AddListener(GameMessageIds.Gold_refresh, Chang101);
+        EventDispatcher<GameEventGroup, uint, object>.Instance.AddListener(GameMessageIds.UpdateNoads, RefreshNoAdsButton);
+        EventDispatcher<UIEventType, uint, object>.Instance.AddListener(UiMessageIds.AlubumUI_Close, RefreshBackground);
+        EventDispatcher<GameEventGroup, uint, object>.Instance.AddListener(GameMessageIds.Update101, Chang101);
     }
 
     public void RefreshGoldLabel(object data = null)
@@ -232,16 +224,16 @@ public class HallPanel : UIBase
         RefreshRedDots();
         RefreshNoAdsButton();
         var btnSecret = View.btn_secret as SecretButton;
-        SingletonUnity<FXManager>.Ins.SetFx<SkeletonAnimation>(btnSecret.anim, FxId.fx_btn_secret, ref fxRelease).state
+        SingletonUnity<FXManager>.Instance.SetFx<SkeletonAnimation>(btnSecret.anim, FxId.fx_btn_secret, ref fxRelease).state
             .SetAnimation(0, "animation", true);
         var btnVip = View.btn_vip as VipButton;
-        SingletonUnity<FXManager>.Ins.SetFx<SkeletonAnimation>(btnVip.anim, FxId.fx_btn_vip, ref fxRelease).state
+        SingletonUnity<FXManager>.Instance.SetFx<SkeletonAnimation>(btnVip.anim, FxId.fx_btn_vip, ref fxRelease).state
             .SetAnimation(0, "animation", true);
         var btnAlbum = View.btn_album as AlbumsButton;
-        SingletonUnity<FXManager>.Ins.SetFx<SkeletonAnimation>(btnAlbum.anim, FxId.fx_btn_album, ref fxRelease).state
+        SingletonUnity<FXManager>.Instance.SetFx<SkeletonAnimation>(btnAlbum.anim, FxId.fx_btn_album, ref fxRelease).state
             .SetAnimation(0, "animation", true);
         var btnLive = View.btn_live as LiveButton;
-        SingletonUnity<FXManager>.Ins.SetFx<SkeletonAnimation>(btnLive.anim, FxId.fx_btn_live, ref fxRelease).state
+        SingletonUnity<FXManager>.Instance.SetFx<SkeletonAnimation>(btnLive.anim, FxId.fx_btn_live, ref fxRelease).state
             .SetAnimation(0, "animation", true);
         View.btn_play.text_lv.text = Localization.GetContentParams("level", GameHelper.GetLevel());
         ButtonUtil.SetClick(View.btn_play, StartGame);
@@ -260,7 +252,7 @@ public class HallPanel : UIBase
         });
         ButtonUtil.SetClick(View.btn_egg, OpenEgg);
         ButtonUtil.SetClick(noAdsButton, OpenLuckyPack);
-        ButtonUtil.SetClick(View.btn_live, () => { EventDispatcher<UIEventType, uint, object>.Ins.Dispatch(UiMessageIds.LiveUI_Open); });
+        ButtonUtil.SetClick(View.btn_live, () => { EventDispatcher<UIEventType, uint, object>.Instance.Dispatch(UiMessageIds.LiveUI_Open); });
         View.btn_secret.name = "LV." + GameHelper.GetCommonModel().UnlockSecret[1].ToString();
         ButtonUtil.SetClick(View.btn_secret, () =>
         {
@@ -273,7 +265,7 @@ public class HallPanel : UIBase
                 if (GameData.IsUnlockSecret.Value < 0f &&
                     !GameHelper.GetVipPrivilege((int)ConfigKeys.UnlockSecret))
                 {
-                    EventDispatcher<UIEventType, uint, object>.Ins.Dispatch(UiMessageIds.SecretUnlockUI_Open);
+                    EventDispatcher<UIEventType, uint, object>.Instance.Dispatch(UiMessageIds.SecretUnlockUI_Open);
                     return;
                 }
 
@@ -293,7 +285,7 @@ public class HallPanel : UIBase
         GoldComponent obj = View.btn_gold as GoldComponent;
         obj.text_gold.text = $"{GameData.Coin.Value:N0}";
         ButtonUtil.SetClick(obj, OpenBuyGold);
-        ButtonUtil.SetClick(View.btn_head, () => { EventDispatcher<UIEventType, uint, object>.Ins.Dispatch(UiMessageIds.PersonViewUI_Open); });
+        ButtonUtil.SetClick(View.btn_head, () => { EventDispatcher<UIEventType, uint, object>.Instance.Dispatch(UiMessageIds.PersonViewUI_Open); });
         var tmp = GameHelper.IsGiftSwitch();
         // View state 1 is the gift-switch layout and 0 the plain one.
         View.state.selectedIndex = GameHelper.IsGiftSwitch() ? 1 : 0;
@@ -328,7 +320,7 @@ public class HallPanel : UIBase
 
     private void OpenMenu()
     {
-        EventDispatcher<UIEventType, uint, object>.Ins.Dispatch(UiMessageIds.MenuUI_Open, 0);
+        EventDispatcher<UIEventType, uint, object>.Instance.Dispatch(UiMessageIds.MenuUI_Open, 0);
     }
 
     public void OnCoinAdded(object obj = null)
@@ -395,7 +387,7 @@ public class HallPanel : UIBase
             return;
         }
 
-        EventDispatcher<UIEventType, uint, object>.Ins.Dispatch(UiMessageIds.EggUI_Open);
+        EventDispatcher<UIEventType, uint, object>.Instance.Dispatch(UiMessageIds.EggUI_Open);
     }
 
     private void RefreshPassProgress()
@@ -488,24 +480,24 @@ public class HallPanel : UIBase
             // without an argument.
             if (noAdsButton.img_ad.visible)
             {
-                EventDispatcher<UIEventType, uint, object>.Ins.Dispatch(UiMessageIds.LuckyPackUI_Open, true);
+                EventDispatcher<UIEventType, uint, object>.Instance.Dispatch(UiMessageIds.LuckyPackUI_Open, true);
             }
             else
             {
-                EventDispatcher<UIEventType, uint, object>.Ins.Dispatch(UiMessageIds.LuckyPackUI_Open);
+                EventDispatcher<UIEventType, uint, object>.Instance.Dispatch(UiMessageIds.LuckyPackUI_Open);
             }
         }
         else if (SaveManager.GetSaveObject().is_get_packreward)
         {
-            EventDispatcher<UIEventType, uint, object>.Ins.Dispatch(UiMessageIds.LuckyPackUI_Open, true);
+            EventDispatcher<UIEventType, uint, object>.Instance.Dispatch(UiMessageIds.LuckyPackUI_Open, true);
         }
         else
         {
-            EventDispatcher<UIEventType, uint, object>.Ins.Dispatch(UiMessageIds.LuckyPackUI_Open);
+            EventDispatcher<UIEventType, uint, object>.Instance.Dispatch(UiMessageIds.LuckyPackUI_Open);
         }
     }
 
-    protected override void OnOpened(object data)
+    protected override void OnShow(object data)
     {
         bool noneAutoClose = false;
         if (data != null)
@@ -528,14 +520,14 @@ public class HallPanel : UIBase
         // state.
         noAdsButton = (NoAdsButton)View.btn_noads;
         var model = GameHelper.GetLoginModel();
-        // The uid is stored so OnClose can save active_cd under a key per player.
+        // The uid is stored so OnHide can save active_cd under a key per player.
         uid = model.Uid;
         InitView();
         RefreshStatus();
         RefreshPassProgress();
-        // Unsubscribed in OnClose; without that, the tick would keep touching a closed view.
-        SingletonUnity<HallManager>.Ins.OneSecondTick += RefreshStatus;
-        ButtonUtil.SetClick(View.btn_album, () => { EventDispatcher<UIEventType, uint, object>.Ins.Dispatch(UiMessageIds.AlubumUI_Open); });
+        // Unsubscribed in OnHide; without that, the tick would keep touching a closed view.
+        SingletonUnity<HallManager>.Instance.OneSecondTick += RefreshStatus;
+        ButtonUtil.SetClick(View.btn_album, () => { EventDispatcher<UIEventType, uint, object>.Instance.Dispatch(UiMessageIds.AlubumUI_Open); });
         if (GameHelper.GetCommonModel().Live == 1 && GameHelper.GetLevel() >= GameHelper.GetCommonModel().LivePreview)
         {
             View.btn_live.visible = true;
@@ -604,7 +596,7 @@ public class HallPanel : UIBase
             GameHelper.GetLevel() >= GameHelper.GetCommonModel().AssitantPreview)
         {
             SingletonUnity<FXManager>
-                .Ins.SetFx<SkeletonAnimation>(View.btn_chat.GetChild("ani_parent") as AnimBase, FxId.fx_btnchat,
+                .Instance.SetFx<SkeletonAnimation>(View.btn_chat.GetChild("ani_parent") as AnimBase, FxId.fx_btnchat,
                     ref fxRelease).state.SetAnimation(0, "animation", true);
         }
     }
@@ -734,7 +726,7 @@ public class HallPanel : UIBase
             }
         }
 
-        // The loader is recorded once so OnClose can dispose its texture. The Contains check keeps
+        // The loader is recorded once so OnHide can dispose its texture. The Contains check keeps
         // repeated refreshes from adding it again.
         if (!loaders.Contains(View.bg_loader))
         {
@@ -744,17 +736,17 @@ public class HallPanel : UIBase
 
     private void OpenRecord()
     {
-        EventDispatcher<UIEventType, uint, object>.Ins.Dispatch(UiMessageIds.RecordViewUI_Open);
+        EventDispatcher<UIEventType, uint, object>.Instance.Dispatch(UiMessageIds.RecordViewUI_Open);
     }
 
     private void OpenSignIn()
     {
-        EventDispatcher<UIEventType, uint, object>.Ins.Dispatch(UiMessageIds.SignInUI_Open);
+        EventDispatcher<UIEventType, uint, object>.Instance.Dispatch(UiMessageIds.SignInUI_Open);
     }
 
     private void OpenVipClub()
     {
-        EventDispatcher<UIEventType, uint, object>.Ins.Dispatch(UiMessageIds.VipClubViewUI_Open);
+        EventDispatcher<UIEventType, uint, object>.Instance.Dispatch(UiMessageIds.VipClubViewUI_Open);
     }
 
     private void RefreshRedDots(object data = null)
@@ -767,7 +759,7 @@ public class HallPanel : UIBase
 
     private void OpenPass()
     {
-        EventDispatcher<UIEventType, uint, object>.Ins.Dispatch(UiMessageIds.PassViewUI_Open);
+        EventDispatcher<UIEventType, uint, object>.Instance.Dispatch(UiMessageIds.PassViewUI_Open);
     }
 
     private void RefreshNoAdsButton(object data = null)
@@ -810,7 +802,7 @@ public class HallPanel : UIBase
         if (GameHelper.GetLevel() < GameHelper.GetCommonModel().MultiModal || !GameHelper.IsGiftSwitch())
         {
             GameHelper.gameType = 0;
-            EventDispatcher<GameEventGroup, uint, object>.Ins.Dispatch(GameMessageIds.OpenGame);
+            EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.OpenGame);
             return;
         }
 
@@ -821,10 +813,10 @@ public class HallPanel : UIBase
         }
 
         GameHelper.gameType = 0;
-        EventDispatcher<GameEventGroup, uint, object>.Ins.Dispatch(GameMessageIds.OpenGame);
+        EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.OpenGame);
     }
 
-    protected override void ConfigurePanelOptions(UIConfig config)
+    protected override void ConfigureUI(UIConfig config)
     {
         config.packageName = "ZM_Lobby_03";
         config.assetName = "com_hall";
@@ -836,22 +828,17 @@ public class HallPanel : UIBase
 
     private void OpenTask(bool flag)
     {
-        EventDispatcher<UIEventType, uint, object>.Ins.Dispatch(UiMessageIds.NewTaskUI_Open, flag);
-    }
-
-    protected override void OnHidden(object data)
-    {
-        
+        EventDispatcher<UIEventType, uint, object>.Instance.Dispatch(UiMessageIds.NewTaskUI_Open, flag);
     }
 
     private void OpenBuyGold()
     {
-        EventDispatcher<UIEventType, uint, object>.Ins.Dispatch(UiMessageIds.BuygoldUI_Open, true);
+        EventDispatcher<UIEventType, uint, object>.Instance.Dispatch(UiMessageIds.BuygoldUI_Open, true);
     }
 
     private void OpenWheel()
     {
-        EventDispatcher<UIEventType, uint, object>.Ins.Dispatch(UiMessageIds.WheelUI_Open);
+        EventDispatcher<UIEventType, uint, object>.Instance.Dispatch(UiMessageIds.WheelUI_Open);
     }
 
     private void OnTaskClicked()

@@ -20,9 +20,9 @@ public class HallUI : UIControllerBase
     private uint ShowMsg = UiMessageIds.MainUI_Open;
     private uint CloseMsg = UiMessageIds.MainUI_Close;
 
-    protected override void OnCreate()
+    protected override void OnBindUI()
     {
-        hallModel = ModelLocator.GetModel("HallModel") as CoinDisplayData;
+        hallModel = ModelCenter<ModelKey>.Instance.GetModel("HallModel") as CoinDisplayData;
     }
 
     /// <summary>
@@ -86,7 +86,7 @@ public class HallUI : UIControllerBase
         HallRootParentUI = null;
     }
 
-    protected override void OnDestroy()
+    protected override void OnUnbindUI()
     {
 
     }
@@ -128,16 +128,16 @@ public class HallUI : UIControllerBase
                 GameHelper.GetLoginModel().Setting = a.Data.Setting;
                 // Setting is written to the login model before GetConfig is dispatched, so
                 // listeners read the new value.
-                EventDispatcher<NetEventGroup, uint, object>.Instance.Dispatch(ServerMessageIds.GetConfig, 2);
+                EventDispatcher<ServerEventGroup, uint, object>.Instance.Dispatch(ServerMessageIds.GetConfig, 2);
             }
         }
     }
 
-    protected override void OnActivate()
+    protected override void OnRefreshViewData()
     {
     }
 
-    protected override void OnDeactivate()
+    protected override void OnReleaseViewData()
     {
     }
 

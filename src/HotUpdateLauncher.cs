@@ -3,10 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.Networking;
 using System.IO;
-using HotFix_Project;
-using UI;
 
-using GartaZa.SuperApplication;
 using System.Reflection;
 using HybridCLR;
 

@@ -495,7 +495,7 @@ public class ImageLoader2
 
         var mosaicMaterial = new UnityEngine.Material(mosaicShader);
         mosaicMaterial.SetFloat("_BlockSize", num); // 强一点的像素效果
-        loader.m_material = mosaicMaterial;
+        loader.material = mosaicMaterial;
     }
 
     /// <summary>
@@ -507,17 +507,17 @@ public class ImageLoader2
         if (loader.texture == null) return;
         // Skips the swap when the loader already shows blur, so the same material is not returned
         // to the pool and fetched again.
-        if (loader.m_material.name == "Custom/Blur") return;
+        if (loader.material.name == "Custom/Blur") return;
         // 先归还上一个材质
-        if (loader.m_material != null)
+        if (loader.material != null)
         {
             // The previous material goes back to a pool instead of being destroyed, so it can be
             // reused.
-            MaterialPool.Return(loader.m_material);
+            MaterialPool.Return(loader.material);
         }
 
         // 获取一个新的可用材质
-        loader.m_material = MaterialPool.GetBlur();
+        loader.material = MaterialPool.GetBlur();
     }
 
 
@@ -528,15 +528,15 @@ public class ImageLoader2
     {
         if (loader == null || loader.isDisposed) return;
         if (loader.texture == null) return;
-        if (loader.m_material == null ||
-            loader.m_material.name != "Custom/Blur")
+        if (loader.material == null ||
+            loader.material.name != "Custom/Blur")
             return;
 
-        if (loader.m_material != null)
+        if (loader.material != null)
         {
-            MaterialPool.Return(loader.m_material);
+            MaterialPool.Return(loader.material);
         }
-        loader.m_material = MaterialPool.GetNormal();
+        loader.material = MaterialPool.GetNormal();
     }
 
     public static void ClearMaterialPool()
@@ -716,7 +716,7 @@ public class ImageLoader2
                 return;
             }
             // 解密
-            byte[] decryptedData = CryptoUtil.DecryptFileToBytes(encryptedPath);
+            byte[] decryptedData = VideoFileCrypto.DecryptFileToBytes(encryptedPath);
 
             // 写入本地缓存目录
             string tempSavePath = Path.Combine(
@@ -1024,7 +1024,7 @@ public class ImageLoader2
                 return null;
             }
             UnityEngine.Debug.Log("！！！！！！！！！！！！写入一张: " + fileName);
-            byte[] decryptedData = CryptoUtil.DecryptFileToBytes(path);
+            byte[] decryptedData = VideoFileCrypto.DecryptFileToBytes(path);
 
             // 写入本地缓存目录
             File.WriteAllBytes(localPath, decryptedData);

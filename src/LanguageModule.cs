@@ -4,12 +4,12 @@ public class LanguageModule : ModuleBase
 
     public static LanguageModule Instance { get; private set; }
 
-    protected override void OnCreate()
+    protected override void OnBindUI()
     {
         Instance = this;
     }
 
-    protected override void OnDestroy()
+    protected override void OnUnbindUI()
     {
         Instance = null;
     }

@@ -15,7 +15,7 @@ public class LanguageUI : UIControllerBase
     private LanguageModel mLanguageModel;
     private uint mShowMsg = UiMessageIds.LanguageViewUI_Open;
     private uint mCloseMsg = UiMessageIds.LanguageViewUI_Close;
-    protected override void OnCreate()
+    protected override void OnBindUI()
     {
 
     }
@@ -58,16 +58,16 @@ public class LanguageUI : UIControllerBase
         MessageCenter.RemoveListener(mCloseMsg, CloseUI);
     }
 
-    protected override void OnDestroy()
+    protected override void OnUnbindUI()
     {
 
     }
 
-    protected override void OnDeactivate()
+    protected override void OnReleaseViewData()
     {
     }
 
-    protected override void OnActivate()
+    protected override void OnRefreshViewData()
     {
     }
 }

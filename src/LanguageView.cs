@@ -12,7 +12,7 @@ public class LanguageView : UIBase
         mLanguageUI = a;
     }
 
-    protected override void ConfigurePackage(UIConfig a)
+    protected override void ConfigureUI(UIConfig a)
     {
         a.packageName = "ZM_Setting_07";
         a.assetName = "com_language";
@@ -22,39 +22,19 @@ public class LanguageView : UIBase
         a.isNeedUIMask = true;
     }
 
-    protected override void BindModel()
+    protected override void OnInitialize()
     {
-        mLanguageModel = ModelManager.GetModel("LanguageModel") as LanguageModel;
+        mLanguageModel = ModelCenter<ModelKey>.Instance.GetModel("LanguageModel") as LanguageModel;
     }
 
-    protected override void OnHideAnim()
+    protected override void OnHide()
     {
         GameUtils.FadeOut(mLanguageView, 0.3f, 0f);
     }
 
-    protected override void BindBaseUI()
+    protected override void BindView()
     {
         mLanguageView = baseUI as LanguageDialog;
-    }
-
-    protected override void OnPostShow(object a)
-    {
-    }
-
-    protected override void OnPreShow()
-    {
-    }
-
-    protected override void OnDataChanged(object a)
-    {
-    }
-
-    protected override void OnPreHide()
-    {
-    }
-
-    protected override void OnPostHide()
-    {
     }
 
     /// <summary>
@@ -86,7 +66,7 @@ public class LanguageView : UIBase
     /// Eight columns, matching the eight languages, puts every option in a single row.
     /// </summary>
     int mlayoutColumn = 8;
-    protected override void OnShowArgs(object args)
+    protected override void OnShow(object args)
     {
         ShowGotoPage();
         ButtonUtil.SetClick(mLanguageView.btn_close, CtrlCloseUI, false, true);
@@ -104,11 +84,11 @@ public class LanguageView : UIBase
             LanguageButton item = b as LanguageButton;
             // Cleared first because list items are reused; otherwise a recycled row could keep a
             // stale selection mark.
-            item.select.iconSelectedIndex = 0;
+            item.select.selectedIndex = 0;
             item.lab_name.text = mselecLanguagStr[index];
             if (Localization.GetSystemLanguageCode(Localization.getCurrentLanguage()) == mselectSystemLanguage[index])
             {
-                item.select.iconSelectedIndex = 1;
+                item.select.selectedIndex = 1;
             }
             ButtonUtil.SetClick(item, () =>
             {

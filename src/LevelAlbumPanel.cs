@@ -29,17 +29,17 @@ public class LevelAlbumPanel :  UIBase
     this.controller = controller;
   }
 
-    protected override void OnAwake()
+    protected override void OnInitialize()
     {
-      // The loader pool is set up once when the panel awakes. OnClose disposes all of its entries.
-      LoaderPool.qrt.Init(null, 24, 312, 310, true);
+      // The loader pool is set up once when the panel awakes. OnHide disposes all of its entries.
+      LoaderPool.Instance.Init(null, 24, 312, 310, true);
     }
 
-    protected override void OnBindView()
+    protected override void BindView()
     {
       view = baseUI as AlbumsPanel;
     }
-    protected override void OnOpen(object data)
+    protected override void OnShow(object data)
     {
 
         WebviewManager.Instance.SetDarkThough(false);
@@ -63,7 +63,7 @@ public class LevelAlbumPanel :  UIBase
       InitAlbumList();
     }
 
-    protected override void ConfigureWindow(UIConfig config)
+    protected override void ConfigureUI(UIConfig config)
     {
       config.packageName = "LG_albums";
       config.assetName = "com_albums";
@@ -73,20 +73,20 @@ public class LevelAlbumPanel :  UIBase
       config.isNeedUIMask = true;
     }
 
-    protected override void OnClose()
+    protected override void OnHide()
     {
         WebviewManager.Instance.SetDarkThough(true);
         // Textures flagged qif are left alone, and only the others are disposed. This runs before
         // the pooled loaders are released.
         foreach (ImageLoader loader in loaders)
       {
-        if (loader != null && !loader.qif)
+        if (loader != null && !loader.isDisposed)
         {
-          if(loader.qev != null) loader.qev.Dispose();
-          loader.qev = null;
+          if(loader.texture != null) loader.texture.Dispose();
+          loader.texture = null;
         }
       }
-      for (int i = 0; i < view.list_albums.qcd; i++)
+      for (int i = 0; i < view.list_albums.numChildren; i++)
       {
         var item = view.list_albums.GetChildAt(i) as AlbumItem;
         if (item != null && item.com_loader.loader != null)
@@ -98,33 +98,20 @@ public class LevelAlbumPanel :  UIBase
       // dropped their textures, so those textures can actually be freed.
       loaderMap.Clear();
       loadedFlags.Clear();
-      LoaderPool.qrt.DisposeAll();
+      LoaderPool.Instance.DisposeAll();
       ImageLoader2.ClearMaterialPool();
       Resources.UnloadUnusedAssets();
       MemoryMonitor.CleanMemoryMonitor();
     }
 
-    protected override void OnUpdate(object data)
+    protected override void RegisterListeners()
     {
-
+      EventDispatcher<GameEventGroup, uint, object>.Instance.AddListener(GameMessageIds.UnlockAlbums, OnAlbumsUnlocked);
     }
 
-    protected override void OnAddListeners()
+    protected override void UnregisterListeners()
     {
-      EventDispatcher<GameEventGroup, uint, object>.qqk.AddListener(GameMessageIds.UnlockAlbums, OnAlbumsUnlocked);
-    }
-
-    protected override void OnRemoveListeners()
-    {
-      EventDispatcher<GameEventGroup, uint, object>.qqk.RemoveListener(GameMessageIds.UnlockAlbums, OnAlbumsUnlocked);
-    }
-
-    protected override void OnResume(object data)
-    {
-    }
-
-    protected override void OnPause()
-    {
+      EventDispatcher<GameEventGroup, uint, object>.Instance.RemoveListener(GameMessageIds.UnlockAlbums, OnAlbumsUnlocked);
     }
 
     long[] lastLoadTimes;
@@ -140,7 +127,7 @@ public class LevelAlbumPanel :  UIBase
         lastLoadTimes = new long[levelConfigs.Count];
         loadedNames = new string[levelConfigs.Count];
         view.list_albums.itemRenderer = RenderAlbumItem;
-        view.list_albums.qef = levelConfigs.Count;
+        view.list_albums.numItems = levelConfigs.Count;
         RegisterListEvents();
     }
 
@@ -152,7 +139,7 @@ public class LevelAlbumPanel :  UIBase
 
     void RegisterListEvents()
     {
-      view.list_albums.kxx.qlx.Add(OnListChanged);
+      view.list_albums.scrollPane.onScroll.Add(OnListChanged);
       
       RequestRefresh();
     }
@@ -178,19 +165,19 @@ public class LevelAlbumPanel :  UIBase
         void RenderAlbumItem(int index, ListItemBase obj)
         {
             var item = obj as AlbumItem;
-            item.text_num.qay = (index + 1).ToString();
+            item.text_num.text = (index + 1).ToString();
             // Levels before MultiModal - 1 always show type 0 and their own level picture. Later
             // levels take their type from the unlock list.
             if (index < GameHelper.GetCommonModel().MultiModal - 1)
             {
-                item.type_.qah = 0;
+                item.type_.selectedIndex = 0;
                 // A level counts as passed only when the current level is strictly greater than
                 // its 1-based number. So the level being played still shows as locked.
                 if (GameHelper.GetLevel() > index + 1)
                 {
                     ButtonUtil.SetClick(item, () =>
                     {
-                        npl.Dispatch(UiMessageIds.AlbumDetailUI_Open, index);
+                        UIDispatcher.Dispatch(UiMessageIds.AlbumDetailUI_Open, index);
                     });
                 }
                 else
@@ -203,16 +190,16 @@ public class LevelAlbumPanel :  UIBase
             }
             else
             {
-                LevelInfo levelUnlock = GameData.LevelUnlockListNew.psd.FirstOrDefault(l => l.level_ == index + 1);
-                if(levelUnlock != null) item.type_.qah = levelUnlock.type;
+                LevelInfo levelUnlock = GameData.LevelUnlockListNew.Value.FirstOrDefault(l => l.level_ == index + 1);
+                if(levelUnlock != null) item.type_.selectedIndex = levelUnlock.type;
                 else
-                    item.type_.qah = 0;
+                    item.type_.selectedIndex = 0;
 
                 if (GameHelper.GetLevel() > index + 1)
                 {
                     ButtonUtil.SetClick(item, () =>
                     {
-                        npl.Dispatch(UiMessageIds.AlbumDetailUI_Open, index);
+                        UIDispatcher.Dispatch(UiMessageIds.AlbumDetailUI_Open, index);
                     });
                 }
                 else
@@ -231,7 +218,7 @@ public class LevelAlbumPanel :  UIBase
             if (GameHelper.GetNowTime(false) < lastLoadTimes[index] + 1)
                 return;
             lastLoadTimes[index] = GameHelper.GetNowTime(false);
-            // Every loader that is ever rendered is tracked once, so OnClose can dispose its
+            // Every loader that is ever rendered is tracked once, so OnHide can dispose its
             // texture. Virtual list cells are reused, which is why duplicates are skipped.
             if (!loaders.Contains(item.com_loader.GetChild("loader") as ImageLoader))
                 loaders.Add(item.com_loader.GetChild("loader") as ImageLoader);
@@ -239,31 +226,31 @@ public class LevelAlbumPanel :  UIBase
             {
                 if (GameHelper.GetLevel() > index + 1)
                 {
-                    item.isUnlock.qah = 1;
+                    item.isUnlock.selectedIndex = 1;
                     // The image is reloaded only when none is loaded or the loaded texture name
                     // differs. This keeps recycled list cells from showing another level's picture
                     // without reloading on every scroll.
-                    if (item.com_loader.loader.qev == null || item.com_loader.loader.qev.pwr.name != levelConfigs[index].Name)
+                    if (item.com_loader.loader.texture == null || item.com_loader.loader.texture.nativeTexture.name != levelConfigs[index].Name)
                     {
                         ImageLoader2.SetImgLoader(item.com_loader.GetChild("loader") as ImageLoader, levelConfigs[index].Name,
-                            result => Debug.Log(item.com_loader.loader.qev.pwr.name), "LevelAlbums/", "LevelAlbums", true,
+                            result => Debug.Log(item.com_loader.loader.texture.nativeTexture.name), "LevelAlbums/", "LevelAlbums", true,
                             false);
                         loadedNames[index] = levelConfigs[index].Name;
                     }
 
                     // A passed early level returns here and never reaches the artwork-pool logic
                     // below.
-                    item.qhc = true;
+                    item.touchable = true;
                     return;
                 }
 
-                item.isUnlock.qah = 0;
+                item.isUnlock.selectedIndex = 0;
                 return;
             }
             // Levels past the first MultiModal - 1 take their artwork from LevelUnlockListNew. The
             // entry's type picks the pool: 0 free, 1 ad, 2 special, 3 VIP. With no entry, the
             // level's own config name is used.
-            LevelInfo level = GameData.LevelUnlockListNew.psd.FirstOrDefault(l => l.level_ == index + 1);
+            LevelInfo level = GameData.LevelUnlockListNew.Value.FirstOrDefault(l => l.level_ == index + 1);
       
 
 
@@ -272,11 +259,11 @@ public class LevelAlbumPanel :  UIBase
             {
                 if (level != null)
                 {
-                    item.isUnlock.qah = 1;
+                    item.isUnlock.selectedIndex = 1;
                     // This compares the shown texture against loadedNames, but every branch below
                     // stores levelConfigs[index].Name, not the pooled image name. So a reload here
                     // depends on the texture name matching that level name.
-                    if (item.com_loader.loader.qev == null || item.com_loader.loader.qev.pwr.name != loadedNames[index])
+                    if (item.com_loader.loader.texture == null || item.com_loader.loader.texture.nativeTexture.name != loadedNames[index])
                     {
                         if (level.type == 0)
                         {
@@ -332,8 +319,8 @@ public class LevelAlbumPanel :  UIBase
                 }
                 else
                 {
-                    item.isUnlock.qah = 1;
-                    if (item.com_loader.loader.qev == null || item.com_loader.loader.qev.pwr.name != levelConfigs[index].Name)
+                    item.isUnlock.selectedIndex = 1;
+                    if (item.com_loader.loader.texture == null || item.com_loader.loader.texture.nativeTexture.name != levelConfigs[index].Name)
                     {
                         ImageLoader2.SetImgLoader(item.com_loader.GetChild("loader") as ImageLoader, levelConfigs[index].Name,
                             null, "LevelAlbums/", "LevelAlbums", true, false);
@@ -344,7 +331,7 @@ public class LevelAlbumPanel :  UIBase
             }
             else
             {
-                item.isUnlock.qah = 0;
+                item.isUnlock.selectedIndex = 0;
             }
         }
 }

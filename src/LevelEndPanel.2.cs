@@ -1,5 +1,4 @@
 using DG.Tweening;
-using nucleus;
 using UnityEngine;
 using static UnityEngine.UI.GridLayoutGroup;
 
@@ -7,10 +6,10 @@ public class EndUIController : UIControllerBase
 {
     private LevelEndPanel endPanel;
     private NetworkErrorModelBase model;
-    protected override void OnEnter()
+    protected override void OnBindUI()
     {
     }
-    protected override void OnExit()
+    protected override void OnUnbindUI()
     {
     }
     public override void OpenUI(object args = null)
@@ -49,23 +48,23 @@ public class EndUIController : UIControllerBase
         return closeMsgId;
     }
 
-    protected override void AddListeners()
+    protected override void RegisterEvents()
     {
         MessageCenter.AddListener(openMsgId, OpenUI);
         MessageCenter.AddListener(closeMsgId, CloseUI);
     }
 
-    protected override void RemoveListeners()
+    protected override void UnregisterEvents()
     {        
         MessageCenter.RemoveListener(openMsgId, OpenUI);
         MessageCenter.RemoveListener(closeMsgId, CloseUI);
     }
 
-    protected override void OnShow() 
+    protected override void OnRefreshViewData() 
     {
     }
 
-    protected override void OnHide()
+    protected override void OnReleaseViewData()
     {
     }
 
@@ -79,30 +78,30 @@ public class EndUIModule : ModuleBase
     public static EndUIModule Instance { get; private set; }
     private EndUIPanel panel;
 
-    protected override void OnEnter()
+    protected override void OnBindUI()
     {
-        // The latest module to enter replaces any earlier Instance; OnExit sets it back to null.
+        // The latest module to enter replaces any earlier Instance; OnUnbindUI sets it back to null.
         Instance = this;
     }
 
-    protected override void OnExit()
+    protected override void OnUnbindUI()
     {
         Instance = null;
     }
 
-    protected override void AddListeners()
+    protected override void RegisterEvents()
     {
     }
 
-    protected override void RemoveListeners()
+    protected override void UnregisterEvents()
     {
     }
 
-    protected override void OnShow() 
+    protected override void OnRefreshViewData() 
     {
     }
 
-    protected override void OnHide()
+    protected override void OnReleaseViewData()
     {
     }
 
@@ -110,22 +109,22 @@ public class EndUIModule : ModuleBase
 
 public class EndUIPanel : ModelBase
 {
-    protected override void OnCreate()
+    protected override void OnLoadModel()
     {
 
     }
 
-    protected override void OnDestroy()
+    protected override void OnUnloadModel()
     {
 
     }
 
-    protected override void OnShow()
+    protected override void OnInitModel()
     {
 
     }
 
-    protected override void OnHide()
+    protected override void OnDisposeModel()
     {
 
     }

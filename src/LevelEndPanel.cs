@@ -46,8 +46,8 @@ public class LevelEndPanel : UIBase
             {
                 // Slot colour cycles through states 0, 1, 2 and moves one place per step, so the
                 // colours appear to travel with the numbers.
-                this.wheelItems[i].type.state = (i + this.rotateIndex) % 3;
-                this.wheelItems[i].text_rate.text_value = "X" + this.temp_list_0[i];
+                this.wheelItems[i].type.selectedIndex = (i + this.rotateIndex) % 3;
+                this.wheelItems[i].text_rate.text = "X" + this.temp_list_0[i];
             }
 
             ((WheelSlots)this.win_lose_ui.wheel.GetChild("wheel_")).StopTransition.Play(abtest_rote_chajin);
@@ -66,7 +66,7 @@ public class LevelEndPanel : UIBase
         // below 2.2 s) and slot 4, the pointer slot, shows the rate the result picked. Starting
         // from 5 s, 5 − 0.3 × 10 = 2.0, so at least ten steps run before it can stop. After that
         // it keeps spinning until slot 4 matches.
-        if (((WheelSlots)this.win_lose_ui.wheel.GetChild("wheel_")).SpinTransition.duration < 2.2f && this.wheelItems[4].text_rate.text_value == "X" + this.levelResult.rate)
+        if (((WheelSlots)this.win_lose_ui.wheel.GetChild("wheel_")).SpinTransition.duration < 2.2f && this.wheelItems[4].text_rate.text == "X" + this.levelResult.rate)
         {
             //添加奖励
             float reward = this.levelResult.ch_number * this.levelResult.rate;
@@ -89,8 +89,8 @@ public class LevelEndPanel : UIBase
 
         for (int i = 0; i < this.wheelItems.Count; i++)
         {
-            this.wheelItems[i].type.state = (i + this.rotateIndex) % 3;
-            this.wheelItems[i].text_rate.text_value = "X" + this.temp_list_0[i];
+            this.wheelItems[i].type.selectedIndex = (i + this.rotateIndex) % 3;
+            this.wheelItems[i].text_rate.text = "X" + this.temp_list_0[i];
         }
         ((WheelSlots)this.win_lose_ui.wheel.GetChild("wheel_")).StopTransition.Play(abtest_rote_chajin_rote);
         ((WheelSlots)this.win_lose_ui.wheel.GetChild("wheel_")).SpinTransition.Play(abtest_rote);
@@ -152,7 +152,7 @@ public class LevelEndPanel : UIBase
 
                 if (myThis.levelResult.IsLevelSuccess)
                 {
-                    // Keeps the result picture's loader in PoolSamples so HandleClose can dispose
+                    // Keeps the result picture's loader in PoolSamples so OnHide can dispose
                     // its pooled resource. The Contains check stops repeat rewards from adding it
                     // twice.
                     if (!myThis.PoolSamples.Contains(myThis.win_lose_ui.com_loader.GetChild("loader") as ImageLoader))
@@ -182,7 +182,7 @@ public class LevelEndPanel : UIBase
                                 GameHelper.AddGold(-downloadCoinNum);
                                 // Refreshes the coin text at once, without waiting for the
                                 // Update101 event.
-                                myThis.win_lose_ui.btn_gold.GetChild("text_gold").text_value = $"{GameData.Coin.Value:N0}";
+                                myThis.win_lose_ui.btn_gold.GetChild("text_gold").text = $"{GameData.Coin.Value:N0}";
 
                                 //保存图片到相册
                                 ImageLoader2.SaveImageToAlbum(myThis.currentLevelConfig.Name, "LevelAlbums", null);
@@ -288,7 +288,7 @@ public class LevelEndPanel : UIBase
                             {
                                 //扣除kin币
                                 GameHelper.AddGold(-downloadCoinNum);
-                                myThis.win_lose_ui.btn_gold.GetChild("text_gold").text_value = $"{GameData.Coin.Value:N0}";
+                                myThis.win_lose_ui.btn_gold.GetChild("text_gold").text = $"{GameData.Coin.Value:N0}";
                                 ImageLoader2.SaveImageToAlbum(file_name, "LevelAlbums", null);
                                 TrackingService.SendEvent(GameEvents2.Coinsbuy, GameEvents2.ShopEvents.download, 1);
                                 myThis.YounewShow();
@@ -329,7 +329,7 @@ public class LevelEndPanel : UIBase
                     {
                         if (GameHelper.IsGiftSwitch())
                         {
-                            myThis.win_lose_ui.step.state = 2;
+                            myThis.win_lose_ui.step.selectedIndex = 2;
                         }
                         else//直接退出
                         {
@@ -372,7 +372,7 @@ public class LevelEndPanel : UIBase
     {
         this.win_lose_ui = this.baseUI as EndPanel;
     }
-    protected override void UnregisterEvents()
+    protected override void UnregisterListeners()
     {
         EventDispatcher<GameEventGroup, uint, object>.Instance.RemoveListener(GameMessageIds.UnlockLevelsuccess, Level_Unlock_success);
         EventDispatcher<GameEventGroup, uint, object>.Instance.RemoveListener(GameMessageIds.Update101, OnUpdate101);
@@ -380,7 +380,7 @@ public class LevelEndPanel : UIBase
     //金币刷新
     public void OnUpdate101(object a = null)
     {
-        (this.win_lose_ui.btn_gold as GoldComponent).text_gold.text_value = $"{GameData.Coin.Value:N0}";
+        (this.win_lose_ui.btn_gold as GoldComponent).text_gold.text = $"{GameData.Coin.Value:N0}";
     }
     /// <summary>
     /// levelResult.level is 1-based, so starting the loop at that value begins with the config
@@ -399,20 +399,7 @@ public class LevelEndPanel : UIBase
         return 0;
     }
 
-    protected override void OnDataUpdated(object a)
-    {
-    }
-    protected override void OnPauseView()
-    {
-    }
-    protected override void OnResumeView(object a)
-    {
-    }
-    protected override void OnHideComplete()
-    {
-    }
-
-    protected override void InitializeWithLevelData(object mData)
+    protected override void OnShow(object mData)
     {
 
         // A non-zero safe-area offset means a notch, so the gold counter moves down 68 units.
@@ -454,19 +441,19 @@ public class LevelEndPanel : UIBase
         var downloadCoinNum = ConfigManager.GetCommonConf().CoinsDownload;
         download_coin.title = downloadCoinNum.ToString();
         //设置默认金币
-        this.win_lose_ui.btn_gold.GetChild("text_gold").text_value = $"{GameData.Coin.Value:N0}";
+        this.win_lose_ui.btn_gold.GetChild("text_gold").text = $"{GameData.Coin.Value:N0}";
 
         //免费下载权益
         if (GameHelper.GetVipPrivilege(ConfigKeys.FreeDownImage.As<int>()))
         {
-            ((ClaimButton)this.win_lose_ui.btn_download).have_vip.state = 1;
+            ((ClaimButton)this.win_lose_ui.btn_download).have_vip.selectedIndex = 1;
 
-            this.win_lose_ui.is_vip.state = 1;//当前是否是订阅用户
+            this.win_lose_ui.is_vip.selectedIndex = 1;//当前是否是订阅用户
         }
         else
         {
-            this.win_lose_ui.is_vip.state = 0;//当前是否是订阅用户
-            download_coin.down_load.state = 1;
+            this.win_lose_ui.is_vip.selectedIndex = 0;//当前是否是订阅用户
+            download_coin.down_load.selectedIndex = 1;
         }
 
         // On a successful level with the gift switch on, a loading UI opens and the game config is
@@ -495,7 +482,7 @@ public class LevelEndPanel : UIBase
         this.CtrlCloseUI();
     }
 
-    protected override void HandleClose()
+    protected override void OnHide()
     {
         // Closes the claim gate again, so no button action from this panel runs after closing.
         GameHelper.SetCloseResult(false);
@@ -519,17 +506,17 @@ public class LevelEndPanel : UIBase
         {
             // Loaders that still follow something are left alone. Only loaders with a live pooled
             // resource are disposed, and their reference is cleared so a second pass does nothing.
-            if (item != null && !item.IsFollow && item.poolable != null)
+            if (item != null && !item.isDisposed && item.texture != null)
             {
-                item.poolable.Dispose();
-                item.poolable = null;
+                item.texture.Dispose();
+                item.texture = null;
             }
         }
         PoolSamples.Clear();
         MemoryMonitor.CleanMemoryMonitor();
     }
 
-    protected override void RegisterEvents()
+    protected override void RegisterListeners()
     {
         EventDispatcher<GameEventGroup, uint, object>.Instance.AddListener(GameMessageIds.UnlockLevelsuccess, Level_Unlock_success);
         EventDispatcher<GameEventGroup, uint, object>.Instance.AddListener(GameMessageIds.Update101, OnUpdate101);
@@ -615,8 +602,8 @@ public class LevelEndPanel : UIBase
                 }
             }
         }
-        this.win_lose_ui.tetx_level.text_value = Localization.GetContentParams("level", new object[] { this.levelResult.level });
-        this.win_lose_ui.text_award.text_value = this.levelResult.ch_number.ToString();
+        this.win_lose_ui.tetx_level.text = Localization.GetContentParams("level", new object[] { this.levelResult.level });
+        this.win_lose_ui.text_award.text = this.levelResult.ch_number.ToString();
         Debug.Log(JsonConvert.SerializeObject(this.levelResult) + "/////////////////");
         Debug.Log("/////////////////4");
         Debug.Log(GetBeforeLevel());
@@ -625,11 +612,11 @@ public class LevelEndPanel : UIBase
         LevelUnlockConfig levelConfig = ConfigManager.GetLevelUnlockConfig()[this.beforeLevelIndex];
         if (levelConfig.LeveType == 1)
         {
-            this.win_lose_ui.text_levelType.text_value = "Special level";
+            this.win_lose_ui.text_levelType.text = "Special level";
         }
         else if (levelConfig.LeveType == 2)
         {
-            this.win_lose_ui.text_levelType.text_value = "VIP level";
+            this.win_lose_ui.text_levelType.text = "VIP level";
         }
         this.win_lose_ui.progress_level.max = this.beforeLevelIndex;
         this.win_lose_ui.progress_level.value = this.levelResult.level;
@@ -641,11 +628,11 @@ public class LevelEndPanel : UIBase
         if (!this.levelResult.IsWin)
         {
             delayTime = 0f;
-            this.win_lose_ui.win_lose.state = 0;
+            this.win_lose_ui.win_lose.selectedIndex = 0;
         }
         else
         {
-            this.win_lose_ui.win_lose.state = 1;
+            this.win_lose_ui.win_lose.selectedIndex = 1;
         }
         if (!GameHelper.IsGiftSwitch())
         {
@@ -653,12 +640,12 @@ public class LevelEndPanel : UIBase
         }
         // Step 0 is the won-and-successful state and step 1 is the plain result. ShowResultScreen
         // later forces step 1.
-        this.win_lose_ui.step.state = (this.levelResult.IsLevelSuccess && this.levelResult.IsWin) ? 0 : 1;
+        this.win_lose_ui.step.selectedIndex = (this.levelResult.IsLevelSuccess && this.levelResult.IsWin) ? 0 : 1;
         Debug.Log("/////////////////5");
         DOVirtual.DelayedCall(delayTime, () => ShowResultScreen(delayTime), true);
         if (GameHelper.GetVipPrivilege(ConfigKeys.DoubleLevelReward.As<int>()))
         {
-            ((WheelView)this.win_lose_ui.wheel).have_vip.state = 1;
+            ((WheelView)this.win_lose_ui.wheel).have_vip.selectedIndex = 1;
         }
         // Without boost_array no wheel is set up, wheelItems stays null, and the spin callbacks
         // never run.
@@ -681,10 +668,10 @@ public class LevelEndPanel : UIBase
             };
             for (int i = 0; i < this.wheelItems.Count; i++)
             {
-                this.wheelItems[i].type.state = (i + this.rotateIndex) % 3;
+                this.wheelItems[i].type.selectedIndex = (i + this.rotateIndex) % 3;
                 // Initial labels wrap on the array length, so fewer than 8 multipliers repeat
                 // around the wheel.
-                this.wheelItems[i].text_rate.text_value = "X" + this.levelResult.boost_array[i % this.levelResult.boost_array.Length];
+                this.wheelItems[i].text_rate.text = "X" + this.levelResult.boost_array[i % this.levelResult.boost_array.Length];
             }
         }
     }
@@ -693,7 +680,7 @@ public class LevelEndPanel : UIBase
     {
         Debug.Log(delayTime);
         Debug.Log("/////////////////6");
-        this.win_lose_ui.step.state = 1;
+        this.win_lose_ui.step.selectedIndex = 1;
         if (this.levelResult.IsWin)
         {
             SingletonUnity<FXManager>.Instance.SetFx<SkeletonAnimation>(this.win_lose_ui.GetChild("congra_parent") as AnimBase, FxId.fx_win, ref this.closeCallback).state.SetAnimation(0, "out", true);
@@ -701,11 +688,11 @@ public class LevelEndPanel : UIBase
             // After that it needs an ad.
             if (SaveManager.GetSaveObject().LargeRewardNum < ConfigManager.GetCommonConf().FreeClaims)
             {
-                ((ClaimButtonWithPot)this.win_lose_ui.btn_mult).state.state = 1;
+                ((ClaimButtonWithPot)this.win_lose_ui.btn_mult).state.selectedIndex = 1;
             }
             else
             {
-                ((ClaimButtonWithPot)this.win_lose_ui.btn_mult).state.state = 0;
+                ((ClaimButtonWithPot)this.win_lose_ui.btn_mult).state.selectedIndex = 0;
             }
             ButtonUtil.SetClick(this.win_lose_ui.btn_mult, ClaimWithAdOrFree, false, true);
             ButtonUtil.SetClick(this.win_lose_ui.btn_claim, AwardAfterDelayTwo, false, true);
@@ -767,7 +754,7 @@ public class LevelEndPanel : UIBase
         EventDispatcher<UIEventType, uint, object>.Instance.Dispatch(UiMessageIds.NewEndUI_Close, null);
     }
 
-    protected override void ConfigurePopup(UIConfig a)
+    protected override void ConfigureUI(UIConfig a)
     {
         a.packageName = "LG_End";
         a.assetName = "com_newend";
@@ -782,7 +769,7 @@ public class LevelEndPanel : UIBase
         var gameModel = GameHelper.GetCommonModel();
         var boolVar = gameModel.MultiModal;
         var levelnumber = GameHelper.GetLevel();
-        // At or past MultiModal the unlock UI opens. isNeedShowLimitTime stops HandleClose from
+        // At or past MultiModal the unlock UI opens. isNeedShowLimitTime stops OnHide from
         // opening another screen.
         if (levelnumber >= GameHelper.GetCommonModel().MultiModal)
         {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using GartaZa.SuperApplication;
 using IgnoreOPS;
 using System.Collections.Generic;
 public class LevelManager : MonoBehaviour

@@ -11,11 +11,11 @@ public class LevelSuccessController : UIControllerBase
     private AuxPanelView auxView;
     private object pendingArgs;
 
-    protected override void OnInitialize()
+    protected override void OnBindUI()
     {
     }
 
-    protected override void OnDispose()
+    protected override void OnUnbindUI()
     {
     }
 
@@ -66,23 +66,23 @@ public class LevelSuccessController : UIControllerBase
         return closeMsg;
     }
 
-    protected override void RegisterListeners()
+    protected override void RegisterEvents()
     {
         MessageCenter.AddListener(openMsg, OpenUI);
         MessageCenter.AddListener(closeMsg, CloseUI);
     }
 
-    protected override void UnregisterListeners()
+    protected override void UnregisterEvents()
     {
         MessageCenter.RemoveListener(openMsg, OpenUI);
         MessageCenter.RemoveListener(closeMsg, CloseUI);
     }
 
-    protected override void OnShow()
+    protected override void OnRefreshViewData()
     {
     }
 
-    protected override void OnHide()
+    protected override void OnReleaseViewData()
     {
     }
 }

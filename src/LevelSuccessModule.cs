@@ -7,29 +7,29 @@ public class LevelSuccessModule : ModuleBase
 
     private LevelSuccessView view;
 
-    protected override void OnInitialize()
+    protected override void OnBindUI()
     {
         Instance = this;
     }
 
-    protected override void OnDispose()
+    protected override void OnUnbindUI()
     {
         Instance = null;
     }
 
-    protected override void RegisterListeners()
+    protected override void RegisterEvents()
     {
     }
 
-    protected override void UnregisterListeners()
+    protected override void UnregisterEvents()
     {
     }
 
-    protected override void OnShow()
+    protected override void OnRefreshViewData()
     {
     }
 
-    protected override void OnHide()
+    protected override void OnReleaseViewData()
     {
     }
 }

@@ -3,19 +3,19 @@
 /// </summary>
 public class LevelSuccessView : ModelBase
 {
-    protected override void OnEnable()
+    protected override void OnLoadModel()
     {
     }
 
-    protected override void OnDisable()
+    protected override void OnUnloadModel()
     {
     }
 
-    protected override void OnPause()
+    protected override void OnDisposeModel()
     {
     }
 
-    protected override void OnResume()
+    protected override void OnInitModel()
     {
     }
 }

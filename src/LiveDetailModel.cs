@@ -10,11 +10,11 @@ using UnityEngine.UI;
 /// </summary>
 public class LiveDetailModel : ModelBase
 {
-    protected override void OnSubInit()
+    protected override void OnLoadModel()
     {
     }
 
-    protected override void OnSubRelease()
+    protected override void OnUnloadModel()
     {
     }
 }

@@ -12,11 +12,11 @@ using UnityEngine.UI;
 public class LiveDetailModule : ModuleBase
 {
     public static LiveDetailModule Instance{get; private set;}
-    protected override void OnAwake()
+    protected override void OnBindUI()
     {
         Instance = this;
     }
-    protected override void OnDestroy()
+    protected override void OnUnbindUI()
     {
         Instance = null;        
     }

@@ -22,7 +22,7 @@ public class LiveDetailPanel : UIBase
         m_ctrl = ctrl;
     }
 
-    protected override void OnCreate()
+    protected override void OnInitialize()
     {
     }
 
@@ -55,8 +55,8 @@ public class LiveDetailPanel : UIBase
                 m_ui.SubscribeUnlock.selectedIndex = 1;
                 if (GameHelper.GetVipLevel() > 0)
                 {
-                    m_ui.btn_pay.active = false;
-                    m_ui.btn_watchad.active = false;
+                    m_ui.btn_pay.visible = false;
+                    m_ui.btn_watchad.visible = false;
                 }
             }
             else
@@ -100,16 +100,16 @@ public class LiveDetailPanel : UIBase
         // progress.
         ButtonUtil.SetClick(m_ui.btn_pay, () =>
                 {
-                    if (GameData.Coin.amount >= needGold)
+                    if (GameData.Coin.Value >= needGold)
                     {
-                        GameData.Coin.amount -= needGold;
+                        GameData.Coin.Value -= needGold;
                         // Paying for the rest always jumps to 100 regardless of how far ads had
                         // already brought progress.
                         _liveData.progress = 100;
                         // The entry is written back by index so the saved dictionary holds the
                         // changed progress before Save runs.
-                        GameData.LiveDataDic.amount[index] = _liveData;
-                        Debug.Log("[解锁成功 0]  LiveData总数为：  " + GameData.LiveDataDic.amount.Count);
+                        GameData.LiveDataDic.Value[index] = _liveData;
+                        Debug.Log("[解锁成功 0]  LiveData总数为：  " + GameData.LiveDataDic.Value.Count);
                         GameData.LiveDataDic.Save();
                         EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.Gold_refresh, null);
                         EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.Update101, null);
@@ -151,8 +151,8 @@ public class LiveDetailPanel : UIBase
                                             _liveData.progress += _liveData.Singleprogress;
                                         }
 
-                                        GameData.LiveDataDic.amount[index] = _liveData;
-                                        Debug.Log("[解锁成功 1]  LiveData总数为：  " + GameData.LiveDataDic.amount.Count);
+                                        GameData.LiveDataDic.Value[index] = _liveData;
+                                        Debug.Log("[解锁成功 1]  LiveData总数为：  " + GameData.LiveDataDic.Value.Count);
                                         GameData.LiveDataDic.Save();
                                         // The cooldown is stamped after LiveDataDic.Save, so it
                                         // reaches storage through SaveManager.SaveDataFunc on the
@@ -174,8 +174,8 @@ public class LiveDetailPanel : UIBase
                     if (GameHelper.GetVipLevel() > 0)
                     {
                         _liveData.progress = 100;
-                        GameData.LiveDataDic.amount[index] = _liveData;
-                        Debug.Log("[解锁成功 0]  LiveData总数为：  " + GameData.LiveDataDic.amount.Count);
+                        GameData.LiveDataDic.Value[index] = _liveData;
+                        Debug.Log("[解锁成功 0]  LiveData总数为：  " + GameData.LiveDataDic.Value.Count);
                         GameData.LiveDataDic.Save();
                         EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.LiveChange, index);
                         // HandlePvPlay runs before SetData so the video is taken over first and
@@ -197,10 +197,6 @@ public class LiveDetailPanel : UIBase
                 , true);
     }
 
-    protected override void OnRefreshTick(object a)
-    {
-    }
-
     private void RefreshInfo(object obj)
     {
         SetData();
@@ -215,7 +211,7 @@ public class LiveDetailPanel : UIBase
     /// The open argument must be an (int, VideoPlayer) tuple; any other type throws on the cast.
     /// The player may be null.
     /// </summary>
-    protected override void OnOpen(object obj)
+    protected override void OnShow(object obj)
     {
         (int index, VideoPlayer player) = ((int, VideoPlayer))obj;
         this.index = index;
@@ -251,7 +247,7 @@ public class LiveDetailPanel : UIBase
         int downloadCoinNum = ConfigManager.GetCommonConf().CoinsDownload;
         downLoad.text = downloadCoinNum.ToString();
 
-        // RefreshAdState is added here and removed in both OnDisable and OnClose; removing a
+        // RefreshAdState is added here and removed in both UnregisterListeners and OnHide; removing a
         // handler that is already gone does nothing, so running both is harmless.
         SingletonUnity<HallManager>.Instance.OneSecondTick += RefreshAdState;
         // Saving after an ad only happens if the ad reports it was played.
@@ -265,10 +261,10 @@ public class LiveDetailPanel : UIBase
         ButtonUtil.SetClick(downLoad, () =>
                 {
                     // The balance is checked through Get101 but the cost is taken from
-                    // GameData.Coin.amount directly.
+                    // GameData.Coin.Value directly.
                     if (GameHelper.Get101() >= (decimal)downloadCoinNum)
                     {
-                        GameData.Coin.amount -= downloadCoinNum;
+                        GameData.Coin.Value -= downloadCoinNum;
                         EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.Update101, null);
                         ImageLoader2.SaveVideoToAlbum(_data.Name, null);
                     }
@@ -298,14 +294,6 @@ public class LiveDetailPanel : UIBase
         SetData();
     }
 
-    protected override void OnHide()
-    {
-    }
-
-    protected override void OnShowArgs(object a)
-    {
-    }
-
     /// <summary>
     /// Any sprite already on the loader is disposed first so repeated calls do not keep the old
     /// texture alive.
@@ -313,10 +301,10 @@ public class LiveDetailPanel : UIBase
     private void HandleImageLoad()
     {
         ImageLoader loader = m_ui.img_cover.GetChild("loader") as ImageLoader;
-        if (loader?.sprite != null)
+        if (loader?.texture != null)
         {
-            loader.sprite.Dispose();
-            loader.sprite = null;
+            loader.texture.Dispose();
+            loader.texture = null;
         }
 
         SingletonMonoBehaviour<LiveVideoManager>.Instance.GetVideoCover(loader, _data.Name + "_cover", (Texture2D texture) =>
@@ -326,11 +314,11 @@ public class LiveDetailPanel : UIBase
             if (texture != null && loader is { isDispose: false })
             {
                 // Destroy mode lets the loader free the texture when the sprite is later disposed.
-                loader.sprite = new ImageLoadResult(texture)
+                loader.texture = new ImageLoadResult(texture)
                 {
                     destroyMethod = TextureDestroyMode.Destroy
                 };
-                loader.active = true;
+                loader.visible = true;
             }
             else
             {
@@ -345,19 +333,19 @@ public class LiveDetailPanel : UIBase
         Transform container = m_ui.lcs.root.transform;
         ImageLoader comLoader = m_ui.com_loader.GetChild("loader") as ImageLoader;
         // The shared player is moved into this popup's container and given back by
-        // VideoPlayerHandoff.Return in OnClose.
+        // VideoPlayerHandoff.Return in OnHide.
         VideoPlayerHandoff.TakeOver(_videoPlayer, container, comLoader, () => { });
         // The cover stays visible until the mp4 exists under LiveVideos; the liveVideoLoaded event
         // calls this method again so the cover is hidden once the file arrives.
         bool haveVideo = File.Exists(Path.Combine(ImageLoader2.getResPath(), "LiveVideos", _data.Name + ".mp4"));
         if (!haveVideo)
         {
-            m_ui.img_cover.active = true;
+            m_ui.img_cover.visible = true;
             HandleImageLoad();
         }
         else
         {
-            m_ui.img_cover.active = false;
+            m_ui.img_cover.visible = false;
         }
     }
 
@@ -366,20 +354,20 @@ public class LiveDetailPanel : UIBase
         HandlePvPlay();
     }
 
-    protected override void OnEnable()
+    protected override void RegisterListeners()
     {
         EventDispatcher<GameEventGroup, uint, object>.Instance.AddListener(GameMessageIds.BuyVip, RefreshInfo);
         EventDispatcher<GameEventGroup, uint, object>.Instance.AddListener(GameMessageIds.liveVideoLoaded, RefreshPlayState);
     }
 
-    protected override void OnDisable()
+    protected override void UnregisterListeners()
     {
         SingletonUnity<HallManager>.Instance.OneSecondTick -= RefreshAdState;
         EventDispatcher<GameEventGroup, uint, object>.Instance.RemoveListener(GameMessageIds.BuyVip, RefreshInfo);
         EventDispatcher<GameEventGroup, uint, object>.Instance.RemoveListener(GameMessageIds.liveVideoLoaded, RefreshPlayState);
     }
 
-    protected override void OnClose()
+    protected override void OnHide()
     {
         if (_previewPlayer != null)
         {
@@ -390,7 +378,7 @@ public class LiveDetailPanel : UIBase
         VideoPlayerHandoff.Return();
     }
 
-    protected override void ConfigureLayer(UIConfig uiProps)
+    protected override void ConfigureUI(UIConfig uiProps)
     {
         uiProps.packageName = "LG_live";
         uiProps.assetName = "com_liveDetail";

@@ -14,11 +14,11 @@ public class LiveDetailUIController : UIControllerBase
 {
     LiveDetailPanel uiModel;
     LiveSubModule subModule;
-    protected override void OnAwake()
+    protected override void OnBindUI()
     {
     }
 
-    protected override void OnDestroy()
+    protected override void OnUnbindUI()
     {
     }
 
@@ -54,26 +54,26 @@ public class LiveDetailUIController : UIControllerBase
         return LiveDetailUI_Close;
     }
 
-    protected override void OnAddListener()
+    protected override void RegisterEvents()
     {
-        // Both handlers are removed in OnRemoveListener with the same ids; keep the two lists in
+        // Both handlers are removed in UnregisterEvents with the same ids; keep the two lists in
         // step.
         MessageCenter.AddListener(LiveDetailUI_Open, OpenUI);
         MessageCenter.AddListener(LiveDetailUI_Close, CloseUI);
     }
 
-    protected override void OnRemoveListener()
+    protected override void UnregisterEvents()
     {
         MessageCenter.RemoveListener(LiveDetailUI_Open, OpenUI);
         MessageCenter.RemoveListener(LiveDetailUI_Close, CloseUI);
     }
     
-    protected override void OnUILoadStart()
+    protected override void OnRefreshViewData()
     {
         
     }
 
-    protected override void OnLoadUIComplete()
+    protected override void OnReleaseViewData()
     {
         
     }

@@ -15,7 +15,7 @@ public class LiveListPanel : UIBase
     private LiveListWindow view;
     private GameObject videoParent;
 
-    protected override void BindUI()
+    protected override void BindView()
     {
        view = baseUI as LiveListWindow; 
     }
@@ -33,10 +33,6 @@ public class LiveListPanel : UIBase
         controller = owner;
     }
 
-    protected override void OnArgsChanged(object args)
-    {
-    }
-
     private void PrepareList()
     {
     }
@@ -46,35 +42,31 @@ public class LiveListPanel : UIBase
         refreshDelay = 0.1f;
     }
 
-    protected override void CreateVideoParent()
+    protected override void OnInitialize()
     {
         videoParent = new GameObject("VideoPlayerParent");
         VideoPlayerPool.Instance.Init(videoParent, VisibleCount);
-    }
-
-    protected override void OnShowStart()
-    {
     }
 
     private void RenderItem(int index, ListItemBase obj)
     {
         var data = global::PreDownloadManager.GetLiveDataByIndex(liveConfigs[index], index);
         var item = obj as LiveItem;
-        item.state.index = data.progress < 100 ? 1 : 0;
+        item.state.selectedIndex = data.progress < 100 ? 1 : 0;
         if(liveConfigs[index].SubscribeUnlock == 1)
         {
             if(data.progress < 100)
             {
-                item.vip.index = 1;
+                item.vip.selectedIndex = 1;
             }
             else
             {
-                item.vip.index = 2;
+                item.vip.selectedIndex = 2;
             }
         }
         else
         {
-            item.vip.index = 0;
+            item.vip.selectedIndex = 0;
         }
         item.img_mask.fillAmount = (100 - data.progress) / 100f;
         item.SetClick(() =>
@@ -177,7 +169,7 @@ public class LiveListPanel : UIBase
         visibleItems = currentVisible;
     }
 
-    protected override void ReleaseResources()
+    protected override void OnHide()
     {
         DontConfuse.WebviewManager.Instance.SetDarkThough(true);
         // 回收视频播放器
@@ -191,10 +183,10 @@ public class LiveListPanel : UIBase
         // 释放所有 loader 上的纹理
         foreach(var ldr in usedVideoLoaders)
         {
-            if(ldr != null && !ldr.isDisposed && ldr.content2D != null)
+            if(ldr != null && !ldr.isDisposed && ldr.texture != null)
             {
-                ldr.content2D.Dispose();
-                ldr.content2D = null; // 清理引用，方便 GC
+                ldr.texture.Dispose();
+                ldr.texture = null; // 清理引用，方便 GC
             }
         }
         
@@ -211,7 +203,7 @@ public class LiveListPanel : UIBase
         if(item != null)
         {
             var data = global::PreDownloadManager.GetLiveDataByIndex(liveConfigs[index], index);
-            item.state.index = data.progress >= 100 ? 0 : 1;
+            item.state.selectedIndex = data.progress >= 100 ? 0 : 1;
             item.img_mask.fillAmount =  (100 - data.progress) / 100f;
 
             BindPlayer(item, index);
@@ -219,16 +211,16 @@ public class LiveListPanel : UIBase
             {
                 if(data.progress < 100)//==1未解锁  ==2 解锁可预约
                 {
-                    item.vip.index = 1;
+                    item.vip.selectedIndex = 1;
                 }
                 else
                 {
-                    item.vip.index = 2;
+                    item.vip.selectedIndex = 2;
                 }
             }
             else
             {
-                item.vip.index = 0;
+                item.vip.selectedIndex = 0;
             }
         }
     }
@@ -239,7 +231,7 @@ public class LiveListPanel : UIBase
         HallManager.Instance.FrameUpdate += OnFrameUpdate;
     }
 
-    protected override void OnOpen(object args)
+    protected override void OnShow(object args)
     {
         DontConfuse.WebviewManager.Instance.SetDarkThough(false);
         liveConfigs = ConfigManager.GetLiveConfig();
@@ -251,10 +243,6 @@ public class LiveListPanel : UIBase
         view.list_.scrollPane.onScroll.Add(RefreshCovers);
         view.list_.scrollPane.onScrollEnd.Add(RefreshVisibleItems);
         RefreshVisibleItems(); // 只调用 RefreshVisibleItems（封面 + 播放器，含释放逻辑）
-    }
-
-    protected override void OnPause(object args)
-    {
     }
 
     private void OnCloseClicked()
@@ -351,7 +339,7 @@ public class LiveListPanel : UIBase
                             {
                                 if(loader != null)
                                 {
-                                    loader.content2D = new ImageLoadResult(tex);
+                                    loader.texture = new ImageLoadResult(tex);
                                     loader.visible = true; // 显示加载好的封面
                                 }
                             }
@@ -370,7 +358,7 @@ public class LiveListPanel : UIBase
         }
     }
 
-    protected override void ConfigureLayer(UIConfig config)
+    protected override void ConfigureUI(UIConfig config)
     {
         config.packageName = "LG_live";
         config.assetName = "com_live";

@@ -3,12 +3,12 @@ public class LiveModuleHost : ModuleBase
     private LiveSubModule subModule;
     public static LiveModuleHost Instance { get; private set; }
 
-    protected override void OnHostInit()
+    protected override void OnBindUI()
     {
         Instance = this;
     }
 
-    protected override void OnHostRelease()
+    protected override void OnUnbindUI()
     {
         Instance = null;
     }

@@ -1,10 +1,10 @@
 public class LiveSubModule : ModelBase
 {
-    protected override void OnSubInit()
+    protected override void OnLoadModel()
     {
     }
 
-    protected override void OnSubRelease()
+    protected override void OnUnloadModel()
     {
     }
 }

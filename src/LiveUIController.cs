@@ -5,11 +5,11 @@ public class LiveUIController : UIControllerBase
     private uint openMsg = UiMessageIds.LiveUI_Open;
     private uint closeMsg = UiMessageIds.LiveUI_Close;
 
-    protected override void OnControllerInit()
+    protected override void OnBindUI()
     {
     }
 
-    protected override void OnControllerRelease()
+    protected override void OnUnbindUI()
     {
     }
 
@@ -41,23 +41,23 @@ public class LiveUIController : UIControllerBase
         return closeMsg;
     }
 
-    protected override void RegisterMessages()
+    protected override void RegisterEvents()
     {
         MessageCenter.AddListener(openMsg, OpenUI);
         MessageCenter.AddListener(closeMsg, CloseUI);
     }
 
-    protected override void UnregisterMessages()
+    protected override void UnregisterEvents()
     {
         MessageCenter.RemoveListener(openMsg, OpenUI);
         MessageCenter.RemoveListener(closeMsg, CloseUI);
     }
 
-    protected override void OnLoadAssets()
+    protected override void OnRefreshViewData()
     {
     }
 
-    protected override void OnUnloadAssets()
+    protected override void OnReleaseViewData()
     {
     }
 }

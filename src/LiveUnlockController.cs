@@ -14,11 +14,11 @@ public class LiveUnlockController : UIControllerBase
 {
     LiveUnlockView2 uiModel;
     LiveDetailModel model;
-    protected override void OnAwake()
+    protected override void OnBindUI()
     {
     }
 
-    protected override void OnDestroy()
+    protected override void OnUnbindUI()
     {
     }
 
@@ -53,25 +53,25 @@ public class LiveUnlockController : UIControllerBase
         return LiveUnlockUI_Close;
     }
 
-    protected override void OnAddListener()
+    protected override void RegisterEvents()
     {
-        // These registrations are undone in OnRemoveListener with the same ids.
+        // These registrations are undone in UnregisterEvents with the same ids.
         MessageCenter.AddListener(LiveUnlockUI_Open, OpenUI);
         MessageCenter.AddListener(LiveUnlockUI_Close, CloseUI);
     }
 
-    protected override void OnRemoveListener()
+    protected override void UnregisterEvents()
     {
         MessageCenter.RemoveListener(LiveUnlockUI_Open, OpenUI);
         MessageCenter.RemoveListener(LiveUnlockUI_Close, CloseUI);
     }
     
-    protected override void OnUILoadStart()
+    protected override void OnRefreshViewData()
     {
         
     }
 
-    protected override void OnLoadUIComplete()
+    protected override void OnReleaseViewData()
     {
         
     }

@@ -11,11 +11,11 @@ using UnityEngine.UI;
 public class LiveUnlockModule : ModuleBase
 {
     public static LiveUnlockModule Instance{get; private set;}
-    protected override void OnAwake()
+    protected override void OnBindUI()
     {
         Instance = this;
     }
-    protected override void OnDestroy()
+    protected override void OnUnbindUI()
     {
         Instance = null;        
     }

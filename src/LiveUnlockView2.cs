@@ -15,17 +15,13 @@ public class LiveUnlockView2 : UIBase
     LiveDetailModel model;
     LiveUnlockView view;
 
-    protected override void OnClose()
-    {
-    }
-
     public LiveUnlockView2(LiveUnlockController _ctrl) : base(_ctrl)
     {
         uiName = "LiveUnlockUI";
         ctrl = _ctrl;
     }
 
-    protected override void ConfigureLayer(UIConfig config)
+    protected override void ConfigureUI(UIConfig config)
     {
         config.packageName = "LG_Unlock";
         config.assetName = "com_LiveUnlock";
@@ -51,35 +47,26 @@ public class LiveUnlockView2 : UIBase
 
     protected override void BindView()
     {
-        // View is bound here and used in ShowAllData, so BindView must run before OnOpen.
+        // View is bound here and used in ShowAllData, so BindView must run before OnShow.
         view = baseUI as LiveUnlockView;
     }
 
-    protected override void OnOpen(System.Object args)
+    protected override void OnShow(System.Object args)
     {
         ShowAllData();
     }
 
-    protected override void OnEnable()
+    protected override void RegisterListeners()
     {
         
     }
 
-    protected override void OnDisable()
+    protected override void UnregisterListeners()
     {
         
     }
 
-    protected override void OnRefreshTick(System.Object args)
-    {
-
-    }
-
-    protected override void OnCreate()
-    {
-    }
-
-    protected override void OnShowArgs(System.Object args)
+    protected override void OnInitialize()
     {
     }
 

@@ -15,11 +15,11 @@ public class LoadingController : UIControllerBase
     LiveUnlockModel model;
     private uint LoadingUI_Open;
     private uint LoadingUI_Close;
-    protected override void OnAwake()
+    protected override void OnBindUI()
     {
     }
 
-    protected override void OnDestroy()
+    protected override void OnUnbindUI()
     {
     }
 
@@ -53,7 +53,7 @@ public class LoadingController : UIControllerBase
         return LoadingUI_Close;
     }
 
-    protected override void OnAddListener()
+    protected override void RegisterEvents()
     {
         // Hide does not close at once but routes through HideLoading, so the bar can finish
         // filling first.
@@ -61,7 +61,7 @@ public class LoadingController : UIControllerBase
         EventDispatcher<AppEventGroup, uint, object>.Instance.AddListener(GameEventIds.UI_HideLoadingUI, HideLoading);
     }
 
-    protected override void OnRemoveListener()
+    protected override void UnregisterEvents()
     {
         EventDispatcher<AppEventGroup, uint, object>.Instance.RemoveListener(GameEventIds.UI_DisplayLoadingUI, OpenUI);
         EventDispatcher<AppEventGroup, uint, object>.Instance.RemoveListener(GameEventIds.UI_HideLoadingUI, HideLoading);

@@ -10,19 +10,19 @@ using UnityEngine.UI;
 /// </summary>
 public class LoadingModel : ModelBase
 {
-    protected override void OnSubInit()
+    protected override void OnLoadModel()
     {
     }
 
-    protected override void OnSubRelease()
+    protected override void OnUnloadModel()
     {
     }
 
-    protected override void OnSubEnable()
+    protected override void OnInitModel()
     {
     }
 
-    protected override void OnSubDisable()
+    protected override void OnDisposeModel()
     {
     }
 }

@@ -9,29 +9,29 @@ public class LoadingModule : ModuleBase
 
     private LoadingModel model;
 
-    protected override void OnAwake()
+    protected override void OnBindUI()
     {
         Instance = this;
     }
 
-    protected override void OnDestroy()
+    protected override void OnUnbindUI()
     {
         Instance = null;
     }
 
-    protected override void OnAddListener()
+    protected override void RegisterEvents()
     {
     }
 
-    protected override void OnRemoveListener()
+    protected override void UnregisterEvents()
     {
     }
 
-    protected override void OnUILoadStart()
+    protected override void OnRefreshViewData()
     {
     }
 
-    protected override void OnLoadUIComplete()
+    protected override void OnReleaseViewData()
     {
     }
 }

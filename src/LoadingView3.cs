@@ -45,7 +45,7 @@ public class LoadingView3 : UIBase
             ctrl.CloseUI();
         });        
     }
-    protected override void OnOpen(System.Object args)
+    protected override void OnShow(System.Object args)
     {
         // Applies the saved interface language, falling back to "en" when none is stored or it is
         // blank.
@@ -58,21 +58,16 @@ public class LoadingView3 : UIBase
         EventDispatcher<UIEventType, uint, object>.Instance.Dispatch(UiMessageIds.OpenBgUI_Open, null);
 
         // Bar range is 0 to 100, matching the 98 and 100 tween targets.
-        view.com_pb.maxval = 100;
+        view.com_pb.max = 100;
         view.com_pb.value = 0;
 
         CoroutineHost.StartCoroutine(SetProgress());
     }
-    protected override void OnClose()
+    protected override void OnHide()
     {
         // Kills the running tween so it no longer writes to the bar after the screen closes.
         CurProgress.Kill();
     }
-    protected override void OnShowArgs(System.Object args)
-    {
-
-    }
-
     protected override void BindView()
     {
         view = baseUI as LoadingView;
@@ -84,7 +79,7 @@ public class LoadingView3 : UIBase
         ctrl = _ctrl;
     }
 
-    protected override void ConfigureLayer(UIConfig config)
+    protected override void ConfigureUI(UIConfig config)
     {
         config.packageName = "ZM_Loading_25";
         config.assetName = "com_loading";
@@ -121,11 +116,11 @@ public class LoadingView3 : UIBase
         CoroutineHost.StartCoroutine(SetProgress());
     }
 
-    protected override void OnCreate()
+    protected override void OnInitialize()
     {
     }
 
-    protected override void OnEnable()
+    protected override void RegisterListeners()
     {
         // Listeners follow enable and disable, so the bar only reacts to these events while the
         // screen is shown.
@@ -134,7 +129,7 @@ public class LoadingView3 : UIBase
         EventDispatcher<GameEventGroup, uint, object>.Instance.AddListener(GameMessageIds.Network_reconnection, Net_reconnection);
     }
 
-    protected override void OnDisable()
+    protected override void UnregisterListeners()
     {
         EventDispatcher<GameEventGroup, uint, object>.Instance.RemoveListener(GameMessageIds.UpdateHotFixMax, UpdateHotFixMax);
         EventDispatcher<GameEventGroup, uint, object>.Instance.RemoveListener(GameMessageIds.UpdateHotFixProgress, UpdateHotFixProgress);

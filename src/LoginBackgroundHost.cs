@@ -1,4 +1,3 @@
-using ssj;
 using GartaZa;
 
 /// <summary>
@@ -8,11 +7,11 @@ public class LoginBackgroundHost : ModuleBase
 {
 	private LoginBackgroundView mModel;
 	public static LoginBackgroundHost Instance { get; private set; }
-	protected override void OnInit()
+	protected override void OnBindUI()
 	{
 		Instance = this;
 	}
-	protected override void OnDispose()
+	protected override void OnUnbindUI()
 	{
 		Instance = null;
 	}
@@ -20,10 +19,10 @@ public class LoginBackgroundHost : ModuleBase
 
 public class LoginBackgroundView : ModelBase
 {
-	protected override void OnTick()
+	protected override void OnLoadModel()
 	{
 	}
-	protected override void OnLateTick()
+	protected override void OnUnloadModel()
 	{
 	}
 }

@@ -1,5 +1,4 @@
 using System;
-using ssj;
 using GartaZa;
 
 /// <summary>
@@ -12,10 +11,10 @@ public class LoginController : UIControllerBase
 
 	private uint m_UIOpenMsg = UiMessageIds.GameLoginUI_Open;
 	private uint m_UICloseMsg = UiMessageIds.GameLoginUI_Close;
-	protected override void OnInit()
+	protected override void OnBindUI()
 	{
 	}
-	protected override void OnDispose()
+	protected override void OnUnbindUI()
 	{
 	}
 	public override void OpenUI(System.Object args = null)
@@ -46,12 +45,12 @@ public class LoginController : UIControllerBase
 	{
 		return m_UICloseMsg;
 	}
-	protected override void RegisterListeners()
+	protected override void RegisterEvents()
 	{
 		MessageCenter.AddListener(m_UIOpenMsg, OpenUI);
 		MessageCenter.AddListener(m_UICloseMsg, CloseUI);
 	}
-	protected override void UnregisterListeners()
+	protected override void UnregisterEvents()
 	{
 		MessageCenter.RemoveListener(m_UIOpenMsg, OpenUI);
 		MessageCenter.RemoveListener(m_UICloseMsg, CloseUI);

@@ -1,6 +1,5 @@
 using System;
 using DG.Tweening;
-using ssj;
 using GartaZa;
 
 /// <summary>
@@ -19,10 +18,10 @@ public class LoginPanel : UIBase
 	/// </summary>
 	private void _OnPrivacyAgreementClick()
 	{
-		EventDispatcher<UIEventType, uint, System.Object>.qqk.Dispatch(UiMessageIds.PrivacyUI_Open, 0);
+		EventDispatcher<UIEventType, uint, System.Object>.Instance.Dispatch(UiMessageIds.PrivacyUI_Open, 0);
 	}
 
-	protected override void CacheBaseUI()
+	protected override void BindView()
 	{
 		mView = baseUI as LoginPage;
 	}
@@ -44,7 +43,7 @@ public class LoginPanel : UIBase
 			UnityEngine.Debug.LogError(e.Message);
 		}
 	}
-	protected override void OnAwake()
+	protected override void OnInitialize()
 	{
 	}
 	/// <summary>
@@ -54,13 +53,13 @@ public class LoginPanel : UIBase
 	{
 		// mLoginFxCallback is passed by ref so the effect manager can store a callback for this
 		// effect.
-		var fxLogin = GartaZa.SingletonUnity<GartaZa.FXManager>.qrl.SetFx<Spine.Unity.SkeletonAnimation>(mView.btn_login.anim, FxId.fx_login_btn, ref mLoginFxCallback);
+		var fxLogin = GartaZa.SingletonUnity<GartaZa.FXManager>.Instance.SetFx<Spine.Unity.SkeletonAnimation>(mView.btn_login.anim, FxId.fx_login_btn, ref mLoginFxCallback);
 		fxLogin.state.SetAnimation(0, "animation", true);
 		ButtonUtil.SetClick(mView.btn_login, OnClickBtn, true, true);
 		LoadingUtility.HideLoadingUI(false);
 		ButtonUtil.SetClick(mView.text_privacy_user.text_privacy_user, _OnPrivacyAgreementClick, false, true);
 		// Link taps inside the privacy text are sent to _OnHrefClick by link id.
-		mView.text_privacy_user.text_privacy_user.qfy.Add(_OnHrefClick);
+		mView.text_privacy_user.text_privacy_user.onClickLink.Add(_OnHrefClick);
 		ButtonUtil.SetClick(mView.btn_space, _OnBtnSpaceClick, false, true);
 		ButtonUtil.SetClick(mView.btn_error, _OnBtnErrorClick, false, true);
 	}
@@ -70,15 +69,12 @@ public class LoginPanel : UIBase
 	public void OnClickBtn()
 	{
 		TrackingService.TrackLoginFunnel(FunnelStep.EnterButtonClick, "");
-		EventDispatcher<AdEventGroup, uint, System.Object>.qqk.Dispatch(GameEvents.Game_Start, null);
+		EventDispatcher<AdEventGroup, uint, System.Object>.Instance.Dispatch(GameEvents.Game_Start, null);
 		CtrlCloseUI();
-	}
-	protected override void OnFocus()
-	{
 	}
 	private void _OnUserPrivacyAgreementClick()
 	{
-		EventDispatcher<UIEventType, uint, System.Object>.qqk.Dispatch(UiMessageIds.PrivacyUI_Open, 1);
+		EventDispatcher<UIEventType, uint, System.Object>.Instance.Dispatch(UiMessageIds.PrivacyUI_Open, 1);
 	}
 	private void _OnBtnSpaceClick()
 	{
@@ -89,7 +85,7 @@ public class LoginPanel : UIBase
 		OptionsNow.assetName = "com_login_page";
 		OptionsNow.layerType = UILayer.Normal;
 	}
-	protected override void OnBeforeClose()
+	protected override void OnHide()
 	{
 		// Kills the float tween without completing it, so it stops where it is before the
 		// fade-out.
@@ -99,14 +95,14 @@ public class LoginPanel : UIBase
 			TweenExtensions.Kill(twnFloat, false);
 		}
 		GameUtils.FadeOut(mView, 0.3f, 0f);
-		EventDispatcher<UIEventType, uint, System.Object>.qqk.Dispatch(UiMessageIds.OpenBgUI_Close, null);
+		EventDispatcher<UIEventType, uint, System.Object>.Instance.Dispatch(UiMessageIds.OpenBgUI_Close, null);
 	}
 	public LoginPanel(LoginController argCtr) : base(argCtr)
 	{
 		uiName = "GameLoginUI";
 		mController = argCtr;
 	}
-	protected override void OnAppear(System.Object OptionsNow)
+	protected override void OnOpenAnimation()
 	{
 		GameUtils.FadeIn(mView, 0.3f, 0f);
 	}
@@ -128,13 +124,10 @@ public class LoginPanel : UIBase
 			}
 		}
 	}
-	protected override void OnShown(System.Object OptionsNow)
+	protected override void OnShow(System.Object OptionsNow)
 	{
 		_InitLoginButton();
 		// Logged after the button is set up, so a show event means the button was ready.
 		TrackingService.TrackLoginFunnel(FunnelStep.EnterButtonShow, "");
-	}
-	protected override void OnBlur()
-	{
 	}
 }

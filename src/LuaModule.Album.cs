@@ -8,13 +8,13 @@ public class AlbumDetailInstanceHolder : ModuleBase
 
     private AlbumDetailPageLogic _module;
 
-    protected override void OnInit()
+    protected override void OnBindUI()
     {
-        // Instance stays null until OnInit runs, and again after OnUninit.
+        // Instance stays null until OnBindUI runs, and again after OnUnbindUI.
         Instance = this;
     }
 
-    protected override void OnUninit()
+    protected override void OnUnbindUI()
     {
         Instance = null;
     }

@@ -49,30 +49,30 @@ public class LuckyPackController : UIControllerBase
         this.mUI = null;
     }
 
-    protected override void RegisterListeners()
+    protected override void RegisterEvents()
     {
-        // Registered with the same delegates that UnregisterListeners removes, so both must keep
+        // Registered with the same delegates that UnregisterEvents removes, so both must keep
         // naming these exact methods.
         MessageCenter.AddListener(this.UI_Open, this.OpenUI);
         MessageCenter.AddListener(this.UI_Close, this.CloseUI);
     }
-    protected override void UnregisterListeners()
+    protected override void UnregisterEvents()
     {
         MessageCenter.RemoveListener(this.UI_Open, this.OpenUI);
         MessageCenter.RemoveListener(this.UI_Close, this.CloseUI);
     }
-    protected override void OnInit()
+    protected override void OnBindUI()
     {
     }
-    protected override void OnDispose()
+    protected override void OnUnbindUI()
     {
     }
-    protected override void OnShow()
+    protected override void OnRefreshViewData()
     {
 
     }
 
-    protected override void OnHide()
+    protected override void OnReleaseViewData()
     {
 
     }
@@ -84,28 +84,28 @@ public class HudHostView : ModuleBase
     /// Set on init and cleared on dispose, so it is null before init and after dispose.
     /// </summary>
     public static HudHostView Instance { get; private set; }
-    protected override void OnInit()
+    protected override void OnBindUI()
     {
         Instance = this; 
 
     }
 
-    protected override void OnDispose()
+    protected override void OnUnbindUI()
     {
         Instance = null;
 
     }
-    protected override void RegisterListeners()
+    protected override void RegisterEvents()
     {
     }
-    protected override void UnregisterListeners()
+    protected override void UnregisterEvents()
     {
     }
-    protected override void OnShow()
+    protected override void OnRefreshViewData()
     {
     }
 
-    protected override void OnHide()
+    protected override void OnReleaseViewData()
     {
 
     }
@@ -113,20 +113,20 @@ public class HudHostView : ModuleBase
 public class HudSubView : ModelBase
 {
    
-    protected override void OnBuildView()
+    protected override void OnLoadModel()
     {
       
 
     }
-    protected override void OnStartView()
+    protected override void OnUnloadModel()
     {
      
 
     }
-    protected override void OnPauseView()
+    protected override void OnDisposeModel()
     {
     }
-    protected override void OnResumeView()
+    protected override void OnInitModel()
     {
     }
 }

@@ -8,13 +8,13 @@ public class GoldShopHost : ModuleBase
     /// Null outside the span between init and dispose; callers must check before use.
     /// </summary>
     public static GoldShopHost Instance { get; private set; }
-    protected override void OnInit()
+    protected override void OnBindUI()
     {
         Instance = this; 
 
     }
 
-    protected override void OnDispose()
+    protected override void OnUnbindUI()
     {
         Instance = null;
 
@@ -23,12 +23,12 @@ public class GoldShopHost : ModuleBase
 public class GoldShopView : ModelBase
 {
    
-    protected override void OnBuildView()
+    protected override void OnLoadModel()
     {
       
 
     }
-    protected override void OnStartView()
+    protected override void OnUnloadModel()
     {
      
 

@@ -40,28 +40,28 @@ public class MailPanelController : UIControllerBase
         this.mUI = null;
     }
 
-    protected override void RegisterListeners()
+    protected override void RegisterEvents()
     {
         MessageCenter.AddListener(this.UI_Open, this.OpenUI);
         MessageCenter.AddListener(this.UI_Close, this.CloseUI);
     }
-    protected override void UnregisterListeners()
+    protected override void UnregisterEvents()
     {
         MessageCenter.RemoveListener(this.UI_Open, this.OpenUI);
         MessageCenter.RemoveListener(this.UI_Close, this.CloseUI);
     }
-    protected override void OnInit()
+    protected override void OnBindUI()
     {
     }
-    protected override void OnDispose()
+    protected override void OnUnbindUI()
     {
     }
-    protected override void OnShow()
+    protected override void OnRefreshViewData()
     {
 
     }
 
-    protected override void OnHide()
+    protected override void OnReleaseViewData()
     {
 
     }

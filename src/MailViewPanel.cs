@@ -1,6 +1,6 @@
 public class MailViewPanel : UIBase
 {
-	protected override void ConfigureWindow(UIConfig info)
+	protected override void ConfigureUI(UIConfig info)
 	{
 		info.packageName = "ZM_EMail_20";
 		info.assetName = "com_mail";
@@ -11,40 +11,22 @@ public class MailViewPanel : UIBase
 
 	}
 
-	protected override void OnPrepare()
+	protected override void OnInitialize()
 	{
 
 	}
 
-	protected override void OnAfterOpen()
+	protected override void OnHide()
 	{
-        // Set once the mail screen has finished opening.
+        // Shows the game UI again when the mail screen closes.
         GameHelper.showGameUI = true;
     }
 
-	protected override void BindBaseUI()
+	protected override void BindView()
 	{
         baseUI_App = baseUI as MailView;
     }
 
-	protected override void OnCloseView()
-	{
-
-	}
-
-	protected override void OnRefreshData(System.Object args)
-	{
-
-	}
-
-	protected override void OnEnterView()
-	{
-	}
-
-	protected override void OnExitView()
-	{
-
-	}
 	MailView baseUI_App;
     MailPanelController mContext;
 
@@ -60,7 +42,7 @@ public class MailViewPanel : UIBase
     {
         // N0 adds group separators and no decimals, so 1234567 shows as "1,234,567" in an en-US
         // culture.
-        baseUI_App.com_gold.GetChild("text_gold").text = $"{GameData.Coin.coin:N0}";
+        baseUI_App.com_gold.GetChild("text_gold").text = $"{GameData.Coin.Value:N0}";
         // RegTime is read as Unix seconds in UTC, then shown in the device's local time zone.
         var dateTimeUtc = System.DateTimeOffset.FromUnixTimeSeconds(GameHelper.GetLoginModel().RegTime);
         mailItemUI.text_time.text = dateTimeUtc.LocalDateTime.ToString();
@@ -70,7 +52,7 @@ public class MailViewPanel : UIBase
         baseUI_App.list_mail.AddChild(mailItemUI);
         baseUI_App.stage.selectedIndex = 1;
     }
-    protected override void CreateMailItem(System.Object args)
+    protected override void OnShow(System.Object args)
     {
         mailItemUI = (MailItemView)ObjectFactory.CreateObject("ZM_EMail_20", "mail_item");
         // On devices with a top inset, the gold bar moves down by the inset minus 15; an inset of
@@ -80,11 +62,6 @@ public class MailViewPanel : UIBase
             baseUI_App.com_gold.y += UnityEngine.Screen.safeArea.y - 15;
         }
         refreshData();
-    }
-
-    protected override void OnBeforeClose(System.Object args)
-    {
-        
     }
 
     void OnTouchItemCallBack()

@@ -7,12 +7,12 @@ public class ModuleHost : ModuleBase
 
     private ModuleHostView view;
 
-    protected override void OnInitialize()
+    protected override void OnBindUI()
     {
         Instance = this;
     }
 
-    protected override void OnDispose()
+    protected override void OnUnbindUI()
     {
         Instance = null;
     }

@@ -3,11 +3,11 @@
 /// </summary>
 public class ModuleHostView : ModelBase
 {
-    protected override void OnEnable()
+    protected override void OnLoadModel()
     {
     }
 
-    protected override void OnDisable()
+    protected override void OnUnloadModel()
     {
     }
 }

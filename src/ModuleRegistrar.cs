@@ -1,6 +1,6 @@
 /// <summary>
 /// Enrolls every screen's data model, screen controller, logic controller and screen type with the
-/// registry returned by ModelCenter&lt;ModelKey&gt;.qqo. Each entry is reachable by a readable name
+/// registry returned by ModelCenter&lt;ModelKey&gt;.Instance. Each entry is reachable by a readable name
 /// and by several sets of hashed keys. Every method lists its entries in the same order, so the
 /// n-th line of one list pairs with the n-th line of its sibling lists. When a screen is added or
 /// removed, each list of that kind needs the matching change at the same position.
@@ -16,9 +16,9 @@ public static class ModuleRegistrar
     public static void RegisterHashedModelsFirst()
     {
 		// Each method fetches the registry itself instead of taking it as a parameter. This lets
-		// the methods run on their own and in any order, as long as ModelCenter<ModelKey>.qqo is
+		// the methods run on their own and in any order, as long as ModelCenter<ModelKey>.Instance is
 		// already set up when they run.
-		ModelKey pevent = ModelCenter<ModelKey>.qqo;
+		ModelKey pevent = ModelCenter<ModelKey>.Instance;
 
 		// Hashed keys are Base64 text of fixed length, and they are passed exactly as written. Any
 		// edit to one of these strings makes it a different key.
@@ -103,7 +103,7 @@ public static class ModuleRegistrar
 	/// </summary>
 	public static void RegisterHashedUICtrlsFirst()
     {
-		ModelKey pevent = ModelCenter<ModelKey>.qqo;
+		ModelKey pevent = ModelCenter<ModelKey>.Instance;
 
 		// Each hashed controller set creates its own controller objects. Per-screen state
 		// therefore lives on the instance under each key and is not shared across key sets.
@@ -190,7 +190,7 @@ public static class ModuleRegistrar
 	/// </summary>
 	public static void AutoRegisterUIType()
     {
-		ModelKey pevent = ModelCenter<ModelKey>.qqo;
+		ModelKey pevent = ModelCenter<ModelKey>.Instance;
 
 		// Screens are enrolled as a Type, not as an instance. Creating the screen is left to the
 		// registry's user when the screen is opened, unlike models and controllers, which are
@@ -285,7 +285,7 @@ public static class ModuleRegistrar
 	/// </summary>
 	public static void RegisterHashedModelsSecond()
 	{
-		ModelKey pevent = ModelCenter<ModelKey>.qqo;
+		ModelKey pevent = ModelCenter<ModelKey>.Instance;
 
 		pevent.AddModel("xZgnN5vXd6TX9v12HTGKNoMQXlfS3McK2POAMHuxrzs=", new RewardAniModel());
 		pevent.AddModel("QOZ19kBPkXToUptFRbSao2nczO/hRCPo0R1fqFdHKSY=", new LoginBackgroundView());
@@ -368,7 +368,7 @@ public static class ModuleRegistrar
 	/// </summary>
 	public static void RegisterHashedCtrlsFirst()
     {
-		ModelKey pevent = ModelCenter<ModelKey>.qqo;
+		ModelKey pevent = ModelCenter<ModelKey>.Instance;
 
 		pevent.AddCtrl("ZiNd8q9Zq6yI8fmMQwYEhiuo42vQ/7VylWlWYkmikaQ=", new RewardAniManager());
 		pevent.AddCtrl("66UgZxN44As/EAdSb4kjyd7xR/d9T/RnbepdRQNIYuY=", new LoginBackgroundHost());
@@ -465,7 +465,7 @@ public static class ModuleRegistrar
 	/// </summary>
 	public static void RegisterHashedModelsThird()
     {
-		ModelKey pevent = ModelCenter<ModelKey>.qqo;
+		ModelKey pevent = ModelCenter<ModelKey>.Instance;
 
 		pevent.AddModel("3/leXRYNNNZIX0re+7H9B3SpR1u5wXR4A+Jqwypruk0=", new RewardAniModel());
 		pevent.AddModel("ekcfOEpx0POXPp1KfzoxJne3KdZyO3wdheVZM6Nwq9w=", new LoginBackgroundView());
@@ -548,7 +548,7 @@ public static class ModuleRegistrar
 	/// </summary>
 	public static void RegisterHashedModelsFourth()
     {
-		ModelKey pevent = ModelCenter<ModelKey>.qqo;
+		ModelKey pevent = ModelCenter<ModelKey>.Instance;
 
 		pevent.AddModel("QpI/cqiYoCmKS0M9Ky9KOqr/KmApCcRs1YYpwyyhk7s=", new RewardAniModel());
 		pevent.AddModel("gDbB5GSuERY53ws7aJ1L9VqvdO/mDgY4ztKcIm7d/Og=", new LoginBackgroundView());
@@ -631,7 +631,7 @@ public static class ModuleRegistrar
 	/// </summary>
 	public static void AutoRegisterUICtrl()
 	{
-		ModelKey pevent = ModelCenter<ModelKey>.qqo;
+		ModelKey pevent = ModelCenter<ModelKey>.Instance;
 
 		pevent.AddUICtrl("RewardAniUICtrl", new RewardAniController());
 		pevent.AddUICtrl("GameLoginUICtrl", new LoginController());
@@ -717,7 +717,7 @@ public static class ModuleRegistrar
 	/// </summary>
 	public static void RegisterHashedUITypes()
     {
-		ModelKey pevent = ModelCenter<ModelKey>.qqo;
+		ModelKey pevent = ModelCenter<ModelKey>.Instance;
 
 		pevent.AddUIType("SKYg2GYu6oAG86DO0HNptpXX6iHnWKqhYjLlCLnRQWI=", typeof(RewardAniUI));
 		pevent.AddUIType("HKUiVtkfWBVVKW+D3+qt+f8gwMHZsrjv/H91NEjixzQ=", typeof(FxWindowUI));
@@ -800,7 +800,7 @@ public static class ModuleRegistrar
 	/// </summary>
 	public static void RegisterHashedUICtrlsSecond()
     {
-		ModelKey pevent = ModelCenter<ModelKey>.qqo;
+		ModelKey pevent = ModelCenter<ModelKey>.Instance;
 
 		pevent.AddUICtrl("W8T7g9qr7Bz43tLczPdZDBGU7GvOy2XW9wLcRXUYuVw=", new RewardAniController());
 		pevent.AddUICtrl("+V2wFrwP0g2Bf2j85IjUbQx9XV1BR+aPXyWL18+np+A=", new LoginController());
@@ -883,7 +883,7 @@ public static class ModuleRegistrar
 	/// </summary>
 	public static void RegisterHashedUICtrlsThird()
     {
-		ModelKey pevent = ModelCenter<ModelKey>.qqo;
+		ModelKey pevent = ModelCenter<ModelKey>.Instance;
 
 		pevent.AddUICtrl("8ITmFtAtw8No2ZwO5Xlgy3fu3XvJfYxOJ1f9/Kyo+p8=", new RewardAniController());
 		pevent.AddUICtrl("vkgKZQBFsjSetaSluxp9eHd5xST/VZhz95fueC/GFr8=", new LoginController());
@@ -967,7 +967,7 @@ public static class ModuleRegistrar
 	/// </summary>
 	public static void AutoRegisterCtrl()
 	{
-		ModelKey pevent = ModelCenter<ModelKey>.qqo;
+		ModelKey pevent = ModelCenter<ModelKey>.Instance;
 
 		pevent.AddCtrl("RewardAniCtrl", new RewardAniManager());
 		pevent.AddCtrl("GameLoginCtrl", new LoginBackgroundHost());
@@ -1060,7 +1060,7 @@ public static class ModuleRegistrar
 	/// </summary>
 	public static void RegisterHashedCtrlsSecond()
 	{
-		ModelKey pevent = ModelCenter<ModelKey>.qqo;
+		ModelKey pevent = ModelCenter<ModelKey>.Instance;
 
 		pevent.AddCtrl("5WC+/QZR7iYH6KTZuo/C0eag3fiq0d6CfJDIqby3P84=", new RewardAniManager());
 		pevent.AddCtrl("BIGDcsIUPvcXuyjXVawWlaWfcY1lnCYTgjyBdYhFak8=", new LoginBackgroundHost());
@@ -1150,7 +1150,7 @@ public static class ModuleRegistrar
 	/// </summary>
 	public static void RegisterHashedUICtrlsFourth()
     {
-		ModelKey pevent = ModelCenter<ModelKey>.qqo;
+		ModelKey pevent = ModelCenter<ModelKey>.Instance;
 
 		pevent.AddUICtrl("Zn8tufWojnv0KiQ7vXC1jEWShSYvCYTQpX2jJ9Cpy4k=", new RewardAniController());
 		pevent.AddUICtrl("GisAGNJHVJMmFAkvZhok3NhDUQDpIDZd+10UdwVmqks=", new LoginController());
@@ -1233,7 +1233,7 @@ public static class ModuleRegistrar
 	/// </summary>
 	public static void RegisterHashedCtrlsThird()
     {
-		ModelKey pevent = ModelCenter<ModelKey>.qqo;
+		ModelKey pevent = ModelCenter<ModelKey>.Instance;
 
 		pevent.AddCtrl("I22O/nASTKPSVMmc3NEuPiXVR5XK3IKfa1AhBPzv63Q=", new RewardAniManager());
 		pevent.AddCtrl("sxMcIZ9zpGjaWoPAhy6baXVMMPuVDwpG6+6TIPBHpuM=", new LoginBackgroundHost());
@@ -1324,7 +1324,7 @@ public static class ModuleRegistrar
 	/// </summary>
 	public static void AutoRegisterModel()
 	{
-		ModelKey pevent = ModelCenter<ModelKey>.qqo;
+		ModelKey pevent = ModelCenter<ModelKey>.Instance;
 
 		pevent.AddModel("RewardAniModel", new RewardAniModel());
 		pevent.AddModel("GameLoginModel", new LoginBackgroundView());
@@ -1409,7 +1409,7 @@ public static class ModuleRegistrar
 	/// </summary>
 	public static void RegisterHashedCtrlsFourth()
 	{
-		ModelKey pevent = ModelCenter<ModelKey>.qqo;
+		ModelKey pevent = ModelCenter<ModelKey>.Instance;
 
 		pevent.AddCtrl("BcqdbdcZSrc7uSn0MMuzabW5EgLECsMOfJfXu/0iWq0=", new RewardAniManager());
 		pevent.AddCtrl("mAIsCr6QHRpihaH5iVkL0AecjTCde7j7B47xP0GOuhk=", new LoginBackgroundHost());

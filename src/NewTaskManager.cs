@@ -5,14 +5,14 @@ public class NewTaskManager : ModuleBase
     public static NewTaskManager Instance { get; private set; }
     private NewTaskModel _model;
 
-    protected override void OnCreate()
+    protected override void OnBindUI()
     {
-        // Only the latest created instance is kept; OnDestroy clears it, so Instance is null
+        // Only the latest created instance is kept; OnUnbindUI clears it, so Instance is null
         // outside that span.
         Instance = this;
     }
 
-    protected override void OnDestroy()
+    protected override void OnUnbindUI()
     {
         Instance = null;
     }

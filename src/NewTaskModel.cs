@@ -5,11 +5,11 @@ using GartaZa;
 /// </summary>
 public class NewTaskModel : ModelBase
 {
-    protected override void OnPrepare()
+    protected override void OnLoadModel()
     {
     }
 
-    protected override void OnRelease()
+    protected override void OnUnloadModel()
     {
     }
 }

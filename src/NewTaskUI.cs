@@ -65,11 +65,11 @@ public class NewTaskUI : UIBase
 		view.list.itemRenderer = RenderPassTaskItem;
 		// Setting the item count makes the virtual list render rows again through the renderer
 		// assigned just above, so the renderer must be set first.
-		view.list.qef = passTasks.Count;
-		view.com_tab.red_1.qhj = SaveManager.passtaskred( );
+		view.list.numItems = passTasks.Count;
+		view.com_tab.red_1.visible = SaveManager.passtaskred( );
 		// The tab dot is updated here. The global event lets other windows update their own
 		// red-dot markers.
-		EventDispatcher<GameEventGroup, uint, object>.qqk.Dispatch(GameMessageIds.RefreshRedDot, null);
+		EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.RefreshRedDot, null);
 	}
 
 	private void RefreshTimeTasks()
@@ -93,9 +93,9 @@ public class NewTaskUI : UIBase
 		}
 		timeTasks.AddRange(list);
 		view.list.itemRenderer = RenderTimeTaskItem;
-		view.list.qef = timeTasks.Count;
-		view.com_tab.red_2.qhj = SaveManager.timetaskred( );
-		EventDispatcher<GameEventGroup, uint, object>.qqk.Dispatch(GameMessageIds.RefreshRedDot, null);
+		view.list.numItems = timeTasks.Count;
+		view.com_tab.red_2.visible = SaveManager.timetaskred( );
+		EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.RefreshRedDot, null);
 	}
 
 	private void RefreshAdTasks()
@@ -119,44 +119,44 @@ public class NewTaskUI : UIBase
 		}
 		adTasks.AddRange(list);
 		view.list.itemRenderer = RenderAdTaskItem;
-		view.list.qef = adTasks.Count;
-		view.com_tab.red_3.qhj = SaveManager.AdTaskred( );
-		EventDispatcher<GameEventGroup, uint, object>.qqk.Dispatch(GameMessageIds.RefreshRedDot, null);
+		view.list.numItems = adTasks.Count;
+		view.com_tab.red_3.visible = SaveManager.AdTaskred( );
+		EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.RefreshRedDot, null);
 	}
 
 	private void RenderAdTaskItem(int a, ListItemBase b)
 	{
 		TaskItem item = (TaskItem)b;
-		item.content_text.qay = Localization.GetContentParams("task_watch_ad", adTasks[a].tol_num);
-		item.number_text.qay = "x" + adTasks[a].reward_num;
-		item.progress.qjc = adTasks[a].tol_num;
+		item.content_text.text = Localization.GetContentParams("task_watch_ad", adTasks[a].tol_num);
+		item.number_text.text = "x" + adTasks[a].reward_num;
+		item.progress.max = adTasks[a].tol_num;
 		// Progress counts video watches. The task can only be claimed once the count reaches
 		// tol_num.
-		if (GameData.VideoWatchCount.psd < adTasks[a].tol_num)
+		if (GameData.VideoWatchCount.Value < adTasks[a].tol_num)
 		{
-			item.progress_text.qay = GameData.VideoWatchCount.psd + "/" + adTasks[a].tol_num;
-			item.progress.qjd = GameData.VideoWatchCount.psd;
-			item.btn_claim.state.qah = 1;
-			item.btn_claim.qax = Localization.GetContent("to_complete");
+			item.progress_text.text = GameData.VideoWatchCount.Value + "/" + adTasks[a].tol_num;
+			item.progress.value = GameData.VideoWatchCount.Value;
+			item.btn_claim.state.selectedIndex = 1;
+			item.btn_claim.title = Localization.GetContent("to_complete");
 			ButtonUtil.SetClick(item.btn_claim, delegate
 			{
 			});
 		}
 		else
 		{
-			item.progress_text.qay = adTasks[a].tol_num + "/" + adTasks[a].tol_num;
-			item.progress.qjd = GameData.VideoWatchCount.psd;
+			item.progress_text.text = adTasks[a].tol_num + "/" + adTasks[a].tol_num;
+			item.progress.value = GameData.VideoWatchCount.Value;
 			if (adTasks[a].is_get)
 			{
-				item.btn_claim.qax = Localization.GetContent("collected");
+				item.btn_claim.title = Localization.GetContent("collected");
 				ButtonUtil.SetClick(item.btn_claim, delegate
 				{
 				});
-				item.btn_claim.state.qah = 1;
+				item.btn_claim.state.selectedIndex = 1;
 			}
 			else
 			{
-				item.btn_claim.state.qah = 0;
+				item.btn_claim.state.selectedIndex = 0;
 				ButtonUtil.SetClick(item.btn_claim, delegate
 				{
 					// The first tap clears the handler so repeated taps cannot open several reward
@@ -176,9 +176,9 @@ public class NewTaskUI : UIBase
 					rewardData.rewards = adTasks[a].reward_num;
 					rewardData.Boost = adTasks[a].Boost;
 					rewardData.weight = adTasks[a].weight;
-					EventDispatcher<UIEventType, uint, object>.qqk.Dispatch(UiMessageIds.GetTaskRewardUI_Open, rewardData);
+					EventDispatcher<UIEventType, uint, object>.Instance.Dispatch(UiMessageIds.GetTaskRewardUI_Open, rewardData);
 				});
-				item.btn_claim.qax = Localization.GetContent("collect");
+				item.btn_claim.title = Localization.GetContent("collect");
 			}
 		}
 	}
@@ -186,36 +186,36 @@ public class NewTaskUI : UIBase
 	private void RenderPassTaskItem(int a, ListItemBase b)
 	{
 		TaskItem item = (TaskItem)b;
-		item.content_text.qay = Localization.GetContentParams("task_passing_ad", passTasks[a].tol_num);
-		item.number_text.qay = "x" + passTasks[a].reward_num;
-		item.progress.qjc = passTasks[a].tol_num;
+		item.content_text.text = Localization.GetContentParams("task_passing_ad", passTasks[a].tol_num);
+		item.number_text.text = "x" + passTasks[a].reward_num;
+		item.progress.max = passTasks[a].tol_num;
 		// Level minus one is the number of levels passed. For example, at level 5 the progress
 		// shows 4/tol_num.
 		if (GameHelper.GetLevel( ) - 1 < passTasks[a].tol_num)
 		{
-			item.progress_text.qay = (GameHelper.GetLevel( ) - 1) + "/" + passTasks[a].tol_num;
-			item.progress.qjd = GameHelper.GetLevel( ) - 1;
-			item.btn_claim.state.qah = 1;
-			item.btn_claim.qax = Localization.GetContent("to_complete");
+			item.progress_text.text = (GameHelper.GetLevel( ) - 1) + "/" + passTasks[a].tol_num;
+			item.progress.value = GameHelper.GetLevel( ) - 1;
+			item.btn_claim.state.selectedIndex = 1;
+			item.btn_claim.title = Localization.GetContent("to_complete");
 			ButtonUtil.SetClick(item.btn_claim, delegate
 			{
 			});
 		}
 		else
 		{
-			item.progress_text.qay = passTasks[a].tol_num + "/" + passTasks[a].tol_num;
-			item.progress.qjd = GameHelper.GetLevel( ) - 1;
+			item.progress_text.text = passTasks[a].tol_num + "/" + passTasks[a].tol_num;
+			item.progress.value = GameHelper.GetLevel( ) - 1;
 			if (passTasks[a].is_get)
 			{
-				item.btn_claim.qax = Localization.GetContent("collected");
+				item.btn_claim.title = Localization.GetContent("collected");
 				ButtonUtil.SetClick(item.btn_claim, delegate
 				{
 				});
-				item.btn_claim.state.qah = 1;
+				item.btn_claim.state.selectedIndex = 1;
 			}
 			else
 			{
-				item.btn_claim.state.qah = 0;
+				item.btn_claim.state.selectedIndex = 0;
 				ButtonUtil.SetClick(item.btn_claim, delegate
 				{
 					ButtonUtil.SetClick(item.btn_claim, delegate
@@ -229,9 +229,9 @@ public class NewTaskUI : UIBase
 					rewardData.rewards = passTasks[a].reward_num;
 					rewardData.Boost = passTasks[a].Boost;
 					rewardData.weight = passTasks[a].weight;
-					EventDispatcher<UIEventType, uint, object>.qqk.Dispatch(UiMessageIds.GetTaskRewardUI_Open, rewardData);
+					EventDispatcher<UIEventType, uint, object>.Instance.Dispatch(UiMessageIds.GetTaskRewardUI_Open, rewardData);
 				});
-				item.btn_claim.qax = Localization.GetContent("collect");
+				item.btn_claim.title = Localization.GetContent("collect");
 			}
 		}
 	}
@@ -256,7 +256,7 @@ public class NewTaskUI : UIBase
 				RefreshGold(awardNum);
 			}
 		});
-		EventDispatcher<GameEventGroup, uint, object>.qqk.Dispatch(GameMessageIds.GetReward, rewardCollection);
+		EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.GetReward, rewardCollection);
 	}
 
 	private void OnTaskRewardReceived(object a = null)
@@ -316,39 +316,39 @@ public class NewTaskUI : UIBase
 	private void RenderTimeTaskItem(int a, ListItemBase b)
 	{
 		TaskItem item = (TaskItem)b;
-		item.content_text.qay = Localization.GetContentParams("task_matching_ad", timeTasks[a].tol_num);
-		item.number_text.qay = "x" + timeTasks[a].reward_num;
-		item.progress.qjc = timeTasks[a].tol_num;
+		item.content_text.text = Localization.GetContentParams("task_matching_ad", timeTasks[a].tol_num);
+		item.number_text.text = "x" + timeTasks[a].reward_num;
+		item.progress.max = timeTasks[a].tol_num;
 		// Integer minutes are compared against tol_num, while the display shows fractional
 		// minutes. For example, with 150 time units and tol_num 3, the row shows 2.5/3 and is
 		// still incomplete.
 		if (GameHelper.GetGameTime( ) / 60L < timeTasks[a].tol_num)
 		{
-			item.progress_text.qay = System.Math.Round((double)(GameHelper.GetGameTime( ) / 60f), 2) + "/" + timeTasks[a].tol_num;
-			item.progress.qjd = System.Math.Round((double)(GameHelper.GetGameTime( ) / 60f), 2);
-			item.btn_claim.state.qah = 1;
+			item.progress_text.text = System.Math.Round((double)(GameHelper.GetGameTime( ) / 60f), 2) + "/" + timeTasks[a].tol_num;
+			item.progress.value = System.Math.Round((double)(GameHelper.GetGameTime( ) / 60f), 2);
+			item.btn_claim.state.selectedIndex = 1;
 			ButtonUtil.SetClick(item.btn_claim, delegate
 			{
 			});
-			item.btn_claim.qax = Localization.GetContent("to_complete");
+			item.btn_claim.title = Localization.GetContent("to_complete");
 		}
 		else
 		{
-			item.progress_text.qay = timeTasks[a].tol_num + "/" + timeTasks[a].tol_num;
+			item.progress_text.text = timeTasks[a].tol_num + "/" + timeTasks[a].tol_num;
 			// A completed time task shows a full bar capped at tol_num. The pass and ad tabs
 			// instead show the raw count, which can exceed tol_num.
-			item.progress.qjd = timeTasks[a].tol_num;
+			item.progress.value = timeTasks[a].tol_num;
 			if (timeTasks[a].is_get)
 			{
-				item.btn_claim.qax = Localization.GetContent("collected");
+				item.btn_claim.title = Localization.GetContent("collected");
 				ButtonUtil.SetClick(item.btn_claim, delegate
 				{
 				});
-				item.btn_claim.state.qah = 1;
+				item.btn_claim.state.selectedIndex = 1;
 			}
 			else
 			{
-				item.btn_claim.state.qah = 0;
+				item.btn_claim.state.selectedIndex = 0;
 				ButtonUtil.SetClick(item.btn_claim, delegate
 				{
 					ButtonUtil.SetClick(item.btn_claim, delegate
@@ -362,35 +362,35 @@ public class NewTaskUI : UIBase
 					rewardData.rewards = timeTasks[a].reward_num;
 					rewardData.Boost = timeTasks[a].Boost;
 					rewardData.weight = timeTasks[a].weight;
-					EventDispatcher<UIEventType, uint, object>.qqk.Dispatch(UiMessageIds.GetTaskRewardUI_Open, rewardData);
+					EventDispatcher<UIEventType, uint, object>.Instance.Dispatch(UiMessageIds.GetTaskRewardUI_Open, rewardData);
 				});
-				item.btn_claim.qax = Localization.GetContent("collect");
+				item.btn_claim.title = Localization.GetContent("collect");
 			}
 		}
 	}
 
 	private void OnPassTabClick()
 	{
-		view.com_tab.select.qah = 0;
+		view.com_tab.select.selectedIndex = 0;
 		RefreshPassTasks();
 		UpdateTabButtons(1);
-		view.list.qhj = true;
+		view.list.visible = true;
 	}
 
 	private void OnTimeTabClick()
 	{
-		view.com_tab.select.qah = 1;
+		view.com_tab.select.selectedIndex = 1;
 		RefreshTimeTasks();
 		UpdateTabButtons(2);
-		view.list.qhj = true;
+		view.list.visible = true;
 	}
 
 	private void OnAdTabClick()
 	{
-		view.com_tab.select.qah = 2;
+		view.com_tab.select.selectedIndex = 2;
 		RefreshAdTasks();
 		UpdateTabButtons(3);
-		view.list.qhj = true;
+		view.list.visible = true;
 	}
 
 	private void RefreshGold(decimal coin = -1m)
@@ -402,7 +402,7 @@ public class NewTaskUI : UIBase
 		if (coin < decimal.Zero)
 		{
 			speed = 1f;
-			coin = (decimal)GameData.Coin.psd;
+			coin = (decimal)GameData.Coin.Value;
 		}
 
 		GameUtils.ShowNumAnim(((GoldComponent)view.gold).text_gold, coin, 101, speed);
@@ -412,17 +412,17 @@ public class NewTaskUI : UIBase
 	{
 		if (a == 1)
 		{
-			view.com_tab.select.qah = 0;
+			view.com_tab.select.selectedIndex = 0;
 			RefreshPassTasks();
 		}
 		else if (a == 2)
 		{
-			view.com_tab.select.qah = 1;
+			view.com_tab.select.selectedIndex = 1;
 			RefreshTimeTasks();
 		}
 		else
 		{
-			view.com_tab.select.qah = 2;
+			view.com_tab.select.selectedIndex = 2;
 			RefreshAdTasks();
 		}
 
@@ -457,19 +457,19 @@ public class NewTaskUI : UIBase
 		// lists.
 		SelectTab(a2);
 		Debug.Log($"[is_red_3]  is_red_3======={is_red_3}");
-		view.com_tab.red_1.qhj = is_red_;
-		view.com_tab.red_2.qhj = is_red_2;
-		view.com_tab.red_3.qhj = is_red_3;
+		view.com_tab.red_1.visible = is_red_;
+		view.com_tab.red_2.visible = is_red_2;
+		view.com_tab.red_3.visible = is_red_3;
 		ButtonUtil.SetClick(view.com_tab.btn_pass, OnPassTabClick);
 		ButtonUtil.SetClick(view.com_tab.btn_elimina, OnTimeTabClick);
 		ButtonUtil.SetClick(view.com_tab.btn_time, OnAdTabClick);
 		ButtonUtil.SetClick(view.btn_close, delegate
 		{
-			EventDispatcher<UIEventType, uint, object>.qqk.Dispatch(UiMessageIds.NewTaskUI_Close, null);
+			EventDispatcher<UIEventType, uint, object>.Instance.Dispatch(UiMessageIds.NewTaskUI_Close, null);
 		});
 	}
 
-	protected override void ConfigureWindow(UIConfig config)
+	protected override void ConfigureUI(UIConfig config)
 	{
 		config.packageName = "ZM_Tasks_13";
 		config.assetName = "com_taskView";
@@ -479,29 +479,29 @@ public class NewTaskUI : UIBase
 		config.isNeedUIMask = true;
 	}
 
-	protected override void BindModels()
+	protected override void OnInitialize()
 	{
-		taskModel = ModelCenter<ModelKey>.qqo.GetModel("NewTaskModel") as EndUIPanel;
+		taskModel = ModelCenter<ModelKey>.Instance.GetModel("NewTaskModel") as EndUIPanel;
 	}
 
-	protected override void BindBaseUI()
+	protected override void BindView()
 	{
 		view = baseUI as TaskView2;
 	}
 
-	protected override void OnPause()
+	protected override void OnHide()
 	{
 		GameHelper.showGameUI = true;
 		WebviewManager.Instance.SetDarkThough(true);
 	}
 
-	protected override void OnEnter(object a)
+	protected override void OnShow(object a)
 	{
 		// Moves the gold counter down by the safe-area offset. This adds to the current value each
 		// time the window is entered.
 		if (Screen.safeArea.y != 0f)
 		{
-			view.gold.qgi +=  Screen.safeArea.y;
+			view.gold.y +=  Screen.safeArea.y;
 		}
 		GameUtils.CheckAdTimes();
 		WebviewManager.Instance.SetDarkThough(false);
@@ -509,7 +509,7 @@ public class NewTaskUI : UIBase
 		// claims before the tabs are built.
 		if (GameHelper.GetGameday() != System.DateTime.Now.Day)
 		{
-			GameData.GameTime.psd = 0;
+			GameData.GameTime.Value = 0;
 			SaveManager.GetSaveObject().time_task_record = new List<int>();
 			GameHelper.SetGameday();
 		}
@@ -519,33 +519,21 @@ public class NewTaskUI : UIBase
 		InitTabs();
 	}
 
-	protected override void OnUpdateData(object a)
-	{
-	}
-
-	protected override void OnExit()
-	{
-	}
-
-	protected override void OnResume(object a)
-	{
-	}
-
 	protected override void RegisterListeners()
 	{
-		EventDispatcher<GameEventGroup, uint, object>.qqk.AddListener(GameMessageIds.GetTaskReward, OnTaskRewardReceived);
+		EventDispatcher<GameEventGroup, uint, object>.Instance.AddListener(GameMessageIds.GetTaskReward, OnTaskRewardReceived);
 	}
 
 	protected override void UnregisterListeners()
 	{
-		EventDispatcher<GameEventGroup, uint, object>.qqk.RemoveListener(GameMessageIds.GetTaskReward, OnTaskRewardReceived);
+		EventDispatcher<GameEventGroup, uint, object>.Instance.RemoveListener(GameMessageIds.GetTaskReward, OnTaskRewardReceived);
 	}
 
 	private void UpdateTabButtons(int a)
 	{
 		// The selected tab's button is hidden and the other two stay visible.
-		view.com_tab.btn_pass.qhj = a != 1;
-		view.com_tab.btn_elimina.qhj = a != 2;
-		view.com_tab.btn_time.qhj = a != 3;
+		view.com_tab.btn_pass.visible = a != 1;
+		view.com_tab.btn_elimina.visible = a != 2;
+		view.com_tab.btn_time.visible = a != 3;
 	}
 }

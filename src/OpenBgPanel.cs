@@ -28,18 +28,14 @@ public class OpenBgPanel : UIBase
         config.isNeedUIMask = true;
     }
 
-    protected override void BindLayout()
+    protected override void BindView()
     {
-        // _view is null if the loaded layout is not a LoadingBackground, and OnOpenUI would then
+        // _view is null if the loaded layout is not a LoadingBackground, and OnShow would then
         // throw.
         _view = baseUI as LoadingBackground;
     }
 
-    protected override void OnShowBegin()
-    {
-    }
-
-    protected override void OnCloseCleanup()
+    protected override void OnHide()
     {
     }
 
@@ -47,11 +43,11 @@ public class OpenBgPanel : UIBase
     {
     }
 
-    protected override void RemoveListeners()
+    protected override void UnregisterListeners()
     {
     }
 
-    protected override void OnOpenUI(object args)
+    protected override void OnShow(object args)
     {
         // On devices whose safe area starts below zero, the icon is pushed down by that offset so
         // it clears the cut-out.
@@ -62,10 +58,6 @@ public class OpenBgPanel : UIBase
         // The login effect loops on track 0; _fxRelease receives the release action from SetFx by
         // ref.
         SingletonUnity<FXManager>.Instance.SetFx<SkeletonAnimation>(_view.bg_parent, FxId.fx_login, ref _fxRelease).state.SetAnimation(0, "animation", true);
-    }
-
-    protected override void OnUpdate(object args)
-    {
     }
 
     #endregion

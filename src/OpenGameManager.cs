@@ -5,30 +5,30 @@ public class OpenGameManager : ModuleBase
     public static OpenGameManager Instance { get; private set; }
     private SharedUiModel _model;
 
-    protected override void OnCreate()
+    protected override void OnBindUI()
     {
-        // Instance is valid only between OnCreate and OnDestroy.
+        // Instance is valid only between OnBindUI and OnUnbindUI.
         Instance = this;
     }
 
-    protected override void OnDestroy()
+    protected override void OnUnbindUI()
     {
         Instance = null;
     }
 
-    protected override void RegisterListeners()
+    protected override void RegisterEvents()
     {
     }
 
-    protected override void UnregisterListeners()
+    protected override void UnregisterEvents()
     {
     }
 
-    protected override void OnShow()
+    protected override void OnRefreshViewData()
     {
     }
 
-    protected override void OnHide()
+    protected override void OnReleaseViewData()
     {
     }
 }

@@ -29,40 +29,24 @@ public class OpenGamePanel : UIBase
         config.isNeedUIMask = false;
     }
 
-    protected override void BindLayout()
+    protected override void BindView()
     {
         _view = baseUI as OpenStageView;
-    }
-
-    protected override void OnShowBegin()
-    {
     }
 
     protected override void RegisterListeners()
     {
     }
 
-    protected override void RemoveListeners()
+    protected override void UnregisterListeners()
     {
     }
 
-    protected override void OnHideBegin()
+    protected override void OnHide()
     {
     }
 
-    protected override void OnCloseCleanup()
-    {
-    }
-
-    protected override void OnAfterOpen(object args)
-    {
-    }
-
-    protected override void OnUpdate(object args)
-    {
-    }
-
-    protected override void OnOpenUI(object args)
+    protected override void OnShow(object args)
     {
         // State page 1 shows the level-limit tips and page 0 shows the plain level text; the same
         // switch picks the branch below.
@@ -130,7 +114,7 @@ public class OpenGamePanel : UIBase
         }
         catch (Exception e)
         {
-            // Logged and rethrown, so a failure still aborts OnOpenUI before the tips animation
+            // Logged and rethrown, so a failure still aborts OnShow before the tips animation
             // starts.
             Console.WriteLine(e);
             throw;

@@ -37,9 +37,6 @@ public class PackPopup : UIBase
         this.controller = puiType;
     }
 
-    protected override void OnRefresh(object parameter)
-    {
-    }
     #region 其他
 
     public void SetTextString1()
@@ -73,7 +70,7 @@ public class PackPopup : UIBase
     /// </summary>
     private void ShowLuckyPage()
     { 
-            view.type.index = 0;
+            view.type.selectedIndex = 0;
     }
 
     /// <summary>
@@ -84,9 +81,6 @@ public class PackPopup : UIBase
         this.view = this.baseUI as LuckyGiftWindow;
     }
 
-    protected override void OnUpdateData(object parameter)
-    {
-    }
     #region 事件
 
     /// <summary>
@@ -94,12 +88,9 @@ public class PackPopup : UIBase
     /// </summary>
     private void ShowAdPage()
     { 
-            view.type.index = 1;
+            view.type.selectedIndex = 1;
     }
 
-    protected override void OnPauseUI()
-    {
-    }
     #endregion
 
     #region 页面逻辑
@@ -127,7 +118,7 @@ public class PackPopup : UIBase
         (this.view.btn_buyremovead.GetChild("title") as TextLabel).SetVar("price", giftConfigs[1].Paid_price.ToString()).FlushVars();
         if (!GameHelper.IsAdModelOfPay())
         {
-            view.pay_type.index = 1;
+            view.pay_type.selectedIndex = 1;
 
             decimal price_pack = (decimal)this.giftConfigs[0].Paid_price2;
             view.btn_max_pack.text = GameHelper.Get102Str(price_pack);
@@ -175,7 +166,7 @@ public class PackPopup : UIBase
         }
         else
         {
-            view.pay_type.index = 0;
+            view.pay_type.selectedIndex = 0;
             AdRewardManager.Instance.Start();
             SetTextString1();
             if (SaveManager.GetSaveObject().is_get_removead)
@@ -185,8 +176,8 @@ public class PackPopup : UIBase
             }
             else
             {
-                view.btn_buyremovead1.active = false;
-                view.btn_buyremovead.active = true;
+                view.btn_buyremovead1.visible = false;
+                view.btn_buyremovead.visible = true;
             }
         }
     }
@@ -199,9 +190,9 @@ public class PackPopup : UIBase
         Debug.Log($"cd=========={remainSeconds}");
         if (remainSeconds > 0)
         {
-            view.btn_buyremovead1.active = true;
-            view.btn_buyremovead.active = false;
-            ((WatchAdBuyButton)view.btn_buyremovead1).can_buy.index = 1;
+            view.btn_buyremovead1.visible = true;
+            view.btn_buyremovead.visible = false;
+            ((WatchAdBuyButton)view.btn_buyremovead1).can_buy.selectedIndex = 1;
 
             if (remainSeconds > 24 * 3600)
             {
@@ -220,8 +211,8 @@ public class PackPopup : UIBase
         {
             SaveManager.GetSaveObject().is_get_removead = false;
             SaveManager.GetSaveObject().remove_ad_time = 0;
-            view.btn_buyremovead1.active = false;
-            view.btn_buyremovead.active = true;
+            view.btn_buyremovead1.visible = false;
+            view.btn_buyremovead.visible = true;
             RefreshView();
         }
     }
@@ -238,20 +229,17 @@ public class PackPopup : UIBase
     /// <summary>
     /// 删除事件监听
     /// </summary>
-    protected override void OnUnregisterEvents()
+    protected override void UnregisterListeners()
     {
         EventDispatcher<GameEventGroup, uint, object>.Instance.RemoveListener(GameMessageIds.IAP_PAY_SUCCESS, new Action<object>(OnPaySuccess));
     }
 
-    protected override void OnResumeUI()
-    {
-    }
     #endregion
     /// <summary>
     /// 描述当前UI的各个信息
     /// </summary>
     /// <param name="uiProperties">描述窗体各个信息存储的对象</param>
-    protected override void ConfigureLayer(UIConfig uiProperties)
+    protected override void ConfigureUI(UIConfig uiProperties)
     {
         //包名 
         uiProperties.packageName = "LG_LuckyGift";
@@ -269,7 +257,7 @@ public class PackPopup : UIBase
     /// <summary>
     /// 监听事件
     /// </summary>
-    protected override void OnRegisterEvents()
+    protected override void RegisterListeners()
     {
         EventDispatcher<GameEventGroup, uint, object>.Instance.AddListener(GameMessageIds.IAP_PAY_SUCCESS, new Action<object>(OnPaySuccess));
 
@@ -296,9 +284,9 @@ public class PackPopup : UIBase
             needScroll = (bool)parameter;
         }
 
-        view.type.index = needScroll ? 1 : 0;
-        view.gift_switch.index = GameHelper.IsGiftSwitch()?1:0;
-        Debug.Log($"needScroll============={needScroll}= {view.type.index}");
+        view.type.selectedIndex = needScroll ? 1 : 0;
+        view.gift_switch.selectedIndex = GameHelper.IsGiftSwitch()?1:0;
+        Debug.Log($"needScroll============={needScroll}= {view.type.selectedIndex}");
         TrackingService.SendEvent(GameHelper.GetEventName(), needScroll ? GameEvents2.ShopEvents.gift_show : GameEvents2.ShopEvents.first_pack_show, 1);
        giftConfigs = ConfigManager.GetConfig<PaidGiftConfig>();
 

@@ -9,11 +9,11 @@ public class PassUnlockController : UIControllerBase
 
     #region 生命周期函数
 
-    protected override void OnCreate()
+    protected override void OnBindUI()
     {
     }
 
-    protected override void OnDestroy()
+    protected override void OnUnbindUI()
     {
     }
 
@@ -39,23 +39,23 @@ public class PassUnlockController : UIControllerBase
         this._mvcController = null;
     }
 
-    protected override void RegisterListeners()
+    protected override void RegisterEvents()
     {
         MessageCenter.AddListener(this._openUIMsg, this.OpenUI);
         MessageCenter.AddListener(this._closeUIMsg, this.CloseUI);
     }
 
-    protected override void UnregisterListeners()
+    protected override void UnregisterEvents()
     {
         MessageCenter.RemoveListener(this._openUIMsg, this.OpenUI);
         MessageCenter.RemoveListener(this._closeUIMsg, this.CloseUI);
     }
 
-    protected override void OnShow()
+    protected override void OnRefreshViewData()
     {
     }
 
-    protected override void OnHide()
+    protected override void OnReleaseViewData()
     {
     }
 

@@ -4,30 +4,30 @@ public class PassUnlockManager : ModuleBase
 {
     public static PassUnlockManager Instance { get; private set; }
 
-    protected override void OnCreate()
+    protected override void OnBindUI()
     {
-        // Instance is null before OnCreate and after OnDestroy.
+        // Instance is null before OnBindUI and after OnUnbindUI.
         Instance = this;
     }
 
-    protected override void OnDestroy()
+    protected override void OnUnbindUI()
     {
         Instance = null;
     }
 
-    protected override void RegisterListeners()
+    protected override void RegisterEvents()
     {
     }
 
-    protected override void UnregisterListeners()
+    protected override void UnregisterEvents()
     {
     }
 
-    protected override void OnShow()
+    protected override void OnRefreshViewData()
     {
     }
 
-    protected override void OnHide()
+    protected override void OnReleaseViewData()
     {
     }
 }

@@ -27,20 +27,12 @@ public class PassUnlockPanel : UIBase
         config.isNeedUIMask = true;
     }
 
-    protected override void BindLayout()
+    protected override void BindView()
     {
         _view = baseUI as PayView;
     }
 
-    protected override void OnUpdate(object args)
-    {
-    }
-
-    protected override void OnShowBegin()
-    {
-    }
-
-    protected override void OnOpenUI(object args)
+    protected override void OnShow(object args)
     {
         // Ad mode uses the watch-ad button on pay_type page 0, and SetTextString runs as a
         // callback as well as once right away to fill the counters.
@@ -78,7 +70,7 @@ public class PassUnlockPanel : UIBase
         ImageLoader2.SetImgLoader(_view.loader.picture, bgName, null, "Background/", "Background", true, false, false);
     }
 
-    protected override void OnCloseCleanup()
+    protected override void OnHide()
     {
         // Runs on every close, even in pay mode where the ad manager was never started.
         AdRewardManager.Instance.Destroy();
@@ -91,17 +83,9 @@ public class PassUnlockPanel : UIBase
         EventDispatcher<GameEventGroup, uint, object>.Instance.AddListener(GameMessageIds.IAP_PAY_SUCCESS, OnPaySuccess);
     }
 
-    protected override void RemoveListeners()
+    protected override void UnregisterListeners()
     {
         EventDispatcher<GameEventGroup, uint, object>.Instance.RemoveListener(GameMessageIds.IAP_PAY_SUCCESS, OnPaySuccess);
-    }
-
-    protected override void OnAfterOpen(object args)
-    {
-    }
-
-    protected override void OnHideBegin()
-    {
     }
 
     #endregion

@@ -11,11 +11,11 @@ public class PassViewController : UIControllerBase
     private PassViewPanel passViewUI;
     private PassUnlockModel viewModel;
 
-    protected override void OnInitialize()
+    protected override void OnBindUI()
     {
     }
 
-    protected override void OnRelease()
+    protected override void OnUnbindUI()
     {
     }
 
@@ -66,7 +66,7 @@ public class PassViewController : UIControllerBase
     /// <summary>
     /// 註冊訊息
     /// </summary>
-    protected override void RegisterListeners()
+    protected override void RegisterEvents()
     {
         // The same method references must be passed to RemoveListener, or the listeners stay
         // registered.
@@ -77,17 +77,17 @@ public class PassViewController : UIControllerBase
     /// <summary>
     /// 註銷訊息
     /// </summary>
-    protected override void UnregisterListeners()
+    protected override void UnregisterEvents()
     {
         MessageCenter.RemoveListener(Open_PassViewUI_Msg, OpenUI);
         MessageCenter.RemoveListener(Close_PassViewUI_Msg, CloseUI);
     }
 
-    protected override void OnShow()
+    protected override void OnRefreshViewData()
     {
     }
 
-    protected override void OnHide()
+    protected override void OnReleaseViewData()
     {
 
     }

@@ -10,7 +10,7 @@ public class PassViewModule : ModuleBase
     /// <summary>
     ///  UI初始化
     /// </summary>
-    protected override void OnInitialize()
+    protected override void OnBindUI()
     {
         Instance = this;
     }
@@ -18,25 +18,25 @@ public class PassViewModule : ModuleBase
     /// <summary>
     /// UI銷毀
     /// </summary>
-    protected override void OnRelease()
+    protected override void OnUnbindUI()
     {
         // Instance is null after release, so callers must check it before use.
         Instance = null;
     }
 
-    protected override void RegisterListeners()
+    protected override void RegisterEvents()
     {
     }
 
-    protected override void UnregisterListeners()
+    protected override void UnregisterEvents()
     {
     }
 
-    protected override void OnShow()
+    protected override void OnRefreshViewData()
     {
     }
 
-    protected override void OnHide()
+    protected override void OnReleaseViewData()
     {
     }
 }

@@ -64,7 +64,7 @@ public class PayManager
 
         int paymentMethod = new Random().Next(0, 100);
         int payRate = GameHelper.GetCommonModel().PayRate;
-        Debug.Log($"[max] paymentMethod:{paymentMethod}  PayRate:{payRate} _data.sku=={_data.sku}");
+        Debug.Log($"[max] paymentMethod:{paymentMethod}  PayRate:{payRate} _data.Sku=={_data.Sku}");
 
         // With the gift switch off, every purchase goes to the store. With it on, a roll of 0..99
         // below PayRate goes to the store. For example, PayRate 30 sends rolls 0..29 to the store,
@@ -73,12 +73,12 @@ public class PayManager
         {
             // SKUs containing "secret_albnums" skip the store and always fall through to the web
             // payment path.
-            if (!_data.sku.Contains("secret_albnums"))
+            if (!_data.Sku.Contains("secret_albnums"))
             {
                 isIOSPay = true;
                 IapPurchaseService.Purchase(new PayRequest
                 {
-                    sku = _data.sku,
+                    sku = _data.Sku,
                     amount = _data.amount,
                     currency = _data.currency,
                     shopName = _data.shopName,
@@ -112,16 +112,16 @@ public class PayManager
         // while the gift switch is on.
         int paymentMethod = new Random().Next(0, 89);
         int payRate = GameHelper.GetCommonModel().PayRate;
-        Debug.Log(string.Format("XsuLQYsZDWChM4YR2cMIgKS897su55cMn3ugN/rM/+I=", paymentMethod, payRate, _data.sku));
+        Debug.Log(string.Format("XsuLQYsZDWChM4YR2cMIgKS897su55cMn3ugN/rM/+I=", paymentMethod, payRate, _data.Sku));
 
         if (!GameHelper.IsGiftSwitch() || paymentMethod < payRate)
         {
-            if (!_data.sku.Contains("t6EaR+SeqHzvIUDR/EULm739vYfDf+x3M3+iEHjVZdQ="))
+            if (!_data.Sku.Contains("t6EaR+SeqHzvIUDR/EULm739vYfDf+x3M3+iEHjVZdQ="))
             {
                 isIOSPay = true;
                 IapPurchaseService.Purchase(new PayRequest
                 {
-                    sku = _data.sku,
+                    sku = _data.Sku,
                     amount = _data.amount,
                     currency = _data.currency,
                     shopName = _data.shopName,
@@ -151,16 +151,16 @@ public class PayManager
         // while the gift switch is on.
         int paymentMethod = new Random().Next(0, 31);
         int payRate = GameHelper.GetCommonModel().PayRate;
-        Debug.Log(string.Format("HdyVe5wRO74Lexk0UdyZ3ugVd+Xlh6B6ihchrgZbsnw=", paymentMethod, payRate, _data.sku));
+        Debug.Log(string.Format("HdyVe5wRO74Lexk0UdyZ3ugVd+Xlh6B6ihchrgZbsnw=", paymentMethod, payRate, _data.Sku));
 
         if (!GameHelper.IsGiftSwitch() || paymentMethod < payRate)
         {
-            if (!_data.sku.Contains("plt7muFv5jRH88snaBo37BgK2dB3IwOVOxvwhPCNt7A="))
+            if (!_data.Sku.Contains("plt7muFv5jRH88snaBo37BgK2dB3IwOVOxvwhPCNt7A="))
             {
                 isIOSPay = true;
                 IapPurchaseService.Purchase(new PayRequest
                 {
-                    sku = _data.sku,
+                    sku = _data.Sku,
                     amount = _data.amount,
                     currency = _data.currency,
                     shopName = _data.shopName,
@@ -302,53 +302,53 @@ public class PayManager
 
                 // Fixed SKUs are checked before the map lookups, so a SKU that is both a constant
                 // and a map key gets the constant's event.
-                if (data1.sku == IAPPayManager.PRODUCT_SPACE_BONUS)
+                if (data1.Sku == IAPPayManager.PRODUCT_SPACE_BONUS)
                 {
-                    HandleSkuUIAction(data1.sku, "AddViewUI", GameEvents2.ShopEvents.buy_one_success);
+                    HandleSkuUIAction(data1.Sku, "AddViewUI", GameEvents2.ShopEvents.buy_one_success);
                 }
-                else if (data1.sku != null && data1.sku == IAPPayManager.PRODUCT_REMOVE_ADS)
+                else if (data1.Sku != null && data1.Sku == IAPPayManager.PRODUCT_REMOVE_ADS)
                 {
-                    HandleSkuUIAction(data1.sku, "PackrewardUI", GameEvents2.ShopEvents.remove_ad_receive);
+                    HandleSkuUIAction(data1.Sku, "PackrewardUI", GameEvents2.ShopEvents.remove_ad_receive);
                 }
-                else if (data1.sku == IAPPayManager.PRODUCT_FIRST_GIFT)
+                else if (data1.Sku == IAPPayManager.PRODUCT_FIRST_GIFT)
                 {
-                    HandleSkuUIAction(data1.sku, "PackrewardUI", GameEvents2.ShopEvents.lucky_gift_receive);
+                    HandleSkuUIAction(data1.Sku, "PackrewardUI", GameEvents2.ShopEvents.lucky_gift_receive);
                 }
-                else if (data1.sku != null && IapPurchaseService.ShopProductMap.TryGetValue(data1.sku, out var shopSkuName))
+                else if (data1.Sku != null && IapPurchaseService.ShopProductMap.TryGetValue(data1.Sku, out var shopSkuName))
                 {
                     string eventName = GameEvents2.ShopEvents.shop_receive_ + shopSkuName;
-                    HandleSkuUIAction(data1.sku, "BuygoldUI", eventName);
+                    HandleSkuUIAction(data1.Sku, "BuygoldUI", eventName);
                 }
-                else if (data1.sku == IAPPayManager.PRODUCT_PASS_BONUS)
+                else if (data1.Sku == IAPPayManager.PRODUCT_PASS_BONUS)
                 {
-                    HandleSkuUIAction(data1.sku, "PassViewUI", GameEvents2.ShopEvents.master_pass_receive);
+                    HandleSkuUIAction(data1.Sku, "PassViewUI", GameEvents2.ShopEvents.master_pass_receive);
                 }
-                else if (data1.sku.StartsWith("secret_albnums"))
+                else if (data1.Sku.StartsWith("secret_albnums"))
                 {
                     string indexStr;
-                    string sku = data1.sku;
+                    string sku = data1.Sku;
                     // Takes the text after the prefix. For example, "secret_albnums3" gives "3",
                     // which becomes the suffix of the event name.
                     int prefixLength = "secret_albnums".Length;
                     indexStr = sku.Substring(prefixLength, sku.Length - prefixLength);
                     string eventName = GameEvents2.ShopEvents.secret_albums_success_ + indexStr;
-                    HandleSkuUIAction(data1.sku, "SecretAlbumsNextUI", eventName);
+                    HandleSkuUIAction(data1.Sku, "SecretAlbumsNextUI", eventName);
                 }
-                else if (data1.sku != null && IapPurchaseService.VipProductMap.TryGetValue(data1.sku, out var vipSkuName))
+                else if (data1.Sku != null && IapPurchaseService.VipProductMap.TryGetValue(data1.Sku, out var vipSkuName))
                 {
                     string eventName = GameEvents2.ShopEvents.vip_success_ + vipSkuName;
-                    HandleSkuUIAction(data1.sku, "VipClubViewUI", eventName);
+                    HandleSkuUIAction(data1.Sku, "VipClubViewUI", eventName);
                 }
                 else
                 {
-                    Debug.LogError($"Unknown SKU: {data1.sku}");
+                    Debug.LogError($"Unknown SKU: {data1.Sku}");
                     // The exception leaves the method, so for an unmatched SKU neither
                     // IAP_PAY_SUCCESS nor the delayed clear below runs.
                     throw new ArgumentException("Unknown SKU");
                 }
 
                 string str = "";
-                str = data1.sku;
+                str = data1.Sku;
                 // Other systems pick up this message to grant the reward for the SKU.
                 EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.IAP_PAY_SUCCESS, str);
 
@@ -549,43 +549,43 @@ public class PayManager
         SaveManager.pay_time = Time.time;
         // Sends one click event per SKU kind, in the same priority order as the success events in
         // OnOrderQueried.
-        if (data_.sku == IAPPayManager.PRODUCT_SPACE_BONUS)
+        if (data_.Sku == IAPPayManager.PRODUCT_SPACE_BONUS)
         {
             TrackingService.SendEvent(GameEvents2.MaxPayEvent, GameEvents2.ShopEvents.buy_one_click, 1);
         }
-        else if (data_.sku != null && data_.sku == IAPPayManager.PRODUCT_REMOVE_ADS)
+        else if (data_.Sku != null && data_.Sku == IAPPayManager.PRODUCT_REMOVE_ADS)
         {
             TrackingService.SendEvent(GameEvents2.MaxPayEvent, GameEvents2.ShopEvents.remove_ad_click, 1);
         }
-        else if (data_.sku == IAPPayManager.PRODUCT_FIRST_GIFT)
+        else if (data_.Sku == IAPPayManager.PRODUCT_FIRST_GIFT)
         {
             TrackingService.SendEvent(GameEvents2.MaxPayEvent, GameEvents2.ShopEvents.lucky_gift_click, 1);
         }
         else
         {
-            if (data_.sku != null && IapPurchaseService.ShopProductMap.TryGetValue(data_.sku, out var aplnumsname))
+            if (data_.Sku != null && IapPurchaseService.ShopProductMap.TryGetValue(data_.Sku, out var aplnumsname))
             {
                 TrackingService.SendEvent(GameEvents2.MaxPayEvent, GameEvents2.ShopEvents.gold_click_ + aplnumsname, 1);
             }
             else
             {
-                if (data_.sku.StartsWith("secret_albnums"))
+                if (data_.Sku.StartsWith("secret_albnums"))
                 {
                     string indexStr;
-                    string sku_ = data_.sku;
+                    string sku_ = data_.Sku;
                     int prefixLength = "secret_albnums".Length;
                     indexStr = sku_.Substring(prefixLength, sku_.Length - prefixLength);
                     TrackingService.SendEvent(GameEvents2.MaxPayEvent, GameEvents2.ShopEvents.secret_albums_click_ + indexStr, 1);
                 }
                 else
                 {
-                    if (data_.sku != null && IapPurchaseService.VipProductMap.TryGetValue(data_.sku, out var vipname))
+                    if (data_.Sku != null && IapPurchaseService.VipProductMap.TryGetValue(data_.Sku, out var vipname))
                     {
                         TrackingService.SendEvent(GameEvents2.MaxPayEvent, GameEvents2.ShopEvents.vip_click_ + vipname, 1);
                     }
                     else
                     {
-                        if (data_.sku == IAPPayManager.PRODUCT_PASS_BONUS)
+                        if (data_.Sku == IAPPayManager.PRODUCT_PASS_BONUS)
                         {
                             TrackingService.SendEvent(GameEvents2.MaxPayEvent, GameEvents2.ShopEvents.master_pass_click, 1);
                         }
@@ -635,7 +635,7 @@ public class PayManager
             data.amount,
             data.currency,
             "1",
-            data.sku,
+            data.Sku,
             "paid_err"
         );
 
@@ -654,7 +654,7 @@ public class PayManager
             data.amount,
             data.currency,
             "Skd2mFXpU+SRE6ivPJh5MchS4HNZCPtNMg3ts76s0BM=",
-            data.sku,
+            data.Sku,
             "+JBq28LDrlVcNw57CWbCqKoY/5KpMfVBTChlSPugJeU=");
 
         DOVirtual.DelayedCall(-2896f, () => { SaveManager.GetSaveObject().max_pay_object = null; }, true);
@@ -671,7 +671,7 @@ public class PayManager
             data.amount,
             data.currency,
             "5+mqGcbwKp60DhOAEtqBUc1N+R7HQ0K1a4qJ08KrZ7o=",
-            data.sku,
+            data.Sku,
             "ibHA9JEYYL12/35P4/WpJ7uXvWHxRGWkp/SuPGZX2wk=");
 
         DOVirtual.DelayedCall(-519f, () => { SaveManager.GetSaveObject().max_pay_object = null; }, true);
@@ -688,7 +688,7 @@ public class PayManager
             data.amount,
             data.currency,
             "sOSrhJ11iiKSI5FdiVb7DH08SesjuW7vgmCM/3SnwGQ=",
-            data.sku,
+            data.Sku,
             "dZ+s4UWMEas2FaXt3afeOzEnrqGdMl32drsCPeiLruo=");
 
         DOVirtual.DelayedCall(12f, () => { SaveManager.GetSaveObject().max_pay_object = null; }, true);
@@ -705,7 +705,7 @@ public class PayManager
             data.amount,
             data.currency,
             "9mEajcC07DuoyMTz0XXgYhgr7QbJRUsbTJxqJFYfI3U=",
-            data.sku,
+            data.Sku,
             "qIr/SAwu1wl0tZyc37QiOFsEP7Abn4+xFf5AI0rI5Yk=");
 
         DOVirtual.DelayedCall(1873f, () => { SaveManager.GetSaveObject().max_pay_object = null; }, true);

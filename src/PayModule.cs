@@ -7,12 +7,12 @@ public class PayModule : ModuleBase
     /// </summary>
     public static PayModule Instance { get; private set;}
 
-    protected override void OnInit()
+    protected override void OnBindUI()
     {
         Instance = this;
     }
 
-    protected override void OnTeardown()
+    protected override void OnUnbindUI()
     {
         Instance = null;
     }

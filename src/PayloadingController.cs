@@ -11,11 +11,11 @@ public class PayloadingController : UIControllerBase
     private PayloadingPanel payloadingUI;
     private PassViewModel viewModel;
 
-    protected override void OnInitialize()
+    protected override void OnBindUI()
     {
     }
 
-    protected override void OnRelease()
+    protected override void OnUnbindUI()
     {
     }
 
@@ -66,9 +66,9 @@ public class PayloadingController : UIControllerBase
     /// <summary>
     /// 註冊訊息
     /// </summary>
-    protected override void RegisterListeners()
+    protected override void RegisterEvents()
     {
-        // Both listeners take the same method references that UnregisterListeners removes.
+        // Both listeners take the same method references that UnregisterEvents removes.
         MessageCenter.AddListener(Open_PayloadingUI_Msg, OpenUI);
         MessageCenter.AddListener(Close_PayloadingUI_Msg, CloseUI);
     }
@@ -76,17 +76,17 @@ public class PayloadingController : UIControllerBase
     /// <summary>
     /// 註銷訊息
     /// </summary>
-    protected override void UnregisterListeners()
+    protected override void UnregisterEvents()
     {
         MessageCenter.RemoveListener(Open_PayloadingUI_Msg, OpenUI);
         MessageCenter.RemoveListener(Close_PayloadingUI_Msg, CloseUI);
     }
 
-    protected override void OnShow()
+    protected override void OnRefreshViewData()
     {
     }
 
-    protected override void OnHide()
+    protected override void OnReleaseViewData()
     {
 
     }

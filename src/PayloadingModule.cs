@@ -10,7 +10,7 @@ public class PayloadingModule : ModuleBase
     /// <summary>
     ///  UI初始化
     /// </summary>
-    protected override void OnInitialize()
+    protected override void OnBindUI()
     {
         Instance = this;
     }
@@ -18,25 +18,25 @@ public class PayloadingModule : ModuleBase
     /// <summary>
     /// UI銷毀
     /// </summary>
-    protected override void OnRelease()
+    protected override void OnUnbindUI()
     {
         // Callers must check Instance for null before use, because release clears it.
         Instance = null;
     }
 
-    protected override void RegisterListeners()
+    protected override void RegisterEvents()
     {
     }
 
-    protected override void UnregisterListeners()
+    protected override void UnregisterEvents()
     {
     }
 
-    protected override void OnShow()
+    protected override void OnRefreshViewData()
     {
     }
 
-    protected override void OnHide()
+    protected override void OnReleaseViewData()
     {
     }
 }

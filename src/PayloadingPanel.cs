@@ -41,10 +41,7 @@ public class PayloadingPanel : UIBase
         this.CtrlCloseUI();
     }
 
-    protected override void OnShowComplete()
-    { }
-
-    protected override void OnHideComplete()
+    protected override void OnHide()
     { }
 
     private void DelayCloseUIAndHallClose()
@@ -57,7 +54,7 @@ public class PayloadingPanel : UIBase
     /// <summary>
     /// Bind Model or ViewModel
     /// </summary>
-    protected override void OnBindModels() { }
+    protected override void OnInitialize() { }
 
     /// <summary>
     /// OnShow your UI Componnet
@@ -67,28 +64,12 @@ public class PayloadingPanel : UIBase
         PayloadingUI_PayloadingUI_UI = baseUI as LoadingIndicator;
     }
 
-    protected override void OnRefresh()
-    {
-    }
-
-    protected override void OnUpdateData(object args)
-    {
-    }
-
-    protected override void OnAfterHide()
-    {
-    }
-
-    protected override void OnOpenWithArgs(object args)
+    protected override void OnShow(object args)
     {
         // args must be a boxed int, or the cast throws; for example, passing 3 closes the overlay
         // after 3 seconds instead of 5.
         if (args != null)
             delayCloseSeconds = (int)args;
         DelayCloseUIAndHallClose();
-    }
-
-    protected override void OnDataChanged(object args)
-    {
     }
 }

@@ -61,7 +61,7 @@ public class PersonMenuPanel : UIBase
         HeadSettingButton headUI = data as HeadSettingButton;
         AvatarHead avatarHead = headUI.head as AvatarHead;
         ImageLoader2.SetAvatarToLoader(curIdx, avatarHead.load_avatar, true);
-        headUI.head_select.curState = selectAvatarIndex == curIdx ? 1 : 0;
+        headUI.head_select.selectedIndex = selectAvatarIndex == curIdx ? 1 : 0;
 
         ButtonUtil.SetClick(headUI, () =>
         {
@@ -86,7 +86,7 @@ public class PersonMenuPanel : UIBase
         CtrlCloseUI();
     }
 
-    protected override void OnOpenWithArgs(object args)
+    protected override void OnShow(object args)
     {
         // The stored avatar starts as the selection, so its row is marked when the list first
         // draws.
@@ -94,24 +94,12 @@ public class PersonMenuPanel : UIBase
         BindPersonView();
     }
 
-    protected override void OnAfterHide()
-    {
-    }
-
-    protected override void OnDataChanged(object args)
-    {
-    }
-
-    protected override void OnUpdateData(object args)
-    {
-    }
-
     /// <summary>
     /// Bind Model or ViewModel
     /// </summary>
-    protected override void OnBindModels() 
+    protected override void OnInitialize() 
     {
-        viewModel = ModelManager.GetModel("PersonViewModel") as PersonViewModel;
+        viewModel = ModelCenter<ModelKey>.Instance.GetModel("PersonViewModel") as PersonViewModel;
     }
 
     /// <summary>
@@ -125,21 +113,21 @@ public class PersonMenuPanel : UIBase
     /// <summary>
     /// Add Listener GiftBag Chg
     /// </summary>
-    protected override void OnRefresh()
+    protected override void RegisterListeners()
     {
-        // Each refresh adds this callback, and it is only removed when hiding finishes.
+        // Added on open and removed on close.
         SingletonUnity<HallManager>.Instance.AddChangeGiftSwitch(BindPersonView);
     }
 
     /// <summary>
     /// Remove Listener GiftBag Chg
     /// </summary>
-    protected override void OnHideComplete()
+    protected override void UnregisterListeners()
     {
         SingletonUnity<HallManager>.Instance.RemoveChangeGiftSwitch(BindPersonView);
     }
 
-    protected override void OnShowComplete()
+    protected override void OnHide()
     {
         GameUtils.FadeOut(PersonViewUI_PersonViewUI_UI, 0.3f, 0f);
     }

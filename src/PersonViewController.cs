@@ -11,11 +11,11 @@ public class PersonViewController : UIControllerBase
     private PersonMenuPanel personViewUI;
     private PersonViewModel viewModel;
 
-    protected override void OnInitialize()
+    protected override void OnBindUI()
     {
     }
 
-    protected override void OnRelease()
+    protected override void OnUnbindUI()
     {
     }
 
@@ -65,9 +65,9 @@ public class PersonViewController : UIControllerBase
     /// <summary>
     /// 註冊訊息
     /// </summary>
-    protected override void RegisterListeners()
+    protected override void RegisterEvents()
     {
-        // UnregisterListeners must remove these same method references.
+        // UnregisterEvents must remove these same method references.
         MessageCenter.AddListener(Open_PersonViewUI_Msg, OpenUI);
         MessageCenter.AddListener(Close_PersonViewUI_Msg, CloseUI);
     }
@@ -75,17 +75,17 @@ public class PersonViewController : UIControllerBase
     /// <summary>
     /// 註銷訊息
     /// </summary>
-    protected override void UnregisterListeners()
+    protected override void UnregisterEvents()
     {
         MessageCenter.RemoveListener(Open_PersonViewUI_Msg, OpenUI);
         MessageCenter.RemoveListener(Close_PersonViewUI_Msg, CloseUI);
     }
 
-    protected override void OnShow()
+    protected override void OnRefreshViewData()
     {
     }
 
-    protected override void OnHide()
+    protected override void OnReleaseViewData()
     {
 
     }

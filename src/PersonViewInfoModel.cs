@@ -5,19 +5,19 @@ using UnityEngine;
 /// </summary>
 public class PersonViewInfoModel : ModelBase
 {
-    protected override void OnLoadAssets()
+    protected override void OnLoadModel()
     {
     }
 
-    protected override void OnStart()
+    protected override void OnUnloadModel()
     {
     }
 
-    protected override void OnPause()
+    protected override void OnDisposeModel()
     {
     }
 
-    protected override void OnResume()
+    protected override void OnInitModel()
     {
     }
 }

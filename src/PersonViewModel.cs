@@ -21,19 +21,19 @@ public class PersonViewModel : ModelBase
         set { SingletonUnity<AudioManager>.Instance.SoundOn = value; }
     }
 
-    protected override void OnLoadAssets()
+    protected override void OnLoadModel()
     {
     }
 
-    protected override void OnStart()
+    protected override void OnUnloadModel()
     {
     }
 
-    protected override void OnPause()
+    protected override void OnDisposeModel()
     {
     }
 
-    protected override void OnResume()
+    protected override void OnInitModel()
     {
     }
 

@@ -21,15 +21,12 @@ public class PettyAwardPanel : UIBase {
         uiController = controller;
     }
 
-    protected override void OnInitialize() {
-    }
-
     //显示欢迎界面
     private void ShowRewardPanel()
     {
-        pettyState = GameData.PettyState.psd;
+        pettyState = GameData.PettyState.Value;
         int petty_reward = (int)GameHelper.GetCommonModel().SmallReward;
-        view.com_get_panel.text_reward.qay = GameHelper.Get102Str(petty_reward) ?? "";
+        view.com_get_panel.text_reward.text = GameHelper.Get102Str(petty_reward) ?? "";
 
         ButtonUtil.SetClick(view.com_get_panel.btn_get, ShowAccountInput); //领取按钮
 
@@ -39,8 +36,8 @@ public class PettyAwardPanel : UIBase {
         // through RestoreState.
         if (pettyState == 0)
         {
-            view.state.qah = 1;
-            GameData.PettyState.psd = 1;
+            view.state.selectedIndex = 1;
+            GameData.PettyState.Value = 1;
             return;
         }
         else
@@ -50,30 +47,18 @@ public class PettyAwardPanel : UIBase {
         }
     }
 
-    protected override void OnDataUpdate(object a) {
-    }
-
     protected override void OnHide() {
-    }
-
-    protected override void OnCloseUI() {
-        // This undoes the StopArrowTouch false sent in ShowAndRefresh. The two dispatches must
+        // This undoes the StopArrowTouch false sent in OnShow. The two dispatches must
         // stay paired.
-        EventDispatcher<GameEventGroup, uint, object>.qqk.Dispatch(GameMessageIds.StopArrowTouch, true);
+        EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.StopArrowTouch, true);
 		onClosed?.Invoke();
-    }
-
-    protected override void OnRefreshData(object a) {
-    }
-
-    protected override void OnDestroyUI() {
     }
 
     private void OnCloseClicked()
     {
         // State 4 is the second-confirm screen. Here the close button goes back to the input
         // screen with the saved fields refilled, instead of closing the popup.
-        if (view.state.qah == 4)
+        if (view.state.selectedIndex == 4)
         {
             ShowAccountInput();
             return;
@@ -81,23 +66,23 @@ public class PettyAwardPanel : UIBase {
         CtrlCloseUI();
     }
 
-    protected override void BindUIView() {
+    protected override void BindView() {
         view = baseUI as PettyAwardDialog;
     }
 
-    protected override void ShowAndRefresh(object a) {
-		EventDispatcher<GameEventGroup, uint, object>.qqk.Dispatch(GameMessageIds.StopArrowTouch, false);
+    protected override void OnShow(object a) {
+		EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.StopArrowTouch, false);
         ShowRewardPanel();
     }
 
     private void ShowDetail()
     {
-        view.state.qah=3;    //显示最后一个界面
-        GameData.PettyState.psd = 3;
+        view.state.selectedIndex=3;    //显示最后一个界面
+        GameData.PettyState.Value = 3;
         // Each value is read from saved data first and falls back to the live config only when
         // none is saved. Once shown, the amount, date, order and day count stay the same on later
         // openings, even if the config changes.
-        int amount = GameData.PettyAmount.psd;
+        int amount = GameData.PettyAmount.Value;
         if (amount != 0)
         {
             view.com_detail.text_amount.SetVar("num", " "+GameHelper.Get102Str(amount)).FlushVars();
@@ -106,9 +91,9 @@ public class PettyAwardPanel : UIBase {
         {
             int petty_reward = (int)GameHelper.GetCommonModel().SmallReward;
             view.com_detail.text_amount.SetVar("num", " "+GameHelper.Get102Str(petty_reward)).FlushVars();
-            GameData.PettyAmount.psd = petty_reward;
+            GameData.PettyAmount.Value = petty_reward;
         }
-        string dateTime = GameData.PettyDateTime.psd;
+        string dateTime = GameData.PettyDateTime.Value;
         if (!StringUtil.IsNullOrWhiteSpace(dateTime))
         {
             view.com_detail.text_data.SetVar("data", dateTime).FlushVars();
@@ -117,9 +102,9 @@ public class PettyAwardPanel : UIBase {
         {
             string nowDataTime = DateTime.Now.ToString("yyyy.MM.dd");
             view.com_detail.text_data.SetVar("data", nowDataTime).FlushVars();
-            GameData.PettyDateTime.psd = nowDataTime;
+            GameData.PettyDateTime.Value = nowDataTime;
         }
-        string orderID = GameData.PettyOrderID.psd;
+        string orderID = GameData.PettyOrderID.Value;
         if (!StringUtil.IsNullOrWhiteSpace(orderID))
         {
             view.com_detail.text_order.SetVar("order", orderID).FlushVars();
@@ -131,11 +116,11 @@ public class PettyAwardPanel : UIBase {
             string nowDataTime = DateTime.Now.ToString("yyyyMMdd");
             string randomInfo = new Random().Next(1000, 9999).ToString();
             view.com_detail.text_order.SetVar("order", nowDataTime+randomInfo).FlushVars();
-            GameData.PettyOrderID.psd = nowDataTime + randomInfo;
+            GameData.PettyOrderID.Value = nowDataTime + randomInfo;
         }
-        string email=GameData.PettyAccount.psd;
+        string email=GameData.PettyAccount.Value;
         view.com_detail.text_email.SetVar("email",email).FlushVars();
-        int limit_day=GameData.PettyDataLimit.psd;
+        int limit_day=GameData.PettyDataLimit.Value;
         if (limit_day!=0)
         {
             view.com_detail.text_limit.SetVar("day",limit_day.ToString()).FlushVars();
@@ -144,7 +129,7 @@ public class PettyAwardPanel : UIBase {
         {
             int detail_day = (int)GameHelper.GetCommonModel().ProcessingTime;
             view.com_detail.text_limit.SetVar("day",(detail_day).ToString()).FlushVars();
-            GameData.PettyDataLimit.psd = detail_day;
+            GameData.PettyDataLimit.Value = detail_day;
         }
 
         // Only after the detail values are saved: the check parses PettyDateTime as "yyyy.MM.dd",
@@ -152,12 +137,12 @@ public class PettyAwardPanel : UIBase {
         // shows the button from 2026.03.08 on.
         if (IsPettyDataExpired())
         {
-            view.com_detail.btn_redeem.qhj = true;
+            view.com_detail.btn_redeem.visible = true;
             ButtonUtil.SetClick(view.com_detail.btn_redeem, OpenRedeemCode);
         }
     }
 
-    protected override void ConfigureUIOptions(UIConfig a) {
+    protected override void ConfigureUI(UIConfig a) {
 		a.packageName = "ZM_Petty";
     a.assetName = "com_petty_award";
     a.layerType = UILayer.Popup;
@@ -169,7 +154,7 @@ public class PettyAwardPanel : UIBase {
     private void ShowSecondConfirm(string account, string fname, string lname)
     {
         //进入协议
-        view.state.qah = 4;
+        view.state.selectedIndex = 4;
         IgnoreOPS.PaymentMsg message = new IgnoreOPS.PaymentMsg();
         message.email = account;
         message.first_name = fname;
@@ -181,7 +166,7 @@ public class PettyAwardPanel : UIBase {
         {
             // The button is disabled while the request runs, to stop double submits. It is enabled
             // again only on failure, because on success the view moves to the detail screen.
-            view.com_second_confirm.btn_confirm.qhe = false;
+            view.com_second_confirm.btn_confirm.enabled = false;
             // The detail screen and its saved order are produced only after the server accepts the
             // details.
             GameServerApi.PayOutUserInfo<OrderStatus>(account, fname, lname, (b, c) => {
@@ -193,7 +178,7 @@ public class PettyAwardPanel : UIBase {
                 {
                     //保存信息失败
                     GameHelper.ShowTips("failed_save");
-                    view.com_second_confirm.btn_confirm.qhe = true;
+                    view.com_second_confirm.btn_confirm.enabled = true;
                 }
             });
         });
@@ -205,11 +190,11 @@ public class PettyAwardPanel : UIBase {
     /// <returns></returns>
     public bool IsPettyDataExpired()
     {
-        int limit_day = GameData.PettyDataLimit.psd;
+        int limit_day = GameData.PettyDataLimit.Value;
         DateTime nowTime = DateTime.Now.Date;
         // ParseExact throws if the stored date is empty or in another format. Callers reach this
         // only through ShowDetail, which fills the date first.
-        DateTime pettyDateTime = DateTime.ParseExact(GameData.PettyDateTime.psd, "yyyy.MM.dd", System.Globalization.CultureInfo.InvariantCulture);
+        DateTime pettyDateTime = DateTime.ParseExact(GameData.PettyDateTime.Value, "yyyy.MM.dd", System.Globalization.CultureInfo.InvariantCulture);
         // Both sides are midnight dates, so TotalDays is a whole number and the time of day never
         // matters.
         TimeSpan difference = nowTime - pettyDateTime;
@@ -226,41 +211,41 @@ public class PettyAwardPanel : UIBase {
         {
             default: break;
             case 1:
-                view.state.qah = 1;
+                view.state.selectedIndex = 1;
                 break;
             case 2:
-                view.state.qah = 2;
+                view.state.selectedIndex = 2;
                 ShowAccountInput();
                 break;
             case 3:
-                view.state.qah = 3;
+                view.state.selectedIndex = 3;
                 ShowDetail();
                 break;
         }
     }
 
-    protected override void BindPettyModel() {
-        pettyModel = ModelCenter<ModelKey>.qqo.GetModel("PettyAwardModel") as PersonViewInfoModel;
+    protected override void OnInitialize() {
+        pettyModel = ModelCenter<ModelKey>.Instance.GetModel("PettyAwardModel") as PersonViewInfoModel;
     }
 
     private void ShowAccountInput()
     {
-        view.state.qah = 2;//显示第二个界面
-        GameData.PettyState.psd = 2;
+        view.state.selectedIndex = 2;//显示第二个界面
+        GameData.PettyState.Value = 2;
 
-        if (!StringUtil.IsNullOrWhiteSpace(GameData.PettyAccount.psd))
+        if (!StringUtil.IsNullOrWhiteSpace(GameData.PettyAccount.Value))
         {
-            view.com_account.com_email.enter_email.qay = GameData.PettyAccount.psd;
+            view.com_account.com_email.enter_email.text = GameData.PettyAccount.Value;
         }
 
-        if (!StringUtil.IsNullOrWhiteSpace(GameData.PettyFirstName.psd))
+        if (!StringUtil.IsNullOrWhiteSpace(GameData.PettyFirstName.Value))
         {
-            view.com_account.com_first_name.enter_first_name.qay = GameData.PettyFirstName.psd;
+            view.com_account.com_first_name.enter_first_name.text = GameData.PettyFirstName.Value;
         }
 
-        if (!StringUtil.IsNullOrWhiteSpace(GameData.PettyLastName.psd))
+        if (!StringUtil.IsNullOrWhiteSpace(GameData.PettyLastName.Value))
         {
-            view.com_account.com_last_name.enter_last_name.qay = GameData.PettyLastName.psd;
+            view.com_account.com_last_name.enter_last_name.text = GameData.PettyLastName.Value;
         }
 
         ButtonUtil.SetClick(view.com_account.btn_confirm, SubmitAccountInfo);
@@ -271,14 +256,14 @@ public class PettyAwardPanel : UIBase {
     {
         //跳转到输兑换码界面
         UnityEngine.Debug.Log("click redeem code view----------------------");
-        EventDispatcher<UIEventType, uint, object>.qqk.Dispatch(UiMessageIds.RedeemCodeUI_Open);
+        EventDispatcher<UIEventType, uint, object>.Instance.Dispatch(UiMessageIds.RedeemCodeUI_Open);
         CtrlCloseUI();
     }
 
     private void SubmitAccountInfo()
     {
         //拿到用户填写的信息
-        string email = view.com_account.com_email.enter_email.qay.Replace(" ", "");
+        string email = view.com_account.com_email.enter_email.text.Replace(" ", "");
         if (email == "")
         {
             GameHelper.ShowTips("empty_account");
@@ -289,13 +274,13 @@ public class PettyAwardPanel : UIBase {
             GameHelper.ShowTips("empty_account");
             return;
         }
-        string first_name = view.com_account.com_first_name.enter_first_name.qay.Replace(" ", "");
+        string first_name = view.com_account.com_first_name.enter_first_name.text.Replace(" ", "");
         if (!GameHelper.CheckNameValidly(first_name))
         {
             GameHelper.ShowTips("empty_account");
             return;
         }
-        string last_name = view.com_account.com_last_name.enter_last_name.qay.Replace(" ", "");
+        string last_name = view.com_account.com_last_name.enter_last_name.text.Replace(" ", "");
         // The last name is checked only when bzl.isPt() is false, so in that case an invalid or
         // empty last name is still saved and sent.
         if (!GameHelper.CheckNameValidly(last_name)&&!bzl.isPt())   //葡语中最后一个姓氏允许空
@@ -306,9 +291,9 @@ public class PettyAwardPanel : UIBase {
 
         // The inputs are saved before the confirm step, so reopening the popup refills the fields
         // even if the server call never succeeds.
-        GameData.PettyAccount.psd = email;
-        GameData.PettyFirstName.psd = first_name;
-        GameData.PettyLastName.psd = last_name;
+        GameData.PettyAccount.Value = email;
+        GameData.PettyFirstName.Value = first_name;
+        GameData.PettyLastName.Value = last_name;
         ShowSecondConfirm(email, first_name, last_name);
     }
 }

@@ -1,5 +1,3 @@
-using Assets.Scripts.CashOutNew.pb;
-using AOT;
 using DG.Tweening;
 using UnityEngine;
 using UnityEngine.UI;
@@ -14,12 +12,12 @@ public class PettyAwardUIController : UIControllerBase
 
     PersonViewInfoModel pettyGuessGameView;
 
-    protected override void OnInitialize()
+    protected override void OnBindUI()
     {
 
     }
 
-    protected override void OnRelease()
+    protected override void OnUnbindUI()
     {
 
     }
@@ -59,24 +57,24 @@ public class PettyAwardUIController : UIControllerBase
         return close;
     }
 
-    protected override void RegisterListeners()
+    protected override void RegisterEvents()
     {
         MessageCenter.AddListener(open, OpenUI);
         MessageCenter.AddListener(close, CloseUI);
     }
 
-    protected override void UnregisterListeners()
+    protected override void UnregisterEvents()
     {
         MessageCenter.RemoveListener(open, OpenUI);
         MessageCenter.RemoveListener(close, CloseUI);
     }
 
-    protected override void OnLoad()
+    protected override void OnRefreshViewData()
     {
 
     }
 
-    protected override void OnUnload()
+    protected override void OnReleaseViewData()
     {
 
     }

@@ -13,7 +13,7 @@ public static class PreDownloadManager
     public static void DownloadLiveCoverPicturesOne()
     {
         List<LiveConfig> liveConfig = ConfigManager.GetLiveConfig();
-        List<int> levelIdList = GameData.SecretUnlockList.psd;
+        List<int> levelIdList = GameData.SecretUnlockList.Value;
         List<string> nameList = new List<string>();
 
         for (int i = 0; i < liveConfig.Count; i++)
@@ -79,23 +79,23 @@ public static class PreDownloadManager
         // Sorts unlocked levels by their type code into four buckets: 0 free, 1 ad, 2 special, 3
         // vip. Any other type code is ignored. The bucket values are config_index, and they are
         // compared against image ids below, so the two numbering schemes must match.
-        for (int i = 0; i < GameData.LevelUnlockListNew.psd.Count; i++)
+        for (int i = 0; i < GameData.LevelUnlockListNew.Value.Count; i++)
         {
-            if (GameData.LevelUnlockListNew.psd[i].type == 0)
+            if (GameData.LevelUnlockListNew.Value[i].type == 0)
             {
-                freeLevelIds.Add(GameData.LevelUnlockListNew.psd[i].config_index);
+                freeLevelIds.Add(GameData.LevelUnlockListNew.Value[i].config_index);
             }
-            else if (GameData.LevelUnlockListNew.psd[i].type == 1)
+            else if (GameData.LevelUnlockListNew.Value[i].type == 1)
             {
-                adLevelIds.Add(GameData.LevelUnlockListNew.psd[i].config_index);
+                adLevelIds.Add(GameData.LevelUnlockListNew.Value[i].config_index);
             }
-            else if (GameData.LevelUnlockListNew.psd[i].type == 2)
+            else if (GameData.LevelUnlockListNew.Value[i].type == 2)
             {
-                specialLevelIds.Add(GameData.LevelUnlockListNew.psd[i].config_index);
+                specialLevelIds.Add(GameData.LevelUnlockListNew.Value[i].config_index);
             }
-            else if (GameData.LevelUnlockListNew.psd[i].type == 3)
+            else if (GameData.LevelUnlockListNew.Value[i].type == 3)
             {
-                vipLevelIds.Add(GameData.LevelUnlockListNew.psd[i].config_index);
+                vipLevelIds.Add(GameData.LevelUnlockListNew.Value[i].config_index);
             }
         }
 
@@ -223,7 +223,7 @@ public static class PreDownloadManager
     public static void StartDownloadSecretPicture()
     {
         List<SecretAlbumConfig> nameList = ConfigManager.GetSecretAlbumsConfig();
-        List<int> levelIdList = GameData.SecretUnlockList.psd;
+        List<int> levelIdList = GameData.SecretUnlockList.Value;
         List<string> nameLi = new List<string>();
 
         // Loops over the unlocked count but indexes the config list by position. The config list
@@ -307,7 +307,7 @@ public static class PreDownloadManager
     public static void RefreshLiveProgressData()
     {
         List<LiveConfig> liveConfig = ConfigManager.GetLiveConfig();
-        Debug.Log(string.Format("oh1Lc6+zsaLD0uwAWxzseCHadAnzldFt2j+/0NnqT7o=", GameData.LiveDataDic.psd.Count));
+        Debug.Log(string.Format("oh1Lc6+zsaLD0uwAWxzseCHadAnzldFt2j+/0NnqT7o=", GameData.LiveDataDic.Value.Count));
 
         Dictionary<int, LiveData> newLiveDataDic = new Dictionary<int, LiveData>();
         // Rebuilds the dictionary from config. Entries whose progress is not positive are left
@@ -322,13 +322,13 @@ public static class PreDownloadManager
             }
         }
         Debug.Log(string.Format("gpD2p41DYznTgMYftw0GOurzFFAJzgkNTN6Zb/ThyNk=", newLiveDataDic.Count));
-        GameData.LiveDataDic.psd = newLiveDataDic;
+        GameData.LiveDataDic.Value = newLiveDataDic;
     }
 
     public static void PreloadSecretAlbumPictures()
     {
         List<SecretAlbumConfig> nameList = ConfigManager.GetSecretAlbumsConfig();
-        List<int> levelIdList = GameData.SecretUnlockList.psd;
+        List<int> levelIdList = GameData.SecretUnlockList.Value;
         List<string> nameLi = new List<string>();
 
         // Loops over the unlocked count but indexes the config list by position. The config list
@@ -385,7 +385,7 @@ public static class PreDownloadManager
         int runningCount = 0;
 
         List<LiveConfig> liveConfig = ConfigManager.GetLiveConfig();
-        var availableLevels = GameData.LiveDataDic.psd
+        var availableLevels = GameData.LiveDataDic.Value
             .Where(item => item.Value.progress > 0 && item.Key < liveConfig.Count)
             .Select(item => liveConfig[item.Key].Name)
             .ToList();
@@ -437,7 +437,7 @@ public static class PreDownloadManager
     public static void PreloadSecretAlbumImages()
     {
         List<SecretAlbumConfig> nameList = ConfigManager.GetSecretAlbumsConfig();
-        List<int> levelIdList = GameData.SecretUnlockList.psd;
+        List<int> levelIdList = GameData.SecretUnlockList.Value;
         List<string> nameLi = new List<string>();
 
         // Loops over the unlocked count but indexes the config list by position. The config list
@@ -513,23 +513,23 @@ public static class PreDownloadManager
         // Sorts unlocked levels by their type code into four buckets: 0 free, 1 ad, 2 special, 3
         // vip. Any other type code is ignored. The bucket values are config_index, and they are
         // compared against image ids below, so the two numbering schemes must match.
-        for (int i = 0; i < GameData.LevelUnlockListNew.psd.Count; i++)
+        for (int i = 0; i < GameData.LevelUnlockListNew.Value.Count; i++)
         {
-            if (GameData.LevelUnlockListNew.psd[i].type == 0)
+            if (GameData.LevelUnlockListNew.Value[i].type == 0)
             {
-                freeLevelIds.Add(GameData.LevelUnlockListNew.psd[i].config_index);
+                freeLevelIds.Add(GameData.LevelUnlockListNew.Value[i].config_index);
             }
-            else if (GameData.LevelUnlockListNew.psd[i].type == 1)
+            else if (GameData.LevelUnlockListNew.Value[i].type == 1)
             {
-                adLevelIds.Add(GameData.LevelUnlockListNew.psd[i].config_index);
+                adLevelIds.Add(GameData.LevelUnlockListNew.Value[i].config_index);
             }
-            else if (GameData.LevelUnlockListNew.psd[i].type == 2)
+            else if (GameData.LevelUnlockListNew.Value[i].type == 2)
             {
-                specialLevelIds.Add(GameData.LevelUnlockListNew.psd[i].config_index);
+                specialLevelIds.Add(GameData.LevelUnlockListNew.Value[i].config_index);
             }
-            else if (GameData.LevelUnlockListNew.psd[i].type == 3)
+            else if (GameData.LevelUnlockListNew.Value[i].type == 3)
             {
-                vipLevelIds.Add(GameData.LevelUnlockListNew.psd[i].config_index);
+                vipLevelIds.Add(GameData.LevelUnlockListNew.Value[i].config_index);
             }
         }
 
@@ -667,7 +667,7 @@ public static class PreDownloadManager
     public static void StartDownloadLivePicture()
     {
         List<LiveConfig> liveConfig = ConfigManager.GetLiveConfig();
-        List<int> levelIdList = GameData.SecretUnlockList.psd;
+        List<int> levelIdList = GameData.SecretUnlockList.Value;
         List<string> nameList = new List<string>();
 
         // Null config entries and repeated names are skipped, so each cover is requested once.
@@ -726,23 +726,23 @@ public static class PreDownloadManager
         List<int> specialLevelIds = new List<int>();
         List<int> vipLevelIds = new List<int>();
 
-        for (int i = 0; i < GameData.LevelUnlockListNew.psd.Count; i++)
+        for (int i = 0; i < GameData.LevelUnlockListNew.Value.Count; i++)
         {
-            if (GameData.LevelUnlockListNew.psd[i].type == 0)
+            if (GameData.LevelUnlockListNew.Value[i].type == 0)
             {
-                freeLevelIds.Add(GameData.LevelUnlockListNew.psd[i].config_index);
+                freeLevelIds.Add(GameData.LevelUnlockListNew.Value[i].config_index);
             }
-            else if (GameData.LevelUnlockListNew.psd[i].type == 1)
+            else if (GameData.LevelUnlockListNew.Value[i].type == 1)
             {
-                adLevelIds.Add(GameData.LevelUnlockListNew.psd[i].config_index);
+                adLevelIds.Add(GameData.LevelUnlockListNew.Value[i].config_index);
             }
-            else if (GameData.LevelUnlockListNew.psd[i].type == 2)
+            else if (GameData.LevelUnlockListNew.Value[i].type == 2)
             {
-                specialLevelIds.Add(GameData.LevelUnlockListNew.psd[i].config_index);
+                specialLevelIds.Add(GameData.LevelUnlockListNew.Value[i].config_index);
             }
-            else if (GameData.LevelUnlockListNew.psd[i].type == 3)
+            else if (GameData.LevelUnlockListNew.Value[i].type == 3)
             {
-                vipLevelIds.Add(GameData.LevelUnlockListNew.psd[i].config_index);
+                vipLevelIds.Add(GameData.LevelUnlockListNew.Value[i].config_index);
             }
         }
 
@@ -886,23 +886,23 @@ public static class PreDownloadManager
         List<int> specialLevelIds = new List<int>();
         List<int> vipLevelIds = new List<int>();
 
-        for (int i = 0; i < GameData.LevelUnlockListNew.psd.Count; i++)
+        for (int i = 0; i < GameData.LevelUnlockListNew.Value.Count; i++)
         {
-            if (GameData.LevelUnlockListNew.psd[i].type == 0)
+            if (GameData.LevelUnlockListNew.Value[i].type == 0)
             {
-                freeLevelIds.Add(GameData.LevelUnlockListNew.psd[i].config_index);
+                freeLevelIds.Add(GameData.LevelUnlockListNew.Value[i].config_index);
             }
-            else if (GameData.LevelUnlockListNew.psd[i].type == 1)
+            else if (GameData.LevelUnlockListNew.Value[i].type == 1)
             {
-                adLevelIds.Add(GameData.LevelUnlockListNew.psd[i].config_index);
+                adLevelIds.Add(GameData.LevelUnlockListNew.Value[i].config_index);
             }
-            else if (GameData.LevelUnlockListNew.psd[i].type == 2)
+            else if (GameData.LevelUnlockListNew.Value[i].type == 2)
             {
-                specialLevelIds.Add(GameData.LevelUnlockListNew.psd[i].config_index);
+                specialLevelIds.Add(GameData.LevelUnlockListNew.Value[i].config_index);
             }
-            else if (GameData.LevelUnlockListNew.psd[i].type == 3)
+            else if (GameData.LevelUnlockListNew.Value[i].type == 3)
             {
-                vipLevelIds.Add(GameData.LevelUnlockListNew.psd[i].config_index);
+                vipLevelIds.Add(GameData.LevelUnlockListNew.Value[i].config_index);
             }
         }
 
@@ -1029,7 +1029,7 @@ public static class PreDownloadManager
     public static void DownloadLiveCoverPicturesTwo()
     {
         List<LiveConfig> liveConfig = ConfigManager.GetLiveConfig();
-        List<int> levelIdList = GameData.SecretUnlockList.psd;
+        List<int> levelIdList = GameData.SecretUnlockList.Value;
         List<string> nameList = new List<string>();
 
         for (int i = 0; i < liveConfig.Count; i++)
@@ -1066,7 +1066,7 @@ public static class PreDownloadManager
     public static LiveData GetLiveDataByIndex(LiveConfig liveConfig, int i)
     {
         LiveData _liveData;
-        GameData.LiveDataDic.psd.TryGetValue(i, out _liveData);
+        GameData.LiveDataDic.Value.TryGetValue(i, out _liveData);
         if (_liveData == null)
         {
             _liveData = new LiveData();
@@ -1110,23 +1110,23 @@ public static class PreDownloadManager
         List<int> specialLevelIds = new List<int>();
         List<int> vipLevelIds = new List<int>();
 
-        for (int i = 0; i < GameData.LevelUnlockListNew.psd.Count; i++)
+        for (int i = 0; i < GameData.LevelUnlockListNew.Value.Count; i++)
         {
-            if (GameData.LevelUnlockListNew.psd[i].type == 0)
+            if (GameData.LevelUnlockListNew.Value[i].type == 0)
             {
-                freeLevelIds.Add(GameData.LevelUnlockListNew.psd[i].config_index);
+                freeLevelIds.Add(GameData.LevelUnlockListNew.Value[i].config_index);
             }
-            else if (GameData.LevelUnlockListNew.psd[i].type == 1)
+            else if (GameData.LevelUnlockListNew.Value[i].type == 1)
             {
-                adLevelIds.Add(GameData.LevelUnlockListNew.psd[i].config_index);
+                adLevelIds.Add(GameData.LevelUnlockListNew.Value[i].config_index);
             }
-            else if (GameData.LevelUnlockListNew.psd[i].type == 2)
+            else if (GameData.LevelUnlockListNew.Value[i].type == 2)
             {
-                specialLevelIds.Add(GameData.LevelUnlockListNew.psd[i].config_index);
+                specialLevelIds.Add(GameData.LevelUnlockListNew.Value[i].config_index);
             }
-            else if (GameData.LevelUnlockListNew.psd[i].type == 3)
+            else if (GameData.LevelUnlockListNew.Value[i].type == 3)
             {
-                vipLevelIds.Add(GameData.LevelUnlockListNew.psd[i].config_index);
+                vipLevelIds.Add(GameData.LevelUnlockListNew.Value[i].config_index);
             }
         }
 
@@ -1246,7 +1246,7 @@ public static class PreDownloadManager
     public static void DownloadLiveCoverPicturesThree()
     {
         List<LiveConfig> liveConfig = ConfigManager.GetLiveConfig();
-        List<int> levelIdList = GameData.SecretUnlockList.psd;
+        List<int> levelIdList = GameData.SecretUnlockList.Value;
         List<string> nameList = new List<string>();
 
         for (int i = 0; i < liveConfig.Count; i++)
@@ -1280,7 +1280,7 @@ public static class PreDownloadManager
     public static void InitializeLiveData()
     {
         List<LiveConfig> liveConfig = ConfigManager.GetLiveConfig();
-        Debug.Log($"[预下载视频 数据初始化]-0-----{GameData.LiveDataDic.psd.Count}");
+        Debug.Log($"[预下载视频 数据初始化]-0-----{GameData.LiveDataDic.Value.Count}");
 
         Dictionary<int, LiveData> newLiveDataDic = new Dictionary<int, LiveData>();
         // Rebuilds the dictionary from config. Entries whose progress is not positive are left
@@ -1296,13 +1296,13 @@ public static class PreDownloadManager
 
         }
         Debug.Log($"[预下载视频 数据初始化]--1----- {newLiveDataDic.Count}");
-        GameData.LiveDataDic.psd = newLiveDataDic;
+        GameData.LiveDataDic.Value = newLiveDataDic;
     }
 
     public static void DownloadLiveCoverPicturesFour()
     {
         List<LiveConfig> liveConfig = ConfigManager.GetLiveConfig();
-        List<int> levelIdList = GameData.SecretUnlockList.psd;
+        List<int> levelIdList = GameData.SecretUnlockList.Value;
         List<string> nameList = new List<string>();
 
         for (int i = 0; i < liveConfig.Count; i++)

@@ -2,12 +2,12 @@ public class PrivacyModuleHost : ModuleBase
 {
     public static PrivacyModuleHost Instance { get; private set; }
 
-    protected override void OnAwake()
+    protected override void OnBindUI()
     {
         Instance = this;
     }
 
-    protected override void OnDestroy()
+    protected override void OnUnbindUI()
     {
         Instance = null;
     }

@@ -18,13 +18,13 @@ public class PrivacyPanel : UIBase
         _controller = _managedColleague;
     }
 
-    protected override void OnShow(object obj)
+    protected override void OnOpenAnimation()
     {
         if (binding == null) return;
         ButtonUtil.FadeIn(binding, 0.3f, 0);
     }
 
-    protected override void OnInit()
+    protected override void OnInitialize()
     {
     }
 
@@ -71,7 +71,7 @@ public class PrivacyPanel : UIBase
             RichTextBase textImg = new RichTextBase();
             textImg.SetSize(AudioSettings.root.width, 100);
             textImg.color = new Color(172f / 255f, 131f / 255f, 113f / 255f);
-            textImg.textMeshPro.size = 42;
+            textImg.textFormat.size = 42;
             textImg.autoSize = SizeAxis.Height;
             textImg.AddRelation(AudioSettings.root, Dimension.Width);
             textImg.text = str;
@@ -80,7 +80,7 @@ public class PrivacyPanel : UIBase
 
         binding.text_list.EnsureBoundsCorrect();
     }
-    protected override void OnOpened(object _data)
+    protected override void OnShow(object _data)
     {
         if (_data != null)
         {
@@ -88,7 +88,7 @@ public class PrivacyPanel : UIBase
         }
         DontConfuse.WebviewManager.Instance.SetDarkThough(false);
         init_tos();
-        binding.show.growAlign =type ==2 ? 1 :0;
+        binding.show.selectedIndex =type ==2 ? 1 :0;
     }
 
     private void init_tos()

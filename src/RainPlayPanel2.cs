@@ -10,7 +10,7 @@ public class RainPlayPanel2 : UIControllerBase
     private RainPlayPanel payLoadingUI;
     private PettyAwardConfig pettyAwardUI;
 
-    protected override void OnInit()
+    protected override void OnBindUI()
     {
     }
 
@@ -18,14 +18,14 @@ public class RainPlayPanel2 : UIControllerBase
     {
         MessageCenter.AddListener(openUIMsg, OpenUI);
         MessageCenter.AddListener(closeUIMsg, CloseUI);
-        EventDispatcher<GameEventGroup, uint, object>.qqk.AddListener(GameMessageIds.IAP_PAY_SUCCESS, IAP_PAY_SUCCESS);
+        EventDispatcher<GameEventGroup, uint, object>.Instance.AddListener(GameMessageIds.IAP_PAY_SUCCESS, IAP_PAY_SUCCESS);
     }
 
     protected override void UnregisterEvents()
     {
         MessageCenter.RemoveListener(openUIMsg, OpenUI);
         MessageCenter.RemoveListener(closeUIMsg, CloseUI);
-        EventDispatcher<GameEventGroup, uint, object>.qqk.RemoveListener(GameMessageIds.IAP_PAY_SUCCESS, IAP_PAY_SUCCESS);
+        EventDispatcher<GameEventGroup, uint, object>.Instance.RemoveListener(GameMessageIds.IAP_PAY_SUCCESS, IAP_PAY_SUCCESS);
     }
     private uint openUIMsg = UiMessageIds.RainPlayUI_Open;
     private uint closeUIMsg = UiMessageIds.RainPlayUI_Close;
@@ -72,7 +72,7 @@ public class RainPlayPanel2 : UIControllerBase
 
             // When BuygoldUI is open, coins and the purchase time are not granted here, but the
             // price is still reported below.
-            if (!(SingletonUnity<UIManager>.qrl.IsExistUI("BuygoldUI")))
+            if (!(SingletonUnity<UIManager>.Instance.IsExistUI("BuygoldUI")))
             {
                var baseglodnum = ConfigManager.GetConfig<PaidCoinsConfig>()[num].Actual_coins;
 				GiveReward(baseglodnum);
@@ -80,7 +80,7 @@ public class RainPlayPanel2 : UIControllerBase
                 SaveManager.GetSaveObject()._goldtime[num] = (int)GameHelper.GetNowTime(false);
                 SaveManager.SaveDataFunc();
 
-                EventDispatcher<GameEventGroup, uint, object>.qqk.Dispatch(GameMessageIds.Gold_refresh, null);
+                EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.Gold_refresh, null);
             }
            
 
@@ -129,15 +129,15 @@ public class RainPlayPanel2 : UIControllerBase
             moneyStr = g.ToString();
            // Items and gold are only granted while PassViewUI is open, and this branch never calls
            // SaveDataFunc itself.
-           if(SingletonUnity<UIManager>.qrl.IsExistUI("PassViewUI"))
+           if(SingletonUnity<UIManager>.Instance.IsExistUI("PassViewUI"))
            {
                GameHelper.AddItemNumber(0,shovel);
 				GameHelper.AddItemNumber(1,hammer);
 				GameHelper.AddItemNumber(2, wand);
-				EventDispatcher<GameEventGroup, uint, object>.qqk.Dispatch(GameMessageIds.Sheep_item_refresh, null);
+				EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.Sheep_item_refresh, null);
 
 				GiveReward(gold);
-                EventDispatcher<GameEventGroup, uint, object>.qqk.Dispatch(GameMessageIds.Gold_refresh, null);
+                EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.Gold_refresh, null);
 
 			}
 			
@@ -149,7 +149,7 @@ public class RainPlayPanel2 : UIControllerBase
             SaveManager.GetSaveObject().have_slot = true;
             SaveManager.SaveDataFunc();
 
-            EventDispatcher<GameEventGroup, uint, object>.qqk.Dispatch(GameMessageIds.Slot_refresh, null);
+            EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.Slot_refresh, null);
 			GameHelper.ShowTips("purchase_succ", true);
 
 			moneyStr = GameHelper.GetCommonModel().addspace2.ToString();
@@ -162,7 +162,7 @@ public class RainPlayPanel2 : UIControllerBase
             SaveManager.GetSaveObject().is_get_removead = true;
             SaveManager.SaveDataFunc();
             payLoadingUI?.setBtnAds();
-            EventDispatcher<GameEventGroup, uint, object>.qqk.Dispatch(GameMessageIds.UpdateNoads, null);
+            EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.UpdateNoads, null);
 
 			GameHelper.ShowTips("purchase_succ", true);
 
@@ -188,10 +188,10 @@ public class RainPlayPanel2 : UIControllerBase
 			SaveManager.GetSaveObject().is_get_packreward = true;
             SaveManager.SaveDataFunc();
 
-            EventDispatcher<GameEventGroup, uint, object>.qqk.Dispatch(GameMessageIds.Gold_refresh, null);
-            EventDispatcher<GameEventGroup, uint, object>.qqk.Dispatch(GameMessageIds.Sheep_item_refresh, null);
+            EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.Gold_refresh, null);
+            EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.Sheep_item_refresh, null);
             payLoadingUI?.setBtnAds();
-            EventDispatcher<GameEventGroup, uint, object>.qqk.Dispatch(GameMessageIds.UpdateNoads, null);
+            EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.UpdateNoads, null);
             GameHelper.ShowTips("purchase_succ", true);
 
             moneyStr = ConfigManager.GetConfig<PaidGiftConfig>()[0].Paid_price2.ToString();
@@ -224,26 +224,26 @@ public class RainPlayPanel2 : UIControllerBase
                 if (vipTime > 0)
                 {
                     //如果vip没有过期
-                    if (GameData.VipExpirationTime.psd > ServerClock.GetCurrentServerTime())
+                    if (GameData.VipExpirationTime.Value > ServerClock.GetCurrentServerTime())
                     {
                         // Unexpired VIP is extended from its current end; 30 days adds 2592000
                         // seconds.
-                        GameData.VipExpirationTime.psd = GameData.VipExpirationTime.psd + vipTime * 24 * 60 * 60;
+                        GameData.VipExpirationTime.Value = GameData.VipExpirationTime.Value + vipTime * 24 * 60 * 60;
 
                     }
                     else
                     {
-                        GameData.VipExpirationTime.psd = ServerClock.GetCurrentServerTime() + vipTime * 24 * 60 * 60;
+                        GameData.VipExpirationTime.Value = ServerClock.GetCurrentServerTime() + vipTime * 24 * 60 * 60;
 
                     }
 
                 }
                 // Level is the 1-based index, so index 2 gives level 3.
-                GameData.VipLevel.psd = vipIntId + 1;
+                GameData.VipLevel.Value = vipIntId + 1;
             }
 
             moneyStr = ConfigManager.GetConfig<VipClubConfig>()[vipIntId].DiscountPrice.ToString();
-            EventDispatcher<GameEventGroup, uint, object>.qqk.Dispatch(GameMessageIds.BuyVip,null);
+            EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.BuyVip,null);
         }
         else if (productId.StartsWith("secret_albnums"))
         {
@@ -268,7 +268,7 @@ public class RainPlayPanel2 : UIControllerBase
         }
 
 
-        EventDispatcher<UIEventType, uint, object>.qqk.Dispatch(UiMessageIds.PayloadingUI_Close, null);
+        EventDispatcher<UIEventType, uint, object>.Instance.Dispatch(UiMessageIds.PayloadingUI_Close, null);
 
         // Reporting needs a parsable amount; branches that set none skip all tracking and the
         // server record.
@@ -276,7 +276,7 @@ public class RainPlayPanel2 : UIControllerBase
             decimal.TryParse(moneyStr, out var money)){//VIP获取特权 必须有金额
             int payPlatform = (PayManager.isIOSPay)?0:1;
 
-            BIManager.qqh.TrackPurchase(ConvertExtensions.As<double>(moneyStr), "USD", payPlatform.ToString(), productId, "paid");
+            BIManager.Instance.TrackPurchase(ConvertExtensions.As<double>(moneyStr), "USD", payPlatform.ToString(), productId, "paid");
             // Revenue is sent in ten-thousandths: 0.99 becomes 9900.
             TrackingService.SendEvent(PurchaseEvents.Event,PurchaseEvents.PurchaseEventKeys.af_revenue,(int)(ConvertExtensions.As<decimal>(moneyStr) * 10000));
 
@@ -310,15 +310,15 @@ public class RainPlayPanel2 : UIControllerBase
         return closeUIMsg;
     }
 
-    protected override void OnShowStart()
+    protected override void OnRefreshViewData()
     {
     }
 
-    protected override void OnTeardown()
+    protected override void OnUnbindUI()
     {
     }
 
-    protected override void OnHideEnd()
+    protected override void OnReleaseViewData()
     {
     }
 
@@ -337,7 +337,7 @@ public class RainPlayPanel2 : UIControllerBase
         var gReward = new RewardEntry(101, amount, RewardSource.AdTask, 0) { startPosition = posi };
         goldReward.AddReward(gReward);
         goldReward.displayType = RewardDisplayType.ValueChange | RewardDisplayType.RewardFly;
-        EventDispatcher<GameEventGroup, uint, object>.qqk.Dispatch(GameMessageIds.GetReward, goldReward);
+        EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.GetReward, goldReward);
 
     }
 }

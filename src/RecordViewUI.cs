@@ -13,10 +13,6 @@ public class RecordViewPanel : UIBase
         uiName = "RecordViewUI";
         _controller = _managedColleague;
     }
-    protected override void OnShow(object args)
-    {
-        
-    }
     public void UpdateRecord()
     {
         if (_controller.model == null || _controller.model.recordList.Count == 0)
@@ -101,10 +97,10 @@ public class RecordViewPanel : UIBase
         }
     }
 
-    protected override void OnOpened(object args)
+    protected override void OnShow(object args)
     {
         init_btn();
-        marqueeRecord.btn_close.clickFun.Add(closelayer);
+        marqueeRecord.btn_close.onClick.Add(closelayer);
     }
 
     private void closelayer()
@@ -112,23 +108,7 @@ public class RecordViewPanel : UIBase
         CtrlCloseUI();
     }
 
-    protected override void OnInit()
-    {
-    }
-
-    protected override void OnPause()
-    {
-    }
-
-    protected override void OnResume()
-    {
-    }
-
-    protected override void OnEnterState(object args)
-    {
-    }
-
-    protected override void OnReleaseResources()
+    protected override void OnInitialize()
     {
     }
 }

@@ -7,21 +7,21 @@ public class RecordViewController : UIControllerBase
     private RecordViewPanel popup;
     public RecordViewModel model;
 
-    protected override void OnAwake()
+    protected override void OnBindUI()
     {
-        model = GameAdapter.GetModel("RecordViewModel") as RecordViewModel;
+        model = ModelCenter<ModelKey>.Instance.GetModel("RecordViewModel") as RecordViewModel;
     }
 
-    protected override void OnDestroy()
+    protected override void OnUnbindUI()
     {
 
     }
 
-    protected override void OnFocusGained()
+    protected override void OnRefreshViewData()
     {
     }
 
-    protected override void OnFocusLost()
+    protected override void OnReleaseViewData()
     {
     }
 
@@ -30,7 +30,7 @@ public class RecordViewController : UIControllerBase
         return openID;
     }
 
-    protected override void RegisterListeners()
+    protected override void RegisterEvents()
     {
         MessageCenter.AddListener(openID, OpenUI);
         MessageCenter.AddListener(closeID, CloseUI);
@@ -62,7 +62,7 @@ public class RecordViewController : UIControllerBase
         popup = null;
     }
 
-    protected override void UnregisterListeners()
+    protected override void UnregisterEvents()
     {
         MessageCenter.RemoveListener(openID, OpenUI);
         MessageCenter.RemoveListener(closeID, CloseUI);
@@ -87,11 +87,11 @@ public class RecordViewController : UIControllerBase
 
 public class RecordViewModel : ModelBase
 {
-    protected override void OnInitData()
+    protected override void OnLoadModel()
     {
     }
 
-    protected override void OnClearData()
+    protected override void OnUnloadModel()
     {
     }
     public List<string> recordList = new List<string>();

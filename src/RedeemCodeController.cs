@@ -29,23 +29,23 @@ public class RedeemCodeController : UIControllerBase
     }
 
 
-    protected override void RegisterListeners()
+    protected override void RegisterEvents()
     {
         MessageCenter.AddListener(openMsg, OpenUI);
         MessageCenter.AddListener(closeMsg, CloseUI);
     }
 
-    protected override void UnregisterListeners()
+    protected override void UnregisterEvents()
     {
         MessageCenter.RemoveListener(openMsg, OpenUI);
         MessageCenter.RemoveListener(closeMsg, CloseUI);
     }
 
-    protected override void OnFocusGained()
+    protected override void OnRefreshViewData()
     {
     }
 
-    protected override void OnFocusLost()
+    protected override void OnReleaseViewData()
     {
     }
 
@@ -53,11 +53,11 @@ public class RedeemCodeController : UIControllerBase
     private uint closeMsg = UiMessageIds.RedeemCodeUI_Close;
     private RedeemCodePanel popup;
 
-    protected override void OnAwake()
+    protected override void OnBindUI()
     {
     }
 
-    protected override void OnDestroy()
+    protected override void OnUnbindUI()
     {
         
     }

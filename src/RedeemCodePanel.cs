@@ -11,14 +11,14 @@ public class RedeemCodePanel : UIBase
         _controller = managedColleague;
     }
 
-    protected override void OnInit()
+    protected override void OnInitialize()
     {
     }
     
     private void showData()
     {
         binding.lab_mn2.text = GameHelper.Get101Str(0);
-        binding.lab_ticket.text = GameHelper.GetPriceInt(GameData.PettyAmount.amount);
+        binding.lab_ticket.text = GameHelper.GetPriceInt(GameData.PettyAmount.Value);
         string code = ConfigManager.GetCommonConf().X_Redeemcode;
         binding.lab_code.text = code;
         binding.text_rate.text = $"{GameHelper.GetExchangeRateVo().Payicon} 1"; 
@@ -37,11 +37,6 @@ public class RedeemCodePanel : UIBase
         _uinode.isNeedUIMask = true;
     }
 
-    protected override void OnShow(object obj)
-    {
-        
-    }
-
     protected override void BindView()
     {
         binding = baseUI as RedeemCodeView;
@@ -58,7 +53,7 @@ public class RedeemCodePanel : UIBase
         CtrlCloseUI();
     }
 
-    protected override void OnOpened(object obj)
+    protected override void OnShow(object obj)
     {
         EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.StopArrowTouch, false);
         showData();
@@ -71,13 +66,5 @@ public class RedeemCodePanel : UIBase
     protected override void OnHide()
     {
         EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.StopArrowTouch,true);
-    }
-
-    protected override void OnReleaseResources()
-    {
-    }
-
-    protected override void OnResume()
-    {
     }
 }

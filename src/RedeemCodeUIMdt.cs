@@ -1,10 +1,10 @@
 public class RedeemCodeModel : ModelBase
 {
-    protected override void OnInitData()
+    protected override void OnLoadModel()
     {
     }
 
-    protected override void OnClearData()
+    protected override void OnUnloadModel()
     {
     }
 }
@@ -13,12 +13,12 @@ public class RedeemCodeModuleHost : ModuleBase
 {
     public static RedeemCodeModuleHost Instance { get; private set; }
 
-    protected override void OnAwake()
+    protected override void OnBindUI()
     {
         Instance = this;
     }
 
-    protected override void OnDestroy()
+    protected override void OnUnbindUI()
     {
         Instance = null;
     }

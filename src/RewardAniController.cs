@@ -55,12 +55,12 @@ public class RewardAniController : UIControllerBase
     {
         return RewardAniUI_Close;
     }
-    protected override void RegisterMessages()
+    protected override void RegisterEvents()
     {
         MessageCenter.AddListener(RewardAniUI_Open, OpenUI);
         MessageCenter.AddListener(RewardAniUI_Close, CloseUI);
     }
-    protected override void UnregisterMessages()
+    protected override void UnregisterEvents()
     {
 
         MessageCenter.RemoveListener(RewardAniUI_Open, OpenUI);
@@ -70,19 +70,19 @@ public class RewardAniController : UIControllerBase
     private uint RewardAniUI_Open = UiMessageIds.RewardAniUI_Open;
     private uint RewardAniUI_Close = UiMessageIds.RewardAniUI_Close;
     private Queue<RewardAniUI> modelPath = new Queue<RewardAniUI>();
-    protected override void OnInit()
+    protected override void OnBindUI()
     {
     }
 
-    protected override void OnRelease()
+    protected override void OnUnbindUI()
     {
     }
 
-    protected override void OnShow()
+    protected override void OnRefreshViewData()
     {
     }
 
-    protected override void OnHide()
+    protected override void OnReleaseViewData()
     {
     }
 }

@@ -6,28 +6,28 @@ public class RewardAniManager : ModuleBase
 {
     private RewardAniModel model;
     public static RewardAniManager Instance { get; private set; }
-    protected override void OnInit()
+    protected override void OnBindUI()
     {
         // Any later-initialized instance replaces this one as Instance.
         Instance = this;
     }
 
-    protected override void OnRelease()
+    protected override void OnUnbindUI()
     {
         Instance = null;
     }
-    protected override void RegisterMessages()
+    protected override void RegisterEvents()
     {
     }
 
-    protected override void UnregisterMessages()
+    protected override void UnregisterEvents()
     {
     }
 
-    protected override void OnHide()
+    protected override void OnReleaseViewData()
     {
     }
-    protected override void OnShow()
+    protected override void OnRefreshViewData()
     {
     }
 

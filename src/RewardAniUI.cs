@@ -62,17 +62,17 @@ public class RewardAniUI : UIBase
         }
     }
 
-    protected override void OnBindData(object args)
+    protected override void OnShow(object args)
     {
         if (args is RewardAnimationTask)
         {
             data = args as RewardAnimationTask;
         }
 
-        // Assumes BindViews has already set flyEffect; the template children are hidden so only
+        // Assumes BindView has already set flyEffect; the template children are hidden so only
         // the spawned copy shows.
-        flyEffect.com_coins.isUIControl = false;
-        flyEffect.text_Add.isUIControl = false;
+        flyEffect.com_coins.visible = false;
+        flyEffect.text_Add.visible = false;
         RewardFlyIniti(data);
     }
 
@@ -80,7 +80,7 @@ public class RewardAniUI : UIBase
     /// Tweens are killed first so no pending callback touches the icons or reopens the close timer
     /// after closing.
     /// </summary>
-    protected override void OnBeforeClose()
+    protected override void OnHide()
     {
         for (int i = 0; i < allTween.Count; i++)
         {
@@ -103,16 +103,12 @@ public class RewardAniUI : UIBase
         action?.Invoke();
     }
 
-    protected override void BindViews()
+    protected override void BindView()
     {
         flyEffect = baseUI as CoinFlyEffect;
     }
 
-    protected override void OnRefresh(object args)
-    {
-    }
-
-    protected override void ConfigureResource(UIConfig config)
+    protected override void ConfigureUI(UIConfig config)
     {
         config.packageName = "ZM_Coins_101";
         config.assetName = "com_coinFly";
@@ -120,9 +116,9 @@ public class RewardAniUI : UIBase
         config.isTickUpdate = true;
     }
 
-    protected override void BindModel()
+    protected override void OnInitialize()
     {
-        model = ModelManager.GetModel("RewardAniModel") as RewardAniModel;
+        model = ModelCenter<ModelKey>.Instance.GetModel("RewardAniModel") as RewardAniModel;
     }
 
     private void RewardFlyIniti(RewardAnimationTask data)
@@ -139,7 +135,7 @@ public class RewardAniUI : UIBase
         {
             var flyView = ObjectFactory.CreateObject("ZM_Coins_101", "com_coinFly").baseView as CoinFlyEffect;
             var item = flyView.com_coins;
-            item.isUIControl = true;
+            item.visible = true;
             if (!data.isSingle)
             {
                 StringBuilder stringBuilder = new StringBuilder();
@@ -149,11 +145,11 @@ public class RewardAniUI : UIBase
                 stringBuilder.Append(data.rewardSingleData.value * data.rewardSingleData.rate);
                 flyView.text_Add.SetText(stringBuilder.ToString());
 
-                flyView.text_Add.LocalPosition = data.rewardSingleData.startPosition;
+                flyView.text_Add.position = data.rewardSingleData.startPosition;
             }
 
-            item.cont_coin.ctrlIndex = data.isSingle ? 1 : 0;
-            item.LocalPosition = data.rewardSingleData.startPosition;
+            item.cont_coin.selectedIndex = data.isSingle ? 1 : 0;
+            item.position = data.rewardSingleData.startPosition;
 
             // Both points shift by (-150, -136) after the group is placed, so only the flight path
             // uses the shifted coordinates, not the starting placement.
@@ -163,7 +159,7 @@ public class RewardAniUI : UIBase
             data.rewardSingleData.endPosition.y -= 136;
 
             float def = 0f;
-            flyView.fx_enter.LocalPosition = item.LocalPosition;
+            flyView.fx_enter.position = item.position;
 
             foreach (var childItem in item.GetChildren())
             {
@@ -171,25 +167,25 @@ public class RewardAniUI : UIBase
 
                 // Only children visible in the template are animated; each is hidden until its pop
                 // starts.
-                if (currItem.isUIControl)
+                if (currItem.visible)
                 {
-                    currItem.isUIControl = false;
+                    currItem.visible = false;
 
-                    ImageLoader2.GetItemIcon(data.rewardSingleData.id, (icon) => { currItem.icon.SpriteAsset = icon; });
+                    ImageLoader2.GetItemIcon(data.rewardSingleData.id, (icon) => { currItem.icon.texture = icon; });
 
                     // Each icon gets 0.02 s more than the previous one, e.g. the fourth icon's pop
                     // lasts downSpeed + 0.06, staggering the arrivals.
                     float delay = def;
                     Tween delayTween = DOVirtual.DelayedCall(0.05f, () =>
                     {
-                        currItem.isUIControl = true;
+                        currItem.visible = true;
                         //随机抛出
                         Vector2 randomPosition = new Vector2(
-                        UnityEngine.Random.Range(0f, currItem.uiPath.Size.x / (data.isSingle ? 2 : 1)),
-                        UnityEngine.Random.Range(0f, currItem.uiPath.Size.y / (data.isSingle ? 2 : 1)));
+                        UnityEngine.Random.Range(0f, currItem.uiPath.size.x / (data.isSingle ? 2 : 1)),
+                        UnityEngine.Random.Range(0f, currItem.uiPath.size.y / (data.isSingle ? 2 : 1)));
 
-                        currItem.LocalScale = Vector2.zero;
-                        currItem.LocalPosition = new Vector2(currItem.uiPath.x / 2f, currItem.uiPath.y / 2f);
+                        currItem.scale = Vector2.zero;
+                        currItem.position = new Vector2(currItem.uiPath.x / 2f, currItem.uiPath.y / 2f);
 
                         if (data.isSingle)
                         {
@@ -201,10 +197,10 @@ public class RewardAniUI : UIBase
                         currItem.TweenMove(randomPosition, downSpeed + delay);
 
                         //缩放动画
-                        var t1 = DOTween.To(() => currItem.LocalScale, x => currItem.LocalScale = x,
+                        var t1 = DOTween.To(() => currItem.scale, x => currItem.scale = x,
                             Vector2.one, downSpeed + delay);
                         allTween.Add(t1);
-                        currItem.icon.isUIControl = true;
+                        currItem.icon.visible = true;
 
                         Tween delayTween2 = DOVirtual.DelayedCall(downSpeed + delay, () =>
                         {
@@ -218,19 +214,19 @@ public class RewardAniUI : UIBase
                             {
                                 // Converts the target into the icon's parent space and centers it
                                 // on the path area.
-                                var finalPos = data.rewardSingleData.endPosition - (Vector2)currItem.uiPath.LocalPosition + currItem.uiPath.Size / 2;
+                                var finalPos = data.rewardSingleData.endPosition - (Vector2)currItem.uiPath.position + currItem.uiPath.size / 2;
                                 currItem.TweenMove(finalPos, moveSpeed);
                             }
 
                             Tween delayTweent = DOVirtual.DelayedCall(moveSpeed, () =>
                             {
-                                currItem.icon.isUIControl = false;
+                                currItem.icon.visible = false;
                                 // Counts arrivals; in multi mode the close timer starts only once
                                 // every icon of flyView has landed.
                                 compIndex++;
 
-                                var fxData = FxPlayData.Get(FxId.fx_ui_jinbi_click, 1f, currItem.LocalToRoot(Vector2.zero, AudioSettings.Fixed));
-                                msgDispatcher.Dispatch(UiMessageIds.PlayUIFX, fxData);
+                                var fxData = FxPlayData.Get(FxId.fx_ui_jinbi_click, 1f, currItem.LocalToRoot(Vector2.zero, AudioSettings.root));
+                                UIDispatcher.Dispatch(UiMessageIds.PlayUIFX, fxData);
 
                                 if (!isCheckEnd)
                                 {
@@ -281,23 +277,5 @@ public class RewardAniUI : UIBase
             flyEffect.AddChild(flyView);
         }
         #endregion
-    }
-
-    protected override void OnStart()
-    {
-    }
-
-    protected override void OnPause(object args)
-    {
-        
-    }
-
-    protected override void OnResume()
-    {
-        
-    }
-
-    protected override void OnFocus()
-    {
     }
 }

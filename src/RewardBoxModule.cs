@@ -6,12 +6,12 @@ public class RewardBoxModule:ModuleBase
     private RewardBoxSubModule subModule;
     public static RewardBoxModule CurrentModule { get; private set; }
 
-    protected override void OnEnterModule()
+    protected override void OnBindUI()
     {        
         CurrentModule = this;
     }
 
-    protected override void OnExitModule()
+    protected override void OnUnbindUI()
     {
         CurrentModule = null;
     }

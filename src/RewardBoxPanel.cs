@@ -18,7 +18,7 @@ public class RewardBoxPanel:UIBase
     }
 
 
-    protected override void ConfigureUIOptions(UIConfig config)
+    protected override void ConfigureUI(UIConfig config)
     {
         config.packageName = "ZM_Game_04";
         config.assetName = "com_rewardbox";
@@ -28,7 +28,7 @@ public class RewardBoxPanel:UIBase
         config.isNeedUIMask = true;
     }
 
-    protected override void BindBaseUI()
+    protected override void BindView()
     {
         binddata = baseUI as GiftRewardBox;
     }
@@ -43,7 +43,7 @@ public class RewardBoxPanel:UIBase
     /// Sets the gift switch, free-claim button state and VIP badge, reads gold and the target
     /// multiplier from reward values, then starts the wheel.
     /// </summary>
-    protected override void OnOpenWithArgs(object args)
+    protected override void OnShow(object args)
     {
         if (GameHelper.IsGiftSwitch())
         {
@@ -86,31 +86,7 @@ public class RewardBoxPanel:UIBase
       
     }
 
-    protected override void OnRefreshData(object args)
-    {
-    }
-
-    protected override void OnUpdateData(object args)
-    {
-    }
-
     protected override void OnHide()
-    {
-    }
-
-    protected override void OnPause()
-    {
-    }
-
-    protected override void OnRefreshView()
-    {
-    }
-
-    protected override void OnDestroyView()
-    {
-    }
-
-    protected override void RestoreGameUI()
     {
         GameHelper.showGameUI = true;
     }

@@ -9,24 +9,24 @@ public class RewardBoxPanelManager:UIControllerBase
     private uint OpenUIMsg = UiMessageIds.RewardboxUI_Open;
     private uint CloseUIMsg = UiMessageIds.RewardboxUI_Close;
 
-    protected override void RegisterUIListeners()
+    protected override void RegisterEvents()
     {
         MessageCenter.AddListener(OpenUIMsg, OpenUI);
         MessageCenter.AddListener(CloseUIMsg, CloseUI);
     }
 
-    protected override void UnregisterUIListeners()
+    protected override void UnregisterEvents()
     {
         MessageCenter.RemoveListener(OpenUIMsg, OpenUI);
         MessageCenter.RemoveListener(CloseUIMsg, CloseUI);
     }
 
-    protected override void OnStartManager()
+    protected override void OnRefreshViewData()
     {
         
     }
 
-    protected override void OnStopManager()
+    protected override void OnReleaseViewData()
     {
       
     }
@@ -67,12 +67,12 @@ public class RewardBoxPanelManager:UIControllerBase
     {
     }
 
-    protected override void OnInitialize()
+    protected override void OnBindUI()
     {
         
     }
 
-    protected override void OnRelease()
+    protected override void OnUnbindUI()
     {
         
     }

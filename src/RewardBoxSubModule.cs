@@ -7,12 +7,12 @@ public class RewardBoxSubModule:ModelBase
     {
     }
 
-    protected override void OnCreate()
+    protected override void OnLoadModel()
     {        
         
     }
 
-    protected override void OnDispose()
+    protected override void OnUnloadModel()
     {
         
     }

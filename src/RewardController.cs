@@ -16,7 +16,7 @@ public class RewardController : ManagerBase
         RewardCollection data = userdata as RewardCollection;
         if (IsRewardDialog(data))
         {
-            EventDispatcher<UIEventType, uint, object>.qqk.Dispatch(UiMessageIds.RewardUI_Open, data);
+            EventDispatcher<UIEventType, uint, object>.Instance.Dispatch(UiMessageIds.RewardUI_Open, data);
 
             return;
         }
@@ -25,7 +25,7 @@ public class RewardController : ManagerBase
         {
             data.OnCompleted(true);
 
-            EventDispatcher<GameEventGroup, uint, object>.qqk.Dispatch(GameMessageIds.ProcessReward, data);
+            EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.ProcessReward, data);
 
             return;
         }
@@ -43,15 +43,15 @@ public class RewardController : ManagerBase
         switch (id)
         {
             case 101:
-                EventDispatcher<GameEventGroup, uint, object>.qqk.Dispatch(GameMessageIds.Update101, t);
+                EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.Update101, t);
 
                 break;
             case 102:
-                EventDispatcher<GameEventGroup, uint, object>.qqk.Dispatch(GameMessageIds.Update102, t);
+                EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.Update102, t);
 
                 break;
             case 111:
-                EventDispatcher<GameEventGroup, uint, object>.qqk.Dispatch(GameMessageIds.Update111, t);
+                EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.Update111, t);
 
                 break;
         }
@@ -63,17 +63,17 @@ public class RewardController : ManagerBase
         {
             case 101:
 
-                GameData.IsShowRewardFly101.psd = b;
+                GameData.IsShowRewardFly101.Value = b;
 
                 break;
             case 102:
 
-                GameData.IsShowRewardFly102.psd = b;
+                GameData.IsShowRewardFly102.Value = b;
 
                 break;
             case 111:
 
-                GameData.IsShowRewardFly111.psd = b;
+                GameData.IsShowRewardFly111.Value = b;
 
                 break;
         }
@@ -86,13 +86,13 @@ public class RewardController : ManagerBase
 
     private void AddEmailListener()
     {
-        EventDispatcher<GameEventGroup, uint, object>.qqk.AddListener(GameMessageIds.GetReward, RewardDataDebug);
+        EventDispatcher<GameEventGroup, uint, object>.Instance.AddListener(GameMessageIds.GetReward, RewardDataDebug);
     }
 
     public static void GetReward(RewardCollection rewardData)
     {
         RewardDataHandle(rewardData);
-        EventDispatcher<GameEventGroup, uint, object>.qqk.Dispatch(GameMessageIds.ProcessReward, rewardData);
+        EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.ProcessReward, rewardData);
     }
 
     public static bool IsRewardDialog(RewardCollection rewardData)
@@ -191,7 +191,7 @@ public class RewardController : ManagerBase
                 });
 
                 item.InitFlyPosition();
-                EventDispatcher<UIEventType, uint, object>.qqk.Dispatch(UiMessageIds.RewardAniUI_Open, task);
+                EventDispatcher<UIEventType, uint, object>.Instance.Dispatch(UiMessageIds.RewardAniUI_Open, task);
             }
         }
     }
@@ -239,24 +239,24 @@ public class RewardController : ManagerBase
     public static void ShowReward(RewardCollection rewardData)
     {
         RewardDataHandle(rewardData);
-        EventDispatcher<GameEventGroup, uint, object>.qqk.Dispatch(GameMessageIds.ProcessReward, rewardData);
+        EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.ProcessReward, rewardData);
     }
 
     public static void ShowRewardFly(RewardCollection rewardData)
     {
         RewardDataHandle(rewardData);
-        EventDispatcher<GameEventGroup, uint, object>.qqk.Dispatch(GameMessageIds.ProcessReward, rewardData);
+        EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.ProcessReward, rewardData);
     }
 
     public static void ShowRewardValue(RewardCollection rewardData)
     {
         RewardDataHandle(rewardData);
-        EventDispatcher<GameEventGroup, uint, object>.qqk.Dispatch(GameMessageIds.ProcessReward, rewardData);
+        EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.ProcessReward, rewardData);
     }
 
     public static void ShowRewardCompleted(RewardCollection rewardData)
     {
         RewardDataHandle(rewardData);
-        EventDispatcher<GameEventGroup, uint, object>.qqk.Dispatch(GameMessageIds.ProcessReward, rewardData);
+        EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.ProcessReward, rewardData);
     }
 }

@@ -58,7 +58,7 @@ public class RewardEntry{
         // A zero vector counts as unset; the start then falls back to half of qji's qgp.
         if (startPosition == Vector2.zero)
         {
-            startPosition = AudioSettings.qji.qgp / 2f;
+            startPosition = AudioSettings.root.size / 2f;
         }
     }
     private void InitEndPosition()
@@ -71,7 +71,7 @@ public class RewardEntry{
             // With no item UI or no child at index 1 the end point stays zero.
             if (child != null)
             {
-                endPosition = itemUi.LocalToRoot((Vector2)child.qgl + child.qgp / 2f, AudioSettings.qji);
+                endPosition = itemUi.LocalToRoot((Vector2)child.position + child.size / 2f, AudioSettings.root);
             }
         }
     }

@@ -3,19 +3,19 @@
 /// </summary>
 public class RewardModel : ModelBase
 {
-    protected override void OnLoad()
+    protected override void OnLoadModel()
     {
     }
 
-    protected override void OnUnload()
+    protected override void OnUnloadModel()
     {
     }
 
-    protected override void OnActivate()
+    protected override void OnInitModel()
     {
     }
 
-    protected override void OnDeactivate()
+    protected override void OnDisposeModel()
     {
     }
 }

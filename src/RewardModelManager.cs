@@ -13,29 +13,29 @@ public class RewardModelManager : ModuleBase
     private RewardModel model;
     public static RewardModelManager Instance { get; private set; }
      
-    protected override void OnInit()
+    protected override void OnBindUI()
     {
         // A second initialized instance would replace this one as the value returned by Instance.
         Instance = this;
     }
 
-    protected override void OnRelease()
+    protected override void OnUnbindUI()
     {
         Instance = null;
     }
 
-    protected override void RegisterMessages()
+    protected override void RegisterEvents()
     {
     }
 
-    protected override void UnregisterMessages()
+    protected override void UnregisterEvents()
     {
     }
 
-    protected override void OnHide()
+    protected override void OnReleaseViewData()
     {
     }
-    protected override void OnShow()
+    protected override void OnRefreshViewData()
     {
     }
 }

@@ -58,7 +58,7 @@ public class RewardMultiplierPopup : UIBase
         }
     }
 
-    protected override void ConfigureUIInfo(UIConfig uiConfig)
+    protected override void ConfigureUI(UIConfig uiConfig)
     {
         uiConfig.packageName = "bkg_reward_new";
         uiConfig.assetName = "com_reward_mul";
@@ -74,11 +74,6 @@ public class RewardMultiplierPopup : UIBase
         EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.Sheep_item_refresh, null);
         EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.rewardMul_close, null);
         CtrlCloseUI();
-    }
-
-    protected override void OnBeforeShow()
-    {
-
     }
 
     /// <summary>
@@ -183,16 +178,12 @@ public class RewardMultiplierPopup : UIBase
     /// <summary>
     /// args must be a RewardConfig; any other type throws on the cast.
     /// </summary>
-    protected override void SetData(object args)
+    protected override void OnShow(object args)
     {
         detail = (RewardConfig)args;
         initData1();
     }
 
-    protected override void OnDataRefresh(object args)
-    {
-
-    }
     bool isclaim = false;
     /// <summary>
     /// Hides every node first, then shows only the types present; reward and type are read as

@@ -12,10 +12,10 @@ public class RewardMultiplierPopupManager : UIControllerBase
     private uint _openMsg = UiMessageIds.RewardMulNewUI_Open;
     private uint _closeMsg = UiMessageIds.RewardMulNewUI_Close;
 
-    protected override void OnLoad()
+    protected override void OnBindUI()
     {
     }
-    protected override void OnUnload()
+    protected override void OnUnbindUI()
     {
     }
     public override void OpenUI(object args = null)
@@ -46,20 +46,20 @@ public class RewardMultiplierPopupManager : UIControllerBase
     {
         return _closeMsg;
     }
-    protected override void RegisterListeners()
+    protected override void RegisterEvents()
     {
         MessageCenter.AddListener(_openMsg, OpenUI);
         MessageCenter.AddListener(_closeMsg, CloseUI);
     }
-    protected override void UnregisterListeners()
+    protected override void UnregisterEvents()
     {
         MessageCenter.RemoveListener(_openMsg, OpenUI);
         MessageCenter.RemoveListener(_closeMsg, CloseUI);
     }
-    protected override void OnEnterState()
+    protected override void OnRefreshViewData()
     {
     }
-    protected override void OnExitState()
+    protected override void OnReleaseViewData()
     {
     }
 }

@@ -11,12 +11,12 @@ public class RewardMultiplierPopupModule : ModuleBase
     {
     }
 
-    protected override void OnInit()
+    protected override void OnBindUI()
     {
         Instance = this;
     }
 
-    protected override void OnDispose()
+    protected override void OnUnbindUI()
     {
         // Instance is null after dispose; callers must check for it.
         Instance = null;

@@ -7,11 +7,11 @@ public class RewardMultiplierPopupView : ModelBase
     {
     }
 
-    protected override void OnInitView()
+    protected override void OnLoadModel()
     {
     }
 
-    protected override void OnReleaseView()
+    protected override void OnUnloadModel()
     {
     }
 }

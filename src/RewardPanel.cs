@@ -49,9 +49,9 @@ public class RewardPanel : UIBase
         _reward = this.baseUI as RewardDialog;
     }
 
-    protected override void BindModel()
+    protected override void OnInitialize()
     {
-        _rewardModel = ModelManager.GetModel("RewardModel") as GenericModel;
+        _rewardModel = ModelCenter<ModelKey>.Instance.GetModel("RewardModel") as GenericModel;
     }
 
     private void OnCloseClick()
@@ -67,7 +67,7 @@ public class RewardPanel : UIBase
         CtrlCloseUI();
     }
 
-    protected override void OnOpened(object a)
+    protected override void OnShow(object a)
     {
         if (SingletonUnity<UIManager>.Instance.IsExistUI("H5UI"))
         {
@@ -81,14 +81,14 @@ public class RewardPanel : UIBase
         }, false, true);
     }
 
-    protected override void OnShown(object a)
+    protected override void OnOpenAnimation()
     {
         GameUtils.FadeIn(_reward, 0.3f, 0f);
         // Icon-launched rewards block clicks on the mask behind the panel, so the pop-up can't be
         // closed by tapping outside it.
         if (GetType(0) == RewardSource.H5Icon)
         {
-            uiMask.interactable = false;
+            uiMask.touchable = false;
         }
     }
 
@@ -101,7 +101,7 @@ public class RewardPanel : UIBase
             DoFreeMulti();
             // Both buttons are locked once the wheel commits, so the reward can't be collected
             // twice.
-            _reward.btn_collect.interactable = _reward.btn_multi.interactable = false;
+            _reward.btn_collect.touchable = _reward.btn_multi.touchable = false;
         }
         else
         {
@@ -114,7 +114,7 @@ public class RewardPanel : UIBase
         if (success)
         {
             DoFreeMulti();
-            _reward.btn_collect.interactable = _reward.btn_multi.interactable = false;
+            _reward.btn_collect.touchable = _reward.btn_multi.touchable = false;
         }
     }
 
@@ -176,7 +176,7 @@ public class RewardPanel : UIBase
         mult = 2;
     }
 
-    protected override void OnExiting()
+    protected override void OnHide()
     {
         if (SingletonUnity<UIManager>.Instance.IsExistUI("H5UI"))
         {
@@ -187,7 +187,7 @@ public class RewardPanel : UIBase
         GameUtils.FadeOut(_reward, 0.3f, 0f);
     }
 
-    protected override void ConfigureOptions(UIConfig p)
+    protected override void ConfigureUI(UIConfig p)
     {
         p.packageName = "ZM_Reward_10";
         p.assetName = "com_reward";
@@ -225,7 +225,7 @@ public class RewardPanel : UIBase
             (_reward.wheel.GetChild("wheel_") as WheelSlots).StopTransition.Play(() =>
             {
                 mult_totals_boosts = mult_totals_boosts + 1;
-                _reward.btn_multi.str = src + rewards + ")";
+                _reward.btn_multi.title = src + rewards + ")";
             });
             (_reward.wheel.GetChild("wheel_") as WheelSlots).SpinTransition.Play(OnSpinLoop);
             return;
@@ -265,7 +265,7 @@ public class RewardPanel : UIBase
         (_reward.wheel.GetChild("wheel_") as WheelSlots).StopTransition.Play(() =>
         {
             mult_totals_boosts = mult_totals_boosts + 1;
-            _reward.btn_multi.str = prefix + GameHelper.getChString(main_js_src * boost[mult_totals_boosts % boost.Length]) + ")";
+            _reward.btn_multi.title = prefix + GameHelper.getChString(main_js_src * boost[mult_totals_boosts % boost.Length]) + ")";
         });
         (_reward.wheel.GetChild("wheel_") as WheelSlots).SpinTransition.Play(OnSpinLoop);
         (_reward.wheel.GetChild("wheel_") as WheelSlots).SpinTransition.timeScale = (_reward.wheel.GetChild("wheel_") as WheelSlots).SpinTransition.timeScale - 0.3f;
@@ -277,7 +277,7 @@ public class RewardPanel : UIBase
         SingletonUnity<AudioManager>.Instance.PlayDynamicEffect("reward_show", 0f, false, true);
         if (GetType(0) == RewardSource.H5Icon)
         {
-            uiMask.interactable = false;
+            uiMask.touchable = false;
         }
         decimal multi_value = getRewardValue(0);
         ((GiftClaimButton)_reward.btn_collect).is_gift.selectedIndex = GameHelper.IsGiftSwitch() ? 1 : 0;
@@ -294,12 +294,12 @@ public class RewardPanel : UIBase
         if (GameHelper.IsGiftSwitch())
         {
             _reward.text_num.text = GameHelper.Get102Str(multi_value);
-            _reward.btn_collect.str = GameHelper.Get102Str(multi_value);
+            _reward.btn_collect.title = GameHelper.Get102Str(multi_value);
         }
         else
         {
             _reward.text_num.text = GameHelper.Get101Str(multi_value);
-            _reward.btn_collect.str = GameHelper.Get101Str(multi_value);
+            _reward.btn_collect.title = GameHelper.Get101Str(multi_value);
         }
         ShowCoinEffect();
         SetStr();
@@ -355,10 +355,10 @@ public class RewardPanel : UIBase
             // This first stop uses a fixed % 5, while later loops use boost.Length, so the boost
             // table needs at least five entries here. The same goes for boost[4] below.
             string str = GameHelper.getChString(main_js_src * boost[mult_totals_boosts % 5]);
-            _reward.btn_multi.str = src + str + ")";
+            _reward.btn_multi.title = src + str + ")";
         });
         // Before any spin finishes, the multi button shows the reward times the fifth boost.
-        _reward.btn_multi.str = src + GameHelper.getChString(main_js_src * boost[4]) + ")";
+        _reward.btn_multi.title = src + GameHelper.getChString(main_js_src * boost[4]) + ")";
         List<WheelItem> _item = new List<WheelItem>();
         _item.Add((_reward.wheel.GetChild("wheel_") as WheelSlots).Slot0);
         _item.Add((_reward.wheel.GetChild("wheel_") as WheelSlots).Slot1);

@@ -1,5 +1,4 @@
 using UnityEngine;
-using TMPro;
 using DG.Tweening;
 using GartaZa;
 
@@ -43,7 +42,7 @@ public class RewardUI : UIControllerBase
         RewardController.GetReward(rewardInfo);
     }
 
-    protected override void OnInit()
+    protected override void OnBindUI()
     {
     }
 
@@ -91,17 +90,17 @@ public class RewardUI : UIControllerBase
         return RewardUI_Open;
     }
 
-    protected override void RegisterMessages()
+    protected override void RegisterEvents()
     {
         MessageCenter.AddListener(RewardUI_Open, OpenUI);
         MessageCenter.AddListener(RewardUI_Close, CloseUI);
     }
-    protected override void UnregisterMessages()
+    protected override void UnregisterEvents()
     {
         MessageCenter.RemoveListener(RewardUI_Open, OpenUI);
         MessageCenter.RemoveListener(RewardUI_Close, CloseUI);
     }
-    protected override void OnRelease()
+    protected override void OnUnbindUI()
     {
     }
 

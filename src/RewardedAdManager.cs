@@ -1,5 +1,4 @@
 using DG.Tweening;
-using GartaZa.SuperApplication;
 using TCJPLYRM1xJTSDK;
 using UnityEngine;
 using UnityEngine.Events;

@@ -10,11 +10,11 @@ public class SavingPotController : UIControllerBase
     private SavingPotPanel view;
     private RewardMultiplierPopupView rewardPopup;
 
-    protected override void OnInit()
+    protected override void OnBindUI()
     {
     }
 
-    protected override void OnDispose()
+    protected override void OnUnbindUI()
     {
     }
 
@@ -59,23 +59,23 @@ public class SavingPotController : UIControllerBase
     /// Open and close are driven only by these two message ids; removal must use the same ids and
     /// delegates.
     /// </summary>
-    protected override void RegisterMessages()
+    protected override void RegisterEvents()
     {
         MessageCenter.AddListener(openMsg, OpenUI);
         MessageCenter.AddListener(closeMsg, CloseUI);
     }
 
-    protected override void UnregisterMessages()
+    protected override void UnregisterEvents()
     {
         MessageCenter.RemoveListener(openMsg, OpenUI);
         MessageCenter.RemoveListener(closeMsg, CloseUI);
     }
 
-    protected override void OnStart()
+    protected override void OnRefreshViewData()
     {
     }
 
-    protected override void OnStop()
+    protected override void OnReleaseViewData()
     {
     }
 }

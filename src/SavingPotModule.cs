@@ -7,13 +7,13 @@ public class SavingPotModule : ModuleBase
 
     public static SavingPotModule Instance { get; private set; }
 
-    protected override void OnInit()
+    protected override void OnBindUI()
     {
         // Set on init and cleared on dispose, so it is null outside the module's lifetime.
         Instance = this;
     }
 
-    protected override void OnDispose()
+    protected override void OnUnbindUI()
     {
         Instance = null;
     }

@@ -40,25 +40,13 @@ public class SavingPotPanel : UIBase
     config.isNeedCloseAnim = false;
     config.isNeedUIMask = true;
   }
-  protected override void OnEnable()
+  protected override void RegisterListeners()
   {
   }
-  protected override void OnDisable(object data)
+  protected override void UnregisterListeners()
   {
   }
-  protected override void OnResume()
-  {
-  }
-  protected override void OnPause(object data)
-  {
-  }
-  protected override void OnRefresh()
-  {
-  }
-  protected override void OnDestroyView()
-  {
-  }
-  protected override void OnOpen(object data)
+  protected override void OnShow(object data)
   {
     EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.StopArrowTouch, false);
     // Shifts the content down by the safe-area offset on devices with a notch or inset.
@@ -87,7 +75,7 @@ public class SavingPotPanel : UIBase
     // The cooldown comes from config and replaces the field's default of 120 before the first tick
     // reads it.
     ad_cool_down = ConfigManager.GetCommonConf().WwalaccelerationCD;
-    // Every OneSecondTick subscription made here is matched by an unsubscription in OnClose;
+    // Every OneSecondTick subscription made here is matched by an unsubscription in OnHide;
     // adding one without the other leaves callbacks on a closed view.
     SingletonUnity<HallManager>.Instance.OneSecondTick += TicationTime;
     SingletonUnity<HallManager>.Instance.OneSecondTick += ResetSaveingPotUI;
@@ -97,14 +85,14 @@ public class SavingPotPanel : UIBase
     TicationBtn_echValue();
 
   }
-  protected override void OnClose()
+  protected override void OnHide()
   {
     EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.StopArrowTouch, true);
     AdRewardManager.Instance.Destroy();
     SingletonUnity<HallManager>.Instance.OneSecondTick -= TicationTime;
     SingletonUnity<HallManager>.Instance.OneSecondTick -= ResetSaveingPotUI;
     SingletonUnity<HallManager>.Instance.OneSecondTick -= TicationBtn_echValue;
-    // Releases the effect obtained through SetFx in OnOpen.
+    // Releases the effect obtained through SetFx in OnShow.
     saving_pot_CB?.Invoke();
     DontConfuse.WebviewManager.Instance.SetDarkThough(true);
     EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.RefreshSaveingPot, null);
@@ -217,11 +205,11 @@ public class SavingPotPanel : UIBase
     }
     else
     {
-      if (now_data.status == PotStatus.Create)
+      if (now_data.status == PotStatus.None)
       {
         // A Create entry with no saved account first collects payout details, otherwise it goes
         // straight to the confirm page.
-        if (GameData.ExchangeAccount.psd == null)
+        if (GameData.ExchangeAccount.Value == null)
         {
           Debug.Log("enter");
           EnterInfo();
@@ -406,7 +394,7 @@ public class SavingPotPanel : UIBase
     {
       ui_view.card_.visible = false;
     }
-    ui_view.text_account.text = GameData.ExchangeAccount.psd;
+    ui_view.text_account.text = GameData.ExchangeAccount.Value;
     // Confirm advances to the ad task only if the saved balance already covers the level's cost;
     // otherwise the button just closes the panel.
     if (SaveManager.GetSaveObject().saveingpot_ch >= vo.item_need)
@@ -443,11 +431,11 @@ public class SavingPotPanel : UIBase
     {
       return;
     }
-    ui_view.com_pay.text_name.text = GameData.ExchangeName.psd;
-    ui_view.com_pay.text_email.text = GameData.ExchangeAccount.psd;
+    ui_view.com_pay.text_name.text = GameData.ExchangeName.Value;
+    ui_view.com_pay.text_email.text = GameData.ExchangeAccount.Value;
 
     ButtonUtil.SetClick(ui_view.com_pay.btn_change, EnterCheckView, false, true);
-    ImageLoader2.SetAvatarToLoader(GameData.PlayerAvatarId.psd, ui_view.com_pay.head.GetChild("load_avatar") as ImageLoader, true);
+    ImageLoader2.SetAvatarToLoader(GameData.PlayerAvatarId.Value, ui_view.com_pay.head.GetChild("load_avatar") as ImageLoader, true);
 
     ButtonUtil.SetClick(ui_view.btn_confirm, Ticket, false, true);
   }
@@ -455,8 +443,8 @@ public class SavingPotPanel : UIBase
   {
     // Clearing the stored account sends the flow back to the entry form, and InitUI will also
     // route Create entries there while the account is null.
-    GameData.ExchangeName.psd = null;
-    GameData.ExchangeAccount.psd = null;
+    GameData.ExchangeName.Value = null;
+    GameData.ExchangeAccount.Value = null;
     EnterInfo();
   }
   void EnterInfo()
@@ -496,10 +484,10 @@ public class SavingPotPanel : UIBase
         return;
       }
 
-      GameData.ExchangeAccount.psd = account;
+      GameData.ExchangeAccount.Value = account;
       // The full name is stored joined by one space, while the two parts are also kept separately
       // for the payout request.
-      GameData.ExchangeName.psd = short_name + " " + long_name;
+      GameData.ExchangeName.Value = short_name + " " + long_name;
       GameData.short_name = short_name;
       GameData.long_name = long_name;
       EnterQuestView();
@@ -661,7 +649,7 @@ public class SavingPotPanel : UIBase
         ui_view.cont_confirm.selectedIndex = 0;
         ui_view.type.selectedIndex = 6;
         ui_view.text_payhint.text = Localization.GetContentParams("saveingpot_get", now_data.amountStr);
-        ui_view.text_query.text = GameData.ExchangeAccount.psd;
+        ui_view.text_query.text = GameData.ExchangeAccount.Value;
         ButtonUtil.SetClick(ui_view.btn_confirm, () => CtrlCloseUI(), false, true);
       }
     }
@@ -791,7 +779,7 @@ public class SavingPotPanel : UIBase
     }
     else
     {
-      now_data.rdData = new List<CouponData>();
+      now_data.rdData = new List<CouponItem>();
 
       int[] exchangeArray = ConfigManager.GetCommonConf().PotExchange;
       // Array.Sort reorders the config's own PotExchange array in place, largest denomination
@@ -808,7 +796,7 @@ public class SavingPotPanel : UIBase
         v = v % exchangeArray[i];
         for (int j = 0; j < res[i]; j++)
         {
-          CouponData rd = new CouponData();
+          CouponItem rd = new CouponItem();
           // The index i of the denomination is passed with the config so each generated code can
           // depend on both.
           rd.code = GameHelper.GenerateUniqueKey1(vo, i);
@@ -908,7 +896,7 @@ public class SavingPotPanel : UIBase
 
   void Ticket()
   {
-    GameServerApi.PayOutUserInfo<OrderStatus>(GameData.ExchangeAccount.psd, GameData.short_name, GameData.long_name, (success, status) => { });
+    GameServerApi.PayOutUserInfo<OrderStatus>(GameData.ExchangeAccount.Value, GameData.short_name, GameData.long_name, (success, status) => { });
     TrackingService.SendEvent(GameEvents2.WithdrawEvent, GameEvents2.ShopEvents.WithdrawMessage, 1);
     InitUI();
   }

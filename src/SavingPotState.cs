@@ -6,11 +6,11 @@ public class SavingPotState : ModelBase
     /// <summary>
     /// No state is kept on enter or exit.
     /// </summary>
-    protected override void OnStateEnter()
+    protected override void OnLoadModel()
     {
     }
 
-    protected override void OnStateExit()
+    protected override void OnUnloadModel()
     {
     }
 }

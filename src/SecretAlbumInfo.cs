@@ -1,4 +1,3 @@
-using SELSALIO;
 
 /// <summary>
 /// Argument record the detail popup expects; both names are passed to the image loader and Name is

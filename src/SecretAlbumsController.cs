@@ -27,11 +27,11 @@ public class SecretAlbumsController : UIControllerBase
     private SecretAlbumsPanel view;
     private AlbumLockState state;
 
-    protected override void OnInit()
+    protected override void OnBindUI()
     {
     }
 
-    protected override void OnDispose()
+    protected override void OnUnbindUI()
     {
     }
 
@@ -75,23 +75,23 @@ public class SecretAlbumsController : UIControllerBase
     /// <summary>
     /// Listeners must be removed with the same ids and delegates they were added with.
     /// </summary>
-    protected override void RegisterMessages()
+    protected override void RegisterEvents()
     {
         MessageCenter.AddListener(openMsg, OpenUI);
         MessageCenter.AddListener(closeMsg, CloseUI);
     }
 
-    protected override void UnregisterMessages()
+    protected override void UnregisterEvents()
     {
         MessageCenter.RemoveListener(openMsg, OpenUI);
         MessageCenter.RemoveListener(closeMsg, CloseUI);
     }
 
-    protected override void OnStart()
+    protected override void OnRefreshViewData()
     {
     }
 
-    protected override void OnStop()
+    protected override void OnReleaseViewData()
     {
     }
 }

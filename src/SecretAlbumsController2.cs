@@ -1,4 +1,3 @@
-using SELSALIO;
 using UnityEngine;
 
 /// <summary>
@@ -13,11 +12,11 @@ public class SecretAlbumsController2 : UIControllerBase
     private uint _OpenUIMsg = UiMessageIds.SecretAlbumsNextUI_Open;
     private uint _CloseUIMsg = UiMessageIds.SecretAlbumsNextUI_Close;
 
-    protected override void OnInit()
+    protected override void OnBindUI()
     {
     }
 
-    protected override void OnRelease()
+    protected override void OnUnbindUI()
     {
         
     }
@@ -57,25 +56,25 @@ public class SecretAlbumsController2 : UIControllerBase
         return _CloseUIMsg;
     }
 
-    protected override void AddListeners()
+    protected override void RegisterEvents()
     {
-        // Both handlers must be removed in RemoveListeners with the same message ids, or a
+        // Both handlers must be removed in UnregisterEvents with the same message ids, or a
         // released controller keeps answering.
         MessageCenter.AddListener(_OpenUIMsg, OpenUI);
         MessageCenter.AddListener(_CloseUIMsg, CloseUI);
     }
 
-    protected override void RemoveListeners()
+    protected override void UnregisterEvents()
     {
         MessageCenter.RemoveListener(_OpenUIMsg, OpenUI);
         MessageCenter.RemoveListener(_CloseUIMsg, CloseUI);
     }
 
-    protected override void OnActivate()
+    protected override void OnRefreshViewData()
     {
     }
 
-    protected override void OnDeactivate()
+    protected override void OnReleaseViewData()
     {
     }
 }

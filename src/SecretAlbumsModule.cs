@@ -7,30 +7,30 @@ public class SecretAlbumsModule : ModuleBase
 
     public static SecretAlbumsModule Instance { get; private set; }
 
-    protected override void OnInit()
+    protected override void OnBindUI()
     {
         // Cleared again on dispose, so it is null before init and after teardown.
         Instance = this;
     }
 
-    protected override void OnDispose()
+    protected override void OnUnbindUI()
     {
         Instance = null;
     }
 
-    protected override void RegisterMessages()
+    protected override void RegisterEvents()
     {
     }
 
-    protected override void UnregisterMessages()
+    protected override void UnregisterEvents()
     {
     }
 
-    protected override void OnStart()
+    protected override void OnRefreshViewData()
     {
     }
 
-    protected override void OnStop()
+    protected override void OnReleaseViewData()
     {
     }
 }

@@ -1,4 +1,3 @@
-using SELSALIO;
 using UnityEngine;
 
 /// <summary>
@@ -10,34 +9,34 @@ public class SecretAlbumsModule2 : ModuleBase
 
     public static SecretAlbumsModule2 Instance { get; private set; }
 
-    protected override void OnInit()
+    protected override void OnBindUI()
     {
         // Last initialised instance wins; Instance is null again after release, so callers must
         // check it.
         Instance = this;
     }
 
-    protected override void OnRelease()
+    protected override void OnUnbindUI()
     {
         Instance = null;
     }
 
-    protected override void AddListeners()
+    protected override void RegisterEvents()
     {
         
     }
 
-    protected override void RemoveListeners()
+    protected override void UnregisterEvents()
     {
         
     }
 
-    protected override void OnActivate()
+    protected override void OnRefreshViewData()
     {
         
     }
 
-    protected override void OnDeactivate()
+    protected override void OnReleaseViewData()
     {
         
     }

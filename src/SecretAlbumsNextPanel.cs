@@ -88,7 +88,7 @@ public class SecretAlbumsNextPanel : UIBase
 		select a.Trim()).ToList<string>();
 	}
 
-	protected override void ConfigureWindow(UIConfig obj)
+	protected override void ConfigureUI(UIConfig obj)
 	{
 		obj.packageName = "LG_secretAlbums";
 		obj.assetName = "com_scAlbumPreview";
@@ -98,11 +98,7 @@ public class SecretAlbumsNextPanel : UIBase
 		obj.isNeedUIMask = true;
 	}
 
-	protected override void OnShowEmpty()
-	{
-	}
-
-	protected override void InitUIRefs()
+	protected override void BindView()
 	{
 		this.ui = (this.baseUI as AlbumPayWindow);
 	}
@@ -122,7 +118,7 @@ public class SecretAlbumsNextPanel : UIBase
 		select a.Trim()).ToList<string>();
 	}
 
-	protected override void OnOpen(object a)
+	protected override void OnShow(object a)
 	{
 		if (a == null)
 		{
@@ -133,10 +129,6 @@ public class SecretAlbumsNextPanel : UIBase
 		this.RefreshPanel(null);
 		string eventKey = GameEvents2.ShopEvents.secret_albums_show + (this.albumData.Index + 1);
 		TrackingService.SendEvent((this.albumData.PayType == 2) ? GameEvents2.Event : GameEvents2.MaxPayEvent, eventKey, 1);
-	}
-
-	protected override void OnRefreshEmpty()
-	{
 	}
 
 	public static T GetSafe<T>(IList<T> list, int index, T defaultValue = default(T))
@@ -193,11 +185,7 @@ public class SecretAlbumsNextPanel : UIBase
 		select a.Trim()).ToList<string>();
 	}
 
-	protected override void OnUpdateEmpty(object a)
-	{
-	}
-
-	protected override void OnClose()
+	protected override void OnHide()
 	{
 		WebviewManager.Instance.SetDarkThough(true);
 		SingletonUnity<GartaZa.HallManager>.Instance.OneSecondTick -= this.RefreshWatchButton;
@@ -298,10 +286,6 @@ public class SecretAlbumsNextPanel : UIBase
 		this.controller = controller;
 	}
 
-	protected override void OnDataEmpty(object obj)
-	{
-	}
-
 	protected override void RegisterListeners()
 	{
 		EventDispatcher<GameEventGroup, uint, object>.Instance.AddListener(GameMessageIds.IAP_PAY_SUCCESS, new Action<object>(this.OnPaySuccess));
@@ -389,7 +373,7 @@ public class SecretAlbumsNextPanel : UIBase
 				TrackingService.SendEvent(GameEvents2.VipSecretAlbums, eventKey, 1);
 				return;
 			}
-			this.owner.uiEvents.Dispatch(UiMessageIds.VipClubViewUI_Open, 2);
+			this.owner.UIDispatcher.Dispatch(UiMessageIds.VipClubViewUI_Open, 2);
 			TrackingService.SendEvent(GameEvents2.VipSecretAlbums, GameEvents2.ShopEvents.vip_secret_albums_unclock, 1);
 		}
 
@@ -406,7 +390,7 @@ public class SecretAlbumsNextPanel : UIBase
 				return;
 			}
 			GameHelper.ShowTips("no_enough_gold", true);
-			this.owner.uiEvents.Dispatch(UiMessageIds.BuygoldUI_Open, null);
+			this.owner.UIDispatcher.Dispatch(UiMessageIds.BuygoldUI_Open, null);
 		}
 
 		public AlbumActionContext()

@@ -1,23 +1,22 @@
-using SELSALIO;
 
 /// <summary>
 /// State hooks are empty; this model holds no state.
 /// </summary>
 public class SecretAlbumsPage : ModelBase
 {
-    protected override void OnStateEnter()
+    protected override void OnLoadModel()
     {
     }
 
-    protected override void OnStateExit()
+    protected override void OnUnloadModel()
     {
     }
 
-    protected override void OnStateUpdate()
+    protected override void OnInitModel()
     {
     }
 
-    protected override void OnStateReset()
+    protected override void OnDisposeModel()
     {
     }
 }

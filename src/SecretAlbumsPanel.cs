@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
 using DG.Tweening;
-using TMPro;
 using Spine;
 using Spine.Unity;
 using DontConfuse;
@@ -46,7 +45,7 @@ public class SecretAlbumsPanel : UIBase
         return amount;
     }
 
-    protected override void ConfigureOptions(UIConfig info)
+    protected override void ConfigureUI(UIConfig info)
     {
         info.packageName = "LG_secretAlbums";
         info.assetName = "com_scAlbums";
@@ -56,7 +55,7 @@ public class SecretAlbumsPanel : UIBase
         info.isNeedUIMask = true;
     }
 
-    protected override void OnLoad()
+    protected override void OnInitialize()
     {
         // 最大并发加载数：10个，列表项图片尺寸：464 x 642
         LoaderPool.Instance.Init(null, 10, 464, 642, true);
@@ -77,7 +76,7 @@ public class SecretAlbumsPanel : UIBase
 
         /// 解锁状态
         com.text_id.text = newSc[comIndex].id.ToString();
-        var isUnLock = GameData.SecretUnlockList.luckUserIds.Contains(comIndex);
+        var isUnLock = GameData.SecretUnlockList.Value.Contains(comIndex);
         // Pay types 0, 1 and 2 map to cash, coins and ads; other values leave the title unchanged.
         com.btn_unlock.pay_type.selectedIndex = newSc[comIndex].PayType;
 
@@ -320,19 +319,7 @@ public class SecretAlbumsPanel : UIBase
         view = baseUI as AlbumListWindow;
     }
 
-    protected override void OnHideBegin()
-    {
-    }
-
-    protected override void OnResume(object args)
-    {
-
-    }
-    protected override void OnRefresh(object args)
-    {
-
-    }
-    protected override void AddEventListeners()
+    protected override void RegisterListeners()
     {
         EventDispatcher<GameEventGroup, uint, object>.Instance.AddListener(GameMessageIds.UnlockSecretSuccess, UnlockSecretSuccess);
         EventDispatcher<GameEventGroup, uint, object>.Instance.AddListener(GameMessageIds.Update101, SetTopCurr);
@@ -347,13 +334,13 @@ public class SecretAlbumsPanel : UIBase
         view.btn_gold.GetChild("text_gold").text = GameHelper.Get101Str(-1);
     }
 
-    protected override void RemoveEventListeners()
+    protected override void UnregisterListeners()
     {
         EventDispatcher<GameEventGroup, uint, object>.Instance.RemoveListener(GameMessageIds.UnlockSecretSuccess, UnlockSecretSuccess);
         EventDispatcher<GameEventGroup, uint, object>.Instance.RemoveListener(GameMessageIds.Update101, SetTopCurr);
     }
 
-    protected override void OnReleaseResources()
+    protected override void OnHide()
     {
         // Reverses the SetDarkThough(false) call made on show.
         WebviewManager.Instance.SetDarkThough(true);

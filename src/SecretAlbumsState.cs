@@ -6,19 +6,19 @@ public class SecretAlbumsState : ModelBase
     /// <summary>
     /// All state hooks are empty; the gallery keeps no model state here.
     /// </summary>
-    protected override void OnStateEnter()
+    protected override void OnLoadModel()
     {
     }
 
-    protected override void OnStateExit()
+    protected override void OnUnloadModel()
     {
     }
 
-    protected override void OnStateUpdate()
+    protected override void OnInitModel()
     {
     }
 
-    protected override void OnStateReset()
+    protected override void OnDisposeModel()
     {
     }
 }

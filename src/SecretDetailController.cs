@@ -1,4 +1,3 @@
-using SELSALIO;
 using UnityEngine;
 
 /// <summary>
@@ -12,11 +11,11 @@ public class SecretDetailController : UIControllerBase
     private uint _OpenUIMsg = UiMessageIds.SecretDetailUI_Open;
     private uint _CloseUIMsg = UiMessageIds.SecretDetailUI_Close;
 
-    protected override void OnInit()
+    protected override void OnBindUI()
     {
     }
 
-    protected override void OnRelease()
+    protected override void OnUnbindUI()
     {
         
     }
@@ -52,23 +51,23 @@ public class SecretDetailController : UIControllerBase
         return _CloseUIMsg;
     }
 
-    protected override void AddListeners()
+    protected override void RegisterEvents()
     {
         MessageCenter.AddListener(_OpenUIMsg, OpenUI);
         MessageCenter.AddListener(_CloseUIMsg, CloseUI);
     }
 
-    protected override void RemoveListeners()
+    protected override void UnregisterEvents()
     {
         MessageCenter.RemoveListener(_OpenUIMsg, OpenUI);
         MessageCenter.RemoveListener(_CloseUIMsg, CloseUI);
     }
 
-    protected override void OnActivate()
+    protected override void OnRefreshViewData()
     {
     }
 
-    protected override void OnDeactivate()
+    protected override void OnReleaseViewData()
     {
     }
 }

@@ -2,7 +2,6 @@ using DG.Tweening;
 using Newtonsoft.Json;
 using UnityEngine;
 using UnityEngine.UI;
-using SELSALIO;
 using Spine.Unity;
 
 /// <summary>
@@ -30,16 +29,12 @@ public class SecretDetailPanel : UIBase
     }
     #endregion
 
-    protected override void OnRefreshEmpty()
-    {
-    }
-
-    protected override void InitUIRefs()
+    protected override void BindView()
     {
         view = baseUI as SecretDetailWindow;
     }
 
-    protected override void OnOpen(object argsObj)
+    protected override void OnShow(object argsObj)
     {
         // Without a SecretAlbumInfo nothing is wired up, so the buttons stay inert and data stays
         // null.
@@ -57,25 +52,25 @@ public class SecretDetailPanel : UIBase
     void Init()
     {
         ButtonUtil.SetClick(view.btn_close, CtrlCloseUI);
-        // Kept so OnClose can drop the texture that this loader holds.
+        // Kept so OnHide can drop the texture that this loader holds.
         img = view.com_loader.GetChild("loader") as ImageLoader;
         ImageLoader2.SetImgLoader(view.com_loader.GetChild("loader") as ImageLoader, data.Name, null, data.Name1, "SecretAlbums", true);
         var coinBtn = (UnlockButton2)view.btn_download_coin;
         // The price is read once at open; a config change while the popup is showing does not
         // alter the charge.
         var num = ConfigManager.GetCommonConf().CoinsDownload;
-        coinBtn.Text = num.ToString();
+        coinBtn.title = num.ToString();
         // VIP state is also read at open for the display only; the download click checks it again,
         // so a VIP change meanwhile decides the actual path.
         if (GameHelper.GetVipPrivilege(ConvertExtensions.As<int>(ConfigKeys.FreeDownImage)))
         {
-            (view.btn_download as ClaimButton).have_vip.SelectedIndex = 1;
-            view.is_vip.SelectedIndex = 1;
+            (view.btn_download as ClaimButton).have_vip.selectedIndex = 1;
+            view.is_vip.selectedIndex = 1;
         }
         else
         {
-            view.is_vip.SelectedIndex = 0;
-            coinBtn.down_load.SelectedIndex = 1;
+            view.is_vip.selectedIndex = 0;
+            coinBtn.down_load.selectedIndex = 1;
         }
         ButtonUtil.SetClick(coinBtn, () =>
         {
@@ -117,29 +112,25 @@ public class SecretDetailPanel : UIBase
         });
     }
 
-    protected override void OnClose()
+    protected override void OnHide()
     {
         // Clearing the texture before dropping the reference lets the loaded picture be released
         // when the popup closes.
-        if (img != null && !img.IsDisposed)
+        if (img != null && !img.isDisposed)
         {
-            if (img.Texture != null)
+            if (img.texture != null)
             {
-                img.Texture = null;
+                img.texture = null;
             }
         }
         img = null;
-    }
-
-    protected override void OnDataEmpty(object obj)
-    {
     }
 
     protected override void RegisterListeners()
     {
     }
 
-    protected override void ConfigureWindow(UIConfig model_data)
+    protected override void ConfigureUI(UIConfig model_data)
     {
         model_data.packageName = "LG_secretAlbums";
         model_data.assetName = "com_secretDetail";
@@ -147,14 +138,6 @@ public class SecretDetailPanel : UIBase
         model_data.isNeedOpenAnim = false;
         model_data.isNeedCloseAnim = false;
         model_data.isNeedUIMask = true;
-    }
-
-    protected override void OnShowEmpty()
-    {
-    }
-
-    protected override void OnUpdateEmpty(object obj)
-    {
     }
 
     protected override void UnregisterListeners()

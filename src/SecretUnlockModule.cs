@@ -1,4 +1,3 @@
-using SELSALIO;
 using UnityEngine;
 
 /// <summary>
@@ -13,32 +12,32 @@ public class SecretUnlockModule : ModuleBase
     /// </summary>
     public static SecretUnlockModule Instance { get; private set; }
 
-    protected override void OnInit()
+    protected override void OnBindUI()
     {
         Instance = this;
     }
 
-    protected override void OnRelease()
+    protected override void OnUnbindUI()
     {
         Instance = null;
     }
 
-    protected override void AddListeners()
+    protected override void RegisterEvents()
     {
         
     }
 
-    protected override void RemoveListeners()
+    protected override void UnregisterEvents()
     {
         
     }
 
-    protected override void OnActivate()
+    protected override void OnRefreshViewData()
     {
         
     }
 
-    protected override void OnDeactivate()
+    protected override void OnReleaseViewData()
     {
         
     }

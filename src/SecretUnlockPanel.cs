@@ -1,7 +1,6 @@
 using DG.Tweening;
 using UnityEngine;
 using UnityEngine.UI;
-using SELSALIO;
 
 /// <summary>
 /// Popup that unlocks one feature, chosen by type: 1 album, 2 live, 3 AI chat. Each unlock choice
@@ -29,11 +28,7 @@ public class SecretUnlockPanel : UIBase
 
     #region 重写
 
-    protected override void OnShowEmpty()
-    {
-    }
-
-    protected override void ConfigureWindow(UIConfig model_data)
+    protected override void ConfigureUI(UIConfig model_data)
     {
         model_data.packageName = "LG_Unlock";
         model_data.assetName = "com_unlockView";
@@ -59,7 +54,7 @@ public class SecretUnlockPanel : UIBase
             // at least two entries.
             view.text_coin.SetVar("coin", t.unlockData[0].ToString()).FlushVars();
             view.text_level.SetVar("lv", t.unlockData[1].ToString()).FlushVars();
-            view.btn_gold.Text = t.unlockData[0].ToString();
+            view.btn_gold.title = t.unlockData[0].ToString();
             ButtonUtil.SetClick(view.btn_gold, () =>
             {
                 // Paying needs a balance at least equal to the price; short of it the coin shop
@@ -94,7 +89,7 @@ public class SecretUnlockPanel : UIBase
             };
             view.text_coin.SetVar("coin", t.unlockData[0].ToString()).FlushVars();
             view.text_level.SetVar("lv", t.unlockData[1].ToString()).FlushVars();
-            view.btn_gold.Text = t.unlockData[0].ToString();
+            view.btn_gold.title = t.unlockData[0].ToString();
             ButtonUtil.SetClick(view.btn_gold, () =>
             {
                 if (GameHelper.Get101() < t.unlockData[0])
@@ -120,9 +115,9 @@ public class SecretUnlockPanel : UIBase
             {
                 unlockData = ConfigManager.GetCommonConf().UnlockAIAssistant
             };
-            view.type.SelectedIndex = 1;
+            view.type.selectedIndex = 1;
             view.text_coin.SetVar("coin", t.unlockData.ToString()).FlushVars();
-            view.btn_gold.Text = t.unlockData.ToString();
+            view.btn_gold.title = t.unlockData.ToString();
             ButtonUtil.SetClick(view.btn_gold, () =>
             {
                 if (GameHelper.Get101() < t.unlockData)
@@ -187,16 +182,12 @@ public class SecretUnlockPanel : UIBase
         });
 
     }
-    protected override void OnDataEmpty(object obj)
-    {
-    }
-
-    protected override void InitUIRefs()
+    protected override void BindView()
     {
         view = baseUI as UnlockView;
     }
 
-    protected override void OnOpen(object argsObj)
+    protected override void OnShow(object argsObj)
     {
         // A null argument keeps the previous type, 1 on a new panel; any non-int argument throws
         // on the cast.
@@ -215,15 +206,7 @@ public class SecretUnlockPanel : UIBase
     {
     }
 
-    protected override void OnUpdateEmpty(object obj)
-    {
-    }
-
-    protected override void OnClose()
-    {
-    }
-
-    protected override void OnRefreshEmpty()
+    protected override void OnHide()
     {
     }
 

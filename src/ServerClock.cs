@@ -31,5 +31,8 @@ public static class ServerClock
     }
 
     public static long GetCurrentServerTime() => GetUtcTime() + _timeOffset;
+    public static long GetServerCurrTimestamp() => GetCurrentServerTime() * 1000;
+    // Local date and time of the server clock; no '-' in it, as records are split on '-'.
+    public static string GetCurrDateTime() => DateTimeOffset.FromUnixTimeSeconds(GetCurrentServerTime()).LocalDateTime.ToString("yyyy.MM.dd HH:mm:ss");
     public static long ReadServerTime() => GetUtcTime() + _timeOffset;
 }

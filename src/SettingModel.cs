@@ -1,10 +1,10 @@
 public class SettingModel : ModelBase
 {
-    protected override void OnClearData()
+    protected override void OnUnloadModel()
     {
     }
 
-    protected override void OnLoadData()
+    protected override void OnLoadModel()
     {
     }
 }

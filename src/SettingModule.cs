@@ -4,12 +4,12 @@ public class SettingModule : ModuleBase
 
     public static SettingModule Instance { get; private set; }
 
-    protected override void OnCreate()
+    protected override void OnBindUI()
     {
         Instance = this;
     }
 
-    protected override void OnDestroy()
+    protected override void OnUnbindUI()
     {
         Instance = null;
     }

@@ -5,19 +5,19 @@ using GartaZa;
 /// </summary>
 public class SharedUiModel : ModelBase
 {
-    protected override void OnPrepare()
+    protected override void OnLoadModel()
     {
     }
 
-    protected override void OnRelease()
+    protected override void OnUnloadModel()
     {
     }
 
-    protected override void OnLoadData()
+    protected override void OnInitModel()
     {
     }
 
-    protected override void OnClearData()
+    protected override void OnDisposeModel()
     {
     }
 }

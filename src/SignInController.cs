@@ -3,12 +3,12 @@ public class SignInController : ModuleBase
 {
     public static SignInController Instance { private set; get; }
 
-    protected override void OnLoad()
+    protected override void OnBindUI()
     {
         Instance = this;
     }
 
-    protected override void OnUnload()
+    protected override void OnUnbindUI()
     {
         Instance = null;
     }

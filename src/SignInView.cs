@@ -26,32 +26,27 @@ public class SignInView : UIBase
         this.module = module;
     }
 
-    protected override void OnCreate()
+    protected override void OnInitialize()
     {
 
     }
 
-    protected override void BindUI()
+    protected override void BindView()
     {
         signInPanel = baseUI as SignInPanel;
     }
 
-    protected override void OnRegister()
+    protected override void RegisterListeners()
     {
 
     }
 
-    protected override void OnOpenShowGame()
+    protected override void OnHide()
     {
         GameHelper.showGameUI = true;
     }
 
-    protected override void OnRefresh(object args)
-    {
-
-    }
-
-    protected override void OnDisplay(object args)
+    protected override void OnShow(object args)
     {
         if (Screen.safeArea.y != 0)
         {
@@ -74,21 +69,6 @@ public class SignInView : UIBase
         parameter.isNeedUIMask = true;
     }
 
-    protected override void OnResume()
-    {
-
-    }
-
-    protected override void OnPause()
-    {
-
-    }
-
-    protected override void OnUpdateData(object args)
-    {
-
-    }
-
     #region Day state
 
     /// <summary>Sets the state of one day.</summary>
@@ -97,7 +77,7 @@ public class SignInView : UIBase
     {
         Debug.Log($" index ========== :{index}");
         SignDayButton item = signList[index];
-        item.state.number = 0;
+        item.state.selectedIndex = 0;
         item.title = signData[index].id.ToString();
         item.IsCanClick = false;
         item.reward_num.text = GameHelper.IsGiftSwitch() ?
@@ -105,7 +85,7 @@ public class SignInView : UIBase
             GameHelper.Get101Str(signData[index].quantity[0]);
         if (index % 5 == 4)
         {
-            item.state.number = 2;
+            item.state.selectedIndex = 2;
         }
 
         var startIndex = GameData.SignState.Value.Count;
@@ -114,19 +94,19 @@ public class SignInView : UIBase
         {
             isToday = GameHelper.InToday(GameData.SignState.Value[startIndex - 1], 0, true);
         }
-        item.is_gift.number = GameHelper.IsGiftSwitch() ? 1 : 0;
+        item.is_gift.selectedIndex = GameHelper.IsGiftSwitch() ? 1 : 0;
 
         if (index < startIndex)
         {
-            item.state.number = 3;
+            item.state.selectedIndex = 3;
         }
         else if (index == startIndex)
         {
-            signInPanel.btn_collect.state.number = 1;
+            signInPanel.btn_collect.state.selectedIndex = 1;
             if (!(startIndex > 0 && isToday))
             {
-                item.state.number = 1;
-                signInPanel.btn_collect.state.number = 0;
+                item.state.selectedIndex = 1;
+                signInPanel.btn_collect.state.selectedIndex = 0;
                 item.isCloseClickAnim = true;
                 ButtonUtil.SetClick(signInPanel.btn_collect, () => GetReward(index), false, true);
             }
@@ -156,7 +136,7 @@ public class SignInView : UIBase
         var startPos = GameHelper.GetUICenterPosition(signInPanel.btn_collect, false);
         DOVirtual.DelayedCall(0.3f, () =>
         {
-            signInPanel.btn_collect.state.number = 1;
+            signInPanel.btn_collect.state.selectedIndex = 1;
             GetFly(signData[index], startPos, signInPanel.btn_collect, index);
         }, true);
     }
@@ -225,16 +205,16 @@ public class SignInModule : UIControllerBase
     /// <summary>Open message id.</summary>
     private readonly uint id2 = UiMessageIds.SignInUI_Open;
 
-    protected override void OnLoad()
+    protected override void OnBindUI()
     {
     }
 
-    protected override void OnUnload()
+    protected override void OnUnbindUI()
     {
     }
 
     /// <summary>Message registration.</summary>
-    protected override void RegisterListeners()
+    protected override void RegisterEvents()
     {
         MessageCenter.AddListener(id2, new Action<object>(OpenUI));
         MessageCenter.AddListener(id, new Action<object>(CloseUI));
@@ -272,17 +252,17 @@ public class SignInModule : UIControllerBase
     }
 
     /// <summary>Unsubscribe the messages.</summary>
-    protected override void UnregisterListeners()
+    protected override void UnregisterEvents()
     {
         MessageCenter.RemoveListener(id2, new Action<object>(OpenUI));
         MessageCenter.RemoveListener(id, new Action<object>(CloseUI));
     }
 
-    protected override void OnBeforeOpen()
+    protected override void OnRefreshViewData()
     {
     }
 
-    protected override void OnAfterClose()
+    protected override void OnReleaseViewData()
     {
     }
 }

@@ -1,11 +1,11 @@
 /// <summary>Model: attendance model.</summary>
 public class SignInViewModel : ModelBase
 {
-    protected override void OnModelLoad()
+    protected override void OnLoadModel()
     {
     }
 
-    protected override void OnModelSave()
+    protected override void OnUnloadModel()
     {
     }
 }

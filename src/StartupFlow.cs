@@ -92,7 +92,7 @@ public class StartupFlow : SceneState
                     yOffset += Screen.safeArea.y;
                 }
                 DontConfuse.WebviewManager.Instance.SetOffset(offset_x,offset_y);
-                DontConfuse.WebviewManager.Instance.SetPadding(0,yOffset/AudioSettings.Instance.ratio,0,downOffset/AudioSettings.Instance.ratio);
+                DontConfuse.WebviewManager.Instance.SetPadding(0,yOffset/AudioSettings.root.ratio,0,downOffset/AudioSettings.root.ratio);
                 
                 DontConfuse.WebviewManager.Instance.RefreshUrl();
                 DontConfuse.WebviewManager.Instance.setFlyBtnTag(flyswitch == 1);

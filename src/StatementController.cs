@@ -3,29 +3,29 @@ public class StatementController : ModuleBase
 {
     public static StatementController Instance { private set; get; }
 
-    protected override void OnLoad()
+    protected override void OnBindUI()
     {
         Instance = this;
     }
 
-    protected override void OnUnload()
+    protected override void OnUnbindUI()
     {
         Instance = null;
     }
 
-    protected override void RegisterListeners()
+    protected override void RegisterEvents()
     {
     }
 
-    protected override void UnregisterListeners()
+    protected override void UnregisterEvents()
     {
     }
 
-    protected override void OnBeforeOpen()
+    protected override void OnRefreshViewData()
     {
     }
 
-    protected override void OnAfterClose()
+    protected override void OnReleaseViewData()
     {
     }
 }

@@ -6,11 +6,11 @@ public class StatementModule : UIControllerBase
     /// <summary>Message ids.</summary>
     private uint id = UiMessageIds.StatementViewUI_Open, id2 = UiMessageIds.StatementViewUI_Close;
 
-    protected override void OnLoad()
+    protected override void OnBindUI()
     {
     }
 
-    protected override void OnUnload()
+    protected override void OnUnbindUI()
     {
     }
 
@@ -49,24 +49,24 @@ public class StatementModule : UIControllerBase
     #endregion
 
     /// <summary>Message registration.</summary>
-    protected override void RegisterListeners()
+    protected override void RegisterEvents()
     {
         MessageCenter.AddListener(id, new Action<object>(OpenUI));
         MessageCenter.AddListener(id2, new Action<object>(CloseUI));
     }
 
     /// <summary>Unsubscribe the messages.</summary>
-    protected override void UnregisterListeners()
+    protected override void UnregisterEvents()
     {
         MessageCenter.RemoveListener(id, new Action<object>(OpenUI));
         MessageCenter.RemoveListener(id2, new Action<object>(CloseUI));
     }
 
-    protected override void OnBeforeOpen()
+    protected override void OnRefreshViewData()
     {
     }
 
-    protected override void OnAfterClose()
+    protected override void OnReleaseViewData()
     {
     }
 }

@@ -18,8 +18,8 @@ public class StatementView : UIBase
         this.module = module;
     }
 
-    /// <summary>Callback for the open.</summary>
-    protected override void OnOpenShowGame()
+    /// <summary>Callback for the close.</summary>
+    protected override void OnHide()
     {
         EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.StopArrowTouch, true);
         if (GameHelper.IsShowOpenGameUI() && SingletonUnity<HallManager>.Instance.openTipsTimes == 1)
@@ -29,35 +29,15 @@ public class StatementView : UIBase
     }
 
     /// <summary>Model initialization.</summary>
-    protected override void OnRegister()
+    protected override void OnInitialize()
     {
         model = ModelCenter<ModelKey>.Instance.GetModel("StatementViewModel") as StatementViewModel;
     }
 
     /// <summary>Set a reference.</summary>
-    protected override void BindUI()
+    protected override void BindView()
     {
         statementPanel = baseUI as StatementDialog;
-    }
-
-    protected override void OnResume()
-    {
-
-    }
-
-    protected override void OnUpdateData(object args)
-    {
-
-    }
-
-    protected override void OnPause()
-    {
-
-    }
-
-    protected override void OnRefresh(object args)
-    {
-
     }
 
     /// <summary>Sets the UI parameters.</summary>
@@ -74,16 +54,11 @@ public class StatementView : UIBase
     }
 
     /// <summary>Display callback.</summary>
-    protected override void OnDisplay(object args)
+    protected override void OnShow(object args)
     {
         SingletonUnity<HallManager>.Instance.openTipsTimes++;
         EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.StopArrowTouch, false);
         ReSetRewardState();
-    }
-
-    protected override void OnCreate()
-    {
-
     }
 
     #region List state.
@@ -101,13 +76,13 @@ public class StatementView : UIBase
         int index = statementPanel.list.scrollPane.currentPageX;
         if (index == 0)
         {
-            statementPanel.state1.state.number = 1;
-            statementPanel.state2.state.number = 0;
+            statementPanel.state1.state.selectedIndex = 1;
+            statementPanel.state2.state.selectedIndex = 0;
         }
         else if (index == 1)
         {
-            statementPanel.state1.state.number = 0;
-            statementPanel.state2.state.number = 1;
+            statementPanel.state1.state.selectedIndex = 0;
+            statementPanel.state2.state.selectedIndex = 1;
         }
     }
     #endregion

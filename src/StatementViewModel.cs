@@ -1,19 +1,19 @@
 /// <summary>Model: statement model.</summary>
 public class StatementViewModel : ModelBase
 {
-    protected override void OnModelLoad()
+    protected override void OnLoadModel()
     {
     }
 
-    protected override void OnModelSave()
+    protected override void OnUnloadModel()
     {
     }
 
-    protected override void OnModelReset()
+    protected override void OnInitModel()
     {
     }
 
-    protected override void OnModelDispose()
+    protected override void OnDisposeModel()
     {
     }
 }

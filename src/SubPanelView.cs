@@ -4,11 +4,11 @@
 public class SubPanelView : ModelBase
 {
 
-    protected override void OnEnterState()
+    protected override void OnLoadModel()
     {
     }
 
-    protected override void OnExitState()
+    protected override void OnUnloadModel()
     {
     }
 }

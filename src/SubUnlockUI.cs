@@ -1,6 +1,4 @@
 using Spine.Unity;
-using ET;
-using cfg;
 using System;
 using UnityEngine;
 using UnityEngine.UI;
@@ -25,19 +23,12 @@ public class SubUnlockUI:UIBase
         uiName = "SubUnlockUI";
         _controller = ui;
     }  
-    protected override void OnOpenArgs(object args)
-    {
-    }
-    protected override void OnEnter() 
-    {
-    }
-
-    protected override void OnExit()
+    protected override void OnHide()
     {
        
     }
 
-    protected override void ConfigureUIInfo(UIConfig config)
+    protected override void ConfigureUI(UIConfig config)
     {
         config.packageName = "LG_Unlock";
         config.assetName = "com_SubUnlock";
@@ -72,7 +63,7 @@ public class SubUnlockUI:UIBase
         // a level of 3 disables all three.
         if (GameHelper.GetVipLevel() - 1 >= 0)
         {
-            bindUI.btn_vip0.interactable = false;
+            bindUI.btn_vip0.touchable = false;
         }
 
         // The click is still wired when the button is non-interactable; only the interactable flag
@@ -82,7 +73,7 @@ public class SubUnlockUI:UIBase
         }, false, true);
         if (GameHelper.GetVipLevel() - 1 >= 1)
         {
-            bindUI.btn_vip1.interactable = false;
+            bindUI.btn_vip1.touchable = false;
         }
 
         ButtonUtil.SetClick(bindUI.btn_vip1, () => {
@@ -90,7 +81,7 @@ public class SubUnlockUI:UIBase
         }, false, true);
         if (GameHelper.GetVipLevel() - 1 >= 2)
         {
-            bindUI.btn_vip2.interactable = false;
+            bindUI.btn_vip2.touchable = false;
         }
 
         ButtonUtil.SetClick(bindUI.btn_vip2, () => {
@@ -161,11 +152,7 @@ public class SubUnlockUI:UIBase
         FindView2();
     }
 
-    protected override void OnHide(object args)
-    {
-    }
-
-    protected override void OnInit() 
+    protected override void OnInitialize() 
     {
     }
 }

@@ -1,5 +1,4 @@
 using Spine.Unity;
-using ET;
 using System;
 using UnityEngine;
 using UnityEngine.UI;
@@ -11,13 +10,13 @@ public class SubUnlockUIController:UIControllerBase
     private uint _message_open = (uint)UiMessageIds.SubUnlockUI_Open;
     private uint _message_close = (uint)UiMessageIds.SubUnlockUI_Close;
 
-    protected override void RegisterMessages()
+    protected override void RegisterEvents()
     {
         MessageCenter.AddListener(_message_open, new Action<object>(OpenUI));
         MessageCenter.AddListener(_message_close, new Action<object>(CloseUI));
     }
 
-    protected override void UnregisterMessages()
+    protected override void UnregisterEvents()
     {
         MessageCenter.RemoveListener(_message_open, new Action<object>(OpenUI));
         MessageCenter.RemoveListener(_message_close, new Action<object>(CloseUI));
@@ -61,35 +60,35 @@ public class SubUnlockUIController:UIControllerBase
         return _message_close;
     }
 
-    protected override void OnEnable()
+    protected override void OnBindUI()
     {
 
     }
 
-    protected override void OnDisable()
+    protected override void OnUnbindUI()
     {
 
     }
 
-    protected override void OnStart()
+    protected override void OnRefreshViewData()
     {
 
     }
 
-    protected override void OnStop()
+    protected override void OnReleaseViewData()
     {
     }
 }
 public class SubUnlockModule:ModuleBase
 {
 	SubUnlockSubsystem _control;
-	protected override void OnEnable()
+	protected override void OnBindUI()
 	{
 		// The static Instance is valid only between enable and disable; it is null otherwise.
 		Instance = this;
 	}
 
-	protected override void OnDisable()
+	protected override void OnUnbindUI()
 	{
 		Instance = null;
 	}
@@ -98,11 +97,11 @@ public class SubUnlockModule:ModuleBase
 }
 public class SubUnlockSubsystem:ModelBase
 {
-    protected override void OnLoad()
+    protected override void OnLoadModel()
     {
     }
 
-    protected override void OnUnload()
+    protected override void OnUnloadModel()
     {
     }
 }

@@ -18,10 +18,10 @@ public class ThreeDaysGiftModule : UIControllerBase
     /// </summary>
     private ThreeDaysGiftUI uiLogic;
     private SubUnlockSubsystem uiView;
-    protected override void OnCreate()
+    protected override void OnBindUI()
     {
     }
-    protected override void OnDestroy()
+    protected override void OnUnbindUI()
     {
     }
     /// <summary>
@@ -64,22 +64,22 @@ public class ThreeDaysGiftModule : UIControllerBase
     {
         return UICloseMsgID;
     }
-    protected override void RegisterListeners()
+    protected override void RegisterEvents()
     {
         // Each listener is a new delegate over the same instance method; removal relies on
         // delegate equality matching method and target, not reference identity.
         MessageCenter.AddListener(UIOpenMsgID, new System.Action<object>(OpenUI));
         MessageCenter.AddListener(UICloseMsgID, new System.Action<object>(CloseUI));
     }
-    protected override void UnregisterListeners()
+    protected override void UnregisterEvents()
     {
         MessageCenter.RemoveListener(UIOpenMsgID, new System.Action<object>(OpenUI));
         MessageCenter.RemoveListener(UICloseMsgID, new System.Action<object>(CloseUI));
     }
-    protected override void OnShowView()
+    protected override void OnRefreshViewData()
     {
     }
-    protected override void OnHideView()
+    protected override void OnReleaseViewData()
     {
     }
 }
@@ -91,21 +91,21 @@ public class ThreeDaysGiftInstance : ModuleBase
 {
     private ThreeDaysGiftSubView subView;
     public static ThreeDaysGiftInstance Instance { get; private set; }
-    protected override void OnCreate()
+    protected override void OnBindUI()
     {
         Instance = this;
     }
-    protected override void OnDestroy()
+    protected override void OnUnbindUI()
     {
         Instance = null;
     }
 }
 public class ThreeDaysGiftSubView : ModelBase
 {
-    protected override void OnShowSubView()
+    protected override void OnLoadModel()
     {
     }
-    protected override void OnHideSubView()
+    protected override void OnUnloadModel()
     {
     }
 }

@@ -18,7 +18,7 @@ public partial class ThreeDaysGiftUI
         if (index == 1) { gotItem = _view.day1;}
         else if (index == 2) { gotItem = _view.day2;}
         else if (index == 3) { gotItem = _view.day3;}
-        gotItem.img_select.active = true;
+        gotItem.img_select.visible = true;
         // The two lists are parallel: entry i of gotReward is a reward type and entry i of giftNum
         // is its amount. Coins always come first as type 101.
         List<int> gotReward = new List<int>();

@@ -20,7 +20,7 @@ public partial class ThreeDaysGiftUI : UIBase
         uiName = "ThreeDaysGiftUI";
         _module = module;
     }
-    protected override void ConfigureLayer(UIConfig config)
+    protected override void ConfigureUI(UIConfig config)
     {
         config.packageName = "threeDaysGift";
         config.assetName = "com_three_days";
@@ -29,11 +29,11 @@ public partial class ThreeDaysGiftUI : UIBase
         config.isNeedCloseAnim = false;
         config.isNeedUIMask = true;
     }
-    protected override void CacheView()
+    protected override void BindView()
     {
         _view = baseUI as ThreeDaysGiftDialog;
     }
-    protected override void OnOpenUI(object data)
+    protected override void OnShow(object data)
     {
         // Sends the show event once per open, before the configs load.
         TrackingService.SendEvent(GameHelper.GetEventName(), GameEvents2.ShopEvents.three_days_gift_show, 1);
@@ -44,7 +44,7 @@ public partial class ThreeDaysGiftUI : UIBase
             EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.ThreeDaysGiftUIClose, null);
             CtrlCloseUI();
         }, false, true);
-        _view.groups.active = false;
+        _view.groups.visible = false;
         // _timerAction is passed by ref so FXManager can store the effect's timer callback on this
         // popup.
         SkeletonAnimation ske_bg = SingletonUnity<FXManager>.Instance.SetFx<SkeletonAnimation>(_view.ani_bg, FxId.fx_three_gift, ref this._timerAction);
@@ -56,36 +56,24 @@ public partial class ThreeDaysGiftUI : UIBase
         };
         // The content group stays hidden for 0.5 s so the background animation plays first.
         DOVirtual.DelayedCall(0.5f, delegate () {
-            this._view.groups.active = true;
+            this._view.groups.visible = true;
         });
         refreshThreePackDis();
-        // Must be removed in OnCloseUI, or the tick keeps refreshing a closed view.
+        // Must be removed in OnHide, or the tick keeps refreshing a closed view.
         SingletonUnity<HallManager>.Instance.OneSecondTick += refreshThreePackDis;
     }
-    protected override void OnOpened()
-    {
-    }
-    protected override void OnResumed(object data)
-    {
-    }
-    protected override void OnRefreshData(object data)
-    {
-    }
-    protected override void OnCloseUI()
+    protected override void OnHide()
     {
         SingletonUnity<HallManager>.Instance.OneSecondTick -= refreshThreePackDis;
         GameHelper.showGameUI = true;
         EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.pack_close, null);
         GameHelper.CallShowTurn();//显示转盘小游戏
     }
-    protected override void OnDispose()
-    {
-    }
-    protected override void OnRegisterEvents()
+    protected override void RegisterListeners()
     {
         EventDispatcher<GameEventGroup, uint, object>.Instance.AddListener(GameMessageIds.IAP_PAY_SUCCESS, OnPurchaseResult);
     }
-    protected override void OnUnregisterEvents()
+    protected override void UnregisterListeners()
     {
         EventDispatcher<GameEventGroup, uint, object>.Instance.RemoveListener(GameMessageIds.IAP_PAY_SUCCESS, OnPurchaseResult);
     }
@@ -117,10 +105,10 @@ public partial class ThreeDaysGiftUI : UIBase
         // and day2. Above 3, all three get the second marker too.
         if (SaveManager.GetSaveObject().three_gift_got_index - 1 > index)
         {
-            item.img_select.active = true;
+            item.img_select.visible = true;
             if (SaveManager.GetSaveObject().three_gift_got_index - 1 > 2)//表示所有三天礼包都领过
             {
-                item.img_select2.active = true;
+                item.img_select2.visible = true;
             }
         }
         // Day 3 uses a fixed layout, state 3, and first hides item2..item4. The loop below then
@@ -130,7 +118,7 @@ public partial class ThreeDaysGiftUI : UIBase
             item.state.selectedIndex = 3;
             for (int i = 0; i < 3; i++)
             {
-                (item.GetChild("item" + (i + 2).ToString()) as RewardItem).active = false;
+                (item.GetChild("item" + (i + 2).ToString()) as RewardItem).visible = false;
             }
         }
         else
@@ -148,7 +136,7 @@ public partial class ThreeDaysGiftUI : UIBase
             // Prop slots are named item2, item3 and so on, because item1 is always the coin.
             RewardItem btn = item.GetChild("item" + (i + 2).ToString()) as RewardItem;
             SetBtn(btn.loader_, (RewardKind)threeGiftConfig.props_type[i]);
-            btn.active = true;
+            btn.visible = true;
             btn.lab_num.text = "x" + threeGiftConfig.props_quantity[i];
         }
     }//RefreshButton

@@ -4,11 +4,11 @@ public class TipsQueueModel : ModelBase
 {
     private Queue<TipsData> mQueue = new Queue<TipsData>();
 
-    protected override void OnClearData()
+    protected override void OnUnloadModel()
     {
     }
 
-    protected override void OnLoadData()
+    protected override void OnLoadModel()
     {
     }
 

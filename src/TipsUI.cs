@@ -7,9 +7,9 @@ public class TipsUI : UIControllerBase
     private uint mShowMsg = UiMessageIds.SCTipsUI_Open;
     private uint mCloseMsg = UiMessageIds.SCTipsUI_Close;
 
-    protected override void OnCreate()
+    protected override void OnBindUI()
     {
-        mJoastModel = ModelLocator.GetModel("JoastModel") as TipsQueueModel;
+        mJoastModel = ModelCenter<ModelKey>.Instance.GetModel("JoastModel") as TipsQueueModel;
     }
 
     protected override void RegisterEvents()
@@ -52,7 +52,7 @@ public class TipsUI : UIControllerBase
         return mCloseMsg;
     }
 
-    protected override void OnDestroy()
+    protected override void OnUnbindUI()
     {
 
     }

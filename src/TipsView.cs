@@ -4,7 +4,7 @@ public class TipsView : UIBase
 
     private TipsQueueModel mJoastModel;
 
-    private UI_JoastUI mJoastUI;
+    private TipsToast mJoastUI;
 
     /// <summary>
     /// The UI name string differs from the class name; it is kept as it stands.
@@ -15,7 +15,7 @@ public class TipsView : UIBase
         mbccontroll = a;
     }
 
-    protected override void ConfigurePackage(UIConfig a)
+    protected override void ConfigureUI(UIConfig a)
     {
         a.packageName = "ZM_Toast_23";
         a.assetName = "com_tips";
@@ -25,29 +25,24 @@ public class TipsView : UIBase
         a.isNeedUIMask = false;
     }
 
-    protected override void BindModel()
+    protected override void OnInitialize()
     {
     }
 
-    protected override void OnHideAnim()
+    protected override void OnHide()
     {
         GameUtils.FadeOut(mJoastUI, 0.3f, 0f);
     }
 
-    protected override void BindBaseUI()
+    protected override void BindView()
     {
-        mJoastUI = baseUI as UI_JoastUI;
-    }
-
-    protected override void OnPostShow(object a)
-    {
-
+        mJoastUI = baseUI as TipsToast;
     }
 
     /// <summary>
     /// Opening without TipsData closes the view at once instead of showing an empty toast.
     /// </summary>
-    protected override void OnShowArgs(object args)
+    protected override void OnShow(object args)
     {
 
         TipsData data = args as TipsData;
@@ -66,6 +61,6 @@ public class TipsView : UIBase
     {
         mJoastUI.node_tips.text_tips.text = jsot.ValueStr;
         // The close message carries the same data object so TipsUI can return it to the pool.
-        mJoastUI.t0.Play(() => messenger.Dispatch(UiMessageIds.SCTipsUI_Close, jsot));
+        mJoastUI.ShowTransition.Play(() => UIDispatcher.Dispatch(UiMessageIds.SCTipsUI_Close, jsot));
     }
 }

@@ -4,10 +4,10 @@ public class TipsViewModule : UIControllerBase
     uint UICloseMsgID = UiMessageIds.TipsViewUI_Close;
     TipsView2 uiLogic;
     ThreeDaysGiftSubView uiView;
-    protected override void OnCreate()
+    protected override void OnBindUI()
     {
     }
-    protected override void OnDestroy()
+    protected override void OnUnbindUI()
     {
     }
     /// <summary>
@@ -48,12 +48,12 @@ public class TipsViewModule : UIControllerBase
     {
         return UICloseMsgID;
     }
-    protected override void RegisterListeners()
+    protected override void RegisterEvents()
     {
         MessageCenter.AddListener(UIOpenMsgID, new System.Action<object>(OpenUI));
         MessageCenter.AddListener(UICloseMsgID, new System.Action<object>(CloseUI));
     }
-    protected override void UnregisterListeners()
+    protected override void UnregisterEvents()
     {
         MessageCenter.RemoveListener(UIOpenMsgID, new System.Action<object>(OpenUI));
         MessageCenter.RemoveListener(UICloseMsgID, new System.Action<object>(CloseUI));
@@ -63,11 +63,11 @@ public class TipsViewInstance : ModuleBase
 {
     private UnlockLevelSubView subView;
     public static TipsViewInstance Instance { get; private set; }
-    protected override void OnCreate()
+    protected override void OnBindUI()
     {
         Instance = this;
     }
-    protected override void OnDestroy()
+    protected override void OnUnbindUI()
     {
         Instance = null;
     }
@@ -89,20 +89,20 @@ public class TipsView2 : UIBase
         // Placed on the loading layer.
         assetConf.layerType = UILayer.Loading;
     }
-    protected override void OnRegisterEvents()
+    protected override void RegisterListeners()
     {
     }
-    protected override void OnUnregisterEvents()
+    protected override void UnregisterListeners()
     {
     }
-    protected override void OnInitView()
+    protected override void OnInitialize()
     {
     }
-    protected override void OnBindComponents()
+    protected override void BindView()
     {
         assetUIView = baseUI as TipsDialog2;
     }
-    protected override void OnOpenAnimation(object args)
+    protected override void OnOpenAnimation()
     {
         // Fades in over 0.3 seconds with no delay; the close fades out with the same timing.
         GameUtils.FadeIn(assetUIView, 0.3f, 0f);
@@ -111,7 +111,7 @@ public class TipsView2 : UIBase
     /// callback
     /// </summary>
     /// <param name="args"></param>
-    protected override void OnRefresh(object args)
+    protected override void OnShow(object args)
     {
         // Without args the button gets no click handler here, so it does not close the dialog.
         // Args must be a System.Action or the cast throws.
@@ -129,7 +129,7 @@ public class TipsView2 : UIBase
             CtrlCloseUI();
         }, false, true);
     }
-    protected override void OnCloseAnimation()
+    protected override void OnHide()
     {
         GameUtils.FadeOut(assetUIView, 0.3f, 0f);
     }

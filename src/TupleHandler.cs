@@ -19,7 +19,7 @@ public class TupleHandler : ES3Type
 		es3Types = new ES3Type[types.Length];
 		for(int i=0; i<types.Length; i++)
 		{
-			es3Types[i] = TypeRegistry.GetOrCreateES3Type(types[i], false);
+			es3Types[i] = ES3TypeMgr.GetOrCreateES3Type(types[i], false);
 			if(es3Types[i] == null)
 				isUnsupported = true;
 		}

@@ -35,11 +35,11 @@ public class UnlockLevelNewPanel : UIBase
         controller = command;
     }
 
-    protected override void OnPanelCreated()
+    protected override void OnInitialize()
     {
     }
 
-    protected override void ConfigureOpenInfo(UIConfig config)
+    protected override void ConfigureUI(UIConfig config)
     {
         config.packageName = "LG_End";
         config.assetName = "com_unlockLevelNew";
@@ -56,7 +56,7 @@ public class UnlockLevelNewPanel : UIBase
         unlockLevelUI = baseUI as UnlockLevelListDialog;
     }
 
-    protected override void OnPanelOpened(object data)
+    protected override void OnShow(object data)
     {
         if (data != null)
         {
@@ -64,18 +64,6 @@ public class UnlockLevelNewPanel : UIBase
         }
         InitUnlockItems();
         ButtonUtil.SetClick(unlockLevelUI.btn_close, () => OnCloseClicked(), false, true);
-    }
-
-    protected override void OnPanelResumed(object data)
-    {
-    }
-
-    protected override void OnPanelUpdate(object data)
-    {
-    }
-
-    protected override void OnPanelDisabled()
-    {
     }
 
     /// <summary>
@@ -190,7 +178,7 @@ public class UnlockLevelNewPanel : UIBase
     /// texture and disposes each handle once, nulling it so a second call skips it. It then empties
     /// the list so a reopen does not add duplicates.
     /// </summary>
-    protected override void ReleaseAlbumImages()
+    protected override void OnHide()
     {
         foreach (ImageLoader loader in itempicturelist)
         {
@@ -198,15 +186,15 @@ public class UnlockLevelNewPanel : UIBase
             {
                 // The blur is cancelled only when a texture is loaded, and both references are
                 // nulled so later checks see them as released.
-                if (loader.loadedTexture != null)
+                if (loader.texture != null)
                 {
                     ImageLoader2.CancelImageBlur(loader);
-                    loader.loadedTexture = null;
+                    loader.texture = null;
                 }
-                if (loader.textureHandle != null)
+                if (loader.texture != null)
                 {
-                    loader.textureHandle.Dispose();
-                    loader.textureHandle = null;
+                    loader.texture.Dispose();
+                    loader.texture = null;
                 }
             }
         }
@@ -479,7 +467,7 @@ public class UnlockLevelNewPanel : UIBase
         CtrlCloseUI();
     }
 
-    protected override void UnregisterEvents()
+    protected override void UnregisterListeners()
     {
         EventDispatcher<GameEventGroup, uint, object>.Instance.RemoveListener(GameMessageIds.BuyVip, RefreshUnlockItems);
     }
@@ -518,7 +506,7 @@ public class UnlockLevelNewPanel : UIBase
         // the panel opened and decides which one runs: the game itself or the game UI.
         CtrlCloseUI();
         PreDownloadManager.StartDownloadAlbumsPicture();
-        // openGameDirectly stays false unless OnPanelOpened received a non-null bool. Any other
+        // openGameDirectly stays false unless OnShow received a non-null bool. Any other
         // non-null payload throws at the cast.
         if (openGameDirectly)
         {
@@ -532,9 +520,9 @@ public class UnlockLevelNewPanel : UIBase
     }
 
     /// <summary>
-    /// This pairs with UnregisterEvents, which removes the same BuyVip handler.
+    /// This pairs with UnregisterListeners, which removes the same BuyVip handler.
     /// </summary>
-    protected override void RegisterEvents()
+    protected override void RegisterListeners()
     {
         EventDispatcher<GameEventGroup, uint, object>.Instance.AddListener(GameMessageIds.BuyVip, RefreshUnlockItems);
     }

@@ -18,10 +18,10 @@ public class UnlockLevelModule : UIControllerBase
     /// </summary>
     private UnlockLevelView uiLogic;
     private UnlockLevelSubView uiView;
-    protected override void OnCreate()
+    protected override void OnBindUI()
     {
     }
-    protected override void OnDestroy()
+    protected override void OnUnbindUI()
     {
     }
     /// <summary>
@@ -60,20 +60,20 @@ public class UnlockLevelModule : UIControllerBase
     {
         return UICloseMsgID;
     }
-    protected override void RegisterListeners()
+    protected override void RegisterEvents()
     {
         MessageCenter.AddListener(UIOpenMsgID, new System.Action<object>(OpenUI));
         MessageCenter.AddListener(UICloseMsgID, new System.Action<object>(CloseUI));
     }
-    protected override void UnregisterListeners()
+    protected override void UnregisterEvents()
     {
         MessageCenter.RemoveListener(UIOpenMsgID, new System.Action<object>(OpenUI));
         MessageCenter.RemoveListener(UICloseMsgID, new System.Action<object>(CloseUI));
     }
-    protected override void OnShowView()
+    protected override void OnRefreshViewData()
     {
     }
-    protected override void OnHideView()
+    protected override void OnReleaseViewData()
     {
     }
 }
@@ -81,30 +81,30 @@ public class UnlockLevelInstance : ModuleBase
 {
     private UnlockLevelSubViewHolder subView;
     public static UnlockLevelInstance Instance { get; private set; }
-    protected override void OnCreate()
+    protected override void OnBindUI()
     {
         Instance = this;
     }
-    protected override void OnDestroy()
+    protected override void OnUnbindUI()
     {
         Instance = null;
     }
 }
 public class UnlockLevelSubView : ModelBase
 {
-    protected override void OnShowSubView()
+    protected override void OnLoadModel()
     {
     }
-    protected override void OnHideSubView()
+    protected override void OnUnloadModel()
     {
     }
 }
 public class UnlockLevelSubViewHolder : ModelBase
 {
-    protected override void OnShowSubView()
+    protected override void OnLoadModel()
     {
     }
-    protected override void OnHideSubView()
+    protected override void OnUnloadModel()
     {
     }
 }
@@ -130,37 +130,31 @@ public class UnlockLevelView : UIBase
         assetConf.isNeedCloseAnim = false;
         assetConf.isNeedUIMask = true;
     }
-    protected override void OnRegisterEvents()
+    protected override void RegisterListeners()
     {
         EventDispatcher<GameEventGroup, uint, object>.Instance.AddListener(GameMessageIds.BuyVip, new System.Action<object>(VoucherCallback));
     }
-    protected override void OnInitView()
+    protected override void OnInitialize()
     {
 
     }
-    protected override void OnBindComponents()
+    protected override void BindView()
     {
         assetUIView = baseUI as UnlockPopup;
     }
-    protected override void OnInitAnimation()
-    {
-    }
-    protected override void OnOpenAnimation(object args)
-    {
-    }
-    protected override void OnReserved(object args)
+    protected override void OnOpenAnimation()
     {
     }
     /// <summary>
     /// 关卡编号
     /// </summary>
     /// <param name="args"></param>
-    protected override void OnRefresh(object args)
+    protected override void OnShow(object args)
     {
         // Args must be a boxed int level number; null or another type throws on unboxing.
         uiLevel = (int)args;
         Debug.Log(uiLevel);
-        // The same loader child is looked up each refresh and kept once, so OnClose disposes its
+        // The same loader child is looked up each refresh and kept once, so OnHide disposes its
         // texture exactly once.
         if (!ipList.Contains(assetUIView.com_loader.GetChild("loader") as ImageLoader))
         {
@@ -195,7 +189,7 @@ public class UnlockLevelView : UIBase
         {
             // The level is added without a check, so unlocking the same level twice stores it
             // twice.
-            GameData.LevelUnlockList.listData.Add(uiLevel);
+            GameData.LevelUnlockList.Value.Add(uiLevel);
             GameHelper.ShowTips("unlocked", true);
             GameData.LevelUnlockList.Save();
             EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.UnlockLevelsuccess, null);
@@ -238,7 +232,7 @@ public class UnlockLevelView : UIBase
                     // Gold is refreshed before the unlock is saved, so listeners see the new
                     // balance first.
                     EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.Gold_refresh, null);
-                    GameData.LevelUnlockList.listData.Add(uiLevel);
+                    GameData.LevelUnlockList.Value.Add(uiLevel);
                     GameHelper.ShowTips("unlocked", true);
                     GameData.LevelUnlockList.Save();
                     EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.UnlockLevelsuccess, null);
@@ -261,7 +255,7 @@ public class UnlockLevelView : UIBase
                 if (GameHelper.GetVipPrivilege(ConvertExtensions.As<int>(ConfigKeys.SLVLevel, 0, null, null)))
                 {
                     //vip直接解锁并跳转过去
-                    GameData.LevelUnlockList.listData.Add(uiLevel);
+                    GameData.LevelUnlockList.Value.Add(uiLevel);
                     GameHelper.ShowTips("unlocked", true);
                     GameData.LevelUnlockList.Save();
                     EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.UnlockLevelsuccess, null);
@@ -284,7 +278,7 @@ public class UnlockLevelView : UIBase
                     //花费金币解锁并跳转过去
                     GameData.Coin.Value -= lock_info.GoldCoins;
                     EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.Gold_refresh, null);
-                    GameData.LevelUnlockList.listData.Add(uiLevel);
+                    GameData.LevelUnlockList.Value.Add(uiLevel);
                     GameHelper.ShowTips("unlocked", true);
                     GameData.LevelUnlockList.Save();
                     EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.UnlockLevelsuccess, null);
@@ -303,7 +297,7 @@ public class UnlockLevelView : UIBase
                 if (GameHelper.GetVipPrivilege(ConvertExtensions.As<int>(ConfigKeys.VipLevel, 0, null, null)))
                 {
                     //vip直接解锁并跳转过去
-                    GameData.LevelUnlockList.listData.Add(uiLevel);
+                    GameData.LevelUnlockList.Value.Add(uiLevel);
                     GameHelper.ShowTips("unlocked", true);
                     GameData.LevelUnlockList.Save();
                     EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.UnlockLevelsuccess, null);
@@ -335,11 +329,11 @@ public class UnlockLevelView : UIBase
             CtrlCloseUI();
         }, false, true);
     }
-    protected override void OnUnregisterEvents()
+    protected override void UnregisterListeners()
     {
         EventDispatcher<GameEventGroup, uint, object>.Instance.RemoveListener(GameMessageIds.BuyVip, new System.Action<object>(VoucherCallback));
     }
-    protected override void OnClose()
+    protected override void OnHide()
     {
         // Disposes only textures still held by loaders that are not already disposed, then empties
         // the list for the next open.

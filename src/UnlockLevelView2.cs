@@ -1,10 +1,10 @@
 public class UnlockLevelView2 : ModelBase
     {
-        protected override void OnBindUI()
+        protected override void OnLoadModel()
         {
         }
 
-        protected override void OnUnbindUI()
+        protected override void OnUnloadModel()
         {
         }
     }

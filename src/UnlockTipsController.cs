@@ -1,11 +1,11 @@
 public class UnlockTipsController : UIControllerBase
     {
-        protected override void OnEnter()
+        protected override void OnBindUI()
         {
 
         }
 
-        protected override void OnExit()
+        protected override void OnUnbindUI()
         {
 
         }
@@ -45,24 +45,24 @@ public class UnlockTipsController : UIControllerBase
             return uiCloseMsg;
         }
 
-        protected override void RegisterMessages()
+        protected override void RegisterEvents()
         {
             MessageCenter.AddListener(uiOpenMsg, OpenUI);
             MessageCenter.AddListener(uiCloseMsg, CloseUI);
         }
 
 
-        protected override void UnregisterMessages()
+        protected override void UnregisterEvents()
         {
             MessageCenter.RemoveListener(uiOpenMsg, OpenUI);
             MessageCenter.RemoveListener(uiCloseMsg, CloseUI);
         }
 
-        protected override void OnShown()
+        protected override void OnRefreshViewData()
         {
         }
 
-        protected override void OnHidden()
+        protected override void OnReleaseViewData()
         {
         }
     }

@@ -1,11 +1,11 @@
 public class UnlockTipsHost : ModuleBase
 {
-    protected override void OnEnter()
+    protected override void OnBindUI()
     {
         Instance = this;
     }
 
-    protected override void OnExit()
+    protected override void OnUnbindUI()
     {
         Instance = null;
     }

@@ -4,15 +4,6 @@ public class UnlockTipsPanel : UIBase
         private UnlockLevelView2 m_vData;
         private UnlockTipsUI _vUI;
 
-        protected override void OnPreOpen()
-        {
-
-        }
-
-        protected override void OnPreRefresh(object a)
-        {
-        }
-
         /// <summary>
         /// 构造函数。
         /// </summary>
@@ -22,18 +13,14 @@ public class UnlockTipsPanel : UIBase
             _v0 = userData;
         }
 
-        protected override void OnPostData(object a)
-        {
-        }
-
-        protected override void OnPreClose()
+        protected override void OnHide()
         {
 
         }
 
         private int type = 0;
 
-        protected override void ApplyUnlockTips(object a)
+        protected override void OnShow(object a)
         {
             if (a == null)
             {
@@ -89,7 +76,7 @@ public class UnlockTipsPanel : UIBase
             UIBtnEevent();
         }
 
-        protected override void ConfigureOptions(UIConfig a)
+        protected override void ConfigureUI(UIConfig a)
         {
             a.packageName = "ZM_Toast_23";
             a.assetName = "com_unclok_tips";
@@ -100,14 +87,9 @@ public class UnlockTipsPanel : UIBase
             a.isNeedUIMask = true;
         }
 
-        protected override void CacheUI()
+        protected override void BindView()
         {
             _vUI = baseUI as UnlockTipsUI;
-        }
-
-        protected override void OnDestroyPanel()
-        {
-
         }
 
         private void OnclickClose()
@@ -120,17 +102,9 @@ public class UnlockTipsPanel : UIBase
             EventDispatcher<UIEventType, uint, object>.Instance.Dispatch(UiMessageIds.UnlockTipsUI_Close, null);
         }
 
-        protected override void OnPostClose()
-        {
-        }
-
         private void UIBtnEevent()
         {
             ButtonUtil.SetClick(_vUI.btn_go, OnclickClose, false, true);
             ButtonUtil.SetClick(_vUI.btn_close, OnclickClose, false, true);
-        }
-
-        protected override void OnPostRefresh()
-        {
         }
     }

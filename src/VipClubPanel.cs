@@ -16,14 +16,6 @@ public class VipClubPanel : UIBase
         private ImageLoader bgImage = new ImageLoader();
         private List<int> ids = new List<int>();
 
-        protected override void OnPreOpen()
-        {
-        }
-
-        protected override void OnPreRefresh(object a)
-        {
-        }
-
         /// <summary>
         /// 构造函数。
         /// </summary>
@@ -33,7 +25,7 @@ public class VipClubPanel : UIBase
             _v0 = userData;
         }
 
-        protected override void OnPreClose()
+        protected override void OnHide()
         {
             DontConfuse.WebviewManager.Instance.SetDarkThough(true);
             if (bgImage != null && !bgImage.isDisposed && bgImage.completed != null)
@@ -203,12 +195,12 @@ public class VipClubPanel : UIBase
 
         #region === 事件处理
 
-        protected override void CacheUI()
+        protected override void BindView()
         {
             _vUI = baseUI as VipDialog;
         }
 
-        protected override void ShowPanel(object a)
+        protected override void OnShow(object a)
         {
             bgImage = _vUI.bg_loader;
             InitData();
@@ -280,7 +272,7 @@ public class VipClubPanel : UIBase
         /// <summary>
         /// 监听
         /// </summary>
-        protected override void RegisterMessages()
+        protected override void RegisterListeners()
         {
             EventDispatcher<GameEventGroup, uint, object>.Instance.AddListener(GameMessageIds.IAP_PAY_SUCCESS, OnStart);
             EventDispatcher<GameEventGroup, uint, object>.Instance.AddListener(GameMessageIds.BuyVip, UpdateUI);
@@ -289,18 +281,10 @@ public class VipClubPanel : UIBase
         /// <summary>
         /// 取消监听
         /// </summary>
-        protected override void UnregisterMessages()
+        protected override void UnregisterListeners()
         {
             EventDispatcher<GameEventGroup, uint, object>.Instance.RemoveListener(GameMessageIds.IAP_PAY_SUCCESS, OnStart);
             EventDispatcher<GameEventGroup, uint, object>.Instance.RemoveListener(GameMessageIds.BuyVip, UpdateUI);
-        }
-
-        protected override void OnPostData(object a)
-        {
-        }
-
-        protected override void OnPostClose()
-        {
         }
 
         /// <summary>
@@ -366,7 +350,7 @@ public class VipClubPanel : UIBase
             }
         }
 
-        protected override void ConfigureOptions(UIConfig a)
+        protected override void ConfigureUI(UIConfig a)
         {
             a.packageName = "LG_Vip";
             a.assetName = "com_vip";

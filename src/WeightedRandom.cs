@@ -19,7 +19,7 @@ public static class WeightedRandom
     public static T RandomByWeight<T>(IList<T> items, T fallback) where T : class, IWeightedItem
     {
         // 1. 计算总权重
-        int total = items.Sum(e => e.psn);
+        int total = items.Sum(e => e.SerialNumber);
         if (total <= 0)
             return fallback;
 
@@ -30,7 +30,7 @@ public static class WeightedRandom
         int acc = 0;
         foreach (var e in items)
         {
-            acc += e.psn;
+            acc += e.SerialNumber;
             if (pick < acc) return e;
         }
         return items.Last();          // 理论不会走到这里

@@ -1,27 +1,27 @@
 public class WheelHost : ModuleBase
     {
-        protected override void OnEnter()
+        protected override void OnBindUI()
         {
             Instance = this;
         }
 
-        protected override void OnExit()
+        protected override void OnUnbindUI()
         {
             Instance = null;
         }
         private WheelView2 m_vData;
         public static WheelHost Instance {get;private set;}
-        protected override void RegisterMessages()
+        protected override void RegisterEvents()
         {
         }
-        protected override void UnregisterMessages()
+        protected override void UnregisterEvents()
         {
         }
-        protected override void OnShown()
+        protected override void OnRefreshViewData()
         {
         }
 
-        protected override void OnHidden()
+        protected override void OnReleaseViewData()
         {
         }
     }

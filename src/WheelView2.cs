@@ -15,20 +15,20 @@ public class WheelView2 : ModelBase
         }
 
 
-        protected override void OnBindUI()
+        protected override void OnLoadModel()
         {
 
         }
 
-        protected override void OnUnbindUI()
+        protected override void OnUnloadModel()
         {
         }
 
-        protected override void OnShowWheel()
+        protected override void OnInitModel()
         {
         }
 
-        protected override void OnHideWheel()
+        protected override void OnDisposeModel()
         {
 
         }

@@ -37,7 +37,7 @@ public class WheelViewUI : UIBase
     /// Each open gets a fresh view from the controller, so the eight slots below are added once per
     /// instance.
     /// </summary>
-    protected override void OnOpen(object args)
+    protected override void OnShow(object args)
     {
         // The stored date must be loaded before the day check, or that check would compare against
         // an unset date.
@@ -54,7 +54,7 @@ public class WheelViewUI : UIBase
         awardSlots.Add(disc.award6);
         awardSlots.Add(disc.award7);
         awardSlots.Add(disc.award8);
-        // Called once a second while open. OnClose removes it again.
+        // Called once a second while open. OnHide removes it again.
         SingletonUnity<HallManager>.Instance.OneSecondTick += RefreshSpinButton;
         turntableConfigs = ConfigManager.GetConfig<TurntableConfig>();
         wheelLightAnim = SingletonUnity<FXManager>.Instance.SetFx<SkeletonAnimation>(wheelPanel.light_parent, FxId.fx_wheel, ref fxReleaseAction);
@@ -86,7 +86,7 @@ public class WheelViewUI : UIBase
         var today = DateTime.Today;
         if (lastResetDate != today)
         {
-            GameData.ThisDayWatchSlyderVideoNum.psd = 0;
+            GameData.ThisDayWatchSlyderVideoNum.Value = 0;
             lastResetDate = today;
             SaveResetDate();
         }
@@ -108,7 +108,7 @@ public class WheelViewUI : UIBase
             weights[i] = turntableConfigs[i].weight;
         }
 
-        wheelPanel.disc.qhf = 0f;
+        wheelPanel.disc.rotation = 0f;
         ButtonUtil.SetClick(wheelPanel.btn_spin, OnSpinClicked, false, true);
         ButtonUtil.SetClick(wheelPanel.close, OnCloseClicked, false, true);
     }
@@ -117,32 +117,32 @@ public class WheelViewUI : UIBase
     {
         // wheelTimes[0] is the daily limit. Reaching it wins over the cooldown and returns before
         // the countdown text is set.
-        if (GameData.ThisDayWatchSlyderVideoNum.psd >= GameHelper.GetCommonModel().wheelTimes[0])
+        if (GameData.ThisDayWatchSlyderVideoNum.Value >= GameHelper.GetCommonModel().wheelTimes[0])
         {
-            wheelPanel.btn_spin.cont_state.qah = 2;
-            wheelPanel.btn_spin.qhc = false;
-            wheelPanel.btn_spin.qhe = false;
-            wheelPanel.btn_spin.cont_spin.qah = 1;
+            wheelPanel.btn_spin.cont_state.selectedIndex = 2;
+            wheelPanel.btn_spin.touchable = false;
+            wheelPanel.btn_spin.enabled = false;
+            wheelPanel.btn_spin.cont_spin.selectedIndex = 1;
             return;
         }
 
         // Cooldown check. NextOpenWheelStampTime is set in GrantReward.
-        if (GameHelper.GetNowTime() >= GameData.NextOpenWheelStampTime.psd)
+        if (GameHelper.GetNowTime() >= GameData.NextOpenWheelStampTime.Value)
         {
-            wheelPanel.btn_spin.qhc = true;
-            wheelPanel.btn_spin.qhe = true;
-            wheelPanel.btn_spin.cont_spin.qah = 0;
-            wheelPanel.btn_spin.cont_state.qah = 0;
+            wheelPanel.btn_spin.touchable = true;
+            wheelPanel.btn_spin.enabled = true;
+            wheelPanel.btn_spin.cont_spin.selectedIndex = 0;
+            wheelPanel.btn_spin.cont_state.selectedIndex = 0;
         }
         else
         {
-            wheelPanel.btn_spin.qhc = false;
-            wheelPanel.btn_spin.qhe = false;
-            wheelPanel.btn_spin.cont_spin.qah = 1;
-            wheelPanel.btn_spin.cont_state.qah = 1;
+            wheelPanel.btn_spin.touchable = false;
+            wheelPanel.btn_spin.enabled = false;
+            wheelPanel.btn_spin.cont_spin.selectedIndex = 1;
+            wheelPanel.btn_spin.cont_state.selectedIndex = 1;
         }
 
-        wheelPanel.btn_spin.text_time.qay = wheelModel.CountdownText;
+        wheelPanel.btn_spin.text_time.text = wheelModel.CountdownText;
     }
 
     private void RefreshAwards()
@@ -162,11 +162,11 @@ public class WheelViewUI : UIBase
                 quantity *= 10f;
             }
 
-            widget.text_num.qay = wheel_item == 102 ? GameHelper.Get102Str ((decimal) quantity) : GameHelper.Get101Str((decimal) quantity);
-            widget.status.qah = wheel_item == 102 ? 1 : 0;
+            widget.text_num.text = wheel_item == 102 ? GameHelper.Get102Str ((decimal) quantity) : GameHelper.Get101Str((decimal) quantity);
+            widget.status.selectedIndex = wheel_item == 102 ? 1 : 0;
         }
 
-        var psd = GameData.ThisDayWatchSlyderVideoNum.psd;
+        var psd = GameData.ThisDayWatchSlyderVideoNum.Value;
         var num = GameHelper.GetCommonModel().wheelTimes[0];
         wheelPanel.limit.SetVar("times", psd.ToString()).FlushVars();
         wheelPanel.limit.SetVar("limit", num.ToString()).FlushVars();
@@ -180,7 +180,7 @@ public class WheelViewUI : UIBase
         }
 
         // Checked again here because the button state is refreshed only once a second.
-        if (GameHelper.GetNowTime() < GameData.NextOpenWheelStampTime.psd)
+        if (GameHelper.GetNowTime() < GameData.NextOpenWheelStampTime.Value)
         {
             return;
         }
@@ -197,19 +197,19 @@ public class WheelViewUI : UIBase
     private void StartSpin()
     {
         // Starts from 0 so every tween runs the full distance to z.
-        wheelPanel.disc.qhf = 0f;
+        wheelPanel.disc.rotation = 0f;
         wheelLightAnim.state.SetAnimation(0, "xuanzhuan", true);
         isSpinning = true;
-        wheelPanel.close.qhc = false;
-        wheelPanel.close.qhd = false;
-        wheelPanel.btn_spin.qhc = false;
+        wheelPanel.close.touchable = false;
+        wheelPanel.close.grayed = false;
+        wheelPanel.btn_spin.touchable = false;
         // The prize is fixed before the disc turns; the spin only animates toward it.
         var index = GameUtils.GetIndexByChanceList(weights);
         var data = turntableConfigs[index];
         // Each Seq step takes 45 off the target, e.g. Seq 1 gives 3600 and Seq 8 gives 3285.
         var z = 3600 - (data.Seq - 1) * 45;
         SingletonUnity<AudioManager>.Instance.PlayDynamicEffect("wheel_spin", 0f, false, true);
-        _ = DOTween.To(() => wheelPanel.disc.qhf, delegate(float value) { wheelPanel.disc.qhf = value; }, z, spinDuration).SetEase (Ease.OutQuad);
+        _ = DOTween.To(() => wheelPanel.disc.rotation, delegate(float value) { wheelPanel.disc.rotation = value; }, z, spinDuration).SetEase (Ease.OutQuad);
         // Uses the same duration as the tween, so the stop fires when the disc comes to rest.
         spinDelayTween = DOVirtual.DelayedCall(spinDuration, delegate
         {
@@ -231,10 +231,10 @@ public class WheelViewUI : UIBase
     {
         isSpinning = false;
         spinDelayTween = null;
-        wheelPanel.close.qhc = true;
-        wheelPanel.close.qhd = false;
-        wheelPanel.btn_spin.cont_spin.qah = 1;
-        wheelPanel.btn_spin.cont_state.qah = 1;
+        wheelPanel.close.touchable = true;
+        wheelPanel.close.grayed = false;
+        wheelPanel.btn_spin.cont_spin.selectedIndex = 1;
+        wheelPanel.btn_spin.cont_state.selectedIndex = 1;
         var wheel_item = config.wheel_item;
         var quantity = config.quantity;
         if (!GameHelper.IsGiftSwitch() && 102 == wheel_item)
@@ -255,8 +255,8 @@ public class WheelViewUI : UIBase
         EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.GetReward, rewards);
         // The cooldown and the count advance only here. If the reward step is never reached,
         // neither changes. wheelTimes[1] is added to now.
-        GameData.NextOpenWheelStampTime.psd = GameHelper.GetNowTime() + GameHelper.GetCommonModel().wheelTimes[1];
-        GameData.ThisDayWatchSlyderVideoNum.psd++;
+        GameData.NextOpenWheelStampTime.Value = GameHelper.GetNowTime() + GameHelper.GetCommonModel().wheelTimes[1];
+        GameData.ThisDayWatchSlyderVideoNum.Value++;
         RefreshSpinButton();
         RefreshAwards();
     }
@@ -282,11 +282,7 @@ public class WheelViewUI : UIBase
         CtrlCloseUI();
     }
 
-    protected override void OnMessage(object message)
-    {
-    }
-
-    protected override void OnClose()
+    protected override void OnHide()
     {
         // Without this, HallManager would keep refreshing a closed view.
         SingletonUnity<HallManager>.Instance.OneSecondTick -= RefreshSpinButton;
@@ -298,7 +294,7 @@ public class WheelViewUI : UIBase
         wheelPanel = baseUI as PrizeWheel;
     }
 
-    protected override void ConfigureUIParams(UIConfig config)
+    protected override void ConfigureUI(UIConfig config)
     {
         config.packageName = "ZM_Turntable_11";
         config.assetName = "com_wheel";
@@ -308,24 +304,8 @@ public class WheelViewUI : UIBase
         config.isNeedUIMask = true;
     }
 
-    protected override void BindModel()
+    protected override void OnInitialize()
     {
-        wheelModel = ModelManager.GetModel("WheelViewModel") as WheelView2;
-    }
-
-    protected override void OnDisposeView()
-    {
-    }
-
-    protected override void OnRefresh()
-    {
-    }
-
-    protected override void OnResume()
-    {
-    }
-
-    protected override void OnDataChanged(object data)
-    {
+        wheelModel = ModelCenter<ModelKey>.Instance.GetModel("WheelViewModel") as WheelView2;
     }
 }

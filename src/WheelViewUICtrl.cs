@@ -16,8 +16,8 @@ public class WheelViewUICtrl : UIControllerBase
 
     protected override void RegisterEvents()
     {
-        uiMessageBus.AddListener<object>(openMsgId, OpenUI);
-        uiMessageBus.AddListener<object>(closeMsgId, CloseUI);
+        uiMessageBus.AddListener(openMsgId, OpenUI);
+        uiMessageBus.AddListener(closeMsgId, CloseUI);
     }
 
     protected override void OnUnbindUI()
@@ -72,7 +72,7 @@ public class WheelViewUICtrl : UIControllerBase
 
     protected override void UnregisterEvents()
     {
-        uiMessageBus.RemoveListener<object>(openMsgId, OpenUI);
-        uiMessageBus.RemoveListener<object>(closeMsgId, CloseUI);
+        uiMessageBus.RemoveListener(openMsgId, OpenUI);
+        uiMessageBus.RemoveListener(closeMsgId, CloseUI);
     }
 }

@@ -8,34 +8,34 @@ public class PettyAwardModule : ModuleBase
     public static PettyAwardModule Instance { get; private set; }
 
     PettyAwardConfig pettyGetAwardView;
-    protected override void OnInitialize()
+    protected override void OnBindUI()
     {
         // Instance stays null until initialization and is reset on release, so callers must check
         // it before use.
         Instance = this;
     }
 
-    protected override void OnRelease()
+    protected override void OnUnbindUI()
     {
         Instance = null;
     }
 
-    protected override void RegisterListeners()
+    protected override void RegisterEvents()
     {
 
     }
 
-    protected override void UnregisterListeners()
+    protected override void UnregisterEvents()
     {
 
     }
 
-    protected override void OnLoad()
+    protected override void OnRefreshViewData()
     {
 
     }
 
-    protected override void OnUnload()
+    protected override void OnReleaseViewData()
     {
 
     }
@@ -48,20 +48,20 @@ public class PettyAwardConfig : ModelBase
     /// </summary>
     public decimal showDollar;
 
-    protected override void OnBeforeShow()
+    protected override void OnLoadModel()
     {
 
     }
-    protected override void OnAfterShow()
+    protected override void OnInitModel()
     {
 
     }
-    protected override void OnBeforeHide()
+    protected override void OnDisposeModel()
     {
 
     }
 
-    protected override void OnAfterHide()
+    protected override void OnUnloadModel()
     {
 
     }

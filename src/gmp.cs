@@ -7,11 +7,11 @@ public class MakeupConfirmUIManager : UIControllerBase {
     private MakeupConfirmPanel panel;
     private GoldShopView goldShopView;
 
-    protected override void fzi() {
+    protected override void OnBindUI() {
 
     }
 
-    protected override void fzj() {
+    protected override void OnUnbindUI() {
 
     }
 
@@ -39,21 +39,21 @@ public class MakeupConfirmUIManager : UIControllerBase {
 
     private uint openMsg = UiMessageIds.MakeupConfirmUI_Open;
     private uint closeMsg = UiMessageIds.MakeupConfirmUI_Close;
-    protected override void fzk() {
+    protected override void RegisterEvents() {
         MessageCenter.AddListener(openMsg, OpenUI);
         MessageCenter.AddListener(closeMsg, CloseUI);
     }
 
-    protected override void fzl() {
+    protected override void UnregisterEvents() {
         MessageCenter.RemoveListener(openMsg, OpenUI);
         MessageCenter.RemoveListener(closeMsg, CloseUI);
     }
 
-    protected override void gdh() {
+    protected override void OnRefreshViewData() {
 
     }
 
-    protected override void gdi() {
+    protected override void OnReleaseViewData() {
 
     }
 }
@@ -65,27 +65,27 @@ public class MakeupConfirmService : ModuleBase {
     public static MakeupConfirmService Instance { get; private set; }
     private MenuModel model;
 
-    protected override void fzi() {
+    protected override void OnBindUI() {
         Instance = this;
     }
 
-    protected override void fzj() {
+    protected override void OnUnbindUI() {
         Instance = null;
     }
 
-    protected override void fzk() {
+    protected override void RegisterEvents() {
 
     }
 
-    protected override void fzl() {
+    protected override void UnregisterEvents() {
 
     }
 
-    protected override void gdh() {
+    protected override void OnRefreshViewData() {
 
     }
 
-    protected override void gdi() {
+    protected override void OnReleaseViewData() {
 
     }
 }
@@ -93,33 +93,33 @@ public class MenuModel : ModelBase {
     public String LangIdKey = "LangIdKey";
 
     /// <summary>
-    /// Holds no state of its own. It reads and writes the AudioManager flag directly, so OnSaveData
+    /// Holds no state of its own. It reads and writes the AudioManager flag directly, so OnDisposeModel
     /// has nothing to persist for audio.
     /// </summary>
     public bool MusicEnabled {
-        get { return GartaZa.SingletonUnity<GartaZa.AudioManager>.qrl.qqp; }
-        set { GartaZa.SingletonUnity<GartaZa.AudioManager>.qrl.qqp = value; }
+        get { return GartaZa.SingletonUnity<GartaZa.AudioManager>.Instance.qqp; }
+        set { GartaZa.SingletonUnity<GartaZa.AudioManager>.Instance.qqp = value; }
     }
 
     public bool SoundEnabled {
-        get { return GartaZa.SingletonUnity<GartaZa.AudioManager>.qrl.qqq; }
-        set { GartaZa.SingletonUnity<GartaZa.AudioManager>.qrl.qqq = value; }
+        get { return GartaZa.SingletonUnity<GartaZa.AudioManager>.Instance.qqq; }
+        set { GartaZa.SingletonUnity<GartaZa.AudioManager>.Instance.qqq = value; }
     }
 
 
-    protected override void OnInitData() {
+    protected override void OnLoadModel() {
 
     }
 
-    protected override void OnClearData() {
+    protected override void OnUnloadModel() {
 
     }
 
-    protected override void OnLoadData() {
+    protected override void OnInitModel() {
 
     }
 
-    protected override void OnSaveData() {
+    protected override void OnDisposeModel() {
 
     }
 }
@@ -167,25 +167,25 @@ public class MenuView : UIBase {
         // the cast. With null args, isHall keeps its current state.
         if (args != null) {
             int hallState = (int)args;
-            window.isHall.qah = hallState;
+            window.isHall.selectedIndex = hallState;
         }
 
         // The gold bar's value is increased by the safe-area y offset on every show, so it is only
         // left unchanged on screens with no top inset.
         if (Screen.safeArea.y != 0) {
-            window.com_gold.qgi = window.com_gold.qgi + Screen.safeArea.y;
+            window.com_gold.y = window.com_gold.y + Screen.safeArea.y;
         }
-        window.gift_switch.qah = GameHelper.IsGiftSwitch() ? 1 : 0;
+        window.gift_switch.selectedIndex = GameHelper.IsGiftSwitch() ? 1 : 0;
         stateValue = 8;
-        avatarId = GameData.PlayerAvatarId.psd;
+        avatarId = GameData.PlayerAvatarId.Value;
         RefreshView();
     }
 
     private void OnBackClicked() {
         // Dispatches the close message right away, then runs the view's own close half a second
         // later through the timer.
-        EventDispatcher<UIEventType, uint, object>.qqk.Dispatch(UiMessageIds.MenuUI_Close, true);
-        TimerHub.qrr.AddTimer(0.5f, CloseSelf);
+        EventDispatcher<UIEventType, uint, object>.Instance.Dispatch(UiMessageIds.MenuUI_Close, true);
+        TimerHub.SimpleTimer.AddTimer(0.5f, CloseSelf);
     }
 
     /// <summary>
@@ -193,16 +193,12 @@ public class MenuView : UIBase {
     /// view keeps receiving events after release.
     /// </summary>
     protected override void RegisterListeners() {
-        GartaZa.SingletonUnity<GartaZa.HallManager>.qrl.AddChangeGiftSwitch(RefreshView);
-        EventDispatcher<PrefEventGroup<int>, string, EventArg<int>>.qqk.AddListener("Preferences_playerAvatarId", OnAvatarChanged);
-    }
-
-    protected override void OnHide(object args) {
-
+        GartaZa.SingletonUnity<GartaZa.HallManager>.Instance.AddChangeGiftSwitch(RefreshView);
+        EventDispatcher<PrefEventGroup<int>, string, EventArg<int>>.Instance.AddListener("Preferences_playerAvatarId", OnAvatarChanged);
     }
 
     private void OnAvatarChanged(object arg = null) {
-        int newAvatarId = GameData.PlayerAvatarId.psd;
+        int newAvatarId = GameData.PlayerAvatarId.Value;
         if (arg != null) {
             // A non-null arg must be an EventArg<int>. Its newValue takes the place of the stored
             // avatar id. Without an arg, the stored id is used.
@@ -221,14 +217,14 @@ public class MenuView : UIBase {
         window.text_uid.SetVar("UID", GameHelper.GetLoginModel().Uid.ToString()).FlushVars();
     }
 
-    protected override void OnEnterAnimation(object args) {
+    protected override void OnOpenAnimation() {
         GameUtils.FadeIn(window, 0.3f);
     }
 
     private void OnBackHomeClicked() {
         // ExitGame is dispatched before the view closes itself. The VIP and gift-switch check that
         // follows only writes a log line.
-        EventDispatcher<GameEventGroup, uint, object>.qqk.Dispatch(GameMessageIds.ExitGame, null);
+        EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.ExitGame, null);
         // The config key goes through As<int> with 0 as the fallback when the conversion fails.
         if (!GameHelper.GetVipPrivilege(ConvertExtensions.As<int>(ConfigKeys.RemoveInterstitialAd, 0, null, null))) {
             if (GameHelper.IsGiftSwitch()) {
@@ -243,11 +239,11 @@ public class MenuView : UIBase {
         RefreshAudioButtons();
     }
 
-    protected override void BindBaseUI() {
+    protected override void BindView() {
         window = baseUI as SettingsWindow;
     }
 
-    protected override void ConfigureWindow(UIConfig config) {
+    protected override void ConfigureUI(UIConfig config) {
         config.packageName = "ZM_Setting_07";
         config.assetName = "com_setting";
         config.layerType = UILayer.Popup;
@@ -256,21 +252,17 @@ public class MenuView : UIBase {
         config.isNeedUIMask = true;
     }
 
-    protected override void BindModel() {
-        model = ModelManager.GetModel("MenuModel") as MenuModel;
-    }
-
-    protected override void OnRelease() {
-
+    protected override void OnInitialize() {
+        model = ModelCenter<ModelKey>.Instance.GetModel("MenuModel") as MenuModel;
     }
 
     protected override void UnregisterListeners() {
-        GartaZa.SingletonUnity<GartaZa.HallManager>.qrl.RemoveChangeGiftSwitch(RefreshView);
-        EventDispatcher<PrefEventGroup<int>, string, EventArg<int>>.qqk.RemoveListener("Preferences_playerAvatarId", OnAvatarChanged);
+        GartaZa.SingletonUnity<GartaZa.HallManager>.Instance.RemoveChangeGiftSwitch(RefreshView);
+        EventDispatcher<PrefEventGroup<int>, string, EventArg<int>>.Instance.RemoveListener("Preferences_playerAvatarId", OnAvatarChanged);
     }
 
     private void OnSaveNameClicked() {
-        string intent = window.edit_name.input.qay;
+        string intent = window.edit_name.input.text;
         // Rejects null, empty and whitespace-only names with a tip. Nothing is stored in that
         // case.
         if (string.IsNullOrEmpty(intent) || StringUtil.IsNullOrWhiteSpace(intent)) {
@@ -280,21 +272,21 @@ public class MenuView : UIBase {
 
         // The comparison is ordinal and case-sensitive, so a name that differs only in case counts
         // as new. An unchanged name returns with no tip and no write.
-        if (intent.Equals(GameData.PlayerName.psd)) {
+        if (intent.Equals(GameData.PlayerName.Value)) {
             return;
         }
 
         GameHelper.ShowTips("save_name", true);
-        GameData.PlayerName.psd = intent;
+        GameData.PlayerName.Value = intent;
     }
 
-    protected override void OnFadeOut() {
+    protected override void OnHide() {
         GameUtils.FadeOut(window, 0.3f);
     }
 
     private void RefreshAudioButtons() {
-        window.btn_music.on_off.qah = model.MusicEnabled ? 1 : 0;
-        window.btn_sound.on_off.qah = model.SoundEnabled ? 1 : 0;
+        window.btn_music.on_off.selectedIndex = model.MusicEnabled ? 1 : 0;
+        window.btn_sound.on_off.selectedIndex = model.SoundEnabled ? 1 : 0;
     }
 
     private void RefreshView() {
@@ -302,30 +294,30 @@ public class MenuView : UIBase {
         // for example 1234567 shows as "1,234,567" under an English culture. RefreshView also runs
         // whenever the gift switch changes, so every click binding below is set again each time,
         // not only on first show.
-        window.com_gold.GetChild("text_gold").qay = string.Format("{0:N0}", GameData.Coin.psd);
+        window.com_gold.GetChild("text_gold").text = string.Format("{0:N0}", GameData.Coin.Value);
         string userName = GameHelper.GetUserName();
-        window.edit_name.input.qay = userName;
+        window.edit_name.input.text = userName;
         ButtonUtil.SetClick(window.edit_name.btn_amend, OnSaveNameClicked);
-        int playerAvatarId = GameData.PlayerAvatarId.psd;
+        int playerAvatarId = GameData.PlayerAvatarId.Value;
         // If btn_head.head is not an AvatarHead, SetSelfAvatar receives null here rather than
         // being skipped.
         GameHelper.SetSelfAvatar((window.btn_head.head as AvatarHead)?.load_avatar, playerAvatarId);
         ButtonUtil.SetClick(window.btn_head, () => {
-            EventDispatcher<UIEventType, uint, object>.qqk.Dispatch(UiMessageIds.PersonViewUI_Open, null);
+            EventDispatcher<UIEventType, uint, object>.Instance.Dispatch(UiMessageIds.PersonViewUI_Open, null);
         });
         ButtonUtil.SetClick(window.btn_back, OnBackClicked);
         ButtonUtil.SetClick(window.btn_music, ToggleMusic);
         ButtonUtil.SetClick(window.btn_sound, ToggleSound);
         // The menu controller indices are 0 for privacy, 1 for terms and 3 for the website.
         // Privacy and terms open the same PrivacyUI, told apart by the 0 or 1 argument.
-        window.btn_privacy.menus.qah = 0;
-        window.btn_terms.menus.qah = 1;
-        window.btn_official.menus.qah = 3;
+        window.btn_privacy.menus.selectedIndex = 0;
+        window.btn_terms.menus.selectedIndex = 1;
+        window.btn_official.menus.selectedIndex = 3;
         ButtonUtil.SetClick(window.btn_privacy, () => {
-            EventDispatcher<UIEventType, uint, object>.qqk.Dispatch(UiMessageIds.PrivacyUI_Open, 0);
+            EventDispatcher<UIEventType, uint, object>.Instance.Dispatch(UiMessageIds.PrivacyUI_Open, 0);
         });
         ButtonUtil.SetClick(window.btn_terms, () => {
-            EventDispatcher<UIEventType, uint, object>.qqk.Dispatch(UiMessageIds.PrivacyUI_Open, 1);
+            EventDispatcher<UIEventType, uint, object>.Instance.Dispatch(UiMessageIds.PrivacyUI_Open, 1);
         });
         ButtonUtil.SetClick(window.btn_official, () => {
             UrlOpener.OpenURL("https://official-site.example/");
@@ -334,10 +326,10 @@ public class MenuView : UIBase {
             GameHelper.OpenEmail();
         });
         ButtonUtil.SetClick(window.btn_restore, () => {
-            GartaZa.IAPPayManager.qqn.OnRestoreButtonClicked();
+            GartaZa.IAPPayManager.Instance.OnRestoreButtonClicked();
         });
         ButtonUtil.SetClick(window.btn_language, () => {
-            EventDispatcher<UIEventType, uint, object>.qqk.Dispatch(UiMessageIds.LanguageViewUI_Open, null);
+            EventDispatcher<UIEventType, uint, object>.Instance.Dispatch(UiMessageIds.LanguageViewUI_Open, null);
         });
         // The text refreshes run after the click bindings. They depend only on the login model,
         // the app version and the audio flags.
@@ -387,29 +379,29 @@ public class MenuUIManager : UIControllerBase {
 
     private uint openMsg = UiMessageIds.MenuUI_Open;
     private uint closeMsg = UiMessageIds.MenuUI_Close;
-    protected override void fzk() {
+    protected override void RegisterEvents() {
         MessageCenter.AddListener(openMsg, OpenUI);
         MessageCenter.AddListener(closeMsg, CloseUI);
     }
 
-    protected override void fzl() {
+    protected override void UnregisterEvents() {
         MessageCenter.RemoveListener(openMsg, OpenUI);
         MessageCenter.RemoveListener(closeMsg, CloseUI);
     }
 
-    protected override void fzi() {
+    protected override void OnBindUI() {
 
     }
 
-    protected override void fzj() {
+    protected override void OnUnbindUI() {
 
     }
 
-    protected override void gdh() {
+    protected override void OnRefreshViewData() {
 
     }
 
-    protected override void gdi() {
+    protected override void OnReleaseViewData() {
 
     }
 }
@@ -417,20 +409,20 @@ public class MenuPrivateService : ModuleBase {
     public static MenuPrivateService Instance { get; private set; }
     private NetLoadingModel model;
 
-    protected override void fzj() {
+    protected override void OnUnbindUI() {
         Instance = null;
     }
 
-    protected override void fzi() {
+    protected override void OnBindUI() {
         Instance = this;
     }
 }
 public class NetLoadingModel : ModelBase {
-    protected override void OnInitData() {
+    protected override void OnLoadModel() {
 
     }
 
-    protected override void OnClearData() {
+    protected override void OnUnloadModel() {
 
     }
 }
@@ -439,11 +431,11 @@ public class NetLoadingView : UIBase {
     private NetLoadingModel model;
     private NetIdleView window;
 
-    protected override void BindModel() {
+    protected override void OnInitialize() {
 
     }
 
-    protected override void ConfigureWindow(UIConfig config) {
+    protected override void ConfigureUI(UIConfig config) {
         config.packageName = "ZM_NetIdle_22";
         config.assetName = "com_Netidle";
         // Uses the Loading layer with an input mask, so touches are blocked while it is shown.
@@ -462,7 +454,7 @@ public class NetLoadingView : UIBase {
         controller = manager;
     }
 
-    protected override void BindBaseUI() {
+    protected override void BindView() {
         window = baseUI as NetIdleView;
     }
 
@@ -474,25 +466,17 @@ public class NetLoadingView : UIBase {
 
     }
 
-    protected override void OnEnterAnimation(object args) {
+    protected override void OnOpenAnimation() {
         GameUtils.FadeIn(window, 0.3f);
     }
 
     private void LoadGameIcon() {
         // The game icon sprite is loaded again from the atlas on every show.
-        window.com_net_loading.loader_gameicon.qev = new ImageLoadResult(SingletonBase<AssetLoader>.qrk.LoadSprite("Atlas.Game", "icon512", true));
+        window.com_net_loading.loader_gameicon.texture = new ImageLoadResult(SingletonBase<AssetLoader>.Instance.LoadSprite("Atlas.Game", "icon512", true));
     }
 
-    protected override void OnRelease() {
-
-    }
-
-    protected override void OnFadeOut() {
+    protected override void OnHide() {
         GameUtils.FadeOut(window, 0.3f);
-    }
-
-    protected override void OnHide(object args) {
-
     }
 }
 public class NetLoadingUIManager : UIControllerBase {
@@ -501,11 +485,11 @@ public class NetLoadingUIManager : UIControllerBase {
     private uint openMsg = UiMessageIds.NetLoadingUI_Open;
     private uint closeMsg = UiMessageIds.NetLoadingUI_Close;
 
-    protected override void fzi() {
+    protected override void OnBindUI() {
 
     }
 
-    protected override void fzj() {
+    protected override void OnUnbindUI() {
 
     }
 
@@ -542,12 +526,12 @@ public class NetLoadingUIManager : UIControllerBase {
         return closeMsg;
     }
 
-    protected override void fzk() {
+    protected override void RegisterEvents() {
         MessageCenter.AddListener(openMsg, OpenUI);
         MessageCenter.AddListener(closeMsg, CloseUI);
     }
 
-    protected override void fzl() {
+    protected override void UnregisterEvents() {
         MessageCenter.RemoveListener(openMsg, OpenUI);
         MessageCenter.RemoveListener(closeMsg, CloseUI);
     }
@@ -556,21 +540,21 @@ public class NetLoadingService : ModuleBase {
     public static NetLoadingService Instance { get; private set; }
     private NetworkErrorModel model;
 
-    protected override void fzj() {
+    protected override void OnUnbindUI() {
         Instance = null;
     }
 
-    protected override void fzi() {
+    protected override void OnBindUI() {
         Instance = this;
     }
 }
 public class NetworkErrorModel : ModelBase {
 
-    protected override void OnInitData() {
+    protected override void OnLoadModel() {
 
     }
 
-    protected override void OnClearData() {
+    protected override void OnUnloadModel() {
 
     }
 }
@@ -594,23 +578,19 @@ public class NetworkErrorTipsView : UIBase {
         StartDelay();
     }
 
-    protected override void OnHide(object args) {
-
-    }
-
-    protected override void BindBaseUI() {
+    protected override void BindView() {
         window = baseUI as NetworkErrorTipsWindow;
     }
 
-    protected override void BindModel() {
+    protected override void OnInitialize() {
 
     }
 
     private void ShowErrorState() {
-        window.state.qah = 1;
+        window.state.selectedIndex = 1;
     }
 
-    protected override void OnFadeOut() {
+    protected override void OnHide() {
         // Kill(false) stops the delayed call without firing ShowErrorState, so the state never
         // changes on a window that is closing.
         delayTween.Kill(false);
@@ -621,7 +601,7 @@ public class NetworkErrorTipsView : UIBase {
 
     }
 
-    protected override void ConfigureWindow(UIConfig config) {
+    protected override void ConfigureUI(UIConfig config) {
         config.packageName = "ZM_Toast_23";
         config.assetName = "com_net_tips";
         config.layerType = UILayer.Popup;
@@ -636,11 +616,7 @@ public class NetworkErrorTipsView : UIBase {
         controller = manager;
     }
 
-    protected override void OnRelease() {
-
-    }
-
-    protected override void OnEnterAnimation(object args) {
+    protected override void OnOpenAnimation() {
 
     }
 }
@@ -650,11 +626,11 @@ public class NetworkErrorTipsUIManager : UIControllerBase {
     private uint openMsg = UiMessageIds.NetworkErrorTipsUI_Open;
     private uint closeMsg = UiMessageIds.NetworkErrorTipsUI_Close;
 
-    protected override void fzi() {
+    protected override void OnBindUI() {
 
     }
 
-    protected override void fzj() {
+    protected override void OnUnbindUI() {
 
     }
 
@@ -684,21 +660,21 @@ public class NetworkErrorTipsUIManager : UIControllerBase {
         return closeMsg;
     }
 
-    protected override void fzk() {
+    protected override void RegisterEvents() {
         MessageCenter.AddListener(openMsg, OpenUI);
         MessageCenter.AddListener(closeMsg, CloseUI);
     }
 
-    protected override void fzl() {
+    protected override void UnregisterEvents() {
         MessageCenter.RemoveListener(openMsg, OpenUI);
         MessageCenter.RemoveListener(closeMsg, CloseUI);
     }
 
-    protected override void gdh() {
+    protected override void OnRefreshViewData() {
 
     }
 
-    protected override void gdi() {
+    protected override void OnReleaseViewData() {
 
     }
 }
@@ -706,21 +682,21 @@ public class NetworkErrorService : ModuleBase {
     public static NetworkErrorService Instance { get; private set; }
     private NetworkErrorModelBase model;
 
-    protected override void fzj() {
+    protected override void OnUnbindUI() {
         Instance = null;
     }
 
-    protected override void fzi() {
+    protected override void OnBindUI() {
         Instance = this;
     }
 }
 public class NetworkErrorModelBase : ModelBase {
 
-    protected override void OnInitData() {
+    protected override void OnLoadModel() {
 
     }
 
-    protected override void OnClearData() {
+    protected override void OnUnloadModel() {
 
     }
 }

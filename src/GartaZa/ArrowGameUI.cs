@@ -94,7 +94,7 @@ namespace GartaZa
         #endregion
 
         // 订阅事件
-        protected override void RegisterEvents()
+        protected override void RegisterListeners()
         {
             EventDispatcher<GameEventGroup, uint, object>.Instance.AddListener(GameMessageIds.reset_game, reset_game);
             EventDispatcher<GameEventGroup, uint, object>.Instance.AddListener(GameMessageIds.Update102, OnEciCom);
@@ -106,7 +106,7 @@ namespace GartaZa
             EventDispatcher<GameEventGroup, uint, object>.Instance.AddListener(GameMessageIds.refreshGift, OnGift);
         }
 
-        protected override void ConfigurePackage(UIConfig cfg)
+        protected override void ConfigureUI(UIConfig cfg)
         {
             cfg.packageName = "Arrow_game";
             cfg.assetName = "com_arrow_game";
@@ -117,9 +117,7 @@ namespace GartaZa
             cfg.isTickUpdate = true;
         }
 
-        protected override void OnPreOpen() { }
-
-        protected override void ResetBoardState()
+        protected override void OnHide()
         {
             // 停止所有协程
             foreach (var coro in allArrowMoveCoros)
@@ -146,7 +144,7 @@ namespace GartaZa
         }
         #region 界面初始化
 
-        protected override void BindBoardView()
+        protected override void BindView()
         {
             mainUI = this.baseUI as ArrowGamePanel;
         }
@@ -303,7 +301,7 @@ namespace GartaZa
         }
 
 
-        protected override void OnShowBoard(object data)
+        protected override void OnShow(object data)
         {
             if (Screen.safeArea.y != 0)
             {
@@ -379,10 +377,7 @@ namespace GartaZa
             OnUpdate102();
         }
 
-        protected override void OnPreClose(object data) { }
-        protected override void OnPostClose() { }
-        protected override void OnPreRefresh(object data) { }
-        protected override void UnregisterEvents()
+        protected override void UnregisterListeners()
         {
             // 移除订阅事件
             EventDispatcher<GameEventGroup, uint, object>.Instance.RemoveListener(GameMessageIds.reset_game, reset_game);
@@ -1821,7 +1816,7 @@ namespace GartaZa
         {
             if (coro == null) return null;
             Coroutine targetCoro = CoroutineHost.StartCoroutine(coro);
-            // Started coroutines are recorded so that ResetBoardState can stop them all.
+            // Started coroutines are recorded so that OnHide can stop them all.
             if (targetCoro != null) allArrowMoveCoros.Add(targetCoro);
             return targetCoro;
         }

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using Newtonsoft.Json;
-using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
 using Random = System.Random;
@@ -101,7 +100,7 @@ namespace GartaZa
                 else
                 {
                     // 首次进入大厅可能会获取不到礼物开关配置
-                    if (!GameHelper.IsGiftSwitch() && !GameData.LevelUnlockListNew.LevelUnlockList.Any(a => a.level_ == GameHelper.GetLevel()))
+                    if (!GameHelper.IsGiftSwitch() && !GameData.LevelUnlockListNew.Value.Any(a => a.level_ == GameHelper.GetLevel()))
                     {
                         EventDispatcher<UIEventType, uint, object>.Instance.Dispatch(UiMessageIds.UnlockLevelNewUI_Open, true);
                     }

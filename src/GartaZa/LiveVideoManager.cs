@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using PrivoVel.Common.Base;
-using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.Video;
@@ -372,7 +371,7 @@ namespace GartaZa
                         }
                         // 解密
                         Debug.Log("[DownloadVideo] 下载成功，开始解密视频 " + task.FileName);
-                        AESUtility.DecryptFile(tempDownloadPath, task.LocalPath);
+                        VideoFileCrypto.DecryptFile(tempDownloadPath, task.LocalPath);
                         Debug.Log("[DownloadVideo] 解密完成，保存路径：" + task.LocalPath);
                         cachedVideos.Add(task.FileName);
                         success = true;

@@ -1,12 +1,9 @@
 using Newtonsoft.Json;
 using GartaZa;
-using GartaZa.Json.Converters;
-using GartaZa.TimeUtil;
 
 using System.Collections.Generic;
  
 using UnityEngine;
-using GartaZa.NetDispatcher;
 
 public class CacheSettings
 {

@@ -156,7 +156,7 @@ namespace PrivoVel.MarkdownKit
         /// </summary>
         public void ShowAsRichText(UiComponent parent, string key, Color color, Action<bool, LoadState> callback, int textSize = -1)
         {
-            if (parent == null || parent.qif)
+            if (parent == null || parent.isDisposed)
             {
                 Log2.MarkdownKit.Warning($"parent 是无效的", true);
                 return;
@@ -173,7 +173,7 @@ namespace PrivoVel.MarkdownKit
             {
                 // The parent is checked again because the download may finish after it has become
                 // invalid.
-                if (parent == null || parent.qif)
+                if (parent == null || parent.isDisposed)
                 {
                     Log2.MarkdownKit.Warning($"parent 是无效的", true);
                     return;
@@ -182,13 +182,13 @@ namespace PrivoVel.MarkdownKit
                 foreach (var richText in richTextList)
                 {
                     var text = new RichTextBase();
-                    text.qkg = true;
-                    text.SetSize(parent.qgp.x,0);
-                    text.qbc = color;
-                    text.qka.size = data.BaseSize;
-                    text.qkh = SizeAxis.Height;
-                    text.AddRelation(AudioSettings.qji,Dimension.Width);
-                    text.qay = richText;
+                    text.UBBEnabled = true;
+                    text.SetSize(parent.size.x,0);
+                    text.color = color;
+                    text.textFormat.size = data.BaseSize;
+                    text.autoSize = SizeAxis.Height;
+                    text.AddRelation(AudioSettings.root,Dimension.Width);
+                    text.text = richText;
                     parent.AddChild(text);
                 }
             }

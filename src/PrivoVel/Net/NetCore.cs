@@ -83,6 +83,8 @@ namespace PrivoVel.Net
             // must be set before the first request.
             _host = _config.RequestHost;
             Log2.Net.Info("Host is: " + _config.RequestHost, true);
+            // A host given with its scheme (a local server) also answers the connectivity check.
+            if (_host.Contains("://")) NetChecker.Instance.AddCheckUrl(_host + "/");
             
             if (_config.ConnMode == ConnectionKind.WebSocket)
             {
@@ -98,7 +100,7 @@ namespace PrivoVel.Net
         /// <returns>完整的API基础URL（包含协议）</returns>
         private string GetApiUrl()
         {
-            return "https://"+ _host +"/api/";
+            return (_host.Contains("://") ? _host : "https://" + _host) + "/api/";
         }
         
         /// <summary>
@@ -107,7 +109,7 @@ namespace PrivoVel.Net
         /// <returns>WebSocket的URL</returns>
         private string GetWebSocketUrl()
         {
-            return "wss://"+ _host +"/ws/";
+            return (_host.Contains("://") ? _host.Replace("http", "ws") : "wss://" + _host) + "/ws/";
         }
 
         /// <summary>

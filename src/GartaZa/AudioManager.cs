@@ -1,0 +1,47 @@
+using UnityEngine;
+
+namespace GartaZa
+{
+    /// <summary>
+    /// Music and sound switches (kept in PlayerPrefs) and what is playing. Nothing is heard here:
+    /// it keeps the current music and the last effect asked for.
+    /// </summary>
+    public class AudioManager : SingletonUnity<AudioManager>
+    {
+        private string bgm;
+        private string lastEffect;
+        private string buttonSound;
+
+        public bool MusicOn
+        {
+            get => PlayerPrefs.GetInt("MusicOn", 1) == 1;
+            set => PlayerPrefs.SetInt("MusicOn", value ? 1 : 0);
+        }
+
+        public bool SoundOn
+        {
+            get => PlayerPrefs.GetInt("SoundOn", 1) == 1;
+            set => PlayerPrefs.SetInt("SoundOn", value ? 1 : 0);
+        }
+
+        public void InitDefaultButtonClickSound(string soundName) => buttonSound = soundName;
+
+        public void PlayBGM(string musicName, bool loop)
+        {
+            if (MusicOn)
+            {
+                bgm = musicName;
+            }
+        }
+
+        public void StopBGM() => bgm = null;
+
+        public void PlayDynamicEffect(string effectName, float delay, bool loop, bool oneShot)
+        {
+            if (SoundOn)
+            {
+                lastEffect = effectName;
+            }
+        }
+    }
+}

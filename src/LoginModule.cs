@@ -1,0 +1,41 @@
+using GartaZa;
+using PrivoVel.NetKit;
+using UnityEngine;
+
+/// <summary>
+/// Signs the device in when NetworkManager starts. On success it announces the login on the ad bus
+/// and asks ConfigManager (listening on ServerEventGroup) to load the config of the login's setting.
+/// </summary>
+public class LoginModule : ManagerBase
+{
+    public LoginModule(bool a = true)
+    {
+        if (a)
+        {
+            Init();
+        }
+    }
+
+    public sealed override void Init()
+    {
+        base.Init();
+        // An empty attribution falls back to the "organic" channel inside LoginKit.
+        LoginKit.Instance.LoginRequest(AttributionData.attribution, NetworkManager.haveSimCard, OnLoginResult);
+    }
+
+    /// <summary>
+    /// LoginKit has already retried five times when this reports a failure, so the error tips are
+    /// shown instead of the loading going on.
+    /// </summary>
+    private void OnLoginResult(bool success, PlayerLoginData data)
+    {
+        if (!success)
+        {
+            Debug.LogError("登录失败");
+            EventDispatcher<UIEventType, uint, object>.Instance.Dispatch(UiMessageIds.NetworkErrorTipsUI_Open, null);
+            return;
+        }
+        EventDispatcher<AdEventGroup, uint, object>.Instance.Dispatch(GameEvents.Login_Succeed, data);
+        EventDispatcher<ServerEventGroup, uint, object>.Instance.Dispatch(ServerMessageIds.GetConfig, null);
+    }
+}
