@@ -611,7 +611,7 @@ public class ArrowGameResultUI : UIBase
         if (_broadcastTick > 3)
         {
             _broadcastTick = 0;
-            _UIView.com_ch.broad.t0.Play(RefreshBroadcast);
+            _UIView.com_ch.broad.FirstTransition.Play(RefreshBroadcast);
         }
     }
 
@@ -625,7 +625,7 @@ public class ArrowGameResultUI : UIBase
         int indexMoney = Random.Range(0, ExchangeDisplayLists.config_money_list.Count);
         string broadCastText = string.Format(GameHelper.getDesByKey("makeup_5"), ExchangeDisplayLists.config_name_list[indexNum], ExchangeDisplayLists.config_money_list[indexMoney]);
         _UIView.com_ch.broad.cast_text.text = broadCastText;
-        _UIView.com_ch.broad.t1.Play();
+        _UIView.com_ch.broad.SecondTransition.Play();
     }
 
     private void RunRate()

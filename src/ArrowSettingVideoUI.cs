@@ -45,14 +45,14 @@ public class ArrowSettingModel : ModelBase
     /// </summary>
     public bool MusicOn
     {
-        get { return SingletonUnity<AudioManager>.Instance.IsMusicOn; }
-        set { SingletonUnity<AudioManager>.Instance.IsMusicOn = value; }
+        get { return SingletonUnity<AudioManager>.Instance.MusicOn; }
+        set { SingletonUnity<AudioManager>.Instance.MusicOn = value; }
     }
 
     public bool SoundOn
     {
-        get { return SingletonUnity<AudioManager>.Instance.IsSoundOn; }
-        set { SingletonUnity<AudioManager>.Instance.IsSoundOn = value; }
+        get { return SingletonUnity<AudioManager>.Instance.SoundOn; }
+        set { SingletonUnity<AudioManager>.Instance.SoundOn = value; }
     }
 
     protected override void OnLoadModel()

@@ -43,7 +43,7 @@ public class BuyPropUI : UIBase
     {
         if (GameHelper.CheckGoldNumber(ConfigManager.GetCommonConf().Purchaseprops))
         {
-            GameHelper.AddGoldNumber(-ConfigManager.GetCommonConf().Purchaseprops);
+            GameHelper.AddGold(-ConfigManager.GetCommonConf().Purchaseprops);
             int num = GameHelper.GetItemNumber(prop);
             // Adds exactly one item per purchase, read back and written as a whole count.
             num++;

@@ -60,7 +60,7 @@ public class ChatHelper : MonoBehaviour
     public static void ResetMessage(int type)
     {
         // The reset request carries only the role name, not the style.
-        j<string> send_Info = new j<string>(PersonaCatalog.GetType(type));
+        AiInitiateRequest send_Info = new AiInitiateRequest { role = PersonaCatalog.GetType(type) };
         NetKit.Instance.Post<object>("chat/resetAiChat", send_Info, (obj) =>
         {
             if (obj.IsSuccess)

@@ -10,7 +10,7 @@ public partial class ChoosePropPanel
     {
         if (GameHelper.CheckGoldNumber(need_cost))
         {
-            GameHelper.AddGoldNumber(-need_cost);
+            GameHelper.AddGold(-need_cost);
             GameHelper.SetLevelstate(next_state);
             // The saved state is updated before the close message, so handlers of Remake_state see
             // the reduced options.

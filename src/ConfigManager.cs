@@ -186,7 +186,7 @@ public class ConfigManager : ManagerBase
     public static bool IsOrganicAttributionA()
     {
         bool a = false;
-        if (GameHelper.IsGiftSwitch() && AttributionData.attribution == "iWealh5fC4suJQTb82psZpCcemTDYXL1t+54mBQ0cGo=")
+        if (GameHelper.IsGiftSwitch() && TCJPLYRM1xJTSDK.AppInfo.attribution == "iWealh5fC4suJQTb82psZpCcemTDYXL1t+54mBQ0cGo=")
         {
             a = GetCommonConf().non == 1;
         }
@@ -197,7 +197,7 @@ public class ConfigManager : ManagerBase
     public static bool IsOrganicAttributionB()
     {
         bool a = false;
-        if (GameHelper.IsGiftSwitch() && AttributionData.attribution == "oCipZYoQqGIm6oBdrvqHAqiTBca4qyj0pN4v5nJ2+bU=")
+        if (GameHelper.IsGiftSwitch() && TCJPLYRM1xJTSDK.AppInfo.attribution == "oCipZYoQqGIm6oBdrvqHAqiTBca4qyj0pN4v5nJ2+bU=")
         {
             a = GetCommonConf().non == 1;
         }
@@ -208,7 +208,7 @@ public class ConfigManager : ManagerBase
     public static bool IsOrganicAttributionC()
     {
         bool a = false;
-        if (GameHelper.IsGiftSwitch() && AttributionData.attribution == "PVNCwwEFi9ECnXfxmAn08ZZsoWqj5fQAtMCr4cLvr/E=")
+        if (GameHelper.IsGiftSwitch() && TCJPLYRM1xJTSDK.AppInfo.attribution == "PVNCwwEFi9ECnXfxmAn08ZZsoWqj5fQAtMCr4cLvr/E=")
         {
             a = GetCommonConf().non == 1;
         }
@@ -219,7 +219,7 @@ public class ConfigManager : ManagerBase
     public static bool IsOrganicAttributionD()
     {
         bool a = false;
-        if (GameHelper.IsGiftSwitch() && AttributionData.attribution == "wnGnRT+mjXn0tg6xAwzVO/XcCldK9ldeQQ5BWaoPEu0=")
+        if (GameHelper.IsGiftSwitch() && TCJPLYRM1xJTSDK.AppInfo.attribution == "wnGnRT+mjXn0tg6xAwzVO/XcCldK9ldeQQ5BWaoPEu0=")
         {
             a = GetCommonConf().non == 1;
         }
@@ -271,7 +271,7 @@ public class ConfigManager : ManagerBase
     public static bool IsOrganic()
     {
         bool a = false;
-        if (GameHelper.IsGiftSwitch() && AttributionData.attribution == "organic")
+        if (GameHelper.IsGiftSwitch() && TCJPLYRM1xJTSDK.AppInfo.attribution == "organic")
         {
             a = GetCommonConf().non == 1;
         }

@@ -16,11 +16,11 @@ public static class DeviceIdentity
     public static string GetDeviceID(string deviceName = "TestUser001")
     {
         //每次得不到就重新生成
-        deviceName = LocalStorage.Get(IDFV_KEY);
+        deviceName = LocalConfig.ReadString(IDFV_KEY);
         if (string.IsNullOrEmpty(deviceName))
         {
             deviceName = SystemInfo.deviceUniqueIdentifier;
-            LocalStorage.Save(IDFV_KEY, deviceName);
+            LocalConfig.WriteString(IDFV_KEY, deviceName);
         }
         return deviceName;
     }
@@ -28,11 +28,11 @@ public static class DeviceIdentity
     public static string GetDeviceIdSecondary(string deviceName = "TestUser001")
     {
         //每次得不到就重新生成
-        deviceName = LocalStorage.Get("NZD8qHCgdp3GQ6wzrcX4g8uJ34TvL0n85S9eA98jS2k=");
+        deviceName = LocalConfig.ReadString("NZD8qHCgdp3GQ6wzrcX4g8uJ34TvL0n85S9eA98jS2k=");
         if (string.IsNullOrEmpty(deviceName))
         {
             deviceName = SystemInfo.deviceUniqueIdentifier;
-            LocalStorage.Save("4PDpqrwm/GkZqpsdUc4UYI2VZyrVgAoGRwDCQEJzvqI=", deviceName);
+            LocalConfig.WriteString("4PDpqrwm/GkZqpsdUc4UYI2VZyrVgAoGRwDCQEJzvqI=", deviceName);
         }
         return deviceName;
     }
@@ -40,11 +40,11 @@ public static class DeviceIdentity
     public static string GetDeviceIdTertiary(string deviceName = "TestUser001")
     {
         //每次得不到就重新生成
-        deviceName = LocalStorage.Get("QlK83E3GpIx1akSTK6oXG/11SbsglGDl42O8ZLwnpuw=");
+        deviceName = LocalConfig.ReadString("QlK83E3GpIx1akSTK6oXG/11SbsglGDl42O8ZLwnpuw=");
         if (string.IsNullOrEmpty(deviceName))
         {
             deviceName = SystemInfo.deviceUniqueIdentifier;
-            LocalStorage.Save("+CUPe1eEQM/DnV8VxXIbVaolRP105tit8db46glA0E4=", deviceName);
+            LocalConfig.WriteString("+CUPe1eEQM/DnV8VxXIbVaolRP105tit8db46glA0E4=", deviceName);
         }
         return deviceName;
     }

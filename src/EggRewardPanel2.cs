@@ -120,7 +120,7 @@ public class EggRewardPanel2 : UIBase
                 // All eggs stop taking touches once one is tapped, so only one egg can be cracked
                 // per opening.
                 time_reset(false);
-                if (SingletonUnity<AudioManager>.Instance.isEffect)
+                if (SingletonUnity<AudioManager>.Instance.SoundOn)
                 {
                     SingletonUnity<AudioManager>.Instance.PlayDynamicEffect("egg", 0f, false, true);
                 }

@@ -43,7 +43,7 @@ public class ErrorLogger : MonoBehaviour
     private void SendLog( string condition, string stackTrace)
     {
      
-        LogReporter.Send("error", condition, stackTrace, qro.attribution);
+        LogReporter.Send("error", condition, stackTrace, TCJPLYRM1xJTSDK.AppInfo.attribution);
     }
 
 }

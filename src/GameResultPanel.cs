@@ -227,7 +227,7 @@ public class GameResultPanel : UIBase
         int taskIndex2 = UnityEngine.Random.Range(0, ExchangeDisplayLists.config_money_list.Count);
         string taskContent2 = string.Format(GameHelper.getDesByKey("makeup_5"), ExchangeDisplayLists.config_name_list[taskIndex], ExchangeDisplayLists.config_money_list[taskIndex2]);
         _view.com_ch.broad.cast_text.text = taskContent2;
-        _view.com_ch.broad.t1.Play();
+        _view.com_ch.broad.SecondTransition.Play();
     }
 
     /// <summary>
@@ -240,7 +240,7 @@ public class GameResultPanel : UIBase
         if (times > 3)
         {
             times = 0;
-            _view.com_ch.broad.t0.Play(UpdateMakeupTaskData);
+            _view.com_ch.broad.FirstTransition.Play(UpdateMakeupTaskData);
         }
     }
 

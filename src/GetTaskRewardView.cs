@@ -241,7 +241,7 @@ public class GetTaskRewardView : UIBase
         }
         ButtonUtil.SetClick(panel.btn_mult, OnMultiplyClicked, false, true);
 
-        if (SingletonUnity<AudioManager>.Instance.need)
+        if (SingletonUnity<AudioManager>.Instance.SoundOn)
         {
             SingletonUnity<AudioManager>.Instance.PlayDynamicEffect("Victoriously", 0f, false, true);
         }

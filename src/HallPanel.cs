@@ -305,7 +305,7 @@ public class HallPanel : UIBase
         View.btn_restore.visible = false;
         ButtonUtil.SetClick(View.btn_restore, () => { IAPPayManager.Instance.OnRestoreButtonClicked(); });
 
-        Debug.Log(JsonConvert.SerializeObject(ConfigManager.GetConfig<GameConfig2>()));
+        Debug.Log(JsonConvert.SerializeObject(ConfigManager.GetConfig<GameConfigTable>()));
     }
 
     public void OnUpdate101(object obj = null)

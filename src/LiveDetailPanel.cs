@@ -189,7 +189,7 @@ public class LiveDetailPanel : UIBase
                     }
                     else
                     {
-                        controller.Dispatch(UiMessageIds.VipClubViewUI_Open, 2);
+                        UIDispatcher.Dispatch(UiMessageIds.VipClubViewUI_Open, 2);
                         TrackingService.SendEvent(GameEvents2.VipLive, GameEvents2.ShopEvents.vip_live_unclock, 1);
                     }
                 }

@@ -20,7 +20,7 @@ public class LoginModule : ManagerBase
     {
         base.Init();
         // An empty attribution falls back to the "organic" channel inside LoginKit.
-        LoginKit.Instance.LoginRequest(AttributionData.attribution, NetworkManager.haveSimCard, OnLoginResult);
+        LoginKit.Instance.LoginRequest(TCJPLYRM1xJTSDK.AppInfo.attribution, NetworkManager.haveSimCard, OnLoginResult);
     }
 
     /// <summary>

@@ -31,8 +31,8 @@ public class MakeupTaskManager : ManagerBase
     private void RegisterEvents()
     {
         EventDispatcher<AdEventGroup, uint, object>.Instance.AddListener(GameEvents.Game_StartBefore, OnGameStartBefore);
-        EventDispatcher<PrefEventGroup<decimal>, string, EventArg<decimal>>.Instance.AddListener("Preferences_currency101", OnCurrencyReward101Fly);
-        EventDispatcher<PrefEventGroup<float>, string, EventArg<float>>.Instance.AddListener("Preferences_playReawrd111", OnPlayReward111Change);
+        EventDispatcher<PrefEventGroup<int>, string, EventArg<int>>.Instance.AddListener("Preferences_currency101", OnCurrencyReward101Fly);
+        EventDispatcher<PrefEventGroup<decimal>, string, EventArg<decimal>>.Instance.AddListener("Preferences_playReawrd111", OnPlayReward111Change);
         EventDispatcher<AdEventGroup, uint, object>.Instance.AddListener(GameEvents.GameNewDays, OnOpenBox);
         EventDispatcher<AdEventGroup, uint, object>.Instance.AddListener(GameEvents.Module_GiftSwitchChange, OnModuleGiftSwitchChangeCallback);
         EventDispatcher<GameEventGroup, uint, object>.Instance.AddListener(GameMessageIds.RefreshADTask, OnUpdateADTask);
@@ -419,7 +419,7 @@ public class MakeupTaskManager : ManagerBase
     /// </summary>
     private void AddCommonCoinMethod(RewardEntry data)
     {
-        if (data.origin == RewardOrigin.None) return;
+        if (data.origin == RewardSource.None) return;
         var type = data.id;
         switch (type)
         {
@@ -551,7 +551,7 @@ public class MakeupTaskManager : ManagerBase
         }
     }
 
-    private void OnCurrencyReward101Fly(EventArg<decimal> sender)
+    private void OnCurrencyReward101Fly(EventArg<int> sender)
     {
         // Only increases are added to MaxCurrency101, and the fraction is truncated by the int
         // cast. For example, a change from 10.0 to 12.7 adds 2.
@@ -570,7 +570,7 @@ public class MakeupTaskManager : ManagerBase
         rewardCurrency101FlyOverAction?.Invoke();
     }
 
-    private void OnPlayReward111Change(EventArg<float> sender)
+    private void OnPlayReward111Change(EventArg<decimal> sender)
     {
         if (GameData.IsShowRewardFly111.Value == false)
         {

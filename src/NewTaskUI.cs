@@ -242,7 +242,7 @@ public class NewTaskUI : UIBase
 		RewardCollection rewardCollection = new RewardCollection();
 		Vector2 goldIconPosition = GameHelper.GetUICenterPosition(view.gold.GetChild("icon"));
 		// Item 101 is the same id that RefreshGold passes for the coin counter animation.
-		RewardEntry rewardEntry = new RewardEntry(101L, (decimal)awardNum, RewardSource.AdTask);
+		RewardEntry rewardEntry = new RewardEntry(101, (decimal)awardNum, RewardSource.AdTask);
 		rewardEntry.startPosition = rewardStartPosition;
 		rewardEntry.endPosition = new Vector2(goldIconPosition.x, goldIconPosition.y);
 		rewardCollection.AddReward(rewardEntry);

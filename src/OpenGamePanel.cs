@@ -64,7 +64,7 @@ public class OpenGamePanel : UIBase
         // happens under the overlay.
         DOVirtual.DelayedCall(0.7f, () => EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.reset_game, args), true);
         ShowLevelText();
-        if (SingletonUnity<AudioManager>.Instance.isEffectOn)
+        if (SingletonUnity<AudioManager>.Instance.SoundOn)
         {
             SingletonUnity<AudioManager>.Instance.PlayDynamicEffect("game_open", 0f, false, true);
         }
@@ -90,7 +90,7 @@ public class OpenGamePanel : UIBase
         {
             if (GameData.MakeupTaskHistory != null)
             {
-                List<ExchangeOrder> orders = GameData.MakeupTaskHistory?.orders;
+                List<ExchangeOrder> orders = GameData.MakeupTaskHistory?.Value;
                 if (orders != null && orders.Any())
                 {
                     MakeupConfig config = MakeupLookup.GetData(orders.Last().tableId);

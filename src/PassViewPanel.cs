@@ -121,7 +121,7 @@ public class PassViewPanel : UIBase
         claimed.Add(tier);
         if (type == 0)
         {
-            GameHelper.AddGoldNumber(num);
+            GameHelper.AddGold(num);
         }
         else
         {

@@ -281,9 +281,9 @@ public class PettyAwardPanel : UIBase {
             return;
         }
         string last_name = view.com_account.com_last_name.enter_last_name.text.Replace(" ", "");
-        // The last name is checked only when bzl.isPt() is false, so in that case an invalid or
+        // The last name is checked only when LanguageManager.isPt() is false, so in that case an invalid or
         // empty last name is still saved and sent.
-        if (!GameHelper.CheckNameValidly(last_name)&&!bzl.isPt())   //葡语中最后一个姓氏允许空
+        if (!GameHelper.CheckNameValidly(last_name)&&!LanguageManager.isPt())   //葡语中最后一个姓氏允许空
         {
             GameHelper.ShowTips("empty_account");
             return;

@@ -76,9 +76,9 @@ public class RainPlayPanel : UIBase
             new GameObject("GameCamera").AddComponent<Camera>();
         }
         board = CreatAnimalCard.instance != null ? CreatAnimalCard.instance : new GameObject("CardBoard").AddComponent<CreatAnimalCard>();
-        ButtonUtil.SetClick(view.btn_back, () => UseProp(PropButton.Prop_back, Undo), false, true);
-        ButtonUtil.SetClick(view.btn_refresh, () => UseProp(PropButton.Prop_refresh, Shuffle), false, true);
-        ButtonUtil.SetClick(view.btn_remove, () => UseProp(PropButton.Prop_remove, PutAside), false, true);
+        ButtonUtil.SetClick(view.btn_back, () => UseProp((int)RewardKind.undo, Undo), false, true);
+        ButtonUtil.SetClick(view.btn_refresh, () => UseProp((int)RewardKind.refresh, Shuffle), false, true);
+        ButtonUtil.SetClick(view.btn_remove, () => UseProp((int)RewardKind.move_out, PutAside), false, true);
         ButtonUtil.SetClick(view.btn_add, () => UIDispatcher.Dispatch(UiMessageIds.BuyslotUI_Open, null), false, true);
         ButtonUtil.SetClick(view.btn_game_menu, () => UIDispatcher.Dispatch(UiMessageIds.MenuUI_Open, 1), false, true);
         ButtonUtil.SetClick(view.btn_gold, () => UIDispatcher.Dispatch(UiMessageIds.BuygoldUI_Open, null), false, true);
@@ -108,10 +108,11 @@ public class RainPlayPanel : UIBase
         view.com_stage.text_level.text = GameHelper.GetLevel().ToString();
         view.btn_gold.title = GameHelper.Get101Str((decimal)GameHelper.GetGoldNumber());
         view.btn_add.visible = !SaveManager.GetSaveObject().have_slot;
-        foreach (var (prop, itemId) in new[] { (view.btn_back, PropButton.Prop_back), (view.btn_refresh, PropButton.Prop_refresh), (view.btn_remove, PropButton.Prop_remove) })
+        // Item ids are RewardKind values; the buttons' own prop pages are ordered differently.
+        foreach (var (prop, page, itemId) in new[] { (view.btn_back, PropButton.Prop_back, RewardKind.undo), (view.btn_refresh, PropButton.Prop_refresh, RewardKind.refresh), (view.btn_remove, PropButton.Prop_remove, RewardKind.move_out) })
         {
-            int count = GameHelper.GetItemNumber(itemId);
-            prop.prop.selectedIndex = itemId;
+            int count = GameHelper.GetItemNumber((int)itemId);
+            prop.prop.selectedIndex = page;
             prop.number_text.text = count.ToString();
             prop.img_add.visible = count <= 0;
         }

@@ -32,27 +32,27 @@ public class RewardMultiplierPopup : UIBase
         {
             // Type 101 is handled like coin here but not in initData1, so it sets the coin amount
             // without showing the coin node or setting needclaim.
-            if(detail.type[i] == (int)RewardType.coin || detail.type[i] == 101)
+            if(detail.type[i] == (int)RewardKind.coin || detail.type[i] == 101)
             {
                 // Overwritten, not summed: with several coin entries only the last one is kept.
                 reward = detail.reward[i] * mul;
             }
-            else if(detail.type[i] == (int)RewardType.undo)
+            else if(detail.type[i] == (int)RewardKind.undo)
             {
-                int num = GameHelper.GetItemNumber((int)RewardType.undo)  + detail.reward[i] * mul;
-                GameHelper.SetItemNumber((int)RewardType.undo, num);
+                int num = GameHelper.GetItemNumber((int)RewardKind.undo)  + detail.reward[i] * mul;
+                GameHelper.SetItemNumber((int)RewardKind.undo, num);
                 view.add_undo.GetChild("lab_num").text = "x" + (detail.reward[i] * mul).ToString();
             }
-            else if (detail.type[i] == (int)RewardType.moveout)
+            else if (detail.type[i] == (int)RewardKind.move_out)
             {
-                int num = GameHelper.GetItemNumber((int)RewardType.moveout) + detail.reward[i] * mul;
-                GameHelper.SetItemNumber((int)RewardType.moveout, num);
+                int num = GameHelper.GetItemNumber((int)RewardKind.move_out) + detail.reward[i] * mul;
+                GameHelper.SetItemNumber((int)RewardKind.move_out, num);
                 view.add_move_out.GetChild("lab_num").text = "x" + (detail.reward[i] * mul).ToString();
             }
-            else if (detail.type[i] == (int)RewardType.refresh)
+            else if (detail.type[i] == (int)RewardKind.refresh)
             {
-                int num = GameHelper.GetItemNumber((int)RewardType.refresh) + detail.reward[i] * mul;
-                GameHelper.SetItemNumber((int)RewardType.refresh, num);
+                int num = GameHelper.GetItemNumber((int)RewardKind.refresh) + detail.reward[i] * mul;
+                GameHelper.SetItemNumber((int)RewardKind.refresh, num);
                 view.add_refresh.GetChild("lab_num").text = "x" + (detail.reward[i] * mul).ToString();
             }
         }
@@ -98,7 +98,7 @@ public class RewardMultiplierPopup : UIBase
 
         // Coins fly from the double button to a spot offset 30 units from the end node's center.
         Vector2 endCenter = GameHelper.GetUICenterPosition(view.node_end, true);
-        var rewardInfo = new RewardEntry((int)RewardType.coin, reward, RewardSource.Play, 0)
+        var rewardInfo = new RewardEntry((int)RewardKind.coin, reward, RewardSource.Play, 0)
         {
             startPosition = GameHelper.GetUICenterPosition(view.btn_mul, true),
             endPosition = new Vector2(endCenter.x + 30, endCenter.y + 30)
@@ -200,28 +200,28 @@ public class RewardMultiplierPopup : UIBase
         view.add_refresh.visible = false;
         for (int i = 0; i < detail.type.Count; i++)
         {
-            if (detail.type[i] == (int)RewardType.coin)
+            if (detail.type[i] == (int)RewardKind.coin)
             {
                 // needclaim is never reset, and it is only set by type coin.
                 needclaim = true;
                 view.node_coin.visible = true;
                 view.node_coin.GetChild("lab_num").text = "x" + detail.reward[i].ToString();
             }
-            else if (detail.type[i] == (int)RewardType.undo)
+            else if (detail.type[i] == (int)RewardKind.undo)
             {
                 view.node_undo.visible = true;
                 view.node_undo.GetChild("lab_num").text = "x" + detail.reward[i].ToString();
                 view.add_undo.visible = true;
                 view.add_undo.GetChild("lab_num").text = "x" + detail.reward[i].ToString();
             }
-            else if (detail.type[i] == (int)RewardType.moveout)
+            else if (detail.type[i] == (int)RewardKind.move_out)
             {
                 view.node_move_out.visible = true;
                 view.node_move_out.GetChild("lab_num").text = "x" + detail.reward[i].ToString();
                 view.add_move_out.visible = true;
                 view.add_move_out.GetChild("lab_num").text = "x" + detail.reward[i].ToString();
             }
-            else if (detail.type[i] == (int)RewardType.refresh)
+            else if (detail.type[i] == (int)RewardKind.refresh)
             {
                 view.node_refresh.visible = true;
                 view.node_refresh.GetChild("lab_num").text = "x" + detail.reward[i].ToString();

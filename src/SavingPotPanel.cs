@@ -957,7 +957,7 @@ public class SavingPotPanel : UIBase
     // The ticker advances every third one-second tick, so the feed rotates about every 3 seconds.
     if (debugCount % 3 == 0)
     {
-      ui_view.broad.t1.Play(InitBubbleText);
+      ui_view.broad.Transition.Play(InitBubbleText);
     }
   }
 }

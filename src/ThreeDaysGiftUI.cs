@@ -146,7 +146,7 @@ public partial class ThreeDaysGiftUI : UIBase
     void SetBtn(ImageLoader loader, RewardKind type)
     {
         if (type == RewardKind.coin) { loader.url = "ui://threeDaysGift/3DAYS_prs_001"; }
-        if (type == RewardKind.help) { loader.url = "ui://threeDaysGift/3DAYS_prs_003"; }
+        if (type == RewardKind.move_out) { loader.url = "ui://threeDaysGift/3DAYS_prs_003"; }
         if (type == RewardKind.refresh) { loader.url = "ui://threeDaysGift/3DAYS_prs_002"; }
         if (type == RewardKind.undo) { loader.url = "ui://threeDaysGift/3DAYS_prs_004"; }
     }//SetBtn

@@ -98,9 +98,9 @@ public static class TrackingService
         {
             Event = @event,
             Property = property,
-            N = n
+            Count = n
         };
-        Log2.NetKit.Info($"Sending track {data.Event} | {data.Property} | {data.N}", true);
+        Log2.NetKit.Info($"Sending track {data.Event} | {data.Property} | {data.Count}", true);
         PostEvent(data);
     }
 

@@ -97,13 +97,13 @@ public class MenuModel : ModelBase {
     /// has nothing to persist for audio.
     /// </summary>
     public bool MusicEnabled {
-        get { return GartaZa.SingletonUnity<GartaZa.AudioManager>.Instance.qqp; }
-        set { GartaZa.SingletonUnity<GartaZa.AudioManager>.Instance.qqp = value; }
+        get { return GartaZa.SingletonUnity<GartaZa.AudioManager>.Instance.MusicOn; }
+        set { GartaZa.SingletonUnity<GartaZa.AudioManager>.Instance.MusicOn = value; }
     }
 
     public bool SoundEnabled {
-        get { return GartaZa.SingletonUnity<GartaZa.AudioManager>.Instance.qqq; }
-        set { GartaZa.SingletonUnity<GartaZa.AudioManager>.Instance.qqq = value; }
+        get { return GartaZa.SingletonUnity<GartaZa.AudioManager>.Instance.SoundOn; }
+        set { GartaZa.SingletonUnity<GartaZa.AudioManager>.Instance.SoundOn = value; }
     }
 
 

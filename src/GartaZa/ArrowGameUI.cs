@@ -1656,9 +1656,9 @@ namespace GartaZa
         // 播放被阻挡的动效
         private void PlayBlockedSound()
         {
-            mainUI.t1.Play();
+            mainUI.ShowTransition.Play();
             mainUI.com_ficker.visible = true;
-            mainUI.com_ficker.t0.Play(new ActionCallback(OnFickerPlayed));
+            mainUI.com_ficker.ShowTransition.Play(new ActionCallback(OnFickerPlayed));
         }
 
 

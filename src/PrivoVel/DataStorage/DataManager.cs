@@ -226,7 +226,7 @@ namespace PrivoVel.DataStorage
                     continue;
                 }
 
-                if (KeyRegistry.Get(key)?.save != true)
+                if (KeyRegistry.Get(key)?.CloudSave != true)
                     continue;
 
                 try
@@ -310,7 +310,7 @@ namespace PrivoVel.DataStorage
 
                 // A key needs a registered type to be converted from its JSON form, which is
                 // usually JObject or long. Unregistered keys are skipped.
-                var type = KeyRegistry.Get(kvp.Key)?.type;
+                var type = KeyRegistry.Get(kvp.Key)?.ValueType;
                 if (type == null)
                 {
                     Log2.DataStorage.Warning($"云端数据 key={kvp.Key} 未注册类型，跳过保存");
@@ -320,7 +320,7 @@ namespace PrivoVel.DataStorage
                 try
                 {
                     // 将JSON数据转换为正确的类型后再保存
-                    var convertedValue = ConvertExtensions.As(kvp.Value, type);
+                    var convertedValue = ConvertExtensions.As(kvp.Value, targetType: type);
                     LocalFileStore.Save(kvp.Key, convertedValue);
                 }
                 catch (Exception ex)

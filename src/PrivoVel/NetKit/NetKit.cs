@@ -1,6 +1,6 @@
 using PrivoVel.Common.Base;
 using PrivoVel.Net;
-using PrivoVel.Net.TokenManager;
+using static PrivoVel.Net.TokenManager;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine.Events;
