@@ -19,7 +19,7 @@ public class AdRewardManager
     private List<MultiGiftConfig> PackLimitConfigs = global::ConfigManager.GetConfig<MultiGiftConfig>();
     private List<PaidCoinsConfig> ProductConfigs = global::ConfigManager.GetConfig<PaidCoinsConfig>();
 
-    Dictionary<string, WatchAdBuyButton> BuyBtns = new Dictionary<string, WatchAdBuyButton>();
+    Dictionary<string, WatchAdButton> BuyBtns = new Dictionary<string, WatchAdButton>();
     Dictionary<string, Action> BuyActions = new Dictionary<string, System.Action>();
 
     public static readonly AdRewardManager Instance = new AdRewardManager();
@@ -33,7 +33,7 @@ public class AdRewardManager
     /// </summary>
     /// <param name="_btn"></param>
     /// <param name="action"></param>
-    public void SetWatchAd(string key, WatchAdBuyButton _btn, System.Action action)
+    public void SetWatchAd(string key, WatchAdButton _btn, System.Action action)
     {
         // Registering the same key again replaces both the button and the action.
         if (!BuyBtns.ContainsKey(key))
@@ -221,7 +221,7 @@ public class AdRewardManager
         }
     }
 
-    void BtnClick(WatchAdBuyButton button, string keyName)
+    void BtnClick(WatchAdButton button, string keyName)
     {
         // Clears the previous handler first, so the once-per-second rewiring never stacks several
         // click handlers on one button.

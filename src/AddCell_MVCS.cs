@@ -69,7 +69,7 @@ public class AddViewPanel : UIBase
     private AddViewView view;
     private PayAdDialog dialog;
 
-    public WatchAdBuyButton btn_WatchAd;
+    public WatchAdButton btn_WatchAd;
     private bool showTurnOnClose;
     public AddViewPanel(BuySlotController controller) : base(controller)
     {
@@ -171,7 +171,7 @@ public class AddViewPanel : UIBase
         {
             // SetTextString is passed as the callback so the needed and watched ad counts are
             // redrawn whenever the watch button reports progress.
-            AdRewardManager.Instance.SetWatchAd(GartaZa.IAPPayManager.PRODUCT_SPACE_BONUS, dialog.btn_watch as WatchAdBuyButton, SetTextString);
+            AdRewardManager.Instance.SetWatchAd(GartaZa.IAPPayManager.PRODUCT_SPACE_BONUS, dialog.btn_watch as WatchAdButton, SetTextString);
             dialog.pay_type.selectedIndex = 0;
             // The reward manager is started here and destroyed in OnHide under the same ad-mode
             // check, so each open and close pair matches.

@@ -73,7 +73,7 @@ public class AlbumDetailDialog : UIBase
         mLoader = item.com_loader.GetChild("loader") as ImageLoader;
         var downloadCoinNum = ConfigManager.GetCommonConf().CoinsDownload;
         UnlockButton2 coinButton = (UnlockButton2)item.btn_download_coin;
-        coinButton.downloadCoinNum = ConvertExtensions.As<string>(downloadCoinNum, null, null, null);
+        coinButton.title = ConvertExtensions.As<string>(downloadCoinNum, null, null, null);
         // Controller state 0 is the free VIP look and 1 shows the coin price; it uses the same
         // privilege check as the branch below.
         coinButton.down_load.selectedIndex = GameHelper.GetVipPrivilege(ConvertExtensions.As<int>(ConfigKeys.FreeDownImage, 0, null, null)) ? 0 : 1;

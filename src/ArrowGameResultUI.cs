@@ -128,8 +128,8 @@ public class ArrowGameResultUI : UIBase
 
         ButtonUtil.SetClick(_UIView.btn_restart, ClickGoOn, false, true);
 
-        ((ClaimButton3)_UIView.com_arrow_end.btn_watchAd).state.selectedIndex = GameData.ArrowResultLevel.Value == 1 ? 1 : 0;
-        ((ClaimButton3)_UIView.com_arrow_end.btn_watchAd).title = GameData.ArrowResultLevel.Value == 1 ? Localization.GetContent("free_revive") : Localization.GetContent("revive");
+        ((ClaimButton2)_UIView.com_arrow_end.btn_watchAd).state.selectedIndex = GameData.ArrowResultLevel.Value == 1 ? 1 : 0;
+        ((ClaimButton2)_UIView.com_arrow_end.btn_watchAd).title = GameData.ArrowResultLevel.Value == 1 ? Localization.GetContent("free_revive") : Localization.GetContent("revive");
         ButtonUtil.SetClick(_UIView.com_arrow_end.btn_watchAd, ClickBtnWatchAd, false, true);//继续玩
         ButtonUtil.SetClick(_UIView.com_arrow_end.btn_restart, ReClickBtnWatchAd, false, true);//再试一次
         ButtonUtil.SetClick(_UIView.com_arrow_end.btn_back, ClickBtnBack, false, true);
@@ -171,11 +171,11 @@ public class ArrowGameResultUI : UIBase
         {
             if (SaveManager.GetSaveObject().LargeRewardNum < ConfigManager.GetCommonConf().FreeClaims)
             {
-                ((ClaimButtonWithPot)_UIView.btn_mult).state.selectedIndex = 1;
+                ((GetButton)_UIView.btn_mult).state.selectedIndex = 1;
             }
             else if (ConfigManager.GetCommonConf().PiggyBankSwitch == 1)
             {
-                ((ClaimButtonWithPot)_UIView.btn_mult).img_saveingpot.visible = true;
+                ((GetButton)_UIView.btn_mult).img_saveingpot.visible = true;
             }
         }
         _UIView.btn_gold.GetChild("text_gold").text = string.Format("{0:N0}", GameData.Coin.Value);

@@ -194,7 +194,7 @@ public class ArrowSettingView : UIBase
         // The support email button is hidden while the gift switch is off.
         if (!GameHelper.IsGiftSwitch())
         {
-            ui.btn_us.is_hide = true;
+            ui.btn_us.visible = false;
         }
         ButtonUtil.SetClick(ui.btn_restore, () =>
         {

@@ -128,27 +128,27 @@ public class ArrowThemeView : UIBase
                 ui.btn_worm.enabled = true;
                 ui.btn_colours.enabled = true;
 
-                ui.btn_dark.state.current_state = 0;
-                ui.btn_worm.state.current_state = 1;
-                ui.btn_colours.state.current_state = 1;
+                ui.btn_dark.state.selectedIndex = 0;
+                ui.btn_worm.state.selectedIndex = 1;
+                ui.btn_colours.state.selectedIndex = 1;
                 break;
             case 1:
                 ui.btn_dark.enabled = true;
                 ui.btn_worm.enabled = false;
                 ui.btn_colours.enabled = true;
 
-                ui.btn_dark.state.current_state = 1;
-                ui.btn_worm.state.current_state = 0;
-                ui.btn_colours.state.current_state = 1;
+                ui.btn_dark.state.selectedIndex = 1;
+                ui.btn_worm.state.selectedIndex = 0;
+                ui.btn_colours.state.selectedIndex = 1;
                 break;
             case 2:
                 ui.btn_dark.enabled = true;
                 ui.btn_worm.enabled = true;
                 ui.btn_colours.enabled = false;
 
-                ui.btn_dark.state.current_state = 1;
-                ui.btn_worm.state.current_state = 1;
-                ui.btn_colours.state.current_state = 0;
+                ui.btn_dark.state.selectedIndex = 1;
+                ui.btn_worm.state.selectedIndex = 1;
+                ui.btn_colours.state.selectedIndex = 0;
                 break;
             default:
                 break;

@@ -35,7 +35,7 @@ public class ArrowTipsUI : UIBase
         if (GameData.NewWatchCd.Value[cdIndex] > Convert.ToInt32(GameHelper.GetNowTime(false)))
         {
             wTBtn.touchable = false;
-            wTBtn.untouch_img.mode = 1;
+            wTBtn.can.selectedIndex = 1;
             // Shows the remaining time, for example an end of 1000 with now at 940 formats 60.
             wTBtn.text.text = GameUtils.TimeFormat(GameData.NewWatchCd.Value[cdIndex] -
                                                    Convert.ToInt32(GameHelper.GetNowTime(false)), TimeUnit.Hour, "");
@@ -44,7 +44,7 @@ public class ArrowTipsUI : UIBase
         {
             _viewComponent.btn_watch.touchable = true;
 
-            wTBtn.untouch_img.mode = 0;
+            wTBtn.can.selectedIndex = 0;
             wTBtn.text.text = "Use Item";
         }
     }

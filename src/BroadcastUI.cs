@@ -96,7 +96,7 @@ public class BroadcastUI : UIBase
         SkeletonAnimation sp_ty;
         sp_ty = SingletonUnity<FXManager>.Instance.SetFx<SkeletonAnimation>(_block.broad_cast_text.bg_panel, FxId.fx_broad, ref action);
         sp_ty.state.SetAnimation(0, "animation", true);
-        _block.broad_cast_text.bg_panel.scale = 1.1f;
+        _block.broad_cast_text.bg_panel.scale = new Vector2(1.1f, 1.1f);
     }
 
     protected override void UnregisterListeners()
@@ -180,7 +180,7 @@ public class BroadcastUI : UIBase
     protected override void OnShow(object args)
     {
         // Centers a 1080-wide layout, for example a 1280-wide screen gives an x of 100.
-        _block.pos_x = (AudioSettings.screenSize.width - 1080) / 2;
+        _block.x = (AudioSettings.root.width - 1080) / 2;
         fx();
         // The height is picked for the screen already open; later opens of either screen move it
         // through the listeners.

@@ -182,7 +182,7 @@ public class FxPlayData
         // A zero position means the screen centre; a zero duration becomes one second.
         if (_pot == Vector2.zero)
         {
-            fxData.startPot =  AudioSettings.root.ScreenSize / 2f;
+            fxData.startPot =  AudioSettings.root.size / 2f;
         }
         else
         {

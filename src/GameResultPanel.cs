@@ -141,8 +141,8 @@ public class GameResultPanel : UIBase
 
         ButtonUtil.SetClick(_view.btn_restart, click_img_again_touch, false, true);
  
-        ((ClaimButton3)_view.com_arrow_end.btn_watchAd).state.selectedIndex=GameData.ArrowResultLevel.Value==1?1:0;
-        ((ClaimButton3)_view.com_arrow_end.btn_watchAd).title = GameData.ArrowResultLevel.Value==1?"Free Revive":"Revive";
+        ((ClaimButton2)_view.com_arrow_end.btn_watchAd).state.selectedIndex=GameData.ArrowResultLevel.Value==1?1:0;
+        ((ClaimButton2)_view.com_arrow_end.btn_watchAd).title = GameData.ArrowResultLevel.Value==1?"Free Revive":"Revive";
         ButtonUtil.SetClick(_view.com_arrow_end.btn_watchAd, () =>
         {
             // A value of 1 in ArrowResultLevel means one free revive is available. Using it sets
@@ -200,7 +200,7 @@ public class GameResultPanel : UIBase
             // state and starts the wheel with no video. After that a video is required.
             if (SaveManager.GetSaveObject().LargeRewardNum < ConfigManager.GetCommonConf().FreeClaims)
             {
-                ((UiComponent)_view.btn_mult as ClaimButtonWithPot).state.selectedIndex = 1;
+                ((UiComponent)_view.btn_mult as GetButton).state.selectedIndex = 1;
             }
             else
             {

@@ -237,7 +237,7 @@ public class GetTaskRewardView : UIBase
         ButtonUtil.SetClick(panel.btn_claim, OnClaimClicked, false, true);
         if (SaveManager.GetSaveObject().LargeRewardNum < ConfigManager.GetCommonConf().FreeClaims)
         {
-            (panel.btn_mult as ClaimButtonWithPot).state.selectedIndex = 1;
+            (panel.btn_mult as GetButton).state.selectedIndex = 1;
         }
         ButtonUtil.SetClick(panel.btn_mult, OnMultiplyClicked, false, true);
 

@@ -742,7 +742,7 @@ public class ImageLoader2
     {
         // If loading fails, the player goes back to VideoPlayerPool before the action gets null,
         // so callers must not keep using it.
-        VideoLoader.EnqueueLoad(player, fileName, loader, (videoPlayer) =>
+        CoroutineHost.StartCoroutine(GartaZa.LiveVideoManager.LoadVideoToPlayer(player, fileName, loader, (videoPlayer) =>
         {
             UnityEngine.Debug.Log("RendererList------视频加载成功！-" + fileName);
             UnityEngine.Debug.Log("[绑定播放器 EnqueueLoad]=========1=== ");
@@ -755,7 +755,7 @@ public class ImageLoader2
             UnityEngine.Debug.Log("视频加载失败！");
             VideoPlayerPool.Instance.ReturnPlayer(player);
             action?.Invoke(null);
-        }, play);
+        }, play));
     }
 
     /// <summary>

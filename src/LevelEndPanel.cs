@@ -688,11 +688,11 @@ public class LevelEndPanel : UIBase
             // After that it needs an ad.
             if (SaveManager.GetSaveObject().LargeRewardNum < ConfigManager.GetCommonConf().FreeClaims)
             {
-                ((ClaimButtonWithPot)this.win_lose_ui.btn_mult).state.selectedIndex = 1;
+                ((GetButton)this.win_lose_ui.btn_mult).state.selectedIndex = 1;
             }
             else
             {
-                ((ClaimButtonWithPot)this.win_lose_ui.btn_mult).state.selectedIndex = 0;
+                ((GetButton)this.win_lose_ui.btn_mult).state.selectedIndex = 0;
             }
             ButtonUtil.SetClick(this.win_lose_ui.btn_mult, ClaimWithAdOrFree, false, true);
             ButtonUtil.SetClick(this.win_lose_ui.btn_claim, AwardAfterDelayTwo, false, true);

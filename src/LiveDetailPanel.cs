@@ -311,7 +311,7 @@ public class LiveDetailPanel : UIBase
         {
             // The callback can arrive after the popup is gone, so the loader is checked for
             // disposal before it is used.
-            if (texture != null && loader is { isDispose: false })
+            if (texture != null && loader is { isDisposed: false })
             {
                 // Destroy mode lets the loader free the texture when the sprite is later disposed.
                 loader.texture = new ImageLoadResult(texture)

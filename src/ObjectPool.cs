@@ -90,6 +90,31 @@ public class ObjectPool<K> : IDisposable where K : System.Enum
     }
 
     /// <summary>
+    /// Takes a pooled object of the key, else makes one with NewObjFunc; GetObjFunc runs on it.
+    /// </summary>
+    public T GetObject<T>(K key) where T : UnityEngine.Object
+    {
+        if (!this.ObjectPoolMap.ContainsKey(key))
+        {
+            AddObjectPoolMap(key);
+        }
+
+        List<UnityEngine.Object> list = this.ObjectPoolMap[key];
+        UnityEngine.Object obj = null;
+        while (obj == null && list.Count > 0)
+        {
+            obj = list[list.Count - 1];
+            list.RemoveAt(list.Count - 1);
+        }
+        if (obj == null)
+        {
+            obj = NewObjFunc?.Invoke(key);
+        }
+        GetObjFunc?.Invoke(key, obj);
+        return obj as T;
+    }
+
+    /// <summary>
     /// Dictionary.Add throws if the key already exists. The child transform is named after the enum
     /// value, and its local transform is reset.
     /// </summary>

@@ -192,18 +192,18 @@ public class PackPopup : UIBase
         {
             view.btn_buyremovead1.visible = true;
             view.btn_buyremovead.visible = false;
-            ((WatchAdBuyButton)view.btn_buyremovead1).can_buy.selectedIndex = 1;
+            ((WatchAdButton)view.btn_buyremovead1).can_buy.selectedIndex = 1;
 
             if (remainSeconds > 24 * 3600)
             {
                 view.btn_max_remove.text = GameUtils.TimeFormat(remainSeconds, TimeUnit.Day, "D");
-                ((WatchAdBuyButton)view.btn_buyremovead1).btn_text.text = GameUtils.TimeFormat(remainSeconds, TimeUnit.Day, "D");
+                ((WatchAdButton)view.btn_buyremovead1).btn_text.text = GameUtils.TimeFormat(remainSeconds, TimeUnit.Day, "D");
 
             }
             else
             {
                 view.btn_max_remove.text = GameUtils.TimeFormat(remainSeconds, TimeUnit.Hour, "");
-                ((WatchAdBuyButton)view.btn_buyremovead1).btn_text.text = GameUtils.TimeFormat(remainSeconds, TimeUnit.Hour, "");
+                ((WatchAdButton)view.btn_buyremovead1).btn_text.text = GameUtils.TimeFormat(remainSeconds, TimeUnit.Hour, "");
 
             }
         }
@@ -293,8 +293,8 @@ public class PackPopup : UIBase
         if (GameHelper.IsAdModelOfPay())
         {
             //去除广告
-            AdRewardManager.Instance.SetWatchAd(GartaZa.IAPPayManager.PRODUCT_FIRST_GIFT, this.view.btn_buypack as WatchAdBuyButton, new Action(SetTextString1));
-            AdRewardManager.Instance.SetWatchAd(GartaZa.IAPPayManager.PRODUCT_REMOVE_ADS, this.view.btn_buyremovead as WatchAdBuyButton, new Action(SetTextString1));
+            AdRewardManager.Instance.SetWatchAd(GartaZa.IAPPayManager.PRODUCT_FIRST_GIFT, this.view.btn_buypack as WatchAdButton, new Action(SetTextString1));
+            AdRewardManager.Instance.SetWatchAd(GartaZa.IAPPayManager.PRODUCT_REMOVE_ADS, this.view.btn_buyremovead as WatchAdButton, new Action(SetTextString1));
         }
 
 

@@ -7,7 +7,7 @@ public class PassUnlockPanel : UIBase
     private PassUnlockController _controller;
     private SharedUiModel _model;
     private PayView _view;
-    public WatchAdBuyButton btn_WatchAd;
+    public WatchAdButton btn_WatchAd;
 
     public PassUnlockPanel(PassUnlockController controller) : base(controller)
     {
@@ -39,7 +39,7 @@ public class PassUnlockPanel : UIBase
         if (GameHelper.IsAdModelOfPay())
         {
             _view.pay_type.selectedIndex = 0;
-            AdRewardManager.Instance.SetWatchAd(IAPPayManager.PRODUCT_PASS_BONUS, _view.btn_buypass as WatchAdBuyButton, SetTextString);
+            AdRewardManager.Instance.SetWatchAd(IAPPayManager.PRODUCT_PASS_BONUS, _view.btn_buypass as WatchAdButton, SetTextString);
             AdRewardManager.Instance.Start();
             SetTextString();
         }

@@ -59,7 +59,7 @@ public class PersonMenuPanel : UIBase
         // shows avatar 12.
         int curIdx = pIdx + 1;
         HeadSettingButton headUI = data as HeadSettingButton;
-        AvatarHead avatarHead = headUI.head as AvatarHead;
+        ChatAvatarButton avatarHead = headUI.head as ChatAvatarButton;
         ImageLoader2.SetAvatarToLoader(curIdx, avatarHead.load_avatar, true);
         headUI.head_select.selectedIndex = selectAvatarIndex == curIdx ? 1 : 0;
 

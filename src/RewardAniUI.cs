@@ -133,7 +133,7 @@ public class RewardAniUI : UIBase
         #region 取值
         if (data.isNeedFly)
         {
-            var flyView = ObjectFactory.CreateObject("ZM_Coins_101", "com_coinFly").baseView as CoinFlyEffect;
+            var flyView = ObjectFactory.CreateObject("ZM_Coins_101", "com_coinFly") as CoinFlyEffect;
             var item = flyView.com_coins;
             item.visible = true;
             if (!data.isSingle)
@@ -143,7 +143,7 @@ public class RewardAniUI : UIBase
                 // Shown amount is value times rate, matching the multiplier applied when the
                 // reward was granted.
                 stringBuilder.Append(data.rewardSingleData.value * data.rewardSingleData.rate);
-                flyView.text_Add.SetText(stringBuilder.ToString());
+                flyView.text_Add.text = stringBuilder.ToString();
 
                 flyView.text_Add.position = data.rewardSingleData.startPosition;
             }
@@ -206,7 +206,7 @@ public class RewardAniUI : UIBase
                         {
                             float moveSpeed = speed;
 
-                            var t = DOTween.To(() => currItem.icon.Value, x => currItem.icon.Value = x,
+                            var t = DOTween.To(() => currItem.icon.alpha, x => currItem.icon.alpha = x,
                                         0.6f, moveSpeed);
                             allTween.Add(t);
 
@@ -250,7 +250,7 @@ public class RewardAniUI : UIBase
                                 }
                                 else
                                 {
-                                    if (compIndex >= flyView.length)
+                                    if (compIndex >= flyView.com_coins.numChildren)
                                     {
                                         if (closeUIDelayTween != null && closeUIDelayTween.active)
                                         {

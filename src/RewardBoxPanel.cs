@@ -59,7 +59,7 @@ public class RewardBoxPanel:UIBase
         if (SaveManager.GetSaveObject().LargeRewardNum < ConfigManager.GetCommonConf().FreeClaims)
         {
             // 显示"免费领取"按钮
-            (binddata.btn_lookad as ClaimButtonWithPot).state.selectedIndex = 1;
+            (binddata.btn_lookad as GetButton).state.selectedIndex = 1;
         }
         // 初始化按钮点击事件
         ButtonUtil.SetClick(binddata.btn_lookad, OnClickClose1, false, true);

@@ -379,7 +379,7 @@ public class RewardPanel : UIBase
 
         if (SaveManager.GetSaveObject().LargeRewardNum < ConfigManager.GetCommonConf().FreeClaims)
         {
-            (_reward.btn_multi as ClaimButtonWithPot).state.selectedIndex = 1;
+            (_reward.btn_multi as GetButton).state.selectedIndex = 1;
         }
     }
 }

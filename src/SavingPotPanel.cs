@@ -68,7 +68,7 @@ public class SavingPotPanel : UIBase
       ui_view.btn_watch.GetChild("img_saveingpot").visible = true;
     }
     ButtonUtil.SetClick(ui_view.btn_watch, Btn_WatchView, false, true);
-    AdRewardManager.Instance.SetWatchAd("SavingPotMakeupAd", ui_view.btn_task_watch as WatchAdBuyButton, () => { });
+    AdRewardManager.Instance.SetWatchAd("SavingPotMakeupAd", ui_view.btn_task_watch as WatchAdButton, () => { });
     AdRewardManager.Instance.Start();
     ui_view.text_rate1.text = GameHelper.GetExchangeRateVo().Payicon + " 1";
     ui_view.text_rate.text = GameHelper.GetExchangeRateVo().Payicon + " 1";
@@ -101,7 +101,7 @@ public class SavingPotPanel : UIBase
   void TicationBtn_echValue()
   {
     int watch_ad_cd = SaveManager.GetSaveObject()._watch_ad_cd;
-    WatchAdBuyButton btn = ui_view.btn_ch as WatchAdBuyButton;
+    WatchAdButton btn = ui_view.btn_ch as WatchAdButton;
     btn.img_saveingpot.visible = false;
     // While the stored time is still ahead of now, the button stays locked and shows the seconds
     // left in hour format.
@@ -137,7 +137,7 @@ public class SavingPotPanel : UIBase
       // The exchange cooldown is stored as an absolute timestamp in the save, so it holds across
       // sessions.
       SaveManager.GetSaveObject()._watch_ad_cd = senondsInt + GameHelper.GetCommonModel().exchangeCD;
-      WatchAdBuyButton btn = ui_view.btn_ch as WatchAdBuyButton;
+      WatchAdButton btn = ui_view.btn_ch as WatchAdButton;
       btn.touchable = false;
       btn.can_buy.selectedIndex = 1;
       btn.btn_text.text = GameUtils.TimeFormat(SaveManager.GetSaveObject()._watch_ad_cd - Convert.ToInt32(GameHelper.GetNowTime(false)), TimeUnit.Hour, "");
@@ -168,15 +168,15 @@ public class SavingPotPanel : UIBase
       GameUtils.SetActive(saving_pot_complete_anim, true);
       if (SaveManager.GetSaveObject().saveingpot_ch < now_data.amount)
       {
-        (ui_view.btn_ch as WatchAdBuyButton).watch.text = Localization.GetContentParams("go");
-        (ui_view.btn_ch as WatchAdBuyButton).buy_state.selectedIndex = 0;
+        (ui_view.btn_ch as WatchAdButton).watch.text = Localization.GetContentParams("go");
+        (ui_view.btn_ch as WatchAdButton).buy_state.selectedIndex = 0;
         ButtonUtil.SetClick(ui_view.btn_ch, () => { }, false, true);
         ButtonUtil.SetClick(ui_view.btn_ch, Btn_chBuy, false, true);
       }
       else
       {
 
-        var tmp = ui_view.btn_ch as WatchAdBuyButton;
+        var tmp = ui_view.btn_ch as WatchAdButton;
         tmp.touchable = true;
         tmp.buy_state.selectedIndex = 1;
         tmp.can_buy.selectedIndex = 0;
@@ -207,7 +207,7 @@ public class SavingPotPanel : UIBase
     {
       if (now_data.status == PotStatus.None)
       {
-        // A Create entry with no saved account first collects payout details, otherwise it goes
+        // A new (None) entry with no saved account first collects payout details, otherwise it goes
         // straight to the confirm page.
         if (GameData.ExchangeAccount.Value == null)
         {

@@ -5,9 +5,9 @@ using UnityEngine;
 /// </summary>
 public class ThemePanel : UiComponent
 {
-	public UiButton btn_dark;
-	public UiButton btn_worm;
-	public UiButton btn_colours;
+	public ThemeSwitchButton btn_dark;
+	public ThemeSwitchButton btn_worm;
+	public ThemeSwitchButton btn_colours;
 	public ThemeSwitchButton btn_switch;
 	public UiButton btn_close;
 
@@ -41,9 +41,9 @@ public class ThemePanel : UiComponent
 	{
 		base.ConstructFromXML(xml);
 
-		btn_dark = (UiButton)GetChildAt(6);
-		btn_worm = (UiButton)GetChildAt(7);
-		btn_colours= (UiButton)GetChildAt(8);
+		btn_dark = (ThemeSwitchButton)GetChildAt(6);
+		btn_worm = (ThemeSwitchButton)GetChildAt(7);
+		btn_colours= (ThemeSwitchButton)GetChildAt(8);
 		// Child 10 must be created as a ThemeSwitchButton, which needs ThemeBinder's registration.
 		btn_switch = (ThemeSwitchButton)GetChildAt(10);
 		btn_close = (UiButton)GetChildAt(11);

@@ -81,11 +81,11 @@ public class UnlockLevelNewPanel : UIBase
         // picture.
         if (special_ImageLibrary.State == 1 && !have_special)
         {
-            ImageLoader2.SetImageBlur(unlockLevelUI.Item2.com_pic.picture);
+            ImageLoader2.SetImageBlur(unlockLevelUI.Item2.Picture.picture);
         }
         else
         {
-            ImageLoader2.CancelImageBlur(unlockLevelUI.Item2.com_pic.picture);
+            ImageLoader2.CancelImageBlur(unlockLevelUI.Item2.Picture.picture);
         }
         // Members unlock by tapping skip directly. Non-members are sent to the VIP club through
         // skip, and the gold button appears only when GoldCoins is above 0.
@@ -133,9 +133,9 @@ public class UnlockLevelNewPanel : UIBase
         bool have_vip = GameHelper.GetVipPrivilege(ConvertExtensions.As<int>(ConfigKeys.VipLevel, 0, null, null));
         VipImageLibraryConfig vip_ImageLibrary = ConfigManager.GetVIPImageConfig()[GameData.LevelUnlockVIP.Value];
         if (vip_ImageLibrary.State == 1 && have_vip == false)
-            ImageLoader2.SetImageBlur(unlockLevelUI.Item3.com_pic.picture);
+            ImageLoader2.SetImageBlur(unlockLevelUI.Item3.Picture.picture);
         else
-            ImageLoader2.CancelImageBlur(unlockLevelUI.Item3.com_pic.picture);
+            ImageLoader2.CancelImageBlur(unlockLevelUI.Item3.Picture.picture);
         if (have_vip)
         {
             unlockLevelUI.Item3.btn_unlock.visible = false;
@@ -210,10 +210,10 @@ public class UnlockLevelNewPanel : UIBase
         ConfigManager.GetVIPImageConfig();
         // Only the four main card pictures are tracked for release; the item_0_re picture is not
         // added.
-        itempicturelist.Add(unlockLevelUI.Item0.com_pic.picture);
-        itempicturelist.Add(unlockLevelUI.Item1.com_pic.picture);
-        itempicturelist.Add(unlockLevelUI.Item2.com_pic.picture);
-        itempicturelist.Add(unlockLevelUI.Item3.com_pic.picture);
+        itempicturelist.Add(unlockLevelUI.Item0.Picture.picture);
+        itempicturelist.Add(unlockLevelUI.Item1.Picture.picture);
+        itempicturelist.Add(unlockLevelUI.Item2.Picture.picture);
+        itempicturelist.Add(unlockLevelUI.Item3.Picture.picture);
         int local_alubum_free_index = PlayerPrefs.GetInt("Free_Alubum_0", -1);
         int local_alubum_index = PlayerPrefs.GetInt("AD_Alubum", -1);
         int local_special_alubum_index = PlayerPrefs.GetInt("Spec_Alubum", -1);
@@ -254,11 +254,11 @@ public class UnlockLevelNewPanel : UIBase
         // hidden, so only one refresh is offered.
         unlockLevelUI.Item0.btn_unlock.pay_type.selectedIndex = 2;
         unlockLevelUI.item_0_re.btn_unlock.visible = false;
-        ImageLoader2.SetImgLoader(unlockLevelUI.Item0.com_pic.picture, free_ImageLibrary.Name, (ImageLoadResult result) =>
+        ImageLoader2.SetImgLoader(unlockLevelUI.Item0.Picture.picture, free_ImageLibrary.Name, (ImageLoadResult result) =>
         {
             if (free_ImageLibrary.State == 1)
             {
-                ImageLoader2.SetImageBlur(unlockLevelUI.Item0.com_pic.picture);
+                ImageLoader2.SetImageBlur(unlockLevelUI.Item0.Picture.picture);
             }
         }, "LevelAlbums/", "LevelAlbums", true, false, false);
 
@@ -275,11 +275,11 @@ public class UnlockLevelNewPanel : UIBase
             Free_Alubum_1 = config.Count - 1;
         }
         var free_ImageLibrary_1 = ConfigManager.GetFreeImageConfig()[Free_Alubum_1];
-        ImageLoader2.SetImgLoader(unlockLevelUI.item_0_re.com_pic.picture, free_ImageLibrary_1.Name, (ImageLoadResult result) =>
+        ImageLoader2.SetImgLoader(unlockLevelUI.item_0_re.Picture.picture, free_ImageLibrary_1.Name, (ImageLoadResult result) =>
         {
             if (free_ImageLibrary_1.State == 1)
             {
-                ImageLoader2.SetImageBlur(unlockLevelUI.item_0_re.com_pic.picture);
+                ImageLoader2.SetImageBlur(unlockLevelUI.item_0_re.Picture.picture);
             }
         }, "LevelAlbums/", "LevelAlbums", true, false, false);
         ButtonUtil.SetClick(unlockLevelUI.Item0.btn_unlock, () =>
@@ -323,11 +323,11 @@ public class UnlockLevelNewPanel : UIBase
             ad_ImageLibrary_idx = ad_ImageLibrary_idx < 0 ? 0 : config1.Count - 1;
         }
         var ad_ImageLibrary = ConfigManager.GetADImageConfig()[ad_ImageLibrary_idx];
-        ImageLoader2.SetImgLoader(unlockLevelUI.Item1.com_pic.picture, ad_ImageLibrary.Name, (ImageLoadResult result) =>
+        ImageLoader2.SetImgLoader(unlockLevelUI.Item1.Picture.picture, ad_ImageLibrary.Name, (ImageLoadResult result) =>
         {
             if (ad_ImageLibrary.State == 1)
             {
-                ImageLoader2.SetImageBlur(unlockLevelUI.Item1.com_pic.picture);
+                ImageLoader2.SetImageBlur(unlockLevelUI.Item1.Picture.picture);
             }
         }, "LevelAlbums/", "LevelAlbums", true, false, false);
         // The ad card shows pay mode 3; its skip button runs the ad, not a purchase.
@@ -355,11 +355,11 @@ public class UnlockLevelNewPanel : UIBase
         // afterwards.
         var have_special = GameHelper.GetVipPrivilege(ConvertExtensions.As<int>(ConfigKeys.SLVLevel, 0, null, null));
         var special_ImageLibrary = ConfigManager.GetSpecialImageConfig()[special_ImageLibrary_idx];
-        ImageLoader2.SetImgLoader(unlockLevelUI.Item2.com_pic.picture, special_ImageLibrary.Name, (ImageLoadResult result) =>
+        ImageLoader2.SetImgLoader(unlockLevelUI.Item2.Picture.picture, special_ImageLibrary.Name, (ImageLoadResult result) =>
         {
             if (special_ImageLibrary.State == 1 && have_special == false)
             {
-                ImageLoader2.SetImageBlur(unlockLevelUI.Item2.com_pic.picture);
+                ImageLoader2.SetImageBlur(unlockLevelUI.Item2.Picture.picture);
             }
         }, "LevelAlbums/", "LevelAlbums", true, false, false);
         Debug.Log(string.Format("DataMgr.LevelUnlockSpecial.Value======{0} {1}", GameData.LevelUnlockSpecial.Value, have_special));
@@ -410,11 +410,11 @@ public class UnlockLevelNewPanel : UIBase
             vip_ImageLibrary_idx = vip_ImageLibrary_idx < 0 ? 0 : config4.Count - 1;
         }
         var vip_ImageLibrary = ConfigManager.GetVIPImageConfig()[vip_ImageLibrary_idx];
-        ImageLoader2.SetImgLoader(unlockLevelUI.Item3.com_pic.picture, vip_ImageLibrary.Name, (ImageLoadResult result) =>
+        ImageLoader2.SetImgLoader(unlockLevelUI.Item3.Picture.picture, vip_ImageLibrary.Name, (ImageLoadResult result) =>
         {
             if (vip_ImageLibrary.State == 1 && have_vip == false)
             {
-                ImageLoader2.SetImageBlur(unlockLevelUI.Item3.com_pic.picture);
+                ImageLoader2.SetImageBlur(unlockLevelUI.Item3.Picture.picture);
             }
         }, "LevelAlbums/", "LevelAlbums", true, false, false);
         if (have_vip)

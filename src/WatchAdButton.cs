@@ -10,6 +10,7 @@ public class WatchAdButton : UiButton
 	public UiController can_buy;
 	public TextLabel btn_text;
 	public TextLabel watch;
+	public UiImage img_saveingpot;
 	public const string URL = "ui://tksc66j210evn2o";
 
 	public static WatchAdButton CreateInstance()
@@ -40,6 +41,7 @@ public class WatchAdButton : UiButton
 		// Both labels must stay at children 2 and 3, or the TextLabel casts throw.
 		btn_text = (TextLabel)GetChildAt(2);
 		watch = (TextLabel)GetChildAt(3);
+		img_saveingpot = (UiImage)GetChildAt(4);
 	}
 	
 	public static WatchAdButton CreateQuaternary()

@@ -205,8 +205,8 @@ public class MenuView : UIBase {
             newAvatarId = ConvertExtensions.As<EventArg<int>>(arg, null, null, null).newValue;
         }
 
-        AvatarHead head = window.btn_head.head as AvatarHead;
-        // Skips the update when the head is not an AvatarHead. RefreshView instead passes a null
+        ChatAvatarButton head = window.btn_head.head as ChatAvatarButton;
+        // Skips the update when the head is not a ChatAvatarButton. RefreshView instead passes a null
         // loader through with ?.
         if (head != null) {
             GameHelper.SetSelfAvatar(head.load_avatar, newAvatarId);
@@ -299,9 +299,9 @@ public class MenuView : UIBase {
         window.edit_name.input.text = userName;
         ButtonUtil.SetClick(window.edit_name.btn_amend, OnSaveNameClicked);
         int playerAvatarId = GameData.PlayerAvatarId.Value;
-        // If btn_head.head is not an AvatarHead, SetSelfAvatar receives null here rather than
+        // If btn_head.head is not a ChatAvatarButton, SetSelfAvatar receives null here rather than
         // being skipped.
-        GameHelper.SetSelfAvatar((window.btn_head.head as AvatarHead)?.load_avatar, playerAvatarId);
+        GameHelper.SetSelfAvatar((window.btn_head.head as ChatAvatarButton)?.load_avatar, playerAvatarId);
         ButtonUtil.SetClick(window.btn_head, () => {
             EventDispatcher<UIEventType, uint, object>.Instance.Dispatch(UiMessageIds.PersonViewUI_Open, null);
         });

@@ -431,7 +431,7 @@ namespace GartaZa
         }
         private void StartLoadCoverTask(ImageLoader loader, string fileName, Action<Texture2D> onComplete)
         {
-            void callbackAdapter(ImageLoadResult loaded) { onComplete?.Invoke(loaded.obj as Texture2D); }
+            void callbackAdapter(ImageLoadResult loaded) { onComplete?.Invoke(loaded.nativeTexture as Texture2D); }
             ImageLoader2.SetImgLoader(loader, fileName, callbackAdapter, "LiveAlbums/", "LiveVideoCovers", true, false, false);
         }
 

@@ -105,7 +105,7 @@ public class TextLabel : ListItemBase
     public Color color = Color.black;
     public SizeAxis autoSize = SizeAxis.Both;
     public bool UBBEnabled;
-    public TextFormat textMeshPro = new TextFormat();
+    public TextFormat textFormat = new TextFormat();
 
     public TextLabel SetVar(string varName, string value)
     {
@@ -170,6 +170,9 @@ public class ImageLoader : ListItemBase
     public AspectScaleMode fill;
     public TextAlignment align;
     public VerticalAlignment verticalAlign;
+    // Load-state marks the game's loaders set on the loader itself.
+    public bool m_loading, m_bIsLoadOK;
+    public Action completed;
     public override string icon { get => url; set => url = value; }
 
     public override void Setup(XmlNode xml)

@@ -228,3 +228,16 @@ namespace UnityEngine.Serialization
         public string oldName { get; }
     }
 }
+
+namespace UnityEngine
+{
+    // Ping: reports the address reachable at once and sends nothing (the device's network is not used here).
+    public sealed class Ping
+    {
+        public Ping(string address) { ip = address; }
+        public string ip { get; }
+        public bool isDone => true;
+        public int time => 0;
+        public void DestroyPing() { }
+    }
+}

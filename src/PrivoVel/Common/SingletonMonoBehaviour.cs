@@ -10,6 +10,9 @@ namespace PrivoVel.Common.Base
     {
         private static T instance;
 
+        // Set by subclasses once they have been set up (ConfigLoader.Init, WebSocketService).
+        protected bool initialized;
+
         public static T Instance
         {
             get

@@ -187,7 +187,7 @@ namespace PrivoVel.Net
             bool isNetworkOk = false; 
             // Waits up to 15 seconds, polling every second; the request is abandoned if there is
             // still no connection.
-            yield return NetChecker.Instance.WaitUntilNetworkConnected(maxTimeout: 15f, delay: 1f, callback: (isConnected) =>
+            yield return NetChecker.Instance.WaitUntilNetworkConnected(timeout: 15f, checkInterval: 1f, callback: (isConnected) =>
             {
                 isNetworkOk = isConnected;
             });
