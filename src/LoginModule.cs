@@ -3,8 +3,10 @@ using PrivoVel.NetKit;
 using UnityEngine;
 
 /// <summary>
-/// Signs the device in when NetworkManager starts. On success it announces the login on the ad bus
-/// and asks ConfigManager (listening on ServerEventGroup) to load the config of the login's setting.
+/// Signs the device in when NetworkManager starts: the ad SDK's init reports the attribution and
+/// sends Login (ExtraEventHub), then the login request goes out. On success it announces the login
+/// on the ad bus and asks ConfigManager (listening on ServerEventGroup) to load the config of the
+/// login's setting.
 /// </summary>
 public class LoginModule : ManagerBase
 {
@@ -19,7 +21,12 @@ public class LoginModule : ManagerBase
     public sealed override void Init()
     {
         base.Init();
-        // An empty attribution falls back to the "organic" channel inside LoginKit.
+        EventDispatcher<ExtraEventHub, uint, object>.Instance.AddOnceListener(ServerMessageIds.Login, OnAttributionReady);
+        RewardedAdManager.Init();
+    }
+
+    private void OnAttributionReady(object args)
+    {
         LoginKit.Instance.LoginRequest(TCJPLYRM1xJTSDK.AppInfo.attribution, NetworkManager.haveSimCard, OnLoginResult);
     }
 

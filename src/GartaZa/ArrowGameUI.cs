@@ -1002,7 +1002,7 @@ namespace GartaZa
                 lineObj.GetChild("line").asGraph.color = arrowColor;
                 lineObj.visible = true;
                 lineObj.touchable = true;
-                lineObj.name = "Arrow_" + arrow.Id;
+                lineObj.name = "Arrow_" + arrow.id;
 
                 // 添加点击事件监听
                 lineObj.onClick.Add(() => OnClickArrowButton(arrow));
@@ -1191,7 +1191,7 @@ namespace GartaZa
         {
             if (arrow.isMoving)
             {
-                Debug.Log($"[arrow] {arrow.Id}正在移动，请勿点击其他箭头");
+                Debug.Log($"[arrow] {arrow.id}正在移动，请勿点击其他箭头");
                 return;
             }
             SingletonUnity<AudioManager>.Instance.PlayDynamicEffect("ui_ButtonDefault", 0f, false, true);
@@ -1212,7 +1212,7 @@ namespace GartaZa
             // isMoving is set before the block check, so repeated taps during the bump or slide
             // animation are turned away above.
             bool isBlocked = CheckArrowBlockedChange(arrow);
-            Debug.Log($"[arrow] 点击箭头 id：" + arrow.Id + $" hasBlock=阻挡=={isBlocked}");
+            Debug.Log($"[arrow] 点击箭头 id：" + arrow.id + $" hasBlock=阻挡=={isBlocked}");
             if (isBlocked)
             {
                 // 被阻挡，执行撞击回弹动画
@@ -1484,7 +1484,7 @@ namespace GartaZa
             }
 
             newArrowObj.visible = true;
-            newArrowObj.name = "Arrow_" + arrow.Id;
+            newArrowObj.name = "Arrow_" + arrow.id;
             // The head and every tile share the same tap handler, so tapping any part of the arrow
             // acts on the whole arrow.
             newArrowObj.onClick.Add(() => OnClickArrowButton(arrow));
