@@ -365,6 +365,6 @@ public class AssetPreloader
     /// </summary>
     private static void LoadCompleteProcess()
     {
-        SingletonBase<AssetBundleManager>.Instance.InitManifest(GameConstants.ManifestName, a => { EventDispatcher<AppEventGroup, uint, object>.Instance.Dispatch(GameEventIds.UI_LoadingInitAsset, null); });
+        SingletonBase<AssetBundleManager>.Instance.InitManifest(GameConstants.ManifestFileName, a => { EventDispatcher<AppEventGroup, uint, object>.Instance.Dispatch(GameEventIds.UI_LoadingInitAsset, null); });
     }
 }

@@ -16,7 +16,7 @@ public static class FguiHelper
 		// No sound plays when no button sound is configured or its clip is not loaded.
 		if (UIConfig.buttonSound != null && UIConfig.buttonSound.nativeClip != null)
 		{
-			AudioManager2.Instance.PlayOneShotSound(UIConfig.buttonSound.nativeClip, UIConfig.buttonSoundVolumeScale);
+			GartaZa.AudioManager.Instance.PlayOneShotSound(UIConfig.buttonSound.nativeClip, UIConfig.buttonSoundVolumeScale);
 		}
 	}
 

@@ -74,7 +74,7 @@ public class H5Panel : UIBase
         if (vo.normal)
         {
             // The page is placed inside the bounds of the panel's content rect.
-            RectTransform rect = vb.fly_area.content.rectTrans as RectTransform;
+            RectTransform rect = vb.fly_area.displayObject.cachedTransform as RectTransform;
             LhorionSdkManager.SharedInstance.ShowWebView(rect);
         }
         else

@@ -330,7 +330,7 @@ public class LiveDetailPanel : UIBase
     private void HandlePvPlay()
     {
         Debug.Log("HandlePvPlay: " + index);
-        Transform container = m_ui.lcs.root.transform;
+        Transform container = m_ui.com_loader.displayObject.cachedTransform;
         ImageLoader comLoader = m_ui.com_loader.GetChild("loader") as ImageLoader;
         // The shared player is moved into this popup's container and given back by
         // VideoPlayerHandoff.Return in OnHide.

@@ -126,7 +126,7 @@ public class LiveListPanel : UIBase
         Debug.Log($"[OnScrollEnd]==lastVisibleItems=== {visibleItems.Count}");
 
         // 先清理旧的播放器
-        ft.ClearAll();
+        VideoPlayerHandoff.Return();
         foreach(var item in visibleItems)
         {
             if(itemPlayers.TryGetValue(item, out var v))

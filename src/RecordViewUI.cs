@@ -25,7 +25,7 @@ public class RecordViewPanel : UIBase
             if (i < list.Count)
             {
                 SetRecordInfo(i, list[i]);
-                list[i].isOpen = true;
+                list[i].visible = true;
             }
         }
 

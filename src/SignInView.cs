@@ -79,7 +79,7 @@ public class SignInView : UIBase
         SignDayButton item = signList[index];
         item.state.selectedIndex = 0;
         item.title = signData[index].id.ToString();
-        item.IsCanClick = false;
+        item.touchable = false;
         item.reward_num.text = GameHelper.IsGiftSwitch() ?
             GameHelper.Get102Str(signData[index].quantity[0]) :
             GameHelper.Get101Str(signData[index].quantity[0]);
@@ -132,7 +132,7 @@ public class SignInView : UIBase
     private void GetReward(int index)
     {
         signInPanel.btn_collect.onClick.Clear();
-        signInPanel.btn_collect.IsCanClick = false;
+        signInPanel.btn_collect.touchable = false;
         var startPos = GameHelper.GetUICenterPosition(signInPanel.btn_collect, false);
         DOVirtual.DelayedCall(0.3f, () =>
         {

@@ -470,6 +470,11 @@ public class NetLoadingView : UIBase {
         GameUtils.FadeIn(window, 0.3f);
     }
 
+    // A repeat open shows the view again with the new args.
+    public void Display(object args) {
+        OnShow(args);
+    }
+
     private void LoadGameIcon() {
         // The game icon sprite is loaded again from the atlas on every show.
         window.com_net_loading.loader_gameicon.texture = new ImageLoadResult(SingletonBase<AssetLoader>.Instance.LoadSprite("Atlas.Game", "icon512", true));

@@ -36,6 +36,14 @@ namespace GartaZa
 
         public void StopBGM() => bgm = null;
 
+        public void PlayOneShotSound(AudioClip clip, float volumeScale)
+        {
+            if (SoundOn)
+            {
+                lastEffect = clip.name;
+            }
+        }
+
         public void PlayDynamicEffect(string effectName, float delay, bool loop, bool oneShot)
         {
             if (SoundOn)

@@ -65,6 +65,8 @@ public class UiComponent : ListItemBase
         return children[index];
     }
 
+    public ListItemBase[] GetChildren() => children.ToArray();
+
     public UiController GetController(string controllerName) => controllers.Find(c => c.name == controllerName);
     public UiController GetControllerAt(int index) => index >= 0 && index < controllers.Count ? controllers[index]
         : throw new ArgumentOutOfRangeException(nameof(index), $"'{name}' ({GetType().Name}) has {controllers.Count} controllers, not #{index}");
@@ -85,6 +87,8 @@ public class UiComponent : ListItemBase
 public class UiButton : UiComponent
 {
     string _title;
+    // Switch for the press animation on click; nothing here animates clicks, so it only keeps the value.
+    public bool isCloseClickAnim;
     public string title
     {
         get => _title;
