@@ -15,6 +15,24 @@ public static class Program
         {
             string[] parts = line.Trim().Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
             if (parts.Length == 0 || parts[0].StartsWith("#")) continue;
+            try
+            {
+                Run(parts);
+            }
+            catch (Exception e)
+            {
+                // As in the engine, an exception in a handler is logged and the game goes on.
+                Debug.LogException(e);
+            }
+            if (parts[0] == "quit") return 0;
+            if (EngineLoop.QuitRequested) return 0;
+        }
+        EngineLoop.SendApplicationQuit();
+        return 0;
+    }
+
+    private static void Run(string[] parts)
+    {
             switch (parts[0])
             {
                 case "tree":
@@ -33,14 +51,10 @@ public static class Program
                     break;
                 case "quit":
                     EngineLoop.SendApplicationQuit();
-                    return 0;
+                    break;
                 default:
                     Console.WriteLine("commands: tree | tap PATH | type PATH TEXT | wait SECONDS | quit");
                     break;
             }
-            if (EngineLoop.QuitRequested) return 0;
-        }
-        EngineLoop.SendApplicationQuit();
-        return 0;
     }
 }

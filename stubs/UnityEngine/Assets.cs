@@ -56,8 +56,17 @@ namespace UnityEngine
             }
             else if (type == typeof(GameObject))
             {
+                // A blank prefab; a placeholder file <path>.prefab ({"components": [type names]}) gives it its components.
                 var go = new GameObject(name);
                 EngineLoop.objects.Remove(go);
+                var file = Path.Combine(EngineLoop.ResFolder, "Resources", path + ".prefab");
+                if (File.Exists(file))
+                {
+                    foreach (string typeName in JsonConvert.DeserializeAnonymousType(File.ReadAllText(file), new { components = new string[0] }).components)
+                    {
+                        go.AddComponent(AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(typeName)).First(t => t != null));
+                    }
+                }
                 asset = go;
             }
             else if (type == typeof(Sprite)) asset = Sprite.Create(new Texture2D(2, 2) { name = name }, new Rect(0, 0, 2, 2), new Vector2(0.5f, 0.5f));
