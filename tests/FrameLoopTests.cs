@@ -8,9 +8,9 @@ public class FrameLoopTests
     [Fact]
     public void SwitchSceneCallsBackAfterItsWaitAndNotBefore()
     {
-        TestSetup.FreshDataFolder();
-        float calledAt = -1;
-        SceneSwitchManager.Instance.SwitchScene(1, _ => calledAt = Time.time, null);
+        TestSetup.Init();
+        float calledAt = -1, start = Time.time;
+        SceneSwitchManager.Instance.SwitchScene(1, _ => calledAt = Time.time - start, null);
         EngineLoop.Run(0.05f);
         Assert.Equal(-1, calledAt);
         EngineLoop.Run(0.2f);
@@ -20,7 +20,7 @@ public class FrameLoopTests
     [Fact]
     public void DelayedCallFiresAtItsTime()
     {
-        TestSetup.FreshDataFolder();
+        TestSetup.Init();
         bool done = false;
         DG.Tweening.DOVirtual.DelayedCall(0.5f, () => done = true);
         EngineLoop.Run(0.4f);

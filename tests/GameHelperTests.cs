@@ -6,7 +6,7 @@ public class GameHelperTests
     [Fact]
     public void SpendingMoreGoldThanHeldIsRefusedAndSpendingWhatIsHeldLowersIt()
     {
-        TestSetup.FreshDataFolder();
+        TestSetup.Init();
         GameData.Coin.Value = 50;
         Assert.False(GameHelper.AddGold(-51));
         Assert.Equal(50, GameHelper.GetGoldNumber());

@@ -3,16 +3,51 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-// The engine, the toolkit and the game keep static state: tests run one at a time, each from a fresh loop.
+// The engine, the toolkit and the game keep static state: tests run one at a time in one game,
+// with one data folder for the whole run.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 public static class TestSetup
 {
-    public static string FreshDataFolder()
+    static TestSetup()
     {
-        EngineLoop.Reset();
-        string dir = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
-        EngineLoop.DataFolder = dir;
-        return dir;
+        EngineLoop.DataFolder = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
+    }
+
+    public static void Init() { }
+}
+
+// Boots the game once (Boot on a GameObject, as host/ does) against the in-process server stand-in.
+public static class GameBoot
+{
+    static bool booted;
+
+    // Runs frames until the condition holds or the game time runs out; true when it held.
+    public static bool RunUntil(Func<bool> condition, float seconds = 60f)
+    {
+        for (float t = 0; t < seconds; t += EngineLoop.Step)
+        {
+            if (condition()) return true;
+            EngineLoop.Tick();
+        }
+        return condition();
+    }
+
+    public static void ToLogin()
+    {
+        TestSetup.Init();
+        if (booted) return;
+        booted = true;
+        string server = ServerFixture.Url;
+        new GameObject("Boot").AddComponent<Boot>();
+        Assert.True(RunUntil(() => ToolkitDebug.Find("Normal/com_login_page") != null), "login screen");
+    }
+
+    public static void ToLobby()
+    {
+        ToLogin();
+        if (ToolkitDebug.Find("Normal/com_hall") != null) return;
+        Assert.True(ToolkitDebug.Tap("Normal/com_login_page/btn_login"), "start button");
+        Assert.True(RunUntil(() => ToolkitDebug.Find("Normal/com_hall") != null, 10f), "lobby");
     }
 }

@@ -6,7 +6,7 @@ public class ToolkitViewTests
     [Fact]
     public void ArrowGamePanelIsBuiltWithItsBoundChildren()
     {
-        TestSetup.FreshDataFolder();
+        TestSetup.Init();
         ArrowGameBinder.BindAll();
         ArrowGamePanel panel = ArrowGamePanel.CreateInstance();
         Assert.IsType<HeartsBoard>(panel.HeartsPanel);
@@ -30,7 +30,7 @@ public class ToolkitViewTests
     [Fact]
     public void AMissingItemGivesNull()
     {
-        TestSetup.FreshDataFolder();
+        TestSetup.Init();
         Assert.Null(ObjectFactory.CreateObject("Arrow_game", "no_such_item"));
     }
 }
