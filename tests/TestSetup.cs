@@ -46,7 +46,7 @@ public static class GameBoot
     public static void ToLobby()
     {
         ToLogin();
-        if (ToolkitDebug.Find("Normal/com_hall") != null) return;
+        if (ToolkitDebug.Find("Normal/com_hall") != null && ToolkitDebug.Find("Normal/com_login_page") == null) return;
         Assert.True(ToolkitDebug.Tap("Normal/com_login_page/btn_login"), "start button");
         Assert.True(RunUntil(() => ToolkitDebug.Find("Normal/com_hall") != null, 10f), "lobby");
     }

@@ -230,8 +230,15 @@ public static class ToolkitDebug
     }
 
     // Clicks like a player: the object and its parents must be visible and touchable.
+    // PATH/LINK on a rich text clicks the link LINK in its text.
     public static bool Tap(string path)
     {
+        int cut = path.LastIndexOf('/');
+        if (Find(path) == null && cut > 0 && Find(path.Substring(0, cut)) is RichTextBase && Reachable(path.Substring(0, cut)) is RichTextBase rich)
+        {
+            rich.onClickLink.Call(path.Substring(cut + 1));
+            return true;
+        }
         var o = Reachable(path);
         if (o == null) return false;
         o.onClick.Call();
