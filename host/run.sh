@@ -1,10 +1,12 @@
 #!/usr/bin/env bash
 # Starts the game-server stand-in on 127.0.0.1:5080 and the game (host/) together; commands come from standard input.
+# The server keeps its players in .run/server-state.json and the game its data in ./data, so a restart goes on
+# where the last run stopped; GAME_GIFT=1 starts the server with the gift switch on.
 set -euo pipefail
 cd "$(dirname "$0")/.."
 dotnet build -nologo -v q stubs/GameServer -o .run/server >&2
 dotnet build -nologo -v q host -o .run/host >&2
-dotnet .run/server/GameServer.dll 5080 res >.run/server.log 2>&1 &
+dotnet .run/server/GameServer.dll 5080 res .run/server-state.json >.run/server.log 2>&1 &
 server=$!
 trap 'kill $server 2>/dev/null' EXIT
 for i in $(seq 50); do curl -s -o /dev/null http://127.0.0.1:5080/ && break; sleep 0.1; done

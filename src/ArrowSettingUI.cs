@@ -144,7 +144,7 @@ public class ArrowSettingView : UIBase
             return;
         }
         // An unchanged name is not written back.
-        if (edit_text.Equals(GameData.PlayerName))
+        if (edit_text.Equals(GameData.PlayerName.Value))
         {
             return;
         }
@@ -187,7 +187,7 @@ public class ArrowSettingView : UIBase
         // Each call adds another Slice listener to the slider.
         ui.speed_slide.onChanged.Add(Slice);
         ui.btn_music.on_off.selectedIndex = model.MusicOn ? 0 : 1;
-        ui.btn_sound.on_off.selectedIndex = AudioSettings.root.volume > 0 ? 0 : 1;
+        ui.btn_sound.on_off.selectedIndex = PlayerPrefs.GetFloat("soundVolume", 1) > 0 ? 0 : 1;
         ButtonUtil.SetClick(ui.btn_music, MusicChange, false, true);
         ButtonUtil.SetClick(ui.btn_sound, SoundChange, false, true);
         ButtonUtil.SetClick(ui.btn_close, OnClickClose, false, true);
@@ -203,7 +203,7 @@ public class ArrowSettingView : UIBase
 
     private void SoundChange()
     {
-        float newVolume = AudioSettings.root.volume;
+        float newVolume = PlayerPrefs.GetFloat("soundVolume", 1);
         // Sound is an on/off toggle: any volume above zero becomes 0, and zero becomes 1; the
         // value is also saved to PlayerPrefs.
         newVolume = newVolume > 0 ? 0 : 1;

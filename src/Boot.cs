@@ -13,6 +13,8 @@ public class Boot : MonoBehaviour
     private void Awake()
     {
         DontDestroyOnLoad(gameObject);
+        // The scene's camera, which HallManager turns off under a web page.
+        new GameObject("GameCamera").AddComponent<Camera>();
         gameObject.AddComponent<InputHelper>();
         gameObject.AddComponent<LevelManager>();
         gameObject.AddComponent<FreeWebViewManager>();
@@ -27,6 +29,12 @@ public class Boot : MonoBehaviour
     {
         startupFlow = new StartupFlow();
         startupFlow.Enter();
+    }
+
+    // The app coming back to the front (as after the web pay page): HallManager polls pending web orders.
+    private void OnApplicationFocus(bool hasFocus)
+    {
+        if (hasFocus) AppEventGroup.Instance.Dispatch(AppLifecycleEventIds.App_Focus_True);
     }
 
     private void OnAppManagerRegister(object args)

@@ -71,8 +71,8 @@ public class ChatHelper : MonoBehaviour
     }
 
     /// <summary>
-    /// Ensures history exists before the poll callback searches it, then starts polling only if no
-    /// loop is already running.
+    /// Ensures history exists before the poll callback searches it, then polls now: a loop still
+    /// waiting would stop on its earlier answer without asking again, so it is started over.
     /// </summary>
     public static void CheckReply()
     {
@@ -82,7 +82,7 @@ public class ChatHelper : MonoBehaviour
         }
         if (s_CheckReplyRoutine != null)
         {
-            return;
+            CoroutineHost.StopCoroutine(s_CheckReplyRoutine);
         }
 
         s_CheckReplyRoutine = CoroutineHost.StartCoroutine(ChatReplyCheckCoroutine());

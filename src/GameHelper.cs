@@ -87,11 +87,12 @@ public static class GameHelper
             return false;
         }
         GameData.Coin.Value += num;
+        EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.Update101, null);
         return true;
     }
 
-    // Plain number, so that callers can parse it back (SignInView).
-    public static string Get101Str(decimal num) => Math.Round(num, 2).ToString("0.##");
+    // Plain number, so that callers can parse it back (SignInView); a negative num shows the balance.
+    public static string Get101Str(decimal num) => Math.Round(num < 0 ? Get101() : num, 2).ToString("0.##");
 
     // Ticket amounts are money in the player's currency.
     public static string Get102Str(decimal num) => GetExchangeRateVo().Currency + Math.Round(num, 2).ToString("#,0.00");
@@ -177,8 +178,11 @@ public static class GameHelper
             ? Array.ConvertAll(index == 0 ? row.ch_1 : index == 1 ? row.ch_2 : row.ch_3, v => (float)v)
             : index == 0 ? row.nor_1 : index == 1 ? row.nor_2 : row.nor_3;
         float amount = range.Length > 1 ? UnityEngine.Random.Range(range[0], range[1]) : range[0];
-        float rate = index == 0 ? row.rv_1 : index == 1 ? row.rv_2 : row.rv_3;
-        return new float[] { (float)Math.Round(amount, 2), rate };
+        // The rate is the multiplier the wheel stops on: one of the set's boosts, drawn by its weights.
+        int[] boost = GetRewardBoost(index), weight = index == 0 ? row.weight_1 : index == 1 ? row.weight_2 : row.weight_3;
+        int roll = UnityEngine.Random.Range(0, weight.Sum()), at = 0;
+        while (at < boost.Length - 1 && (roll -= weight[at]) >= 0) at++;
+        return new float[] { (float)Math.Round(amount, 2), boost[at] };
     }
 
     public static int[] GetRewardBoost(int index)

@@ -34,7 +34,7 @@ public class H5Panel : UIBase
         // Closes through the same path that OnShow used to show the page.
         if (vo.normal)
         {
-            LhorionSdkManager.SharedInstance.CloseWebView();
+            LhorionSdkManager.GetInstance().CloseWebView();
         }
         else
         {
@@ -75,7 +75,7 @@ public class H5Panel : UIBase
         {
             // The page is placed inside the bounds of the panel's content rect.
             RectTransform rect = vb.fly_area.displayObject.cachedTransform as RectTransform;
-            LhorionSdkManager.SharedInstance.ShowWebView(rect);
+            LhorionSdkManager.GetInstance().ShowWebView(rect);
         }
         else
         {
@@ -89,6 +89,7 @@ public class H5Panel : UIBase
         // Closing goes through the H5UI close message so the manager clears its reference too.
         ButtonUtil.SetClick(vb.btn_close, () => { EventDispatcher<UIEventType, uint, object>.Instance.Dispatch(UiMessageIds.H5UI_Close, null); }, false, true);
         InitClickEvents();
+        GameServerApi.H5RefreshTimes<object>(vo.url, vo.normal ? "sdk" : "web");
     }
 
     /// <summary>
@@ -96,6 +97,7 @@ public class H5Panel : UIBase
     /// </summary>
     public void ClickBtn(string name)
     {
+        GameServerApi.SetClickAdEvent<object>(vo?.url, name);
         if (name == "flyBtn")
         {
             OnClickFly();

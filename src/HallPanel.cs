@@ -249,10 +249,12 @@ public class HallPanel : UIBase
         View.btn_wv.visible = GameHelper.IsGiftSwitch();
         ButtonUtil.SetClick(View.btn_wv, () =>
         {
+            EventDispatcher<AdEventGroup, uint, object>.Instance.Dispatch(GameEvents.open_wb, new H5Data { normal = true, url = "" });
         });
         ButtonUtil.SetClick(View.btn_egg, OpenEgg);
         ButtonUtil.SetClick(noAdsButton, OpenLuckyPack);
         ButtonUtil.SetClick(View.btn_live, () => { EventDispatcher<UIEventType, uint, object>.Instance.Dispatch(UiMessageIds.LiveUI_Open); });
+        ButtonUtil.SetClick(View.btn_chat, () => { EventDispatcher<UIEventType, uint, object>.Instance.Dispatch(UiMessageIds.ChatChooseUI_Open); });
         View.btn_secret.name = "LV." + GameHelper.GetCommonModel().UnlockSecret[1].ToString();
         ButtonUtil.SetClick(View.btn_secret, () =>
         {
@@ -271,6 +273,7 @@ public class HallPanel : UIBase
 
                 _ = GameData.IsUnlockSecret.Value;
             }
+            EventDispatcher<UIEventType, uint, object>.Instance.Dispatch(UiMessageIds.SecretAlbumsUI_Open);
         });
 
         // Dark mode is turned on above and turned back off only when the gift switch is off.
@@ -291,6 +294,7 @@ public class HallPanel : UIBase
         View.state.selectedIndex = GameHelper.IsGiftSwitch() ? 1 : 0;
         ButtonUtil.SetClick(View.btn_three_day, () =>
         {
+            UIDispatcher.Dispatch(UiMessageIds.ThreeDaysGiftUI_Open, null);
         });
 
         for (int i = 0; i < BtnNum; i++)

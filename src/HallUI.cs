@@ -116,7 +116,7 @@ public class HallUI : UIControllerBase
     {
         if (a.IsSuccess)
         {
-            string config = PlayerPrefs.GetString("configFileName");
+            string config = PlayerPrefs.GetString("ConfigFileName");
             // The stored config name is compared with the server setting; if they match, nothing
             // is dispatched, which avoids reloading config that is unchanged.
             if (config.Equals(a.Data.Setting))

@@ -507,7 +507,7 @@ public class ImageLoader2
         if (loader.texture == null) return;
         // Skips the swap when the loader already shows blur, so the same material is not returned
         // to the pool and fetched again.
-        if (loader.material.name == "Custom/Blur") return;
+        if (loader.material?.name == "Custom/Blur") return;
         // 先归还上一个材质
         if (loader.material != null)
         {

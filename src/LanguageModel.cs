@@ -6,5 +6,6 @@ public class LanguageModel : ModelBase
 
     protected override void OnLoadModel()
     {
+        Localization.LoadLocalizedText();
     }
 }

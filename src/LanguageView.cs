@@ -98,6 +98,6 @@ public class LanguageView : UIBase
                 ShowGotoPage();
             }, false, true);
         };
-        mLanguageView.list.layoutColumn = mlayoutColumn;
+        mLanguageView.list.numItems = mlayoutColumn;
     }
 }

@@ -308,11 +308,11 @@ public class PayManager
                 }
                 else if (data1.Sku != null && data1.Sku == IAPPayManager.PRODUCT_REMOVE_ADS)
                 {
-                    HandleSkuUIAction(data1.Sku, "PackrewardUI", GameEvents2.ShopEvents.remove_ad_receive);
+                    HandleSkuUIAction(data1.Sku, "LuckyPackUI", GameEvents2.ShopEvents.remove_ad_receive);
                 }
                 else if (data1.Sku == IAPPayManager.PRODUCT_FIRST_GIFT)
                 {
-                    HandleSkuUIAction(data1.Sku, "PackrewardUI", GameEvents2.ShopEvents.lucky_gift_receive);
+                    HandleSkuUIAction(data1.Sku, "LuckyPackUI", GameEvents2.ShopEvents.lucky_gift_receive);
                 }
                 else if (data1.Sku != null && IapPurchaseService.ShopProductMap.TryGetValue(data1.Sku, out var shopSkuName))
                 {

@@ -55,6 +55,7 @@ public class RainPlayPanel : UIBase
         game.AddListener(GameMessageIds.Slot_refresh, RefreshTop);
         game.AddListener(GameMessageIds.Sheep_item_refresh, RefreshTop);
         game.AddListener(GameMessageIds.Gold_refresh, RefreshTop);
+        game.AddListener(GameMessageIds.sendLog, SendLog);
     }
 
     protected override void UnregisterListeners()
@@ -66,6 +67,7 @@ public class RainPlayPanel : UIBase
         game.RemoveListener(GameMessageIds.Slot_refresh, RefreshTop);
         game.RemoveListener(GameMessageIds.Sheep_item_refresh, RefreshTop);
         game.RemoveListener(GameMessageIds.Gold_refresh, RefreshTop);
+        game.RemoveListener(GameMessageIds.sendLog, SendLog);
     }
 
     protected override void OnShow(object args)
@@ -106,7 +108,7 @@ public class RainPlayPanel : UIBase
     private void RefreshTop(object data = null)
     {
         view.com_stage.text_level.text = GameHelper.GetLevel().ToString();
-        view.btn_gold.title = GameHelper.Get101Str((decimal)GameHelper.GetGoldNumber());
+        view.btn_gold.GetChild("text_gold").text = GameHelper.Get101Str((decimal)GameHelper.GetGoldNumber());
         view.btn_add.visible = !SaveManager.GetSaveObject().have_slot;
         // Item ids are RewardKind values; the buttons' own prop pages are ordered differently.
         foreach (var (prop, page, itemId) in new[] { (view.btn_back, PropButton.Prop_back, RewardKind.undo), (view.btn_refresh, PropButton.Prop_refresh, RewardKind.refresh), (view.btn_remove, PropButton.Prop_remove, RewardKind.move_out) })
@@ -138,6 +140,8 @@ public class RainPlayPanel : UIBase
         var save = SaveManager.GetSaveObject();
         save.card_layer = layers;
         save.all_card_numbers = layers * 3;
+        save.start_time = GameHelper.GetNowTime(false);
+        save.clear_number = 0;
         cards = board.CreatCardNew(layers * 3, Mathf.Min(level + 3, 14), layers, 0, map, new List<Vector2>(), new List<Vector2>());
         RefreshTop();
     }
@@ -185,6 +189,7 @@ public class RainPlayPanel : UIBase
                 c.in_slot = false;
             }
             lastMoved = null;
+            SaveManager.GetSaveObject().clear_number += same.Count;
         }
         LayoutBar();
         CheckEnd();
@@ -232,6 +237,7 @@ public class RainPlayPanel : UIBase
             result.IsH5Reward = false;
             result.boost_array = GameHelper.GetRewardBoost(2);
             result.level = GameHelper.GetLevel();
+            SendLog(true);
             UIDispatcher.Dispatch(UiMessageIds.NewEndUI_Open, result);
         }
         else if (slot.Count >= SlotMax)
@@ -239,6 +245,23 @@ public class RainPlayPanel : UIBase
             isOver = true;
             UIDispatcher.Dispatch(UiMessageIds.ChoosePropUI_Open, null);
         }
+    }
+
+    // Reports the round (game/settleUp): a win from here, a given-up loss when its result screen sends sendLog.
+    private void SendLog(object pass)
+    {
+        var save = SaveManager.GetSaveObject();
+        GameServerApi.SettleUp(GameHelper.gameType, new LevelProgressData
+        {
+            BeginTime = (int)save.start_time,
+            EndTime = (int)GameHelper.GetNowTime(false),
+            ItemCosts = save.usePropsNum,
+            Layer = save.card_layer,
+            Level = GameHelper.GetLevel(),
+            Pass = (bool)pass,
+            RemoveItem = save.clear_number,
+            TotalItem = save.all_card_numbers * 3,
+        });
     }
 
     // A bought continue clears room in the bar.

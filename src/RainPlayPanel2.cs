@@ -19,6 +19,7 @@ public class RainPlayPanel2 : UIControllerBase
         MessageCenter.AddListener(openUIMsg, OpenUI);
         MessageCenter.AddListener(closeUIMsg, CloseUI);
         EventDispatcher<GameEventGroup, uint, object>.Instance.AddListener(GameMessageIds.IAP_PAY_SUCCESS, IAP_PAY_SUCCESS);
+        EventDispatcher<GameEventGroup, uint, object>.Instance.AddListener(GameMessageIds.Ad_success, Ad_success);
     }
 
     protected override void UnregisterEvents()
@@ -26,6 +27,7 @@ public class RainPlayPanel2 : UIControllerBase
         MessageCenter.RemoveListener(openUIMsg, OpenUI);
         MessageCenter.RemoveListener(closeUIMsg, CloseUI);
         EventDispatcher<GameEventGroup, uint, object>.Instance.RemoveListener(GameMessageIds.IAP_PAY_SUCCESS, IAP_PAY_SUCCESS);
+        EventDispatcher<GameEventGroup, uint, object>.Instance.RemoveListener(GameMessageIds.Ad_success, Ad_success);
     }
     private uint openUIMsg = UiMessageIds.RainPlayUI_Open;
     private uint closeUIMsg = UiMessageIds.RainPlayUI_Close;
@@ -321,6 +323,9 @@ public class RainPlayPanel2 : UIControllerBase
     protected override void OnReleaseViewData()
     {
     }
+
+    // The reward box pays its gold times the multiplier it stopped on (RewardBoxPanel).
+    private void Ad_success(object money) => GiveReward(Convert.ToDecimal(money));
 
     private void GiveReward(decimal amount)
     {

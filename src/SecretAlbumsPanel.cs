@@ -287,7 +287,7 @@ public class SecretAlbumsPanel : UIBase
                     {
                         // A missing local file leaves the row unloaded with no request; a pull-up
                         // release later fetches it.
-                        if (File.Exists(Path.Combine(ImageLoader2.getResPath(), newSc[i].Name + ".jpg")))
+                        if (File.Exists(Path.Combine(ImageLoader2.getResPath(), "SecretAlbums", newSc[i].Name + ".jpg")))
                         {
                             _loadedIndices[i] = true;
                             Debug.Log("[SetImgLoader] 本地存在，直接加载 " + newSc[i].Name);

@@ -154,6 +154,10 @@ public partial class ThreeDaysGiftUI : UIBase
     private void OnThreeGetBtn()
     {
         oldRewardGotIndexShow();
+        // The day's claim is recorded, so the next refresh shows it claimed until tomorrow.
+        SaveManager.GetSaveObject().last_got_three_gift_time = GameHelper.GetNowTime(false);
+        SaveManager.GetSaveObject().three_gift_got_index++;
+        SaveManager.SaveDataFunc();
         // Clearing the handler after the popup stops a second claim from the same binding until
         // the next refresh rebinds it.
         ButtonUtil.SetClick(_view.btn_get, delegate ()
@@ -169,6 +173,9 @@ public partial class ThreeDaysGiftUI : UIBase
         // is not negative.
         adNum -= (int)_threeGiftConfigs[0].Paid_price;
         AdRewardManager.Instance.SetLookRewardADNum(adNum);
+        // The credits bought the pack: its days can now be claimed.
+        SaveManager.GetSaveObject().is_get_ThreeDaysGift = true;
+        SaveManager.SaveDataFunc();
         ButtonUtil.SetClick(_view.btn_buypack, delegate ()
         {
         }, false, true);

@@ -11,5 +11,6 @@ public class ServerClockTests
         ServerClock.Init(server);
         Assert.InRange(ServerClock.GetServerTimeSeconds() - server, 0, 2);
         Assert.InRange(ServerClock.ReadServerTime() - server, 0, 2);
+        ServerClock.Init(DateTimeOffset.UtcNow.ToUnixTimeSeconds());
     }
 }

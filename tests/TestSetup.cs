@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -43,11 +44,30 @@ public static class GameBoot
         Assert.True(RunUntil(() => ToolkitDebug.Find("Normal/com_login_page") != null), "login screen");
     }
 
+    // Brings the lobby up the way the game does: start on the login screen, else the lobby's own open message.
     public static void ToLobby()
     {
         ToLogin();
-        if (ToolkitDebug.Find("Normal/com_hall") != null && ToolkitDebug.Find("Normal/com_login_page") == null) return;
-        Assert.True(ToolkitDebug.Tap("Normal/com_login_page/btn_login"), "start button");
+        if (ToolkitDebug.Find("Normal/com_login_page") != null)
+        {
+            RunUntil(() => false, 0.5f);
+            Assert.True(ToolkitDebug.Tap("Normal/com_login_page/btn_login"), "start button");
+        }
+        else if (ToolkitDebug.Find("Normal/com_hall") == null)
+        {
+            UIEventType.Instance.Dispatch(UiMessageIds.MainUI_Open);
+        }
         Assert.True(RunUntil(() => ToolkitDebug.Find("Normal/com_hall") != null, 10f), "lobby");
+        // A player closes what earlier screens left open (an offer such as the wheel pops up when a
+        // pack closes), since an open popup blocks the boards' taps.
+        for (int i = 0; i < 5; i++)
+        {
+            var open = ((UiComponent)ToolkitDebug.Find("Popup")).GetChildren()
+                .FirstOrDefault(p => p.name != "mask" && ToolkitDebug.Find("Popup/" + p.name + "/btn_close") != null);
+            if (open == null) break;
+            RunUntil(() => false, 0.5f);
+            ToolkitDebug.Tap("Popup/" + open.name + "/btn_close");
+            RunUntil(() => false, 0.5f);
+        }
     }
 }

@@ -21,6 +21,8 @@ namespace GartaZa
                 var layer = new UiComponent { name = layerType.ToString() };
                 layer.SetSize(AudioSettings.root.width, AudioSettings.root.height);
                 AudioSettings.root.AddChild(layer);
+                // The layer's scene object, which the card board looks up ("Popup") to see whether a popup is open.
+                _ = layer.displayObject.gameObject;
                 layers[layerType] = layer;
             }
         }

@@ -1,4 +1,5 @@
-// Stand-in for the game's server API (not the real server): POST /api/<path> answers with per-device state kept in memory.
+// Stand-in for the game's server API (not the real server): POST /api/<path> answers with per-device state kept in memory and saved to a file in the temp folder, so a restart keeps the players.
+using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
 namespace GameServer;
@@ -64,6 +65,22 @@ public class Api
     int nextOrder;
 
     static long Now => DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+
+    /// <summary>Where the devices and their data are kept between runs, so a restarted server still knows its players; null keeps them in memory only.</summary>
+    public string StateFile;
+
+    public void SaveState()
+    {
+        if (StateFile != null) File.WriteAllText(StateFile, JsonConvert.SerializeObject(new { nextUid, devices = devices.Values }));
+    }
+
+    public void LoadState()
+    {
+        if (StateFile == null || !File.Exists(StateFile)) return;
+        var state = JObject.Parse(File.ReadAllText(StateFile));
+        nextUid = (long)state["nextUid"];
+        foreach (var d in state["devices"].ToObject<List<Device>>()) devices[d.Id] = d;
+    }
 
     public string DeviceOfToken(string token) =>
         token != null && tokens.TryGetValue(token, out var d) && d.ExpiresAt > Now ? d.Id : null;
@@ -142,6 +159,12 @@ public class Api
                 string payUrl = $"http://{host}/pay/{o.Id}";
                 reply.Data = path == "shop/paMPayIn" ? new { order_id = o.Id, pay_url = payUrl } : new { code = 0, order_id = o.Id, pay_url = payUrl };
                 break;
+            case "shop/applePayCreate":
+                // The client's record of a store purchase: kept as an order, unpaid like the others.
+                var store = new Order { Id = "APL" + (++nextOrder), Device = id };
+                orders[store.Id] = store;
+                reply.Data = new { order_id = store.Id, status = store.Status };
+                break;
             case "shop/payOutUserInfo":
                 if (new[] { "email", "first_name", "last_name" }.Any(k => string.IsNullOrWhiteSpace((string)body?[k])))
                 {
@@ -208,7 +231,7 @@ public class Api
         last_login_time = dev.LastLogin,
         enwp = 0,
         expires_at = dev.ExpiresAt,
-        is_magic = false,
+        is_magic = Environment.GetEnvironmentVariable("GAME_GIFT") == "1", // the gift switch: on when the server is started with GAME_GIFT=1
         invite_code = "INV" + dev.Uid,
         new_player = isNew,
         play_data = dev.Data,

@@ -13,7 +13,8 @@ public static class Program
     static readonly Api api = new Api();
     static readonly List<JObject> requests = new List<JObject>();
 
-    /// <summary>Usage: GameServer [port=5080] [res folder, default: the nearest "res" found walking up].</summary>
+    /// <summary>Usage: GameServer [port=5080] [res folder, default: the nearest "res" found walking up]
+    /// [state file: where the players are kept between runs; without it they live in memory only].</summary>
     public static void Main(string[] args)
     {
         int port = args.Length > 0 ? int.Parse(args[0]) : 5080;
@@ -23,6 +24,8 @@ public static class Program
             Console.Error.WriteLine("res folder not found: give it as the second argument");
             Environment.Exit(1);
         }
+        api.StateFile = args.Length > 2 ? Path.GetFullPath(args[2]) : null;
+        api.LoadState();
         var listener = new HttpListener();
         listener.Prefixes.Add($"http://127.0.0.1:{port}/");
         listener.Start();
@@ -66,7 +69,11 @@ public static class Program
                     string apiPath = path.Substring(5);
                     string token = req.Headers["x-token"];
                     Api.Reply reply;
-                    lock (api) reply = api.Call(apiPath, body, token, req.Url.Authority);
+                    lock (api)
+                    {
+                        reply = api.Call(apiPath, body, token, req.Url.Authority);
+                        api.SaveState();
+                    }
                     Record("POST", apiPath, reply.Device, body, reply.Code);
                     WriteJson(ctx, JsonConvert.SerializeObject(new { code = reply.Code, msg = reply.Msg, data = reply.Data }));
                     return;

@@ -133,6 +133,8 @@ public class RichTextBase : TextLabel
 
 public class InputField : TextLabel
 {
+    // A new input holds an empty text, as in the toolkit (callers read text.Replace without a null check).
+    public InputField() { _text = ""; }
     EventListener _onChanged;
     public EventListener onChanged => _onChanged ??= new EventListener(this, "onChanged");
 }

@@ -49,6 +49,7 @@ public class DisplayObject
     public DisplayObject(ListItemBase owner) { this.owner = owner; }
     public GameObject gameObject => go ??= new GameObject(string.IsNullOrEmpty(owner.name) ? owner.GetType().Name : owner.name);
     public Transform cachedTransform => gameObject.transform;
+    internal bool created => go != null;
     internal void Destroy() { if (go != null) UnityEngine.Object.Destroy(go); go = null; }
 }
 
@@ -65,7 +66,18 @@ public class ListItemBase
 {
     public string name = "";
     public object data;
-    public UiComponent parent { get; internal set; }
+    UiComponent _parent;
+    // A child added to an object that has an engine-side object gets one under it (a screen layer's object counts its open screens).
+    public UiComponent parent
+    {
+        get => _parent;
+        internal set
+        {
+            _parent = value;
+            if (value?._display?.created == true) displayObject.cachedTransform.SetParent(value.displayObject.cachedTransform, false);
+            else if (_display?.created == true) _display.cachedTransform.SetParent(null, false);
+        }
+    }
     public bool isDisposed { get; private set; }
     public int sortingOrder;
     public float alpha = 1f;

@@ -56,13 +56,15 @@ namespace UnityEngine
             }
             else if (type == typeof(GameObject))
             {
-                // A blank prefab; a placeholder file <path>.prefab ({"components": [type names]}) gives it its components.
+                // A blank prefab; a placeholder file <path>.prefab ({"components": [type names], "layer": n}) gives it its components and layer.
                 var go = new GameObject(name);
                 EngineLoop.objects.Remove(go);
                 var file = Path.Combine(EngineLoop.ResFolder, "Resources", path + ".prefab");
                 if (File.Exists(file))
                 {
-                    foreach (string typeName in JsonConvert.DeserializeAnonymousType(File.ReadAllText(file), new { components = new string[0] }).components)
+                    var spec = JsonConvert.DeserializeAnonymousType(File.ReadAllText(file), new { components = new string[0], layer = 0 });
+                    go.layer = spec.layer;
+                    foreach (string typeName in spec.components)
                     {
                         go.AddComponent(AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(typeName)).First(t => t != null));
                     }

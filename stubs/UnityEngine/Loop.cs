@@ -107,6 +107,8 @@ namespace UnityEngine
         {
             Broadcast("OnApplicationQuit", null);
             Application.RaiseQuitting();
+            // As the engine does, the preferences are written to disk when the app quits.
+            PlayerPrefs.Save();
         }
         static void Broadcast(string method, object arg)
         {

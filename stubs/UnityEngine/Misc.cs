@@ -84,11 +84,39 @@ namespace UnityEngine
         public Transform transform => collider?.transform;
     }
 
+    public class BoxCollider : Collider
+    {
+        public Vector3 center { get; set; }
+        public Vector3 size { get; set; } = Vector3.one;
+    }
+
     public static class Physics
     {
-        public static bool Raycast(Ray ray, out RaycastHit hitInfo) { hitInfo = default; return false; }
-        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance) { hitInfo = default; return false; }
-        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance, int layerMask) { hitInfo = default; return false; }
+        public static bool Raycast(Ray ray, out RaycastHit hitInfo) => Raycast(ray, out hitInfo, float.PositiveInfinity, -1);
+        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance) => Raycast(ray, out hitInfo, maxDistance, -1);
+
+        // Hits the nearest enabled BoxCollider (unrotated) of an active object on the mask's layers.
+        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance, int layerMask)
+        {
+            hitInfo = default;
+            foreach (var box in Object.FindObjectsOfType<BoxCollider>())
+            {
+                if (!box.enabled || !box.gameObject.activeInHierarchy || (layerMask & 1 << box.gameObject.layer) == 0) continue;
+                Vector3 c = box.transform.position + box.center, h = Vector3.Scale(box.size, box.transform.lossyScale) * 0.5f;
+                float[] o = { ray.origin.x - c.x, ray.origin.y - c.y, ray.origin.z - c.z }, d = { ray.direction.x, ray.direction.y, ray.direction.z }, half = { h.x, h.y, h.z };
+                float near = 0, far = maxDistance;
+                for (int i = 0; i < 3; i++)
+                {
+                    if (Math.Abs(d[i]) < 1e-6f) { if (Math.Abs(o[i]) > half[i]) far = -1; continue; }
+                    float t1 = (-half[i] - o[i]) / d[i], t2 = (half[i] - o[i]) / d[i];
+                    near = Math.Max(near, Math.Min(t1, t2));
+                    far = Math.Min(far, Math.Max(t1, t2));
+                }
+                if (near <= far && (hitInfo.collider == null || near < hitInfo.distance))
+                    hitInfo = new RaycastHit { collider = box, point = ray.GetPoint(near), distance = near };
+            }
+            return hitInfo.collider != null;
+        }
     }
 
     public struct LayerMask

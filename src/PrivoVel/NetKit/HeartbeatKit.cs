@@ -150,7 +150,7 @@ namespace PrivoVel.NetKit
         {
             get
             {
-                return (long)System.DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+                return (long)Time.realtimeSinceStartup;
             }
         }
     }

@@ -111,6 +111,7 @@ namespace PrivoVel.NetKit
             ServerClock.Init(loginModel.LoginTime);
             PrivoVel.Net.TokenManager.Instance.UpdateTokenCache(loginModel.Token, loginModel.ExpiresAt);
             LogReporter.Init(loginModel.DebugLog);
+            if (ConfigAssets.NetworkConfigAsset.connectionMode == ConnectionKind.WebSocket) Net.WebSocketService.Instance.BindToken(loginModel.Token);
             HeartbeatKit.Instance.StartHeartbeat();
             StartCoroutine(TrackingService.NoSentTrackProcessing());
         }

@@ -1,0 +1,219 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// Jobs 11-13: albums, secret albums and live videos, through the lobby's buttons.
+public class AlbumTests
+{
+    static string ResFolder(string folder) => Path.Combine(Application.persistentDataPath, ConfigManager.GetConfigResVersion(), folder);
+    static string AlbumFile(string name) => Path.Combine(Application.persistentDataPath, "album", name);
+
+    // Taps after a short wait: the game ignores a second tap within 0.1 s.
+    static bool Tap(string path)
+    {
+        EngineLoop.Run(0.5f);
+        return ToolkitDebug.Tap(path);
+    }
+
+    // Plays a body at a level and balance, then puts both back for the other tests.
+    static void At(int level, int coins, System.Action body)
+    {
+        GameBoot.ToLobby();
+        int oldLevel = GameData.GameLevel.Value, oldCoins = GameData.Coin.Value;
+        GameData.GameLevel.Value = level;
+        GameData.Coin.Value = coins;
+        try { body(); }
+        finally
+        {
+            GameData.GameLevel.Value = oldLevel;
+            GameData.Coin.Value = oldCoins;
+        }
+    }
+
+    static void Close(string path)
+    {
+        Tap(path);
+        GameBoot.RunUntil(() => ToolkitDebug.Find(path) == null, 2f);
+    }
+
+    // Job 11: passed levels' pictures are downloaded, kept encrypted and shown decrypted; one saved for coins lands in the album.
+    [Fact]
+    public void AlbumShowsPassedLevelsAndSavesAPictureForCoins()
+    {
+        At(4, 120, () =>
+        {
+            Assert.True(Tap("Normal/com_hall/btn_album"));
+            var loader = () => ToolkitDebug.Find("Popup/com_albums/list_albums/#0/com_loader/loader") as ImageLoader;
+            Assert.True(GameBoot.RunUntil(() => loader()?.texture != null, 10f), "first picture shown");
+            string cached = Path.Combine(ResFolder("LevelAlbums"), "level_1.jpg");
+            Assert.Equal("SGENCRY", File.ReadAllText(cached).Substring(0, 7));
+            Assert.Equal(0, ((AlbumItem)ToolkitDebug.Find("Popup/com_albums/list_albums/#5")).isUnlock.selectedIndex);
+            Assert.True(Tap("Popup/com_albums/list_albums/#5")); // locked: a tip instead of the picture
+            Assert.True(GameBoot.RunUntil(() => (ToolkitDebug.Find("Tips/com_tips/node_tips/text_tips") as TextLabel)?.shownText == Localization.GetContent("lv_unlock"), 2f), "tip");
+            Assert.Null(ToolkitDebug.Find("Popup/com_albumsDetail"));
+
+            Assert.True(Tap("Popup/com_albums/list_albums/#0"));
+            Assert.True(GameBoot.RunUntil(() => ToolkitDebug.Find("Popup/com_albumsDetail") != null, 3f), "detail");
+            Assert.True(Tap("Popup/com_albumsDetail/com_item/btn_download_coin"));
+            EngineLoop.Run(0.5f);
+            Assert.Equal(70, GameData.Coin.Value);
+            byte[] saved = File.ReadAllBytes(AlbumFile("level_1_temp.jpg"));
+            Assert.Equal(0x89, saved[0]); // a PNG again
+            Assert.Equal(VideoFileCrypto.DecryptFileToBytes(cached), saved);
+            Close("Popup/com_albumsDetail/btn_close");
+            Close("Popup/com_albums/btn_close1");
+        });
+    }
+
+    // Too few coins: nothing is spent or saved, and the gold shop opens.
+    [Fact]
+    public void SavingWithTooFewCoinsOpensTheGoldShop()
+    {
+        At(4, 10, () =>
+        {
+            UiMessage(UiMessageIds.AlbumDetailUI_Open, 1);
+            Assert.True(GameBoot.RunUntil(() => ToolkitDebug.Find("Popup/com_albumsDetail") != null, 3f), "detail");
+            Assert.True(Tap("Popup/com_albumsDetail/com_item/btn_download_coin"));
+            Assert.True(GameBoot.RunUntil(() => ToolkitDebug.Find("Popup/com_buygold") != null, 3f), "gold shop");
+            Assert.Equal(10, GameData.Coin.Value);
+            Assert.False(File.Exists(AlbumFile("level_2_temp.jpg")));
+            Close("Popup/com_buygold/btn_close");
+            Close("Popup/com_albumsDetail/btn_close");
+        });
+    }
+
+    // A picture missing on the server is asked for three times, then reported as failed.
+    [Fact]
+    public void FailedDownloadIsRetriedThenReported()
+    {
+        GameBoot.ToLobby();
+        bool done = false;
+        ImageLoadResult result = null;
+        ImageLoader2.SetImgLoader(new ImageLoader(), "missing_1", r => { result = r; done = true; }, "LevelAlbums/", "LevelAlbums");
+        Assert.True(GameBoot.RunUntil(() => done, 10f), "reported");
+        Assert.Null(result);
+        Assert.Equal(3, ServerFixture.Requests("v1/LevelAlbums/missing_1.jpg").Split("\"GET\"").Length - 1);
+    }
+
+    // Job 12: a secret album unlocked with gold shows its pictures; one is saved for coins.
+    [Fact]
+    public void SecretAlbumUnlocksByGoldAndSavesAPicture()
+    {
+        At(3, 600, () =>
+        {
+            Assert.True(Tap("Normal/com_hall/LV.3"));
+            Assert.True(GameBoot.RunUntil(() => ToolkitDebug.Find("Popup/com_scAlbums/sc_list/#0") != null, 3f), "secret albums");
+            Assert.True(Tap("Popup/com_scAlbums/sc_list/#0/btn_unlock"));
+            Assert.True(GameBoot.RunUntil(() => ToolkitDebug.Find("Popup/com_scAlbumPreview") != null, 3f), "album preview");
+            Assert.True(Tap("Popup/com_scAlbumPreview/btn_gold"));
+            Assert.Equal(100, GameData.Coin.Value);
+            Assert.Contains(0, GameData.SecretUnlockList.Value);
+            Assert.True(Tap("Popup/com_scAlbumPreview/list/#0/btn_detail"));
+            Assert.True(GameBoot.RunUntil(() => (ToolkitDebug.Find("Popup/com_secretDetail/com_loader/loader") as ImageLoader)?.texture != null, 5f), "picture shown");
+            Assert.True(Tap("Popup/com_secretDetail/btn_download_coin"));
+            Assert.Equal(50, GameData.Coin.Value);
+            Assert.True(File.Exists(AlbumFile("secret_1_1_temp.jpg")));
+            Close("Popup/com_secretDetail/btn_close");
+            Close("Popup/com_scAlbumPreview/btn_close");
+            Close("Popup/com_scAlbums/btn_close");
+        });
+    }
+
+    // Each ad counts once its cooldown has passed; the last one unlocks the album.
+    [Fact]
+    public void SecretAlbumAdsCountAndHonourTheCooldown()
+    {
+        At(3, GameData.Coin.Value, () =>
+        {
+            Assert.True(Tap("Normal/com_hall/LV.3"));
+            Assert.True(GameBoot.RunUntil(() => ToolkitDebug.Find("Popup/com_scAlbums/sc_list/#1") != null, 3f), "secret albums");
+            Assert.True(Tap("Popup/com_scAlbums/sc_list/#1/btn_unlock")); // album 2 unlocks by 3 ads
+            const string watch = "Popup/com_scAlbumPreview/btn_watch";
+            Assert.True(GameBoot.RunUntil(() => ToolkitDebug.Find(watch) != null, 3f), "album preview");
+            try
+            {
+                for (int ad = 1; ad <= 3; ad++)
+                {
+                    Assert.True(Tap(watch));
+                    int seen = ad;
+                    Assert.True(GameBoot.RunUntil(() => GameData.SecretUnlockADs.Value.GetValueOrDefault(1) == seen, 5f), "ad counted");
+                    if (ad == 3) break; // the last ad turns the button into the unlock
+                    Assert.False(Tap(watch)); // cooling down
+                    ServerClock.Init(GameHelper.GetNowTime() + 61);
+                    EngineLoop.Run(1.5f);
+                }
+                Assert.DoesNotContain(1, GameData.SecretUnlockList.Value);
+                Assert.True(Tap(watch));
+                Assert.True(GameBoot.RunUntil(() => GameData.SecretUnlockList.Value.Contains(1), 5f), "unlocked");
+            }
+            finally
+            {
+                ServerClock.Init(System.DateTimeOffset.UtcNow.ToUnixTimeSeconds());
+                Close("Popup/com_scAlbumPreview/btn_close");
+                Close("Popup/com_scAlbums/btn_close");
+            }
+        });
+    }
+
+    // Job 13: a live video unlocked for coins is downloaded, decrypted for the player and played; it is saved for coins.
+    [Fact]
+    public void LiveVideoUnlocksForCoinsPlaysDecryptedAndIsSaved()
+    {
+        At(4, 400, () =>
+        {
+            Assert.True(Tap("Normal/com_hall/btn_live"));
+            Assert.True(GameBoot.RunUntil(() => ToolkitDebug.Find("Popup/com_live/list_/#0") != null, 3f), "live list");
+            Assert.True(Tap("Popup/com_live/list_/#0"));
+            Assert.True(GameBoot.RunUntil(() => ToolkitDebug.Find("Popup/com_liveDetail") != null, 3f), "live detail");
+            Assert.True(Tap("Popup/com_liveDetail/btn_pay"));
+            Assert.Equal(400 - 297, GameData.Coin.Value);
+            string video = Path.Combine(ResFolder("LiveVideos"), "live_1.mp4");
+            var player = () => Object.FindObjectsOfType<UnityEngine.Video.VideoPlayer>().FirstOrDefault(p => (p.url ?? "").EndsWith("live_1.mp4") && p.isPlaying);
+            Assert.True(GameBoot.RunUntil(() => player() != null, 10f), "video plays");
+            string served = Path.Combine(System.AppContext.BaseDirectory, "res", "cdn", "v1", "LiveAlbums", "live_1.mp4");
+            Assert.Equal("SGENCRY", File.ReadAllText(served).Substring(0, 7));
+            Assert.Equal(VideoFileCrypto.DecryptFileToBytes(served), File.ReadAllBytes(video));
+            Assert.True(Tap("Popup/com_liveDetail/btn_download_coin"));
+            Assert.Equal(400 - 297 - 50, GameData.Coin.Value);
+            Assert.Equal(File.ReadAllBytes(video), File.ReadAllBytes(AlbumFile("live_1.mp4")));
+            Close("Popup/com_liveDetail/btn_close");
+            Close("Popup/com_live/btn_close");
+        });
+    }
+
+    // Each ad adds its share of progress, the cooldown refuses the next one, and the last ad completes it.
+    [Fact]
+    public void LiveAdsAddProgressAndHonourTheCooldown()
+    {
+        At(4, GameData.Coin.Value, () =>
+        {
+            Assert.True(Tap("Normal/com_hall/btn_live"));
+            Assert.True(GameBoot.RunUntil(() => ToolkitDebug.Find("Popup/com_live/list_/#1") != null, 3f), "live list");
+            Assert.True(Tap("Popup/com_live/list_/#1")); // video 2: 2 ads, 49% each
+            Assert.True(GameBoot.RunUntil(() => ToolkitDebug.Find("Popup/com_liveDetail") != null, 3f), "live detail");
+            try
+            {
+                Assert.True(Tap("Popup/com_liveDetail/btn_watchad"));
+                Assert.True(GameBoot.RunUntil(() => Progress(1) == 2 + 49, 5f), "first ad");
+                Assert.True(Tap("Popup/com_liveDetail/btn_watchad"));
+                EngineLoop.Run(3f);
+                Assert.Equal(51, Progress(1)); // cooling down
+                ServerClock.Init(GameHelper.GetNowTime() + 61);
+                Assert.True(Tap("Popup/com_liveDetail/btn_watchad"));
+                Assert.True(GameBoot.RunUntil(() => Progress(1) == 100, 5f), "last ad");
+            }
+            finally
+            {
+                ServerClock.Init(System.DateTimeOffset.UtcNow.ToUnixTimeSeconds());
+                Close("Popup/com_liveDetail/btn_close");
+                Close("Popup/com_live/btn_close");
+            }
+        });
+    }
+
+    static int Progress(int index) => GameData.LiveDataDic.Value.TryGetValue(index, out var d) ? d.progress : -1;
+
+    static void UiMessage(uint id, object data) => EventDispatcher<UIEventType, uint, object>.Instance.Dispatch(id, data);
+}
