@@ -1,7 +1,8 @@
 #!/usr/bin/env bash
 # Starts the game-server stand-in on 127.0.0.1:5080 and the game (host/) together; commands come from standard input.
 # The server keeps its players in .run/server-state.json and the game its data in ./data, so a restart goes on
-# where the last run stopped; GAME_GIFT=1 starts the server with the gift switch on.
+# where the last run stopped; GAME_GIFT=1 starts the server with the gift switch on,
+# GAME_WEBPAY=1 with web payment on (enwp = 1, PayRate 0).
 set -euo pipefail
 cd "$(dirname "$0")/.."
 dotnet build -nologo -v q stubs/GameServer -o .run/server >&2

@@ -139,6 +139,34 @@ public class ShopTests
         });
     }
 
+    // Issue 12, the gold pack cooldown: the shop's ad button earns an ad credit ("My ads"), then
+    // shows its cooldown (exchangeCD) and refuses taps while it runs.
+    [Fact]
+    public void TheShopsAdButtonShowsItsCooldownAndIsRefusedDuringIt()
+    {
+        WithShop(true, 0, 0, () =>
+        {
+            const string watch = "Popup/com_buygold/btn_watch";
+            int ads = GameData.AdWatchCount.Value;
+            try
+            {
+                Assert.True(Tap(watch));
+                Assert.True(GameBoot.RunUntil(() => GameData.AdWatchCount.Value == ads + 1, 3f), "ad credit");
+                Assert.Equal($"My ads: {ads + 1}", ((TextLabel)ToolkitDebug.Find("Popup/com_buygold/text_my_ads")).shownText);
+                var button = (WatchAdButton2)ToolkitDebug.Find(watch);
+                Assert.True(GameBoot.RunUntil(() => button.can_buy.selectedIndex == WatchAdButton2.Can_buy_cd, 2f), "cooldown shown");
+                Assert.StartsWith("00:0", button.btn_text.text); // 00:02:00 counting down
+                Assert.False(Tap(watch));
+                EngineLoop.Run(2f);
+                Assert.Equal(ads + 1, GameData.AdWatchCount.Value);
+            }
+            finally
+            {
+                SaveManager.GetSaveObject()._watch_ad_cd = 0;
+            }
+        });
+    }
+
     [Fact]
     public void AnAdBoughtPackIsGrantedAfterTheAd()
     {
@@ -177,6 +205,7 @@ public class ShopTests
             EngineLoop.Run(3f);
             UIEventType.Instance.Dispatch(UiMessageIds.LuckyPackUI_Close);
             UIEventType.Instance.Dispatch(UiMessageIds.SaveingPotUI_Close);
+            UIEventType.Instance.Dispatch(UiMessageIds.WheelUI_Close); // a closed pack shows the wheel when a spin is ready
             EngineLoop.Run(0.5f);
         }
     }

@@ -229,7 +229,7 @@ public class Api
         debug_log = true,
         login_time = Now,
         last_login_time = dev.LastLogin,
-        enwp = 0,
+        enwp = Environment.GetEnvironmentVariable("GAME_WEBPAY") == "1" ? 1 : 0, // web payment: on when the server is started with GAME_WEBPAY=1
         expires_at = dev.ExpiresAt,
         is_magic = Environment.GetEnvironmentVariable("GAME_GIFT") == "1", // the gift switch: on when the server is started with GAME_GIFT=1
         invite_code = "INV" + dev.Uid,

@@ -144,6 +144,8 @@ public static class Program
         {
             all[Path.GetFileNameWithoutExtension(f)] = JToken.Parse(File.ReadAllText(f));
         }
+        // GAME_WEBPAY=1: no purchase is sent to the store (PayRate 0), so gift-side purchases pay on the web.
+        if (Environment.GetEnvironmentVariable("GAME_WEBPAY") == "1" && all["Common"] is JObject common) common["PayRate"] = 0;
         return all.ToString(Formatting.None);
     }
 
