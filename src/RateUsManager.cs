@@ -39,6 +39,6 @@ public class RateUsManager : ManagerBase
     private void RegisterListeners()
     {
         EventDispatcher<AdEventGroup, uint, object>.Instance.AddOnceListener(GameEvents.Game_Start, new System.Action<object>(OnGameStart));
-        EventDispatcher<GameEventGroup, uint, object>.Instance.AddListener(GameMessageIds.BackMainScene, new System.Action<object>(OnBackMainScene));
+        EventDispatcher<GameEventGroup, uint, object>.Instance.AddListener(GameMessageIds.ExitGame, new System.Action<object>(OnBackMainScene));
     }
 }

@@ -325,8 +325,27 @@ public class PlayTests
         Assert.Equal(5, GameHelper.GetLevel());
         Assert.Equal(3, GameHelper.GetLevelstate());
         Assert.Equal(54, CreatAnimalCard.instance.card_item_list.Sum(l => l.Count(c => c.sheep_card != null && !c.in_slot)));
-        UIEventType.Instance.Dispatch(UiMessageIds.RainPlayUI_Close, null);
-        EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.BackMainScene, null);
+        EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.ExitGame, null);
+    }
+
+    // The board's menu leads home: the board and its cards close, the lobby shows the coins and
+    // level of that moment, and play deals the board again.
+    [Fact]
+    public void BoardMenuHomeGoesBackToTheLobby()
+    {
+        Lobby();
+        Tap("Normal/com_hall/btn_play");
+        Tap("Bottom/com_game/btn_game_menu");
+        GameData.Coin.Value += 7;
+        Tap("Popup/com_setting/btn_back_home");
+        Assert.True(GameBoot.RunUntil(() => ToolkitDebug.Find("Normal/com_hall") != null, 5f));
+        Assert.Null(ToolkitDebug.Find("Bottom/com_game"));
+        Assert.Null(GameObject.Find("1-0"));
+        Assert.Equal(GameHelper.Get101Str(GameData.Coin.Value), ToolkitDebug.Find("Normal/com_hall/btn_gold/text_gold").text);
+        Assert.Equal(Localization.GetContentParams("level", GameHelper.GetLevel()), ToolkitDebug.Find("Normal/com_hall/btn_play/text_lv").text);
+        Tap("Normal/com_hall/btn_play");
+        Assert.NotNull(ToolkitDebug.Find("Bottom/com_game"));
+        EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.ExitGame, null);
     }
 
     // Job 5: play in the card-match lobby deals level 1's board (two layers of nine); taps on
@@ -363,7 +382,6 @@ public class PlayTests
         // The level banner deals the next level's board: one layer (nine cards) more.
         Wait(2f);
         Assert.Equal(27, CreatAnimalCard.instance.card_item_list.Sum(layer => layer.Count));
-        UIEventType.Instance.Dispatch(UiMessageIds.RainPlayUI_Close, null);
-        EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.BackMainScene, null);
+        EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.ExitGame, null);
     }
 }

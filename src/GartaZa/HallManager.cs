@@ -30,7 +30,7 @@ namespace GartaZa
             Action<object> opengame = new Action<object>(OpenGame);
             EventDispatcher<AdEventGroup, uint, object>.Instance.AddListener(GameEvents.Game_Start, gamestart);
             EventDispatcher<GameEventGroup, uint, object>.Instance.AddListener(GameMessageIds.OpenGame, opengame);
-            EventDispatcher<GameEventGroup, uint, object>.Instance.AddListener(GameMessageIds.BackMainScene, new Action<object>(OnBackMainScene));
+            EventDispatcher<GameEventGroup, uint, object>.Instance.AddListener(GameMessageIds.ExitGame, new Action<object>(OnBackMainScene));
             EventDispatcher<AdEventGroup, uint, object>.Instance.AddListener(GameEvents.open_wb, new Action<object>(OpenWb));
             EventDispatcher<AppEventGroup, uint, object>.Instance.AddListener(AppLifecycleEventIds.App_Focus_True, new Action<object>(OnFocusReturn));
             Init_HallManager();
@@ -132,7 +132,7 @@ namespace GartaZa
                 _Rain = (bool)obj;
             }
 
-            EventDispatcher<UIEventType, uint, object>.Instance.Dispatch(UiMessageIds.PlayUI_Close, null);
+            EventDispatcher<UIEventType, uint, object>.Instance.Dispatch(UiMessageIds.RainPlayUI_Close, null);
             EventDispatcher<UIEventType, uint, object>.Instance.Dispatch(UiMessageIds.RewardAniUI_Close, null);
             // Stopping first makes the lobby track start over even when the same music is already
             // playing.
