@@ -139,6 +139,27 @@ public class ShopTests
         });
     }
 
+    // Issue 18: the store stand-in keeps a shop purchase unpaid; once the test marks it paid, the store delivers
+    // it (OnDeliverItem -> IAP_PAY_SUCCESS) and RainPlayPanel2 grants the pack to the player who left the shop.
+    [Fact]
+    public void AStorePurchaseTheTestMarksPaidIsDeliveredAndGranted()
+    {
+        WithShop(false, 0, 100, () =>
+        {
+            int coins = GameData.Coin.Value, records = Count("shop/applePayCreate", "POST");
+            var pack = ConfigManager.GetConfig<PaidCoinsConfig>()[0];
+            Assert.True(Tap(Pack0));
+            Assert.True(GameBoot.RunUntil(() => ToolkitDebug.Find("Tips/com_payloading") == null, 8f), "loading closes");
+            Assert.True(Tap("Popup/com_buygold/btn_close"));
+            Assert.True(GameBoot.RunUntil(() => ToolkitDebug.Find("Popup/com_buygold") == null, 2f), "shop closed");
+            Assert.Equal(coins, GameData.Coin.Value);
+
+            Assert.True(AppStore.MarkPaid(pack.SKU));
+            Assert.True(GameBoot.RunUntil(() => GameData.Coin.Value == coins + pack.Actual_coins, 5f), "pack granted");
+            Assert.True(GameBoot.RunUntil(() => Count("shop/applePayCreate", "POST") == records + 1, 5f), "sale recorded");
+        });
+    }
+
     // Issue 12, the gold pack cooldown: the shop's ad button earns an ad credit ("My ads"), then
     // shows its cooldown (exchangeCD) and refuses taps while it runs.
     [Fact]

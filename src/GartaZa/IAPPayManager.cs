@@ -77,6 +77,7 @@ namespace GartaZa {
 
         private void PurchaseInit()
         {
+            AppStore.Init(new[] { PRODUCT_FIRST_GIFT, PRODUCT_REMOVE_ADS, PRODUCT_PASS_BONUS, PRODUCT_SPACE_BONUS, PRODUCT_SHOP_1, PRODUCT_SHOP_2, PRODUCT_SHOP_3, PRODUCT_SHOP_4, PRODUCT_SHOP_5, PRODUCT_VIP_WEEK, PRODUCT_VIP_MONTH, PRODUCT_VIP_YEAR }, OnIAPInitSuccess, OnIAPInitFailed, OnDeliverItem);
         }
 
         /// <summary>
@@ -101,6 +102,7 @@ namespace GartaZa {
 
         public void ShowProductPrices()
         {
+            Debug.Log($"[IAP IOS] 商店商品: {string.Join(", ", AppStore.Products)}");
         }
         #endregion
 
@@ -108,14 +110,17 @@ namespace GartaZa {
 
         public void BuyProduct(string productId, string productName, Action onSuccess = null)
         {
+            AppStore.Purchase(productId);
         }
         
         public void SubscribeProduct(string productId, string subscriptionName, Action onSuccess = null)
         {
+            AppStore.Subscribe(productId);
         }
 
         public void OnRestoreButtonClicked()
         {
+            AppStore.Restore();
         }
 
         public void ShowSubscriptionInfo(string productId)
