@@ -325,6 +325,9 @@ public class ConfigManager : ManagerBase
 
         ImageLoader2.imgUrl = url + "/" + GetConfigResVersion() + "/";
         LiveVideoManager.videoBaseUrl = url + "/" + GetConfigResVersion() + "/";
+        PreDownloadManager.StartDownloadAlbumsPicture();
+        PreDownloadManager.StartDownloadSecretPicture();
+        PreDownloadManager.StartDownloadLivePicture();
         if (GameData.ExchangeProcessMode.Value < 0)
         {
             GameData.ExchangeModeToggle.Value = GetCommonConf().ExchangeModeToggle;

@@ -384,4 +384,32 @@ public class PlayTests
         Assert.Equal(27, CreatAnimalCard.instance.card_item_list.Sum(layer => layer.Count));
         EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.ExitGame, null);
     }
+
+    // Issue 23: the picks are chosen once the config is loaded. Past level 6 a won board's continue
+    // opens the choice; the free card saves its picture, and the next win's claim shows it and goes on to level 7.
+    [Fact]
+    public void FreeCardAtLevelSixIsClaimedThroughToLevelSeven()
+    {
+        Lobby();
+        GameHelper.SetLevel(6);
+        GameData.LevelUnlockListNew.Value.RemoveAll(info => info.level_ >= 6);
+        Tap("Normal/com_hall/btn_play");
+        // What the board sends when it is cleared (RainPlayPanel.CheckEnd).
+        void Win() => UIEventType.Instance.Dispatch(UiMessageIds.NewEndUI_Open, new LevelResult { IsWin = true, IsLevelSuccess = true, ch_number = 10, boost_array = GameHelper.GetRewardBoost(2), level = GameHelper.GetLevel() });
+        Win();
+        Tap("Popup/com_newend/btn_continue");
+        int pick = GameData.LevelUnlockFree.Value;
+        Assert.InRange(pick, 0, ConfigManager.GetFreeImageConfig().Count - 1);
+        Tap("Popup/com_unlockLevelNew/Item0/btn_skip");
+        Assert.Equal((6, 0, pick), (GameData.LevelUnlockListNew.Value.Last().level_, GameData.LevelUnlockListNew.Value.Last().type, GameData.LevelUnlockListNew.Value.Last().config_index));
+        Wait(2f); // the level banner deals the board again
+        Win();
+        Tap("Popup/com_newend/btn_claim");
+        Assert.True(GameBoot.RunUntil(() => ToolkitDebug.Find("Popup/com_newend") == null, 10f));
+        Assert.Equal(7, GameHelper.GetLevel());
+        Assert.InRange(PlayerPrefs.GetInt("Free_Alubum_0", -1), 0, ConfigManager.GetFreeImageConfig().Count - 1); // the next picks
+        Wait(2f);
+        UIEventType.Instance.Dispatch(UiMessageIds.RainPlayUI_Close, null);
+        EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.BackMainScene, null);
+    }
 }
