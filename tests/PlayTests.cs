@@ -409,7 +409,6 @@ public class PlayTests
         Assert.Equal(7, GameHelper.GetLevel());
         Assert.InRange(PlayerPrefs.GetInt("Free_Alubum_0", -1), 0, ConfigManager.GetFreeImageConfig().Count - 1); // the next picks
         Wait(2f);
-        UIEventType.Instance.Dispatch(UiMessageIds.RainPlayUI_Close, null);
-        EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.BackMainScene, null);
+        EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.ExitGame, null);
     }
 }
