@@ -1,5 +1,5 @@
 // The start: the engine's part (DESIGN.md 'The start and the host'). Puts Boot on a new GameObject,
-// drives the frame loop and reads one command a line: tree, tap PATH, type PATH TEXT, wait SECONDS, quit.
+// drives the frame loop and reads one command a line: tree, tap PATH, type PATH TEXT (no TEXT clears), wait SECONDS, quit.
 // tap and tree also reach the scene objects with colliders (the board's cards), tapped by a touch on their camera.
 using System;
 using System.Globalization;
@@ -48,8 +48,8 @@ public static class Program
                     Console.WriteLine(ToolkitDebug.Find(path) == null && Touch(path) || ToolkitDebug.Tap(path) ? "ok" : "not found");
                     EngineLoop.Tick();
                     break;
-                case "type" when parts.Length > 2:
-                    Console.WriteLine(ToolkitDebug.Type(parts[1], parts[2]) ? "ok" : "not found");
+                case "type" when parts.Length > 1:
+                    Console.WriteLine(ToolkitDebug.Type(parts[1], parts.Length > 2 ? parts[2] : "") ? "ok" : "not found");
                     EngineLoop.Tick();
                     break;
                 case "wait" when parts.Length > 1:

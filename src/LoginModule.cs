@@ -31,15 +31,15 @@ public class LoginModule : ManagerBase
     }
 
     /// <summary>
-    /// LoginKit has already retried five times when this reports a failure, so the error tips are
-    /// shown instead of the loading going on.
+    /// LoginKit has already retried five times when this reports a failure, so the relogin tips are
+    /// shown instead of the loading going on; its button sends the login again.
     /// </summary>
     private void OnLoginResult(bool success, PlayerLoginData data)
     {
         if (!success)
         {
             Debug.LogError("登录失败");
-            EventDispatcher<UIEventType, uint, object>.Instance.Dispatch(UiMessageIds.NetworkErrorTipsUI_Open, null);
+            EventDispatcher<UIEventType, uint, object>.Instance.Dispatch(UiMessageIds.TipsViewUI_Open, (System.Action)(() => OnAttributionReady(null)));
             return;
         }
         EventDispatcher<AdEventGroup, uint, object>.Instance.Dispatch(GameEvents.Login_Succeed, data);

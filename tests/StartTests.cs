@@ -1,5 +1,6 @@
 using PrivoVel.Net;
 using PrivoVel.NetKit;
+using UnityEngine;
 using Xunit;
 
 // Job 1: the start logs in, loads the config, keeps the token and opens the login screen, whose
@@ -28,5 +29,24 @@ public class StartTests
 
         GameBoot.ToLobby();
         Assert.NotNull(ToolkitDebug.Find("Normal/com_hall/btn_gold"));
+    }
+
+    // A login made while the device is offline fails its five tries and opens the relogin tips; back
+    // online, one tap on its button signs in again.
+    [Fact]
+    public void FailedLoginOpensTheReloginTipsWhoseButtonSignsInAgain()
+    {
+        GameBoot.ToLobby();
+        Application.internetReachability = NetworkReachability.NotReachable;
+        EngineLoop.Run(6); // the network check sees it within 5 s
+        new LoginModule(); // as NetworkManager starts it: the ad SDK's attribution sends the login
+        Assert.True(GameBoot.RunUntil(() => ToolkitDebug.Find("Loading/com_tips") != null, 150f), "relogin tips");
+        Assert.False(LoginKit.Instance.IsAuthenticated);
+        Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
+        EngineLoop.Run(6);
+        Assert.True(ToolkitDebug.Tap("Loading/com_tips/btn_relog"));
+        Assert.True(GameBoot.RunUntil(() => { System.Threading.Thread.Sleep(10); return LoginKit.Instance.IsAuthenticated; }, 10f), "signed in");
+        Assert.True(GameBoot.RunUntil(() => ToolkitDebug.Find("Loading/com_tips") == null, 2f));
+        GameBoot.ToLobby();
     }
 }

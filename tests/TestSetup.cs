@@ -58,6 +58,14 @@ public static class GameBoot
             UIEventType.Instance.Dispatch(UiMessageIds.MainUI_Open);
         }
         Assert.True(RunUntil(() => ToolkitDebug.Find("Normal/com_hall") != null, 10f), "lobby");
+        // A new player's first-run guide comes over the first lobby: a player starts its game and goes back.
+        if (ToolkitDebug.Find("Loading/com_guide") != null)
+        {
+            RunUntil(() => false, 1f);
+            Assert.True(ToolkitDebug.Tap("Loading/com_guide/btn_new_start"), "guide start");
+            UIEventType.Instance.Dispatch(UiMessageIds.RainPlayUI_Close, null);
+            EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.BackMainScene, null);
+        }
         // A player closes what earlier screens left open (an offer such as the wheel pops up when a
         // pack closes), since an open popup blocks the boards' taps.
         for (int i = 0; i < 5; i++)

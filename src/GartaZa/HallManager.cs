@@ -76,6 +76,11 @@ namespace GartaZa
             // opening in bonus mode.
             bool _Rain = GameUtils.GetBoolByChance(ConfigManager.GetCommonConf().roomrate / 100f);
             Open_Hall(_Rain);
+            // A new player gets the first-run guide over the first lobby; its start button sets NoviceGuide.
+            if (!GameData.NoviceGuide.Value)
+            {
+                EventDispatcher<UIEventType, uint, object>.Instance.Dispatch(UiMessageIds.GuideViewUI_Open, null);
+            }
             // Ticks in Update stay off until the first game start, so no subscriber fires before
             // the lobby is up.
             _IsCountDown = true;
