@@ -63,8 +63,7 @@ public static class GameBoot
         {
             RunUntil(() => false, 1f);
             Assert.True(ToolkitDebug.Tap("Loading/com_guide/btn_new_start"), "guide start");
-            UIEventType.Instance.Dispatch(UiMessageIds.RainPlayUI_Close, null);
-            EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.BackMainScene, null);
+            EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.ExitGame, null);
         }
         // A player closes what earlier screens left open (an offer such as the wheel pops up when a
         // pack closes), since an open popup blocks the boards' taps.
