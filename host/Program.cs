@@ -1,4 +1,4 @@
-// The start: the engine's part (DESIGN.md 'The start and the host'). Puts Boot on a new GameObject,
+// The start: the engine's part, which a Unity build gets from the engine. Puts Boot on a new GameObject,
 // drives the frame loop and reads one command a line: tree, tap PATH, type PATH TEXT (no TEXT clears), wait SECONDS, quit.
 // tap and tree also reach the scene objects with colliders (the board's cards), tapped by a touch on their camera.
 using System;

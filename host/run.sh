@@ -7,8 +7,10 @@ set -euo pipefail
 cd "$(dirname "$0")/.."
 dotnet build -nologo -v q stubs/GameServer -o .run/server >&2
 dotnet build -nologo -v q host -o .run/host >&2
+rm -f .run/server.log # the last run's "listening" line must not count
 dotnet .run/server/GameServer.dll 5080 res .run/server-state.json >.run/server.log 2>&1 &
 server=$!
 trap 'kill $server 2>/dev/null' EXIT
-for i in $(seq 50); do curl -s -o /dev/null http://127.0.0.1:5080/ && break; sleep 0.1; done
+# Waits for the server's own "listening" line: a client connecting while HttpListener.Start() runs can kill it.
+until grep -qs 'GameServer listening' .run/server.log; do kill -0 $server 2>/dev/null || exit 1; sleep 0.1; done
 dotnet .run/host/Host.dll

@@ -178,8 +178,8 @@ public class EggRewardPanel2 : UIBase
         {
             if (isOver)
             {
-                // The counter is rolled up from the balance before this award; with oldValue 1200
-                // and an award of 150 it counts from 1050 to the new total over one second.
+                // The counter is rolled up from the balance before this award (Coin.Value less the award);
+                // with Coin.Value 1200 and an award of 150 it counts from 1050 to the new total over one second.
                 var srcGoldNum = GameData.Coin.Value - awardNum;
                 var newGoldNum = GameHelper.GetGoldNumber();
                 Tweener tweenFloat = DOVirtual.Float(srcGoldNum, newGoldNum, 1, (setV) =>

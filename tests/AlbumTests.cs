@@ -4,7 +4,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Jobs 11-13: albums, secret albums and live videos, through the lobby's buttons.
+// Albums, secret albums and live videos, through the lobby's buttons.
 public class AlbumTests
 {
     static string ResFolder(string folder) => Path.Combine(Application.persistentDataPath, ConfigManager.GetConfigResVersion(), folder);
@@ -38,7 +38,7 @@ public class AlbumTests
         GameBoot.RunUntil(() => ToolkitDebug.Find(path) == null, 2f);
     }
 
-    // Job 11: passed levels' pictures are downloaded, kept encrypted and shown decrypted; one saved for coins lands in the album.
+    // Passed levels' pictures are downloaded, kept encrypted and shown decrypted; one saved for coins lands in the album.
     [Fact]
     public void AlbumShowsPassedLevelsAndSavesAPictureForCoins()
     {
@@ -97,7 +97,7 @@ public class AlbumTests
         Assert.Equal(3, ServerFixture.Requests("v1/LevelAlbums/missing_1.jpg").Split("\"GET\"").Length - 1);
     }
 
-    // Job 12: a secret album unlocked with gold shows its pictures; one is saved for coins.
+    // A secret album unlocked with gold shows its pictures; one is saved for coins.
     [Fact]
     public void SecretAlbumUnlocksByGoldAndSavesAPicture()
     {
@@ -157,7 +157,7 @@ public class AlbumTests
         });
     }
 
-    // Job 13: a live video unlocked for coins is downloaded, decrypted for the player and played; it is saved for coins.
+    // A live video unlocked for coins is downloaded, decrypted for the player and played; it is saved for coins.
     [Fact]
     public void LiveVideoUnlocksForCoinsPlaysDecryptedAndIsSaved()
     {

@@ -2,8 +2,8 @@ using System;
 using UnityEngine;
 using Xunit;
 
-// Job 14: the AI chat (lobby chat button, persona choice, unlock, messages and their quota).
-// Job 16: the saving pot (balance filled by ads, payout form, ad task, queue) and the small award form.
+// The AI chat (lobby chat button, persona choice, unlock, messages and their quota).
+// The saving pot (balance filled by ads, payout form, ad task, queue) and the small award form.
 public class ChatPotTests
 {
     const string Chat = "Popup/com_chat/";

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Xunit;
 
-// Every job's screens and modules talk over EventDispatcher (GartaZa/cirr.cs).
+// The game's screens and modules talk over EventDispatcher (GartaZa/cirr.cs).
 public class EventBusTests
 {
     private static readonly uint Msg = 990001;

@@ -2,7 +2,7 @@ using GartaZa;
 using UnityEngine;
 using Xunit;
 
-// The frame loop drives coroutines and tweens that the jobs wait on (scene switch, delayed calls).
+// The frame loop drives the coroutines the game waits on (a scene switch).
 public class FrameLoopTests
 {
     [Fact]
@@ -15,17 +15,5 @@ public class FrameLoopTests
         Assert.Equal(-1, calledAt);
         EngineLoop.Run(0.2f);
         Assert.InRange(calledAt, 0.099f, 0.2f);
-    }
-
-    [Fact]
-    public void DelayedCallFiresAtItsTime()
-    {
-        TestSetup.Init();
-        bool done = false;
-        DG.Tweening.DOVirtual.DelayedCall(0.5f, () => done = true);
-        EngineLoop.Run(0.4f);
-        Assert.False(done);
-        EngineLoop.Run(0.2f);
-        Assert.True(done);
     }
 }

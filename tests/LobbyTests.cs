@@ -4,7 +4,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Jobs 6-10: the lobby, daily sign-in, the lucky wheel, daily tasks and the reward screens,
+// The lobby, daily sign-in, the lucky wheel, daily tasks and the reward screens,
 // played from the lobby by taps and by the game's own open messages.
 public class LobbyTests
 {
@@ -38,7 +38,7 @@ public class LobbyTests
         Assert.True(GameBoot.RunUntil(() => !Shown("Animation/com_coinFly"), 6f), "no fly left");
     }
 
-    // Job 6: the lobby shows the coins, its buttons open their screens and the winners banner
+    // The lobby shows the coins, its buttons open their screens and the winners banner
     // fills the record list.
     [Fact]
     public void LobbyShowsTheCoinsItsButtonsOpenTheirScreensAndTheBannerFillsTheRecords()
@@ -70,7 +70,7 @@ public class LobbyTests
         Close("Highest/com_broadcast1", UiMessageIds.BroadcastUI_Close);
     }
 
-    // Job 7: collect pays the day's reward, appends today to SignState and clears the red dot.
+    // Collect pays the day's reward, appends today to SignState and clears the red dot.
     [Fact]
     public void SignInCollectPaysTheDaysRewardSavesTodayAndClearsTheRedDot()
     {
@@ -111,7 +111,7 @@ public class LobbyTests
         Close("Popup/com_sign_in", UiMessageIds.SignInUI_Close);
     }
 
-    // Job 8: a spin after the ad pays the slot the disc stops on, then saves the cooldown and the
+    // A spin after the ad pays the slot the disc stops on, then saves the cooldown and the
     // day's count.
     [Fact]
     public void WheelSpinPaysTheSlotItStopsOnAndSavesTheCooldownAndCount()
@@ -167,7 +167,7 @@ public class LobbyTests
         Assert.InRange(first, 800, 1200);
     }
 
-    // Job 9: each tab shows its progress; a done task's claim pays its reward times the boost the
+    // Each tab shows its progress; a done task's claim pays its reward times the boost the
     // reward wheel stops on, once.
     [Fact]
     public void TaskClaimPaysTheRewardTimesTheWheelBoostOnce()
@@ -203,7 +203,7 @@ public class LobbyTests
         Close("Popup/com_taskView", UiMessageIds.NewTaskUI_Close);
     }
 
-    // Job 10: RewardController pays by number only, by a fly and by the popup with its multiplier.
+    // RewardController pays by number only, by a fly and by the popup with its multiplier.
     [Fact]
     public void RewardsPayByNumberByFlyAndByThePopupWithItsMultiplier()
     {

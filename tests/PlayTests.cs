@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Jobs 2-5: an arrow level played by taps, its result, the next level, the card-match board.
+// An arrow level played by taps, its result, the next level, the card-match board.
 public class PlayTests
 {
     static void Wait(float seconds) => EngineLoop.Run(seconds);
@@ -85,7 +85,7 @@ public class PlayTests
         }
     }
 
-    // Job 2 and 3: level 2's arrow 1 is blocked by arrow 2; cleared in order the board is won, the
+    // Level 2's arrow 1 is blocked by arrow 2; cleared in order the board is won, the
     // level goes up by one and the claim pays the tickets shown.
     [Fact]
     public void ArrowLevelPlayedByTapsIsWonAndItsClaimPays()
@@ -175,7 +175,7 @@ public class PlayTests
         CloseArrowBoard();
     }
 
-    // Job 3: the multiplier wheel is free while LargeRewardNum is under FreeClaims, and pays the
+    // The multiplier wheel is free while LargeRewardNum is under FreeClaims, and pays the
     // award times the multiplier it stops on; after that it asks for an ad first.
     [Fact]
     public void MultiplierWheelIsFreeFirstThenNeedsAnAd()
@@ -200,7 +200,7 @@ public class PlayTests
         CloseArrowBoard();
     }
 
-    // Job 3: a lost level with the free revive used offers retry; back from it deals the same
+    // A lost level with the free revive used offers retry; back from it deals the same
     // level again with three hearts and the free revive back.
     [Fact]
     public void RetryAfterALossDealsTheLevelAgain()
@@ -222,7 +222,7 @@ public class PlayTests
         CloseArrowBoard();
     }
 
-    // Job 4: past MultiModal (level 6) on the gift side, play opens the four cards; the free card's
+    // Past MultiModal (level 6) on the gift side, play opens the four cards; the free card's
     // one refresh swaps its picture, and picking it saves the level's LevelInfo.
     [Fact]
     public void NextLevelCardsRefreshTheFreeOneAndPickingItSavesTheLevelInfo()
@@ -266,7 +266,7 @@ public class PlayTests
         Wait(2f); // the level banner that follows runs out
     }
 
-    // Job 4: a special level (LevelUnlock rows 3 and 7) unlocks into LevelUnlockList by its gold,
+    // A special level (LevelUnlock rows 3 and 7) unlocks into LevelUnlockList by its gold,
     // or by an ad on its watch button.
     [Fact]
     public void SpecialLevelUnlocksByGoldOrAnAd()
@@ -348,8 +348,8 @@ public class PlayTests
         EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.ExitGame, null);
     }
 
-    // Job 5: play in the card-match lobby deals level 1's board (two layers of nine); taps on
-    // uncovered cards clear it, the win is settled up with the server (game/settleUp), and (job 3)
+    // Play in the card-match lobby deals level 1's board (two layers of nine); taps on
+    // uncovered cards clear it, the win is settled up with the server (game/settleUp), and
     // the claim pays the coins shown, the level goes up by one and the next board is dealt.
     [Fact]
     public void CardMatchBoardFromTheLobbyPlaysToItsEnd()

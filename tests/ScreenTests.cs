@@ -1,7 +1,7 @@
 using System.Linq;
 using Xunit;
 
-// Every job's screens open on their open message and close on their close message (UIBase, UIControllerBase).
+// The game's screens open on their open message and close on their close message (UIBase, UIControllerBase).
 public class ScreenTests
 {
     static int Count(string layer, string name) =>

@@ -5,7 +5,7 @@ using System.Text;
 using UnityEngine;
 using Xunit;
 
-// Job 15: the gold shop's purchases. Web pay makes an order on the server, opens its pay page and
+// The gold shop's purchases. Web pay makes an order on the server, opens its pay page and
 // polls it when the player comes back; the store and the server leave orders unpaid, so only the
 // test's own markPaid call lets one pay out. Ads bought with ad credits pay out.
 public class ShopTests

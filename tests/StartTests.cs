@@ -3,7 +3,7 @@ using PrivoVel.NetKit;
 using UnityEngine;
 using Xunit;
 
-// Job 1: the start logs in, loads the config, keeps the token and opens the login screen, whose
+// The start logs in, loads the config, keeps the token and opens the login screen, whose
 // privacy link opens its text; start leads to the lobby.
 public class StartTests
 {

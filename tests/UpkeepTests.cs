@@ -5,7 +5,7 @@ using PrivoVel.NetKit;
 using UnityEngine;
 using Xunit;
 
-// Jobs 17-21: settings and profile, notices, saved progress, server upkeep, web pages.
+// Settings and profile, notices, saved progress, server upkeep, web pages.
 public class UpkeepTests
 {
     // Runs frames until the condition holds, giving the server's answers real time to arrive.
@@ -23,7 +23,7 @@ public class UpkeepTests
 
     static void Open(uint msg, object args = null) => EventDispatcher<UIEventType, uint, object>.Instance.Dispatch(msg, args);
 
-    // Job 17: the lobby's settings save sound, name and language; the theme popup saves the theme.
+    // The lobby's settings save sound, name and language; the theme popup saves the theme.
     [Fact]
     public void SettingsSaveSoundNameLanguageAndTheme()
     {
@@ -65,7 +65,7 @@ public class UpkeepTests
         Assert.True(Until(() => ToolkitDebug.Find("Popup/com_theme") == null, 3));
     }
 
-    // Job 18: toasts queue and show one after another; the guide, mail, relogin and net screens open on their messages.
+    // Toasts queue and show one after another; the guide, mail, relogin and net screens open on their messages.
     [Fact]
     public void ToastsQueueAndNoticeScreensOpen()
     {
@@ -104,7 +104,7 @@ public class UpkeepTests
         EngineLoop.Run(1);
     }
 
-    // Job 19: a changed value goes to the local store with the next batch (15 s of game time), and on focus
+    // A changed value goes to the local store with the next batch (15 s of game time), and on focus
     // loss to the server as the cloud copy, which reads back.
     [Fact]
     public void ProgressIsSavedLocallyAndInTheCloud()
@@ -126,7 +126,7 @@ public class UpkeepTests
         Assert.Contains("\"gameOfCount\":" + count, cloud);
     }
 
-    // Job 20: heartbeats reach the server over game time; funnel and debug logs were sent.
+    // Heartbeats reach the server over game time; funnel and debug logs were sent.
     [Fact]
     public void HeartbeatsFunnelAndLogsReachTheServer()
     {
@@ -184,7 +184,7 @@ public class UpkeepTests
         Assert.True(Until(() => Count("event/incrN") > before, 10));
     }
 
-    // Job 21: the open_wb event opens the web page in the web-view stand-in and reports the impression and
+    // The open_wb event opens the web page in the web-view stand-in and reports the impression and
     // a click on the page's button; closing turns the game camera back on.
     [Fact]
     public void OpenWbShowsThePageInTheWebView()

@@ -1,4 +1,4 @@
-// Stand-in for the game's server API (not the real server): POST /api/<path> answers with per-device state kept in memory and saved to a file in the temp folder, so a restart keeps the players.
+// Stand-in for the game's server API (not the real server): POST /api/<path> answers with per-device state kept in memory and, when a state file is given (Program's third argument), saved to it, so a restart keeps the players.
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 

@@ -1,6 +1,5 @@
-// Stand-in for the TCJPLYRM1xJTSDK ads SDK (not the real SDK): always ready; every ad reports finished on the next frame.
+// Stand-in for the TCJPLYRM1xJTSDK ads SDK (not the real SDK): always ready; every ad reports finished on the next frame and logs a line.
 using System;
-using System.Collections.Generic;
 using UnityEngine;
 
 namespace TCJPLYRM1xJTSDK
@@ -13,7 +12,6 @@ namespace TCJPLYRM1xJTSDK
     public class TCJPLYRM1xJTSDKManager
     {
         public static TCJPLYRM1xJTSDKManager Instance { get; } = new TCJPLYRM1xJTSDKManager();
-        public static readonly List<string> Shown = new List<string>();
         Action<int> iosParam;
 
         public void RegistIosParam(Action<int> onParam) => iosParam = onParam;
@@ -27,14 +25,12 @@ namespace TCJPLYRM1xJTSDK
 
         public void ShowRewardVideo(string placement, Action<bool> onReward, Action onClose = null)
         {
-            Shown.Add("video " + placement);
-            NextFrame(() => { onReward?.Invoke(true); onClose?.Invoke(); });
+            NextFrame(() => { Debug.Log("Ads: reward video " + placement + " shown, finished: rewarded"); onReward?.Invoke(true); onClose?.Invoke(); });
         }
 
         public void ShowInter(string placement, Action onClose = null)
         {
-            Shown.Add("inter " + placement);
-            NextFrame(() => onClose?.Invoke());
+            NextFrame(() => { Debug.Log("Ads: interstitial " + placement + " shown, closed"); onClose?.Invoke(); });
         }
 
         static void NextFrame(Action action)

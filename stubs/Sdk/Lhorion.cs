@@ -1,18 +1,16 @@
-// Stand-in for the vendor's native LhorionIOSSDK (not the real SDK): records its calls, shows nothing; XInput reads UnityEngine.Input.
-using System.Collections.Generic;
+// Stand-in for the vendor's native LhorionIOSSDK (not the real SDK): logs its calls, shows nothing; XInput reads UnityEngine.Input.
 using UnityEngine;
 
 namespace LhorionIOSSDK
 {
     public class LhorionBootstrap : MonoBehaviour
     {
-        public static readonly List<string> Calls = new List<string>();
         public string attrInfo;
 
-        public void SetAttrInfo(string attr) { attrInfo = attr; Calls.Add("SetAttrInfo " + attr); }
-        public static void SetForbidenIncome(bool forbid) => Calls.Add("SetForbidenIncome " + forbid);
-        public static void ShowWeb(RectTransform rect) => Calls.Add("ShowWeb " + (rect != null ? rect.name : "null"));
-        public static void DestroyWeb() => Calls.Add("DestroyWeb");
+        public void SetAttrInfo(string attr) { attrInfo = attr; Debug.Log("Lhorion SDK: SetAttrInfo " + attr); }
+        public static void SetForbidenIncome(bool forbid) => Debug.Log("Lhorion SDK: SetForbidenIncome " + forbid);
+        public static void ShowWeb(RectTransform rect) => Debug.Log("Lhorion SDK: ShowWeb " + (rect != null ? rect.name : "null"));
+        public static void DestroyWeb() => Debug.Log("Lhorion SDK: DestroyWeb");
     }
 
     public static class XInput

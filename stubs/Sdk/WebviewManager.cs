@@ -1,33 +1,28 @@
-using System.Collections.Generic;
+// Stand-in for the vendor's native H5 web view over the game (DontConfuse.WebviewManager, not the real plugin): logs what it is asked, shows nothing.
+using UnityEngine;
 
 namespace DontConfuse
 {
-    /// <summary>
-    /// The native H5 web view over the game. Nothing is shown here: each request is recorded, one
-    /// line in Calls.
-    /// </summary>
     public class WebviewManager
     {
         public static WebviewManager Instance { get; } = new WebviewManager();
 
-        public readonly List<string> Calls = new List<string>();
+        public void SetFullScreen() => Debug.Log("H5 view: SetFullScreen");
 
-        public void SetFullScreen() => Calls.Add("SetFullScreen");
+        public void SetOffset(int x, int y) => Debug.Log($"H5 view: SetOffset {x} {y}");
 
-        public void SetOffset(int x, int y) => Calls.Add($"SetOffset {x} {y}");
+        public void SetPadding(float left, float top, float right, float bottom) => Debug.Log($"H5 view: SetPadding {left} {top} {right} {bottom}");
 
-        public void SetPadding(float left, float top, float right, float bottom) => Calls.Add($"SetPadding {left} {top} {right} {bottom}");
+        public void SetBtn(int left, int top, int right, int bottom) => Debug.Log($"H5 view: SetBtn {left} {top} {right} {bottom}");
 
-        public void SetBtn(int left, int top, int right, int bottom) => Calls.Add($"SetBtn {left} {top} {right} {bottom}");
+        public void RefreshUrl() => Debug.Log("H5 view: RefreshUrl");
 
-        public void RefreshUrl() => Calls.Add("RefreshUrl");
+        public void SetDarkThough(bool though) => Debug.Log("H5 view: SetDarkThough " + though);
 
-        public void SetDarkThough(bool though) => Calls.Add("SetDarkThough " + though);
+        public void ShowH5View(bool show) => Debug.Log("H5 view: ShowH5View " + show);
 
-        public void ShowH5View(bool show) => Calls.Add("ShowH5View " + show);
+        public void setFlyBtnTag(bool flag) => Debug.Log("H5 view: setFlyBtnTag " + flag);
 
-        public void setFlyBtnTag(bool flag) => Calls.Add("setFlyBtnTag " + flag);
-
-        public void setRewardBtnTag(bool flag) => Calls.Add("setRewardBtnTag " + flag);
+        public void setRewardBtnTag(bool flag) => Debug.Log("H5 view: setRewardBtnTag " + flag);
     }
 }

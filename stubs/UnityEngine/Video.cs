@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's UnityEngine.Video player: prepares and plays by advancing game time, shows nothing (not the real engine).
+// Stand-in for the Unity engine's UnityEngine.Video player: prepares and plays by advancing game time, logs each video played, shows nothing (not the real engine).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -63,6 +63,7 @@ namespace UnityEngine.Video
 
         public void Play()
         {
+            Debug.Log("VideoPlayer: play " + (source == VideoSource.Url ? url : clip?.name));
             if (!isPrepared) { Prepare(); isPlaying = true; return; }
             if (!isPlaying) { isPlaying = true; started?.Invoke(this); }
         }
