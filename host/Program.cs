@@ -1,5 +1,5 @@
 // The start: the engine's part, which a Unity build gets from the engine. Puts Boot on a new GameObject,
-// drives the frame loop and reads one command a line: tree, tap PATH, type PATH TEXT (no TEXT clears), wait SECONDS, quit.
+// drives the frame loop and reads one command a line: tree, tap PATH, type PATH TEXT (no TEXT clears), wait SECONDS, away, quit.
 // tap and tree also reach the scene objects with colliders (the board's cards), tapped by a touch on their camera.
 using System;
 using System.Globalization;
@@ -55,11 +55,15 @@ public static class Program
                 case "wait" when parts.Length > 1:
                     EngineLoop.Run(float.Parse(parts[1], CultureInfo.InvariantCulture));
                     break;
+                case "away":
+                    EngineLoop.SendApplicationAway();
+                    EngineLoop.Tick();
+                    break;
                 case "quit":
                     EngineLoop.SendApplicationQuit();
                     break;
                 default:
-                    Console.WriteLine("commands: tree | tap PATH | type PATH TEXT | wait SECONDS | quit");
+                    Console.WriteLine("commands: tree | tap PATH | type PATH TEXT | wait SECONDS | away | quit");
                     break;
             }
     }

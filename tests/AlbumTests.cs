@@ -1,6 +1,8 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net.Http;
+using System.Text;
 using UnityEngine;
 using Xunit;
 
@@ -151,6 +153,40 @@ public class AlbumTests
             finally
             {
                 ServerClock.Init(System.DateTimeOffset.UtcNow.ToUnixTimeSeconds());
+                Close("Popup/com_scAlbumPreview/btn_close");
+                Close("Popup/com_scAlbums/btn_close");
+            }
+        });
+    }
+
+    // A secret album paid in dollars makes a web order and opens its pay page; once the test
+    // marks the order paid at the server, the player's return to the app polls it and unlocks the album.
+    [Fact]
+    public void SecretAlbumPaidInDollarsUnlocksOnTheReturnOnceTheOrderIsPaid()
+    {
+        At(3, GameData.Coin.Value, () =>
+        {
+            int urls = Application.OpenedUrls.Count;
+            Assert.True(Tap("Normal/com_hall/LV.3"));
+            Assert.True(GameBoot.RunUntil(() => ToolkitDebug.Find("Popup/com_scAlbums/sc_list/#2") != null, 3f), "secret albums");
+            Assert.True(Tap("Popup/com_scAlbums/sc_list/#2/btn_unlock")); // album 3 is paid in dollars
+            try
+            {
+                Assert.True(GameBoot.RunUntil(() => ToolkitDebug.Find("Popup/com_scAlbumPreview") != null, 3f), "album preview");
+                Assert.True(Tap("Popup/com_scAlbumPreview/btn_pay"));
+                Assert.True(GameBoot.RunUntil(() => Application.OpenedUrls.Count > urls, 5f), "pay page opened");
+                string order = Application.OpenedUrls.Last().Split('/').Last();
+                Assert.True(ServerFixture.Http.PostAsync(ServerFixture.Url + "/test/markPaid",
+                    new StringContent("{\"order_id\":\"" + order + "\"}", Encoding.UTF8, "application/json")).Result.IsSuccessStatusCode);
+                Assert.DoesNotContain(2, GameData.SecretUnlockList.Value);
+
+                SaveManager.GetSaveObject().TurnOffTime = GameHelper.GetNowTime(); // no return reward in its cooldown
+                EngineLoop.SendApplicationAway();
+                Assert.True(GameBoot.RunUntil(() => GameData.SecretUnlockList.Value.Contains(2), 20f), "unlocked");
+                Assert.Equal(3, ((AlbumPayWindow)ToolkitDebug.Find("Popup/com_scAlbumPreview")).pay_type.selectedIndex);
+            }
+            finally
+            {
                 Close("Popup/com_scAlbumPreview/btn_close");
                 Close("Popup/com_scAlbums/btn_close");
             }

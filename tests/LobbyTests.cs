@@ -296,4 +296,34 @@ public class LobbyTests
         int paid = Coins - before;
         Assert.True(paid % (gold * vip) == 0 && GameHelper.GetRewardBoost(2).Contains(paid / (gold * vip)), $"paid {paid} of {gold}");
     }
+
+    // Issue 19: coming back to the app with the rule met opens the return reward, whose claim pays
+    // one of its rows; a second return inside its cooldown does not open it.
+    [Fact]
+    public void ReturnToTheAppOpensTheReturnRewardOutsideItsCooldown()
+    {
+        Lobby();
+        var common = GameHelper.GetCommonModel();
+        int rate = common.TurnOffRewardsRate;
+        common.TurnOffRewardsRate = 100;
+        SaveManager.GetSaveObject().TurnOffTime = 0;
+        SaveManager.GetSaveObject().TurnOffNumbers = 0;
+        try
+        {
+            EngineLoop.SendApplicationAway();
+            Assert.True(GameBoot.RunUntil(() => Shown("Popup/com_goldreward"), 2f), "return reward");
+            int before = Coins;
+            Assert.True(Tap("Popup/com_goldreward/btn_receive"));
+            Assert.True(GameBoot.RunUntil(() => !Shown("Popup/com_goldreward") && Coins > before, 6f), "claimed");
+            Assert.Contains(Coins - before, ConfigManager.GetConfig<TurnOffRewardConfig>().Select(r => (int)r.quantity));
+
+            EngineLoop.SendApplicationAway();
+            EngineLoop.Run(1f);
+            Assert.False(Shown("Popup/com_goldreward"));
+        }
+        finally
+        {
+            common.TurnOffRewardsRate = rate;
+        }
+    }
 }

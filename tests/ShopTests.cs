@@ -77,6 +77,7 @@ public class ShopTests
     {
         string quoted = "\"" + orderId + "\"";
         int polls = Count("shop/paMPayOrderQuery", quoted);
+        SaveManager.GetSaveObject().TurnOffTime = GameHelper.GetNowTime(); // no return reward in its cooldown
         EngineLoop.SendApplicationFocus(true);
         Assert.True(GameBoot.RunUntil(() => Count("shop/paMPayOrderQuery", quoted) > polls, 10f), "order polled");
         EngineLoop.Run(2f);

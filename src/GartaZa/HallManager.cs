@@ -68,6 +68,20 @@ namespace GartaZa
             {
                 DontConfuse.WebviewManager.Instance.RefreshUrl();
             }
+
+            // The return reward: TurnOffRewardsRate percent, at most TurnOffRewardslimit a day and
+            // TurnOffRewardsCD seconds after the last one; the count restarts on a new day.
+            var save = SaveManager.GetSaveObject();
+            var common = GameHelper.GetCommonModel();
+            if (common != null && (save.TurnOffDay != day2 || save.TurnOffNumbers < common.TurnOffRewardslimit)
+                && GameHelper.GetNowTime() - save.TurnOffTime >= common.TurnOffRewardsCD && GameUtils.GetBoolByChance(common.TurnOffRewardsRate / 100f))
+            {
+                save.TurnOffNumbers = save.TurnOffDay == day2 ? save.TurnOffNumbers + 1 : 1;
+                save.TurnOffDay = day2;
+                save.TurnOffTime = GameHelper.GetNowTime();
+                SaveManager.SaveDataFunc();
+                EventDispatcher<UIEventType, uint, object>.Instance.Dispatch(UiMessageIds.GoldRewardUI_Open, null);
+            }
         }
 
         void OnGameStart(object obj)

@@ -103,6 +103,14 @@ namespace UnityEngine
 
         public static void SendApplicationPause(bool paused) => Broadcast("OnApplicationPause", paused);
         public static void SendApplicationFocus(bool focused) => Broadcast("OnApplicationFocus", focused);
+        // The player leaves the app (a page outside it, the home screen) and comes back: focus and pause are lost, then regained.
+        public static void SendApplicationAway()
+        {
+            SendApplicationFocus(false);
+            SendApplicationPause(true);
+            SendApplicationPause(false);
+            SendApplicationFocus(true);
+        }
         public static void SendApplicationQuit()
         {
             Broadcast("OnApplicationQuit", null);
