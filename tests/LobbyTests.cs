@@ -297,7 +297,7 @@ public class LobbyTests
         Assert.True(paid % (gold * vip) == 0 && GameHelper.GetRewardBoost(2).Contains(paid / (gold * vip)), $"paid {paid} of {gold}");
     }
 
-    // Issue 19: coming back to the app with the rule met opens the return reward, whose claim pays
+    // Coming back to the app with the rule met opens the return reward, whose claim pays
     // one of its rows; a second return inside its cooldown does not open it.
     [Fact]
     public void ReturnToTheAppOpensTheReturnRewardOutsideItsCooldown()

@@ -385,7 +385,7 @@ public class PlayTests
         EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.ExitGame, null);
     }
 
-    // Issue 23: the picks are chosen once the config is loaded. Past level 6 a won board's continue
+    // The picks are chosen once the config is loaded. Past level 6 a won board's continue
     // opens the choice; the free card saves its picture, and the next win's claim shows it and goes on to level 7.
     [Fact]
     public void FreeCardAtLevelSixIsClaimedThroughToLevelSeven()

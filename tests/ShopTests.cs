@@ -140,7 +140,7 @@ public class ShopTests
         });
     }
 
-    // Issue 18: the store stand-in keeps a shop purchase unpaid; once the test marks it paid, the store delivers
+    // The store stand-in keeps a shop purchase unpaid; once the test marks it paid, the store delivers
     // it (OnDeliverItem -> IAP_PAY_SUCCESS) and RainPlayPanel2 grants the pack to the player who left the shop.
     [Fact]
     public void AStorePurchaseTheTestMarksPaidIsDeliveredAndGranted()
@@ -161,7 +161,7 @@ public class ShopTests
         });
     }
 
-    // Issue 12, the gold pack cooldown: the shop's ad button earns an ad credit ("My ads"), then
+    // The gold pack cooldown: the shop's ad button earns an ad credit ("My ads"), then
     // shows its cooldown (exchangeCD) and refuses taps while it runs.
     [Fact]
     public void TheShopsAdButtonShowsItsCooldownAndIsRefusedDuringIt()
