@@ -23,10 +23,7 @@ public static class ServerFixture
             string res = Path.Combine(AppContext.BaseDirectory, "res");
             new Thread(() => GameServer.Program.Main(new[] { port.ToString(), res })) { IsBackground = true }.Start();
             url = "http://127.0.0.1:" + port;
-            for (int i = 0; i < 50; i++)
-            {
-                try { Http.GetAsync(url + "/").Wait(); break; } catch { Thread.Sleep(100); }
-            }
+            GameServer.Program.Listening.Wait(TimeSpan.FromSeconds(10));
             ConfigAssets.NetworkConfigAsset.debugHost = url;
             return url;
         }

@@ -12,6 +12,8 @@ public static class Program
     static string res;
     static readonly Api api = new Api();
     static readonly List<JObject> requests = new List<JObject>();
+    // Set once the listener has started: a client that connects while HttpListener.Start() runs can kill it.
+    public static readonly ManualResetEventSlim Listening = new ManualResetEventSlim();
 
     /// <summary>Usage: GameServer [port=5080] [res folder, default: the nearest "res" found walking up]
     /// [state file: where the players are kept between runs; without it they live in memory only].</summary>
@@ -29,6 +31,7 @@ public static class Program
         var listener = new HttpListener();
         listener.Prefixes.Add($"http://127.0.0.1:{port}/");
         listener.Start();
+        Listening.Set();
         Console.WriteLine($"GameServer listening on http://127.0.0.1:{port}/ (res: {res})");
         while (true)
         {
