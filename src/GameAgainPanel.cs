@@ -66,8 +66,9 @@ public class GameAgainPanel : UIBase
 		var arr = GameHelper.GetRewardValue(2);
 		var temp = new LevelResult();
 		temp.IsWin = false;
-		// Only the first value of the reward array is used; an empty array throws here.
+		// The reward array holds the amount and the multiplier the result's wheel pays at.
 		temp.ch_number = arr[0];
+		temp.rate = (int)arr[1];
 		temp.IsLevelSuccess = true;
 		temp.IsH5Reward = false;
 		temp.boost_array = GameHelper.GetRewardBoost(2);

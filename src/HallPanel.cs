@@ -309,7 +309,7 @@ public class HallPanel : UIBase
         View.btn_restore.visible = false;
         ButtonUtil.SetClick(View.btn_restore, () => { IAPPayManager.Instance.OnRestoreButtonClicked(); });
 
-        Debug.Log(JsonConvert.SerializeObject(ConfigManager.GetConfig<GameConfigTable>()));
+        Debug.Log(JsonConvert.SerializeObject(PrivoVel.ConfigLoader.ConfigLoader.Instance.GetConfig<GameConfigTable>()));
     }
 
     public void OnUpdate101(object obj = null)

@@ -222,6 +222,29 @@ public class PlayTests
         CloseArrowBoard();
     }
 
+    // After a loss, retry's revive opens the result in its loss state; its multiplier
+    // wheel pays the award times the multiplier it stops on, and the result closes.
+    [Fact]
+    public void ReviveAfterALossOpensTheResultWhoseWheelPays()
+    {
+        OpenArrowBoard(3);
+        GameData.ArrowResultLevel.Value = 0;
+        Tap(Board + "Arrow_1");
+        Tap(Board + "Arrow_3");
+        Tap(Board + "Arrow_4");
+        Wait(1f);
+        Tap("Popup/com_end/com_arrow_end/btn_restart");
+        Tap("Popup/com_arrow_end_again/btn_revive");
+        Assert.True(GameBoot.RunUntil(() => ToolkitDebug.Find("Popup/com_end") != null, 2f));
+        Assert.Equal(2, ((UiComponent)ToolkitDebug.Find("Popup/com_end")).GetController("win_lose").selectedIndex);
+        GameHelper.SetCloseResult(true); // the claim gate is open on a gift-side start (the card-match end screen shuts it)
+        decimal tickets = GameData.Ticket.Value;
+        Tap("Popup/com_end/btn_mult");
+        Assert.True(GameBoot.RunUntil(() => ToolkitDebug.Find("Popup/com_end") == null, 30f));
+        Assert.True(GameData.Ticket.Value > tickets);
+        CloseArrowBoard();
+    }
+
     // Past MultiModal (level 6) on the gift side, play opens the four cards; the free card's
     // one refresh swaps its picture, and picking it saves the level's LevelInfo.
     [Fact]

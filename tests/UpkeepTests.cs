@@ -30,9 +30,9 @@ public class UpkeepTests
         GameBoot.ToLobby();
         Tap("Normal/com_hall/btn_setting");
         Assert.True(Until(() => ToolkitDebug.Find("Popup/com_setting") != null, 3));
-        bool sound = PlayerPrefs.GetInt("SoundOn", 1) == 1;
+        bool sound = PlayerPrefs.GetFloat("soundVolume", 1) > 0;
         Tap("Popup/com_setting/btn_sound");
-        Assert.Equal(!sound, PlayerPrefs.GetInt("SoundOn", 1) == 1);
+        Assert.Equal(!sound, PlayerPrefs.GetFloat("soundVolume", 1) > 0);
         Assert.Equal(sound ? 0 : 1, ((SettingsWindow)ToolkitDebug.Find("Popup/com_setting")).btn_sound.on_off.selectedIndex);
         Tap("Popup/com_setting/btn_sound");
         Assert.True(ToolkitDebug.Type("Popup/com_setting/edit_name/input", "Alice"));
@@ -124,6 +124,38 @@ public class UpkeepTests
         NetKit.Instance.Post<string>("user/userData", null, r => cloud = r.Data);
         Assert.True(Until(() => cloud != null, 10));
         Assert.Contains("\"gameOfCount\":" + count, cloud);
+    }
+
+    // The lobby menu's sound switch is the one the board's settings show; the music
+    // switch stops the music, and turning it on starts the lobby's music again.
+    [Fact]
+    public void SoundSwitchIsSharedWithTheBoardSettingsAndMusicSwitchStopsAndStartsTheMusic()
+    {
+        GameBoot.ToLobby();
+        var music = new System.Collections.Generic.List<string>();
+        Application.LogCallback log = (line, stack, type) => { if (line.StartsWith("[Audio] music")) music.Add(line); };
+        Application.logMessageReceived += log;
+        bool sound = PlayerPrefs.GetFloat("soundVolume", 1) > 0;
+        Tap("Normal/com_hall/btn_setting");
+        Assert.True(Until(() => ToolkitDebug.Find("Popup/com_setting") != null, 3));
+        Tap("Popup/com_setting/btn_sound");
+        Tap("Popup/com_setting/btn_music");
+        Assert.Equal("[Audio] music stopped", music.Last());
+        Tap("Popup/com_setting/btn_back");
+        Assert.True(Until(() => ToolkitDebug.Find("Popup/com_setting") == null, 3));
+
+        Open(UiMessageIds.ArrowSettingUI_Open, 1450f);
+        Assert.True(Until(() => ToolkitDebug.Find("Popup/com_arrow_setting") != null, 3));
+        var board = (ArrowSettingsPanel)ToolkitDebug.Find("Popup/com_arrow_setting");
+        Assert.Equal(sound ? 1 : 0, board.btn_sound.on_off.selectedIndex); // 0 on, 1 off
+        Assert.Equal(1, board.btn_music.on_off.selectedIndex);
+        Tap("Popup/com_arrow_setting/btn_sound");
+        Tap("Popup/com_arrow_setting/btn_music");
+        Application.logMessageReceived -= log;
+        Assert.Equal("[Audio] music hall_bgm", music.Last());
+        Assert.Equal(sound, PlayerPrefs.GetFloat("soundVolume", 1) > 0);
+        Tap("Popup/com_arrow_setting/btn_close");
+        Assert.True(Until(() => ToolkitDebug.Find("Popup/com_arrow_setting") == null, 3));
     }
 
     // Heartbeats reach the server over game time; funnel and debug logs were sent.

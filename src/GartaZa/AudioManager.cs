@@ -4,7 +4,7 @@ namespace GartaZa
 {
     /// <summary>
     /// Music and sound switches (kept in PlayerPrefs) and what is playing. Nothing is heard here:
-    /// it keeps the current music and the last effect asked for.
+    /// it keeps (and logs) the current music and the last effect asked for.
     /// </summary>
     public class AudioManager : SingletonUnity<AudioManager>
     {
@@ -15,13 +15,17 @@ namespace GartaZa
         public bool MusicOn
         {
             get => PlayerPrefs.GetInt("MusicOn", 1) == 1;
-            set => PlayerPrefs.SetInt("MusicOn", value ? 1 : 0);
+            set
+            {
+                PlayerPrefs.SetInt("MusicOn", value ? 1 : 0);
+                if (value) PlayBGM("hall_bgm", true); else StopBGM();
+            }
         }
 
         public bool SoundOn
         {
-            get => PlayerPrefs.GetInt("SoundOn", 1) == 1;
-            set => PlayerPrefs.SetInt("SoundOn", value ? 1 : 0);
+            get => PlayerPrefs.GetFloat("soundVolume", 1) > 0;
+            set => PlayerPrefs.SetFloat("soundVolume", value ? 1 : 0);
         }
 
         public void InitDefaultButtonClickSound(string soundName) => buttonSound = soundName;
@@ -31,10 +35,15 @@ namespace GartaZa
             if (MusicOn)
             {
                 bgm = musicName;
+                Debug.Log("[Audio] music " + bgm);
             }
         }
 
-        public void StopBGM() => bgm = null;
+        public void StopBGM()
+        {
+            bgm = null;
+            Debug.Log("[Audio] music stopped");
+        }
 
         public void PlayOneShotSound(AudioClip clip, float volumeScale)
         {
