@@ -200,10 +200,8 @@ public class PlayTests
         CloseArrowBoard();
     }
 
-    // A lost level with the free revive used offers retry; back from it deals the same
-    // level again with three hearts and the free revive back.
-    [Fact]
-    public void RetryAfterALossDealsTheLevelAgain()
+    // Level 3 lost with the free revive used: three blocked taps cost the three hearts.
+    static void LoseLevelThree()
     {
         OpenArrowBoard(3);
         GameData.ArrowResultLevel.Value = 0;
@@ -211,6 +209,14 @@ public class PlayTests
         Tap(Board + "Arrow_3");
         Tap(Board + "Arrow_4");
         Wait(1f);
+    }
+
+    // A lost level with the free revive used offers retry; back from it deals the same
+    // level again with three hearts and the free revive back.
+    [Fact]
+    public void RetryAfterALossDealsTheLevelAgain()
+    {
+        LoseLevelThree();
         Assert.Equal(0, ((ClaimButton2)ToolkitDebug.Find("Popup/com_end/com_arrow_end/btn_watchAd")).state.selectedIndex);
         Tap("Popup/com_end/com_arrow_end/btn_restart");
         Tap("Popup/com_arrow_end_again/btn_back");
@@ -227,12 +233,7 @@ public class PlayTests
     [Fact]
     public void ReviveAfterALossOpensTheResultWhoseWheelPays()
     {
-        OpenArrowBoard(3);
-        GameData.ArrowResultLevel.Value = 0;
-        Tap(Board + "Arrow_1");
-        Tap(Board + "Arrow_3");
-        Tap(Board + "Arrow_4");
-        Wait(1f);
+        LoseLevelThree();
         Tap("Popup/com_end/com_arrow_end/btn_restart");
         Tap("Popup/com_arrow_end_again/btn_revive");
         Assert.True(GameBoot.RunUntil(() => ToolkitDebug.Find("Popup/com_end") != null, 2f));
