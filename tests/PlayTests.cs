@@ -228,22 +228,28 @@ public class PlayTests
         CloseArrowBoard();
     }
 
-    // After a loss, retry's revive opens the result in its loss state; its multiplier
+    // A loss's result, and the one retry's revive opens, are in the loss state; their multiplier
     // wheel pays the award times the multiplier it stops on, and the result closes.
     [Fact]
-    public void ReviveAfterALossOpensTheResultWhoseWheelPays()
+    public void LossResultsWheelPaysWithOrWithoutRevive()
     {
-        LoseLevelThree();
-        Tap("Popup/com_end/com_arrow_end/btn_restart");
-        Tap("Popup/com_arrow_end_again/btn_revive");
-        Assert.True(GameBoot.RunUntil(() => ToolkitDebug.Find("Popup/com_end") != null, 2f));
-        Assert.Equal(2, ((UiComponent)ToolkitDebug.Find("Popup/com_end")).GetController("win_lose").selectedIndex);
-        GameHelper.SetCloseResult(true); // the claim gate is open on a gift-side start (the card-match end screen shuts it)
-        decimal tickets = GameData.Ticket.Value;
-        Tap("Popup/com_end/btn_mult");
-        Assert.True(GameBoot.RunUntil(() => ToolkitDebug.Find("Popup/com_end") == null, 30f));
-        Assert.True(GameData.Ticket.Value > tickets);
-        CloseArrowBoard();
+        foreach (bool revive in new[] { false, true })
+        {
+            LoseLevelThree();
+            if (revive)
+            {
+                Tap("Popup/com_end/com_arrow_end/btn_restart");
+                Tap("Popup/com_arrow_end_again/btn_revive");
+                Assert.True(GameBoot.RunUntil(() => ToolkitDebug.Find("Popup/com_end") != null, 2f));
+            }
+            Assert.Equal(2, ((UiComponent)ToolkitDebug.Find("Popup/com_end")).GetController("win_lose").selectedIndex);
+            GameHelper.SetCloseResult(true); // the claim gate is open on a gift-side start (the card-match end screen shuts it)
+            decimal tickets = GameData.Ticket.Value;
+            Tap("Popup/com_end/btn_mult");
+            Assert.True(GameBoot.RunUntil(() => ToolkitDebug.Find("Popup/com_end") == null, 30f), revive ? "revive" : "loss");
+            Assert.True(GameData.Ticket.Value > tickets);
+            CloseArrowBoard();
+        }
     }
 
     // Past MultiModal (level 6) on the gift side, play opens the four cards; the free card's

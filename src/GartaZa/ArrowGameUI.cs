@@ -1887,6 +1887,7 @@ namespace GartaZa
                     var result = new LevelResult();
                     result.IsWin = false;
                     result.ch_number = temp[0];
+                    result.rate = (int)temp[1];
                     result.IsLevelSuccess = true;
                     result.IsH5Reward = false;
                     result.boost_array = GameHelper.GetRewardBoost(2);
