@@ -111,6 +111,7 @@ public class H5Panel : UIBase
 
     void InitClickEvents()
     {
+        ButtonUtil.SetClick(vb.btn_icon, () => ClickBtn("flyBtn"), false, true);
     }
 
     void OnClickFly()

@@ -60,7 +60,7 @@ public class PassViewPanel : UIBase
         view.text_level.text = level.ToString();
         view.progress_pass.value = need > 0 ? System.Math.Min(100.0, exp * 100.0 / need) : 100.0;
         view.progress_pass.text_num.text = exp + "/" + need;
-        view.gold.title = GameHelper.Get101Str((decimal)GameHelper.GetGoldNumber());
+        view.gold.GetChild("text_gold").text = GameHelper.Get101Str((decimal)GameHelper.GetGoldNumber());
         view.btn_recive.visible = SaveManager.HasClaimableBattlePassReward();
         view.list_panel.pass_list.numItems = configs.Count;
     }

@@ -55,6 +55,7 @@ public class RainPlayPanel : UIBase
         game.AddListener(GameMessageIds.Slot_refresh, RefreshTop);
         game.AddListener(GameMessageIds.Sheep_item_refresh, RefreshTop);
         game.AddListener(GameMessageIds.Gold_refresh, RefreshTop);
+        game.AddListener(GameMessageIds.Update101, RefreshTop);
         game.AddListener(GameMessageIds.sendLog, SendLog);
     }
 
@@ -67,6 +68,7 @@ public class RainPlayPanel : UIBase
         game.RemoveListener(GameMessageIds.Slot_refresh, RefreshTop);
         game.RemoveListener(GameMessageIds.Sheep_item_refresh, RefreshTop);
         game.RemoveListener(GameMessageIds.Gold_refresh, RefreshTop);
+        game.RemoveListener(GameMessageIds.Update101, RefreshTop);
         game.RemoveListener(GameMessageIds.sendLog, SendLog);
     }
 

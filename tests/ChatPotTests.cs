@@ -135,7 +135,7 @@ public class ChatPotTests
         Assert.True(ToolkitDebug.Type(Pot + "com_info/enter_email", "ann@example.com"));
         Assert.True(ToolkitDebug.Type(Pot + "com_fname/enter_fname", "Ann"));
         Assert.True(Tap(Pot + "btn_confirm"));
-        Assert.True(TipShown("Please fill in your account"), "tip");
+        Assert.True(TipShown("Please check the form (error 4)"), "tip");
         Assert.Equal(1, view.type.selectedIndex);
         Assert.True(ToolkitDebug.Type(Pot + "com_lname/enter_lname", "Lee"));
         Assert.True(Tap(Pot + "btn_confirm"));

@@ -217,7 +217,7 @@ public class UpkeepTests
     }
 
     // The open_wb event opens the web page in the web-view stand-in and reports the impression and
-    // a click on the page's button; closing turns the game camera back on.
+    // a click on its floating icon; closing turns the game camera back on.
     [Fact]
     public void OpenWbShowsThePageInTheWebView()
     {
@@ -226,7 +226,7 @@ public class UpkeepTests
         EventDispatcher<AdEventGroup, uint, object>.Instance.Dispatch(GameEvents.open_wb, new H5Data { normal = false, url = "http://127.0.0.1/shop" });
         Assert.True(Until(() => Gree.UnityWebView.WebViewObject1.LoadedUrls.LastOrDefault() == "http://127.0.0.1/shop", 3));
         Assert.True(Until(() => ServerFixture.Requests("event/h5Impressions").Contains("http://127.0.0.1/shop")));
-        EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.H5ViewClickBtn, "flyBtn");
+        Tap("Popup/com_webview/btn_icon"); // the page's floating icon
         Assert.True(Until(() => ServerFixture.Requests("event/h5Clicks").Contains("http://127.0.0.1/shop")));
         Tap("Popup/com_webview/btn_close");
         Assert.True(Until(() => ToolkitDebug.Find("Popup/com_webview") == null, 3));
