@@ -199,7 +199,7 @@ public class ArrowGameResultUI : UIBase
             EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.reset_game, false);
         }
 
-        EventDispatcher<UIEventType, uint, object>.Instance.Dispatch(UiMessageIds.LevelSuccessUI_Close, null);
+        EventDispatcher<UIEventType, uint, object>.Instance.Dispatch(UiMessageIds.ArrowGameResultUI_Close, null);
     }
 
     protected override void OnHide()
@@ -589,7 +589,7 @@ public class ArrowGameResultUI : UIBase
         GameHelper.addInterAdnumber();
         GameHelper.SetLevelstate(3);
         UIDispatcher.Dispatch(UiMessageIds.MakeupConfirmUI_Open, makeupTaskData);
-        EventDispatcher<UIEventType, uint, object>.Instance.Dispatch(UiMessageIds.LevelSuccessUI_Close, null);
+        EventDispatcher<UIEventType, uint, object>.Instance.Dispatch(UiMessageIds.ArrowGameResultUI_Close, null);
         if (resetGame)
         {
             EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.reset_game, false);
@@ -600,7 +600,7 @@ public class ArrowGameResultUI : UIBase
     {
         GameHelper.addInterAdnumber();
         UIDispatcher.Dispatch(UiMessageIds.MakeupConfirmUI_Open, makeupTaskData);
-        EventDispatcher<UIEventType, uint, object>.Instance.Dispatch(UiMessageIds.LevelSuccessUI_Close, null);
+        EventDispatcher<UIEventType, uint, object>.Instance.Dispatch(UiMessageIds.ArrowGameResultUI_Close, null);
     }
 
     private void OnBroadcastTick()

@@ -211,6 +211,18 @@ public class PlayTests
         Wait(1f);
     }
 
+    // Restart on a loss's result closes it and deals the level again with three hearts.
+    [Fact]
+    public void RestartOnALossClosesTheResultAndDealsTheLevelAgain()
+    {
+        LoseLevelThree();
+        Tap("Popup/com_end/btn_restart");
+        Assert.True(GameBoot.RunUntil(() => ToolkitDebug.Find("Popup/com_end") == null, 2f));
+        Assert.Equal(3, Hearts());
+        Assert.NotNull(ToolkitDebug.Find(Board + "Arrow_4"));
+        CloseArrowBoard();
+    }
+
     // A lost level with the free revive used offers retry; back from it deals the same
     // level again with three hearts and the free revive back.
     [Fact]
