@@ -192,6 +192,7 @@ public class RainPlayPanel : UIBase
             }
             lastMoved = null;
             SaveManager.GetSaveObject().clear_number += same.Count;
+            GameData.GameExperience.Value += same.Count; // the pass counts cleared cards
         }
         LayoutBar();
         CheckEnd();

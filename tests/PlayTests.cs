@@ -402,6 +402,7 @@ public class PlayTests
         Tap("Normal/com_hall/btn_play");
         Assert.NotNull(ToolkitDebug.Find("Bottom/com_game"));
         Wait(1f);
+        int exp = GameHelper.GetGameExp();
         var board = CreatAnimalCard.instance.card_item_list;
         Assert.Equal(18, board.Sum(layer => layer.Count));
         // Tap the uncovered card whose kind has most cards in the bar, until an end screen opens.
@@ -413,6 +414,7 @@ public class PlayTests
         }
         Assert.NotNull(ToolkitDebug.Find("Popup/com_newend"));
         Assert.True(board.All(l => l.All(c => c.sheep_card == null)));
+        Assert.Equal(exp + 18, GameHelper.GetGameExp()); // the pass's experience
         Assert.Contains("\"pass\\\": true", ServerFixture.Requests("game/settleUp"));
         int level = GameHelper.GetLevel(), coins = GameData.Coin.Value;
         Wait(1f);
