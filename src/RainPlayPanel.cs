@@ -125,6 +125,10 @@ public class RainPlayPanel : UIBase
     // Layer k is a 3x3 grid, every other layer shifted half a card so it covers four cards below.
     private void Deal(object args = null)
     {
+        if (isOver && slot.Count >= SlotMax)
+        {
+            SendLog(false);
+        }
         ClearBoard();
         int level = GameHelper.GetLevel();
         int layers = Mathf.Clamp(level + 1, 2, 6);
@@ -250,7 +254,8 @@ public class RainPlayPanel : UIBase
         }
     }
 
-    // Reports the round (game/settleUp): a win from here, a given-up loss when its result screen sends sendLog.
+    // Reports the round (game/settleUp): a win when the board empties, a given-up loss (a full bar) when the
+    // board is dealt again, and a loss that an arrow-side result screen sends as sendLog.
     private void SendLog(object pass)
     {
         var save = SaveManager.GetSaveObject();

@@ -361,8 +361,10 @@ public class PlayTests
         Assert.Equal(2, GameHelper.GetLevelstate()); // the continue is now by ad only
         Tap("Popup/com_choose/btn_thanks");
         Assert.Equal(0, ((UiComponent)ToolkitDebug.Find("Popup/com_newend")).GetController("win_lose").selectedIndex);
+        int lost = ServerFixture.Requests("game/settleUp").Split("\"pass\\\": false").Length;
         Tap("Popup/com_newend/btn_restart");
         Wait(2f);
+        Assert.True(GameBoot.RunUntil(() => { System.Threading.Thread.Sleep(10); return ServerFixture.Requests("game/settleUp").Split("\"pass\\\": false").Length > lost; }, 5f), "loss settled");
         Assert.Null(ToolkitDebug.Find("Popup/com_newend"));
         Assert.Equal(5, GameHelper.GetLevel());
         Assert.Equal(3, GameHelper.GetLevelstate());
