@@ -73,12 +73,13 @@ namespace GartaZa
             // TurnOffRewardsCD seconds after the last one; the count restarts on a new day.
             var save = SaveManager.GetSaveObject();
             var common = GameHelper.GetCommonModel();
+            long now = GameHelper.GetNowTime();
             if (common != null && (save.TurnOffDay != day2 || save.TurnOffNumbers < common.TurnOffRewardslimit)
-                && GameHelper.GetNowTime() - save.TurnOffTime >= common.TurnOffRewardsCD && GameUtils.GetBoolByChance(common.TurnOffRewardsRate / 100f))
+                && now - save.TurnOffTime >= common.TurnOffRewardsCD && GameUtils.GetBoolByChance(common.TurnOffRewardsRate / 100f))
             {
                 save.TurnOffNumbers = save.TurnOffDay == day2 ? save.TurnOffNumbers + 1 : 1;
                 save.TurnOffDay = day2;
-                save.TurnOffTime = GameHelper.GetNowTime();
+                save.TurnOffTime = now;
                 SaveManager.SaveDataFunc();
                 EventDispatcher<UIEventType, uint, object>.Instance.Dispatch(UiMessageIds.GoldRewardUI_Open, null);
             }
