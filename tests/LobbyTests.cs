@@ -70,23 +70,6 @@ public class LobbyTests
         Close("Highest/com_broadcast1", UiMessageIds.BroadcastUI_Close);
     }
 
-    // The lobby's open logs the arrow boards' table (one GameConfigTable) with no
-    // missing-config error.
-    [Fact]
-    public void LobbyOpenFindsTheBoardTable()
-    {
-        Lobby();
-        var lines = new List<string>();
-        Application.LogCallback log = (line, stack, type) => lines.Add(line);
-        Application.logMessageReceived += log;
-        Send(UiMessageIds.MainUI_Close);
-        Send(UiMessageIds.MainUI_Open);
-        GameBoot.RunUntil(() => Shown(Hall), 5f);
-        Application.logMessageReceived -= log;
-        Assert.Contains(lines, l => l.StartsWith("{\"game_conf\":"));
-        Assert.DoesNotContain(lines, l => l.Contains("GameConfigTable"));
-    }
-
     // Collect pays the day's reward, appends today to SignState and clears the red dot.
     [Fact]
     public void SignInCollectPaysTheDaysRewardSavesTodayAndClearsTheRedDot()

@@ -241,7 +241,8 @@ public class PlayTests
     }
 
     // A loss's result, and the one retry's revive opens, are in the loss state; their multiplier
-    // wheel pays the award times the multiplier it stops on, and the result closes.
+    // wheel pays the claim button's award times the rate its landing slot (Slot4) shows when it
+    // stops, and the result closes.
     [Fact]
     public void LossResultsWheelPaysWithOrWithoutRevive()
     {
@@ -257,12 +258,23 @@ public class PlayTests
             Assert.Equal(2, ((UiComponent)ToolkitDebug.Find("Popup/com_end")).GetController("win_lose").selectedIndex);
             GameHelper.SetCloseResult(true); // the claim gate is open on a gift-side start (the card-match end screen shuts it)
             decimal tickets = GameData.Ticket.Value;
+            decimal award = Amount(ToolkitDebug.Find("Popup/com_end/btn_claim").text);
             Tap("Popup/com_end/btn_mult");
-            Assert.True(GameBoot.RunUntil(() => ToolkitDebug.Find("Popup/com_end") == null, 30f), revive ? "revive" : "loss");
-            Assert.True(GameData.Ticket.Value > tickets);
+            decimal rate = 0;
+            Assert.True(GameBoot.RunUntil(() =>
+            {
+                if (rate == 0 && GameData.Ticket.Value != tickets)
+                    rate = Amount(ToolkitDebug.Find("Popup/com_end/wheel/wheel_/Slot4/text_rate").text);
+                return ToolkitDebug.Find("Popup/com_end") == null;
+            }, 30f), revive ? "revive" : "loss");
+            Assert.True(rate > 0);
+            Assert.InRange(GameData.Ticket.Value - tickets, award * rate - 0.01m * rate, award * rate + 0.01m * rate);
             CloseArrowBoard();
         }
     }
+
+    static decimal Amount(string text) =>
+        decimal.Parse(System.Text.RegularExpressions.Regex.Match(text, @"[0-9]+(\.[0-9]+)?").Value, System.Globalization.CultureInfo.InvariantCulture);
 
     // Past MultiModal (level 6) on the gift side, play opens the four cards; the free card's
     // one refresh swaps its picture, and picking it saves the level's LevelInfo.

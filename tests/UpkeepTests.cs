@@ -127,7 +127,7 @@ public class UpkeepTests
     }
 
     // The lobby menu's sound switch is the one the board's settings show; the music
-    // switch stops the music, and turning it on starts the lobby's music again.
+    // switch stops the music, and turning it on starts the lobby's music again (the board's on the board).
     [Fact]
     public void SoundSwitchIsSharedWithTheBoardSettingsAndMusicSwitchStopsAndStartsTheMusic()
     {
@@ -151,11 +151,18 @@ public class UpkeepTests
         Assert.Equal(1, board.btn_music.on_off.selectedIndex);
         Tap("Popup/com_arrow_setting/btn_sound");
         Tap("Popup/com_arrow_setting/btn_music");
-        Application.logMessageReceived -= log;
         Assert.Equal("[Audio] music hall_bgm", music.Last());
         Assert.Equal(sound, PlayerPrefs.GetFloat("soundVolume", 1) > 0);
         Tap("Popup/com_arrow_setting/btn_close");
         Assert.True(Until(() => ToolkitDebug.Find("Popup/com_arrow_setting") == null, 3));
+
+        Tap("Normal/com_hall/btn_play");
+        Tap("Bottom/com_game/btn_game_menu");
+        Tap("Popup/com_setting/btn_music");
+        Tap("Popup/com_setting/btn_music");
+        Application.logMessageReceived -= log;
+        Assert.Equal("[Audio] music game_bgm", music.Last());
+        EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.ExitGame, null);
     }
 
     // Heartbeats reach the server over game time; funnel and debug logs were sent.

@@ -9,6 +9,7 @@ namespace GartaZa
     public class AudioManager : SingletonUnity<AudioManager>
     {
         private string bgm;
+        private string lastBgm = "hall_bgm";
         private string lastEffect;
         private string buttonSound;
 
@@ -18,7 +19,7 @@ namespace GartaZa
             set
             {
                 PlayerPrefs.SetInt("MusicOn", value ? 1 : 0);
-                if (value) PlayBGM("hall_bgm", true); else StopBGM();
+                if (value) PlayBGM(lastBgm, true); else StopBGM();
             }
         }
 
@@ -32,6 +33,7 @@ namespace GartaZa
 
         public void PlayBGM(string musicName, bool loop)
         {
+            lastBgm = musicName;
             if (MusicOn)
             {
                 bgm = musicName;

@@ -102,7 +102,6 @@ namespace GartaZa {
 
         public void ShowProductPrices()
         {
-            Debug.Log($"[IAP IOS] 商店商品: {string.Join(", ", AppStore.Products)}");
         }
         #endregion
 

@@ -13,8 +13,6 @@ public static class AppStore
     static readonly List<Order> orders = new List<Order>();
     static Action<string> deliver;
 
-    public static IReadOnlyList<string> Products => products;
-
     // Answers onInitSuccess(true) when it has products to sell, else onInitFailed(false).
     public static void Init(string[] productIds, Action<bool> onInitSuccess, Action<bool> onInitFailed, Action<string> onDeliver)
     {

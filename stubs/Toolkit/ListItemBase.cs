@@ -41,13 +41,13 @@ public class EventListener
     }
 }
 
-// The engine-side holder of a toolkit object (created on first use).
+// The engine-side holder of a toolkit object (created on first use), with a RectTransform as UI objects have.
 public class DisplayObject
 {
     readonly ListItemBase owner;
     GameObject go;
     public DisplayObject(ListItemBase owner) { this.owner = owner; }
-    public GameObject gameObject => go ??= new GameObject(string.IsNullOrEmpty(owner.name) ? owner.GetType().Name : owner.name);
+    public GameObject gameObject => go ??= new GameObject(string.IsNullOrEmpty(owner.name) ? owner.GetType().Name : owner.name, typeof(RectTransform));
     public Transform cachedTransform => gameObject.transform;
     internal bool created => go != null;
     internal void Destroy() { if (go != null) UnityEngine.Object.Destroy(go); go = null; }
