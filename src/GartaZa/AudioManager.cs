@@ -3,13 +3,13 @@ using UnityEngine;
 namespace GartaZa
 {
     /// <summary>
-    /// Music and sound switches (kept in PlayerPrefs) and what is playing. Nothing is heard here:
-    /// it keeps (and logs) the current music and the last effect asked for.
+    /// Music and sound switches (kept in PlayerPrefs). Nothing is heard here:
+    /// it keeps (and logs) the music and the last effect asked for.
     /// </summary>
     public class AudioManager : SingletonUnity<AudioManager>
     {
-        private string bgm;
-        private string lastBgm = "hall_bgm";
+        // The track last asked for, which turning music on plays again.
+        private string bgm = "hall_bgm";
         private string lastEffect;
         private string buttonSound;
 
@@ -19,7 +19,7 @@ namespace GartaZa
             set
             {
                 PlayerPrefs.SetInt("MusicOn", value ? 1 : 0);
-                if (value) PlayBGM(lastBgm, true); else StopBGM();
+                if (value) PlayBGM(bgm, true); else StopBGM();
             }
         }
 
@@ -33,19 +33,14 @@ namespace GartaZa
 
         public void PlayBGM(string musicName, bool loop)
         {
-            lastBgm = musicName;
+            bgm = musicName;
             if (MusicOn)
             {
-                bgm = musicName;
                 Debug.Log("[Audio] music " + bgm);
             }
         }
 
-        public void StopBGM()
-        {
-            bgm = null;
-            Debug.Log("[Audio] music stopped");
-        }
+        public void StopBGM() => Debug.Log("[Audio] music stopped");
 
         public void PlayOneShotSound(AudioClip clip, float volumeScale)
         {
