@@ -35,6 +35,8 @@ public class ActionThrottler
             if (now - _lastInvokeTime >= _ignoreTime)
             {
                 _lastInvokeTime = now;
+                _debounceRequested = false;
+                _debounceCts?.Cancel();
                 _action();
 
                 
