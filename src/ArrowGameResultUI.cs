@@ -542,10 +542,10 @@ public class ArrowGameResultUI : UIBase
                 wheel.StopTransition.Play(() =>
                 {
                     worldId++;
-                    _UIView.btn_mult.title = "(" + GameHelper.getChString((decimal)_OpenSuccess.ch_number * (decimal)_OpenSuccess.boost_array[worldId % 5]) + ")";
+                    _UIView.btn_mult.title = "(" + GameHelper.getChString((decimal)_OpenSuccess.ch_number * (decimal)_OpenSuccess.boost_array[worldId % _OpenSuccess.boost_array.Length]) + ")";
                 });
                 // worldId starts at 3, so the first label uses boost_array[3]. This needs at least
-                // 4 entries. The stop handler then steps it modulo 5.
+                // 4 entries. The stop handler then steps it modulo the array length.
                 _UIView.btn_mult.title = "(" + GameHelper.getChString((decimal)_OpenSuccess.ch_number * (decimal)_OpenSuccess.boost_array[worldId]) + ")";
 
                 _gridItems = new List<WheelItem>()
@@ -638,6 +638,11 @@ public class ArrowGameResultUI : UIBase
     //翻倍事件
     private void DoubleRes()
     {
+        if (_gridItems == null)
+        {
+            AddCoin(_OpenSuccess.ch_number * _OpenSuccess.rate);
+            return;
+        }
         var wheel = _UIView.wheel.GetChild("wheel_") as WheelSlots;
         // Speeds the spin up to 5x and switches RunRandom to the stopping logic. The next pass
         // begins the slow-down.
