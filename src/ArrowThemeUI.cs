@@ -163,6 +163,7 @@ public class ArrowThemeView : UIBase
         ui.btn_switch.state.selectedIndex = theme_state;
         UpdataUI();
         ButtonUtil.SetClick(ui.btn_dark, OnClickDark, false, true);
+        ButtonUtil.SetClick(ui.btn_worm, OnClickWorm, false, true);
         ButtonUtil.SetClick(ui.btn_colours, OnClickColour, false, true);
         ButtonUtil.SetClick(ui.btn_switch, OnClickSwitch, false, true);
         ButtonUtil.SetClick(ui.btn_close, OnClickClose, false, true);
@@ -181,6 +182,11 @@ public class ArrowThemeView : UIBase
     private void OnClickDark()
     {
         ChangeTheme(0);
+    }
+
+    private void OnClickWorm()
+    {
+        ChangeTheme(1);
     }
 
     protected override void BindView()

@@ -58,6 +58,8 @@ public class UpkeepTests
         Assert.Equal(2, GameData.ArrowTheme.Value);
         Tap("Popup/com_theme/btn_switch");
         Assert.Equal(1 - dark, GameData.ArrowDarkTheme.Value);
+        Tap("Popup/com_theme/btn_worm");
+        Assert.Equal(1, GameData.ArrowTheme.Value);
         Tap("Popup/com_theme/btn_dark");
         Assert.Equal(0, GameData.ArrowTheme.Value);
         Tap("Popup/com_theme/btn_switch");
