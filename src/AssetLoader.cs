@@ -481,14 +481,14 @@ public class AssetLoader : SingletonBase<AssetLoader>
         {
             assetName = assetUrl.Split('/')
                 .Last();
-            // Replace removes every occurrence of "/" plus the name, not only the trailing one.
-            assetUrl = assetUrl.Replace("/" + assetName, string.Empty);
+            // Only the trailing "/" plus the name is removed.
+            assetUrl = assetUrl.Substring(0, assetUrl.LastIndexOf('/'));
         }
         else
         {
             assetName = assetUrl.Split('.')
                 .Last();
-            assetUrl = assetUrl.Replace("." + assetName, string.Empty);
+            assetUrl = assetUrl.Contains(".") ? assetUrl.Substring(0, assetUrl.LastIndexOf('.')) : assetUrl;
         }
 
         assetLoader.GetAsset<Sprite>(assetUrl, assetName, target =>
@@ -506,7 +506,7 @@ public class AssetLoader : SingletonBase<AssetLoader>
 
     public void Init(IAssetLoader loadAssetType = null)
     {
-        assetLoader = loadAssetType ?? new ResourceAssetLoader();
+        assetLoader = loadAssetType ?? assetLoader ?? new ResourceAssetLoader();
     }
 
     public T LoadAsset<T>(string assetUrl, string assetName, bool isRecord = true) where T : Object
@@ -579,13 +579,13 @@ public class AssetLoader : SingletonBase<AssetLoader>
         {
             assetName = assetUrl.Split('"')
                 .Last();
-            assetUrl = assetUrl.Replace("\"" + assetName, string.Empty);
+            assetUrl = assetUrl.Substring(0, assetUrl.LastIndexOf('"'));
         }
         else
         {
             assetName = assetUrl.Split('.')
                 .Last();
-            assetUrl = assetUrl.Replace("." + assetName, string.Empty);
+            assetUrl = assetUrl.Contains(".") ? assetUrl.Substring(0, assetUrl.LastIndexOf('.')) : assetUrl;
         }
 
         assetLoader.GetAsset<Sprite>(assetUrl, assetName, target =>
