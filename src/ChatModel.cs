@@ -141,6 +141,7 @@ public class ChatHelper : MonoBehaviour
                                     });
                                     chat_red_list[PersonaCatalog.GetIndex(role)] = true;
                                     unshow_message[PersonaCatalog.GetIndex(role)]--;
+                                    GameData.ChatData.Save();
                                     EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.RefreshRedDot, null);
                                     EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.LiveChange, null);
                                 });
@@ -152,8 +153,8 @@ public class ChatHelper : MonoBehaviour
                             shouldStop = false;
                         }
                     }
-                    // Saves right away, before the delayed entries have been appended; those
-                    // appends change only the in-memory history.
+                    // Saves right away, before the delayed entries have been appended; each
+                    // delayed append saves again once it has run.
                     GameData.ChatData.Save();
                 }
             }, true);
