@@ -73,7 +73,7 @@ public class CoinFlyAnimation : IDisposable
     public void Updata()
     {
         float temp = CoinSum * Time.deltaTime / valueSpeed;
-        if (AddCoinSum >= temp)
+        if (AddCoinSum > 0f && AddCoinSum >= temp)
         {
             AddCoinSum -= temp;
             CoinsAdded?.Invoke(temp);
