@@ -41,7 +41,7 @@ public class ConstructedCollectionHandler : CollectionTypeHandler
 			throw new NullReferenceException("The Collection we are trying to load is stored as null, which is not allowed when using ReadInto methods.");
 
 		var index = 0;
-		var collection = (Queue<T>)obj;
+		var collection = (System.Collections.ICollection)obj;
 		// Each stored item is loaded into the matching existing element in place, so both counts
 		// must match. For example, 3 stored items into 2 elements throws "longer", and 2 stored
 		// items into 3 elements throws "shorter".
