@@ -64,7 +64,7 @@ public class FileHasher
     {
         try
         {
-            FileStream fs = new FileStream(file, FileMode.Open);
+            FileStream fs = new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.Read);
             byte[] retVal = new MD5CryptoServiceProvider().ComputeHash(fs);
             fs.Close();
 
