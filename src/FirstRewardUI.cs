@@ -117,6 +117,10 @@ public class FirstRewardUI : UIBase
                     EventDispatcher<UIEventType, uint, object>.Instance.Dispatch(UiMessageIds.FirstRewardUI_Close, null);
                 }, true);
             }
+            else
+            {
+                isHaveGet = false;
+            }
   
         });
 
