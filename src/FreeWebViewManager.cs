@@ -43,9 +43,9 @@ public class FreeWebViewManager : MonoBehaviour
         // Keeps the bottom 155 pixels free. The top inset follows the safe area.
         float marginBottom = 155f;
 
-        if (Screen.safeArea.y != 0f)
+        if (Screen.height - Screen.safeArea.yMax != 0f)
         {
-            marginTop += Screen.safeArea.y;
+            marginTop += Screen.height - Screen.safeArea.yMax;
         }
         
         webViewObject.SetMargins(0, (int)marginTop, 0, (int)marginBottom);
