@@ -158,8 +158,8 @@ public class FxPlayData
     public System.Action<GameObject> endEvent;
 
     /// <summary>
-    /// Release resets duration, callbacks, kind and position but not size or fxType; a pooled
-    /// object keeps its last size.
+    /// Release resets duration, callbacks, kind, position and size but not fxType; a pooled
+    /// object starts again at the default size.
     /// </summary>
     public bool isParticleSystem = true;
     public int size = 100;
@@ -173,6 +173,7 @@ public class FxPlayData
         data.endEvent = null;
         data.isParticleSystem = true;
         data.startPot = Vector2.zero;
+        data.size = 100;
         pools.Release(data);
     }
 
