@@ -266,7 +266,7 @@ public class GameResultPanel : UIBase
         string taskContent2 = string.Format(GameHelper.getDesByKey("makeup_5"), ExchangeDisplayLists.config_name_list[taskIndex], ExchangeDisplayLists.config_money_list[taskIndex2]);
         _view.com_ch.broad.cast_text.text = taskContent2;
         if (GameData.MakeupTaskHistory.Value.Count == 0)
-            return;
+            goto init_wheel;
         ExchangeOrder makeupTaskData = GameData.MakeupTaskHistory.Value.Last();
         TweenCallback var_end = null;
         var conf_task =
@@ -432,6 +432,7 @@ public class GameResultPanel : UIBase
         // The wheel is only built when boost_array is present in gift mode. Every index into it is
         // taken modulo its length, so the array can be shorter than the 8 slots, but it cannot be
         // empty.
+        init_wheel:
         if (logEB.boost_array != null && GameHelper.IsGiftSwitch())
         {
             (_view.wheel.GetChild("wheel_") as WheelSlots).SpinTransition.Play(eval_img_btn_touch2);
