@@ -517,6 +517,7 @@ namespace GartaZa
 
         private void OnEciConver()
         {
+            if (GameData.MakeupTaskHistory.Value.Count == 0) return;
             var h = System.Linq.Enumerable.Last(GameData.MakeupTaskHistory.Value);
             Debug.Log($"makeupTaskData============{GameData.MakeupTaskHistory.Value.Count} {h.tableId}");
 
