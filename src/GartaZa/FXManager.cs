@@ -46,9 +46,16 @@ namespace GartaZa
                 ParticleSystem ps = obj.GetComponent<ParticleSystem>();
                 if (ps == null)
                 {
-                    // The root object may lack a ParticleSystem. The first one found among its
-                    // children is then used as the pooled handle.
-                    ps = obj.GetComponentInChildren<ParticleSystem>();
+                    // The root object may lack a ParticleSystem. If its children have one, a
+                    // silent system is added to the root as the pooled handle, so the whole
+                    // effect is scaled, activated and attached together.
+                    if (obj.GetComponentInChildren<ParticleSystem>() != null)
+                    {
+                        ps = obj.AddComponent<ParticleSystem>();
+                        ParticleSystem.EmissionModule emission = ps.emission;
+                        emission.enabled = false;
+                        obj.GetComponent<ParticleSystemRenderer>().enabled = false;
+                    }
                 }
                 if (ps != null)
                 {

@@ -128,6 +128,8 @@ namespace UnityEngine
                 if (type == typeof(RectTransform) && !(transform is RectTransform)) ReplaceTransform(new RectTransform());
                 return transform;
             }
+            foreach (RequireComponent required in type.GetCustomAttributes(typeof(RequireComponent), true))
+                if (GetComponent(required.type) == null) AddComponent(required.type);
             var c = (Component)Activator.CreateInstance(type, true);
             c.go = this;
             components.Add(c);

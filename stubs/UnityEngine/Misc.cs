@@ -174,8 +174,16 @@ namespace UnityEngine
     public enum ParticleSystemScalingMode { Hierarchy, Local, Shape }
     public enum ParticleSystemStopBehavior { StopEmittingAndClear, StopEmitting }
 
+    [RequireComponent(typeof(ParticleSystemRenderer))]
     public class ParticleSystem : Component
     {
+        public struct EmissionModule
+        {
+            internal ParticleSystem owner;
+            public bool enabled { get => owner.emitting; set => owner.emitting = value; }
+        }
+
+
         public struct MainModule
         {
             internal ParticleSystem owner;
@@ -188,7 +196,9 @@ namespace UnityEngine
         internal ParticleSystemScalingMode scalingMode = ParticleSystemScalingMode.Local;
         internal bool loop = true, unscaled;
         internal float duration = 1f;
+        internal bool emitting = true;
         public MainModule main => new MainModule { owner = this };
+        public EmissionModule emission => new EmissionModule { owner = this };
         public bool isPlaying { get; private set; }
         public bool isStopped => !isPlaying;
         public float time { get; set; }
@@ -202,6 +212,8 @@ namespace UnityEngine
         public void Simulate(float t, bool withChildren = true, bool restart = true, bool fixedTimeStep = true) { time = restart ? t : time + t; }
         public bool IsAlive(bool withChildren = true) => isPlaying;
     }
+
+    public class ParticleSystemRenderer : Renderer { }
 
     public class AndroidJavaObject : IDisposable
     {
