@@ -108,8 +108,8 @@ namespace GartaZa
                 type = ""
             };
             IapPurchaseService.SetShopMapValue();
-            // The bonus mode is opened only when the gift switch and the random roll both pass.
-            if (GameHelper.IsGiftSwitch() && _Rain)
+            // The bonus mode is opened only when the gift switch is off and the random roll passes.
+            if (!GameHelper.IsGiftSwitch() && _Rain)
             {
                 // Players below the MultiModal level go straight into the game; the others go
                 // through the unlock check in the else branch.
