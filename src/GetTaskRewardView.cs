@@ -186,7 +186,10 @@ public class GetTaskRewardView : UIBase
 
         ((WheelSlots)panel.wheel.GetChild("wheel_")).StopTransition.Play(new ActionCallback(OnStepPlayed));
         ((WheelSlots)panel.wheel.GetChild("wheel_")).SpinTransition.Play(new ActionCallback(OnSpinLoop));
-        ((WheelSlots)panel.wheel.GetChild("wheel_")).SpinTransition.timeScale -= 0.3f;
+        if (((WheelSlots)panel.wheel.GetChild("wheel_")).SpinTransition.timeScale >= 2f)
+        {
+            ((WheelSlots)panel.wheel.GetChild("wheel_")).SpinTransition.timeScale -= 0.3f;
+        }
     }
 
     protected override void ConfigureUI(UIConfig config)
@@ -258,8 +261,8 @@ public class GetTaskRewardView : UIBase
     void OnStopPlayed()
     {
         multIndex++;
-        // Uses % 5 here, unlike the other step handlers, which use the boosts length.
-        panel.btn_mult.title = (rewardAmount * boosts[multIndex % 5]).ToString();
+        // Uses the boosts length, like the other step handlers.
+        panel.btn_mult.title = (rewardAmount * boosts[multIndex % boosts.Length]).ToString();
     }
 
     void OnSlowStepPlayed()
