@@ -16,6 +16,8 @@ public class LevelAlbumPanel :  UIBase
 
     private readonly System.Collections.Generic.Dictionary<int, bool> loadedFlags = new Dictionary<int, bool>();
 
+    private readonly System.Collections.Generic.Dictionary<ImageLoader, int> cellIndices = new Dictionary<ImageLoader, int>();
+
     /// <summary>
     /// 防抖定时器
     /// </summary>
@@ -211,13 +213,17 @@ public class LevelAlbumPanel :  UIBase
                 }
             }
 
-            // Per-item throttle: an item re-rendered within 1 time unit of its last load skips the
+            // Per-item throttle: an item re-rendered into the same cell within 1 time unit of its last load skips the
             // image work, though its click handler and type were already refreshed above.
             // Resetting lastLoadTimes to 0 (throttled refresh, unlock event) forces the next
             // render to reload.
-            if (GameHelper.GetNowTime(false) < lastLoadTimes[index] + 1)
+            var cellLoader = item.com_loader.GetChild("loader") as ImageLoader;
+            int shownIndex;
+            if (GameHelper.GetNowTime(false) < lastLoadTimes[index] + 1 && cellLoader != null
+                && cellIndices.TryGetValue(cellLoader, out shownIndex) && shownIndex == index)
                 return;
             lastLoadTimes[index] = GameHelper.GetNowTime(false);
+            if (cellLoader != null) cellIndices[cellLoader] = index;
             // Every loader that is ever rendered is tracked once, so OnHide can dispose its
             // texture. Virtual list cells are reused, which is why duplicates are skipped.
             if (!loaders.Contains(item.com_loader.GetChild("loader") as ImageLoader))
