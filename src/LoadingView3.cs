@@ -105,7 +105,7 @@ public class LoadingView3 : UIBase
             CurProgress.Kill();
             
             int curHotFixIndex = (int)obj;
-            progressBarComponent.value = curHotFixIndex;           
+            view.com_pb.value = curHotFixIndex;           
             return;                        
         }
     }
