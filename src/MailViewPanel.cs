@@ -57,9 +57,9 @@ public class MailViewPanel : UIBase
         mailItemUI = (MailItemView)ObjectFactory.CreateObject("ZM_EMail_20", "mail_item");
         // On devices with a top inset, the gold bar moves down by the inset minus 15; an inset of
         // 44 shifts it 29.
-        if (UnityEngine.Screen.safeArea.y != 0)
+        if (UnityEngine.Screen.height - UnityEngine.Screen.safeArea.yMax != 0)
         {
-            baseUI_App.com_gold.y += UnityEngine.Screen.safeArea.y - 15;
+            baseUI_App.com_gold.y += UnityEngine.Screen.height - UnityEngine.Screen.safeArea.yMax - 15;
         }
         refreshData();
     }
