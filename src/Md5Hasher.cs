@@ -30,7 +30,7 @@ public class Md5Hasher
         try
         {
 
-            FileStream fs = new FileStream(file, System.IO.FileMode.Open);
+            FileStream fs = new FileStream(file, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.ReadWrite);
 
             byte[] hash_byte = new System.Security.Cryptography.MD5CryptoServiceProvider().ComputeHash(fs);
 
