@@ -299,6 +299,8 @@ public class PayManager
                 }
 
                 EventDispatcher<UIEventType, uint, object>.Instance.Dispatch(UiMessageIds.PayloadingUI_Close, null);
+                if (data1 == null)
+                    return;
 
                 // Fixed SKUs are checked before the map lookups, so a SKU that is both a constant
                 // and a map key gets the constant's event.
@@ -602,7 +604,7 @@ public class PayManager
         };
         NetKit.Instance.Post<PayOrderResponse>("shop/paMPayIn", req, a =>
         {
-            // On failure nothing is saved and the loading UI stays open.
+            // On failure nothing is saved and the loading UI is closed.
             if (a.IsSuccess)
             {
                 EventDispatcher<UIEventType, uint, object>.Instance.Dispatch(UiMessageIds.PayloadingUI_Close, null);
@@ -617,6 +619,10 @@ public class PayManager
                 // payment was under way.
                 PayManager.isPay = true;
                 Application.OpenURL(a.Data.pay_url);
+            }
+            else
+            {
+                EventDispatcher<UIEventType, uint, object>.Instance.Dispatch(UiMessageIds.PayloadingUI_Close, null);
             }
         }, true, true, null);
     }
