@@ -262,6 +262,12 @@ namespace PrivoVel.DataStorage
             if (version >= DataVersion.Value)
             {
                 cloudData = JsonConvert.DeserializeObject<Dictionary<string, object>>(json);
+                if (cloudData == null)
+                {
+                    cloudData = new Dictionary<string, object>();
+                    Log2.DataStorage.Warning("Invalid json or version for import");
+                    return;
+                }
                 if (cloudData != null)
                 {
                     var filteredData = new Dictionary<string, object>();
@@ -279,6 +285,11 @@ namespace PrivoVel.DataStorage
                 // 只在版本不一致时才恢复数据
                 if (version > DataVersion.Value)
                 {
+                    foreach (var key in cloudData.Keys)
+                    {
+                        _dataCache.Remove(key);
+                        _pendingSaveKeys.Remove(key);
+                    }
                     RestoreCloudData();
                     // The version is set only after restoring. The next local save then continues
                     // from the cloud version plus one.
