@@ -60,8 +60,8 @@ namespace PrivoVel.MarkdownKit
         }
 
         /// <summary>
-        /// Every callback queued during this load fires exactly once, then the list is cleared so a
-        /// later retry does not repeat them.
+        /// Every callback queued during this load fires exactly once; the list is cleared before they
+        /// fire so a later retry does not repeat them.
         /// </summary>
         IEnumerator StartLoad(PageData data)
         {
@@ -72,12 +72,14 @@ namespace PrivoVel.MarkdownKit
             };
             request.SetRequestHeader("Content-Type", "application/json;charset=utf-8");
             yield return request.SendWebRequest();
+            var onComplete = data.OnComplete;
+            data.OnComplete = null;
 
             if (request.result != UnityWebRequest.Result.Success)
             {
                 data.State = LoadState.Exception;
                 // On failure the callback receives null instead of a list.
-                data.OnComplete?.Invoke(false, null);
+                onComplete?.Invoke(false, null);
                 Log2.MarkdownKit.Error($"失败 {request.result} {request.error}", true);
             }
             else
@@ -89,9 +91,8 @@ namespace PrivoVel.MarkdownKit
                 // Complete always finds the rich text list filled.
                 UpdateMarkdownInfo(data);
                 data.State = LoadState.Complete;
-                data.OnComplete?.Invoke(true, data.RichTextList);
+                onComplete?.Invoke(true, data.RichTextList);
             }
-            data.OnComplete = null;
         }
         
         /// <summary>
@@ -179,6 +180,7 @@ namespace PrivoVel.MarkdownKit
                     return;
                 }
                 SetSize(data,textSize);
+                richTextList = data.RichTextList;
                 foreach (var richText in richTextList)
                 {
                     var text = new RichTextBase();
