@@ -220,7 +220,7 @@ namespace PrivoVel.Net
         {
             List<Ping> pings = pingTargets.Select(ip => new Ping(ip)).ToList();
             float startTime = Time.realtimeSinceStartup;
-            bool hasSuccess = true;
+            bool hasSuccess = false;
 
             // 等待Ping完成
             while (Time.realtimeSinceStartup - startTime < timeout)
@@ -238,7 +238,7 @@ namespace PrivoVel.Net
                 yield return new WaitForSecondsRealtime(0.1f);
             }
             Debug.Log($"isconnected: {hasSuccess}");
-            isConnect = true;
+            isConnect = hasSuccess;
 
         }
 
