@@ -160,8 +160,9 @@ namespace PrivoVel.Net
             catch (Exception e)
             {
                 Log2.Net.Error($"WebSocket connection failed: {e.Message}", true);
-                // Only failures thrown by the connect call lead to a retry. Connect catches them
-                // itself, so the retry loop's own catch is not reached by these.
+                // Only failures thrown by the connect call lead to a retry. Inside a running retry
+                // loop they are passed on to the loop's own catch.
+                if (reconnectLoops > 0) throw;
                 OnReconnect();
             }
         }
@@ -222,6 +223,8 @@ namespace PrivoVel.Net
         /// 5秒无网主动断开
         /// </summary>
         private float unconnectedDuration;
+
+        private int reconnectLoops;
         
         /// <summary>
         /// 网络恢复 重连
@@ -230,6 +233,7 @@ namespace PrivoVel.Net
         {
             const int MaxReconnectAttempts = 5; // 最大重连次数
             int reconnectAttempt           = 0;
+            reconnectLoops++;
 
             // Each attempt waits 2000 ms after a thrown failure. Five attempts means at most about
             // 8 s of delay, with no wait after the last one.
@@ -242,6 +246,7 @@ namespace PrivoVel.Net
                 {
                     await Connect();
                     Log2.Net.Info("Reconnected successfully.", true);
+                    reconnectLoops--;
                     return;
                 }
                 catch (Exception ex)
@@ -251,6 +256,7 @@ namespace PrivoVel.Net
                 }
             }
 
+            reconnectLoops--;
             Log2.Net.Error("Max reconnection attempts reached. Connection failed.", true);
         }
 
