@@ -127,10 +127,10 @@ public class RainPlayPanel2 : UIControllerBase
                 SaveManager.GetSaveObject().battle_pass_paylist.Add(i+1);
 
             }
+            SaveManager.SaveDataFunc();
             var g =ConfigManager.GetCommonConf().Passportgift2;
             moneyStr = g.ToString();
-           // Items and gold are only granted while PassViewUI is open, and this branch never calls
-           // SaveDataFunc itself.
+           // Items and gold are only granted while PassViewUI is open.
            if(SingletonUnity<UIManager>.Instance.IsExistUI("PassViewUI"))
            {
                GameHelper.AddItemNumber(0,shovel);
