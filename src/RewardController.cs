@@ -178,7 +178,7 @@ public class RewardController : ManagerBase
                     if (isValueChange)
                     {
                         IsShowRewardFlyChange(id, false);
-                        if (id == 101)
+                        if (id == 101 || id == 102)
                         {
                             tween_01 = DOVirtual.DelayedCall(0.5f, () => GameHelper.OnRiseUIRecover(id, UILayer.Normal), true);
                         }
