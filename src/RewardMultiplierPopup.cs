@@ -150,14 +150,16 @@ public class RewardMultiplierPopup : UIBase
         view.ShowTransition.Play(HideClaimAnim);
     }
     /// <summary>
-    /// The ad callback does not clear the button handlers, so claim stays tappable after a
-    /// successful ad; only isclaim protects the coin grant.
+    /// The ad callback clears the button handlers after a successful ad, so neither button can
+    /// grant the reward again.
     /// </summary>
     private void OnClickClaimVideo(bool ad)
     {
         if (ad)
         {
             GameHelper.ShowTips("claim_succ", true);
+            ButtonUtil.SetClick(view.btn_claim, () => { }, false, true);
+            ButtonUtil.SetClick(view.btn_mul, () => { }, false, true);
             // Doubling applies to items and coins alike.
             refreshItem(2);
             PlayRewardFly01();

@@ -244,6 +244,21 @@ public class LobbyTests
         Assert.True(paid % 10 == 0 && ConfigManager.GetConfig<TurntableConfig>()[0].Boost.Contains(paid / 10), $"paid {paid}");
     }
 
+    // The item popup doubled by an ad adds its items once: its claim button pays nothing more.
+    [Fact]
+    public void ItemPopupDoubledByAnAdAddsItsItemsOnce()
+    {
+        Lobby();
+        int undo = GameHelper.GetItemNumber((int)RewardKind.undo);
+        Send(UiMessageIds.RewardMulNewUI_Open, new RewardConfig { type = new List<int> { (int)RewardKind.coin, (int)RewardKind.undo }, reward = new List<int> { 50, 3 } });
+        Assert.True(GameBoot.RunUntil(() => Shown("Popup/com_reward_mul"), 2f));
+        Assert.True(Tap("Popup/com_reward_mul/btn_mul"));
+        Assert.True(GameBoot.RunUntil(() => GameHelper.GetItemNumber((int)RewardKind.undo) == undo + 6, 3f), "doubled");
+        Tap("Popup/com_reward_mul/btn_claim");
+        Assert.True(GameBoot.RunUntil(() => !Shown("Popup/com_reward_mul"), 5f), "closed");
+        Assert.Equal(undo + 6, GameHelper.GetItemNumber((int)RewardKind.undo));
+    }
+
     // The egg pays a roll within its range, then waits out its cooldown.
     [Fact]
     public void EggPaysARollInItsRangeAndThenWaitsItsCooldown()
