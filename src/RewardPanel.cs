@@ -322,9 +322,14 @@ public class RewardPanel : UIBase
             boost = ConfigManager.GetConfig<TurntableConfig>()[GetIndex(0)].Boost;
             weight = ConfigManager.GetConfig<TurntableConfig>()[GetIndex(0)].weight2;
         }
+        if (weight == null || boost == null)
+        {
+            _reward.btn_multi.touchable = false;
+            return;
+        }
 
-        // weight stays null unless the source is Passview, SignIn or LuckyWheel, so any other
-        // source throws here. A zero sum leaves _local_wheel_show at 0.
+        // weight is only set for Passview, SignIn or LuckyWheel; other sources return above
+        // with the multiplier disabled. A zero sum leaves _local_wheel_show at 0.
         int _weightSum = 0;
         foreach (var w in weight)
         {
