@@ -223,7 +223,10 @@ public class SecretAlbumsNextPanel : UIBase
 				ImageLoader2.CancelImageBlur(loader);
 				if (loader.texture != null)
 				{
-					loader.texture.Dispose();
+					if (loader.texture.destroyMethod == 0)
+					{
+						loader.texture.Dispose();
+					}
 					loader.texture = null;
 				}
 				if (loader.material != null)
