@@ -58,7 +58,7 @@ public class TupleHandler : ES3Type
 			writer.WriteNull();
 			return;
 		}
-		writer.StartWriteObject();
+		writer.StartWriteCollection();
 
 		for(int i=0; i<es3Types.Length; i++)
 		{
@@ -68,6 +68,6 @@ public class TupleHandler : ES3Type
 			writer.Write(val, es3Types[i], memberReferenceMode);
 			writer.EndWriteCollectionItem(i);
 		}
-		writer.EndWriteObject();
+		writer.EndWriteCollection();
 	}
 }

@@ -58,6 +58,8 @@ public abstract class JsonWriterBase : IDisposable
 
     public void StartWriteObject() => WriteObjectStartNamed(null);
     public void EndWriteObject() => WriteObjectEndWithName(null);
+    public void StartWriteCollection() => WriteArrayStart();
+    public void EndWriteCollection() => WriteArrayEnd();
     public void StartWriteCollectionItem(int index) => WriteArrayItemSeparator(index);
     public void EndWriteCollectionItem(int index) => WriteSkippedIndex(index);
 
