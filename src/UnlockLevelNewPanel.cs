@@ -69,13 +69,15 @@ public class UnlockLevelNewPanel : UIBase
     /// <summary>
     /// This is the listener for GameMessageIds.BuyVip. It redraws only the special (Item2) and VIP
     /// (Item3) cards, because buying a membership changes only their blur, button mode and click
-    /// actions. It indexes the config lists with the stored picks directly, without the clamping
-    /// InitUnlockItems applies.
+    /// actions. It indexes the config lists with the stored picks, clamped the same way
+    /// InitUnlockItems clamps them.
     /// </summary>
     private void RefreshUnlockItems(object data = null)
     {
         bool have_special = GameHelper.GetVipPrivilege(ConvertExtensions.As<int>(ConfigKeys.SLVLevel, 0, null, null));
-        SpecialImageLibraryConfig special_ImageLibrary = ConfigManager.GetSpecialImageConfig()[GameData.LevelUnlockSpecial.Value];
+        List<SpecialImageLibraryConfig> special_list = ConfigManager.GetSpecialImageConfig();
+        int special_idx = Mathf.Clamp(GameData.LevelUnlockSpecial.Value, 0, special_list.Count - 1);
+        SpecialImageLibraryConfig special_ImageLibrary = special_list[special_idx];
         // A card is blurred only when its album is marked State 1 and the player lacks the
         // matching privilege. Otherwise any blur is removed, so a new purchase uncovers the
         // picture.
@@ -95,7 +97,7 @@ public class UnlockLevelNewPanel : UIBase
             unlockLevelUI.Item2.type.selectedIndex = 0;
             ButtonUtil.SetClick(unlockLevelUI.Item2.btn_skip, () =>
             {
-               SelectLevel(2, GameData.LevelUnlockSpecial.Value);
+               SelectLevel(2, special_idx);
             }, false, true);
         }
         else
@@ -115,7 +117,7 @@ public class UnlockLevelNewPanel : UIBase
                     if (GameData.Coin.Value >= special_ImageLibrary.GoldCoins)
                     {
                         GameHelper.AddGold(-special_ImageLibrary.GoldCoins);
-                        SelectLevel(2, GameData.LevelUnlockSpecial.Value);
+                        SelectLevel(2, special_idx);
                         Debug.Log("///////金币解锁");
                         return;
                     }
@@ -131,7 +133,9 @@ public class UnlockLevelNewPanel : UIBase
             }
         }
         bool have_vip = GameHelper.GetVipPrivilege(ConvertExtensions.As<int>(ConfigKeys.VipLevel, 0, null, null));
-        VipImageLibraryConfig vip_ImageLibrary = ConfigManager.GetVIPImageConfig()[GameData.LevelUnlockVIP.Value];
+        List<VipImageLibraryConfig> vip_list = ConfigManager.GetVIPImageConfig();
+        int vip_idx = Mathf.Clamp(GameData.LevelUnlockVIP.Value, 0, vip_list.Count - 1);
+        VipImageLibraryConfig vip_ImageLibrary = vip_list[vip_idx];
         if (vip_ImageLibrary.State == 1 && have_vip == false)
             ImageLoader2.SetImageBlur(unlockLevelUI.Item3.Picture.picture);
         else
@@ -141,7 +145,7 @@ public class UnlockLevelNewPanel : UIBase
             unlockLevelUI.Item3.btn_unlock.visible = false;
             unlockLevelUI.Item3.type.selectedIndex = 0;
             ButtonUtil.SetClick(unlockLevelUI.Item3.btn_skip, () => {
-              SelectLevel(3, GameData.LevelUnlockVIP.Value);
+              SelectLevel(3, vip_idx);
             }, false, true);
         }
         else
@@ -158,7 +162,7 @@ public class UnlockLevelNewPanel : UIBase
                     if (GameData.Coin.Value >= vip_ImageLibrary.GoldCoins)
                     {
                         GameHelper.AddGold(-vip_ImageLibrary.GoldCoins);
-                        SelectLevel(3, GameData.LevelUnlockVIP.Value);
+                        SelectLevel(3, vip_idx);
                         Debug.Log("///////金币解锁");
                         return;
                     }
@@ -284,9 +288,9 @@ public class UnlockLevelNewPanel : UIBase
         }, "LevelAlbums/", "LevelAlbums", true, false, false);
         ButtonUtil.SetClick(unlockLevelUI.Item0.btn_unlock, () =>
         {
-            // The refresh swaps the free pick to the Free_Alubum_1 album. Both skip buttons read
-            // GameData.LevelUnlockFree at click time, so after this they unlock the refreshed
-            // album rather than the one first shown.
+            // The refresh swaps the free pick to the Free_Alubum_1 album. Each skip button records
+            // the album its own card shows, so after this the refreshed album is unlocked rather
+            // than the one first shown.
             PlayerPrefs.SetInt("unlock_refresh", 0);
             GameData.LevelUnlockFree.Value = Free_Alubum_1;
             unlockLevelUI.Item0.visible=false;
@@ -308,10 +312,10 @@ public class UnlockLevelNewPanel : UIBase
             unlockLevelUI.item_0_re.visible = true;
         }
         ButtonUtil.SetClick(unlockLevelUI.Item0.btn_skip, () => {
-          SelectLevel(0, GameData.LevelUnlockFree.Value);
+          SelectLevel(0, free_ImageLibrary_idx);
         }, false, true);
         ButtonUtil.SetClick(unlockLevelUI.item_0_re.btn_skip, () => {
-          SelectLevel(0, GameData.LevelUnlockFree.Value);
+          SelectLevel(0, Free_Alubum_1);
         }, false, true);
 
 
@@ -339,7 +343,7 @@ public class UnlockLevelNewPanel : UIBase
             // leaves the panel open with nothing changed.
             GameHelper.ShowVideoAd("UnlockLevel",(_b)=> {
                 if (_b)
-                    SelectLevel(1, GameData.LevelUnlockAD.Value);
+                    SelectLevel(1, ad_ImageLibrary_idx);
             });
         }, false, true);
 
@@ -368,7 +372,7 @@ public class UnlockLevelNewPanel : UIBase
             unlockLevelUI.Item2.btn_unlock.visible = false;
             unlockLevelUI.Item2.type.selectedIndex = 0;
             ButtonUtil.SetClick(unlockLevelUI.Item2.btn_skip, () => {
-              SelectLevel(2, GameData.LevelUnlockSpecial.Value);
+              SelectLevel(2, special_ImageLibrary_idx);
             }, false, true);
         }
         else
@@ -385,7 +389,7 @@ public class UnlockLevelNewPanel : UIBase
                     if (GameData.Coin.Value >= special_ImageLibrary.GoldCoins)
                     {
                         GameHelper.AddGold(-special_ImageLibrary.GoldCoins);
-                        SelectLevel(2, GameData.LevelUnlockSpecial.Value);
+                        SelectLevel(2, special_ImageLibrary_idx);
                         TrackingService.SendEvent(GameEvents2.Coinsbuy, 
                             GameEvents2.ShopEvents.unlock_svip, 1);
                         Debug.Log("///////金币解锁");
@@ -422,7 +426,7 @@ public class UnlockLevelNewPanel : UIBase
             unlockLevelUI.Item3.btn_unlock.visible = false;
             unlockLevelUI.Item3.type.selectedIndex = 0;
             ButtonUtil.SetClick(unlockLevelUI.Item3.btn_skip, () => {
-              SelectLevel(3, GameData.LevelUnlockVIP.Value);
+              SelectLevel(3, vip_ImageLibrary_idx);
             }, false, true);
         }
         else
@@ -439,7 +443,7 @@ public class UnlockLevelNewPanel : UIBase
                     if (GameData.Coin.Value >= vip_ImageLibrary.GoldCoins)
                     {
                         GameHelper.AddGold(-vip_ImageLibrary.GoldCoins);
-                        SelectLevel(3, GameData.LevelUnlockVIP.Value);
+                        SelectLevel(3, vip_ImageLibrary_idx);
                         Debug.Log("///////金币解锁");
                         TrackingService.SendEvent(GameEvents2.Coinsbuy,
                             GameEvents2.ShopEvents.unlock_vip, 1);

@@ -304,6 +304,8 @@ public class PlayTests
     {
         Lobby();
         GameHelper.SetLevel(7);
+        GameData.LevelUnlockSpecial.Value = -1;
+        PlayerPrefs.SetInt("Spec_Alubum", -1);
         UIEventType.Instance.Dispatch(UiMessageIds.UnlockLevelNewUI_Open, null);
         const string Special = "Popup/com_unlockLevelNew/Item2/btn_unlock";
         Assert.Equal("300", ToolkitDebug.Find(Special).text);
@@ -317,6 +319,8 @@ public class PlayTests
         Tap(Special);
         Assert.Equal(0, GameData.Coin.Value);
         Assert.Equal((7, 2), (GameData.LevelUnlockListNew.Value.Last().level_, GameData.LevelUnlockListNew.Value.Last().type));
+        // With no pick saved the card shows the first special album, and that is the one recorded.
+        Assert.Equal(0, GameData.LevelUnlockListNew.Value.Last().config_index);
         Wait(2f); // the level banner that follows runs out
     }
 
