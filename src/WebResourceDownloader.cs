@@ -101,8 +101,13 @@ public class WebResourceDownloader
     {
         var www=new WWW(url);
         // Busy-waits on the calling thread until the download ends; the frame stalls meanwhile,
-        // and no error check follows, so a failed request still reaches the save and callback.
+        // and a failed request passes null to the callback without writing to disk.
         while(!www.isDone){}
+        if(!string.IsNullOrEmpty(www.error))
+        {
+            action?.Invoke(null);
+            return;
+        }
         if(isSave)
         {
             if(savePath==null)
@@ -130,6 +135,12 @@ public class WebResourceDownloader
         // Blocks before the first yield, so this coroutine does its whole download inside the
         // first MoveNext and only defers the callback by one frame.
         while(!www.isDone){}
+        if (!string.IsNullOrEmpty(www.error))
+        {
+            yield return null;
+            action?.Invoke(null);
+            yield break;
+        }
         if (isSave)
         {
             if (savePath == null)
@@ -150,6 +161,11 @@ public class WebResourceDownloader
     {
         var www=new WWW(url);
         while(!www.isDone){}
+        if(!string.IsNullOrEmpty(www.error))
+        {
+            action?.Invoke(null);
+            return;
+        }
         if(isSave)
         {
             if(savePath==null)
@@ -168,6 +184,11 @@ public class WebResourceDownloader
     {
         var www=new WWW(url);
         while(!www.isDone){}
+        if(!string.IsNullOrEmpty(www.error))
+        {
+            action?.Invoke(null);
+            return;
+        }
         if(isSave)
         {
             if(savePath==null)

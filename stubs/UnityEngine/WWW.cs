@@ -27,5 +27,6 @@ namespace UnityEngine
 
         // Empty when the download failed.
         public byte[] bytes => request.downloadHandler.data ?? Array.Empty<byte>();
+        public string error => request.error;
     }
 }
