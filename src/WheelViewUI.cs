@@ -286,6 +286,8 @@ public class WheelViewUI : UIBase
     {
         // Without this, HallManager would keep refreshing a closed view.
         SingletonUnity<HallManager>.Instance.OneSecondTick -= RefreshSpinButton;
+        fxReleaseAction?.Invoke();
+        fxReleaseAction = null;
         GameHelper.showGameUI = true;
     }
 
