@@ -285,12 +285,14 @@ public struct ElementEnumerator
         {
             _source.RemoveAt(_index);
             _total--;
+            _index--;
         }
 
         public void Erase()
         {
             _source.RemoveAt(_index);
             _total--;
+            _index--;
         }
 
         /// <summary>
@@ -346,6 +348,7 @@ public struct ElementEnumerator
         {
             _source.RemoveAt(_index);
             _total--;
+            _index--;
         }
     }
 }
