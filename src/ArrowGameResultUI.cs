@@ -730,10 +730,11 @@ public class ArrowGameResultUI : UIBase
 
         wheel.StopTransition.Play(TextChange);
         wheel.SpinTransition.Play(RunRandom);
-        // The spin speed only drops here, never rises, so every boosted spin ends up below the 2.2
-        // threshold. After that it can only stop once slot 4 matches the rate. If the rate never
-        // appears in boost_array, the wheel spins on.
-        wheel.SpinTransition.timeScale = wheel.SpinTransition.timeScale - 0.3f;
+        // The spin speed only drops here, until it is below the 2.2 threshold, and then holds.
+        // After that it can only stop once slot 4 matches the rate. If the rate never appears in
+        // boost_array, the wheel spins on.
+        if (wheel.SpinTransition.timeScale >= 2.2f)
+            wheel.SpinTransition.timeScale = wheel.SpinTransition.timeScale - 0.3f;
     }
 
     private void TextChange()

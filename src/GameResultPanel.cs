@@ -605,8 +605,9 @@ public class GameResultPanel : UIBase
                 _view.btn_mult.title = "(" + GameHelper.getChString((decimal)logEB.ch_number * logEB.boost_array[baozi_time % logEB.boost_array.Length]) + ")";
             });
             (_view.wheel.GetChild("wheel_") as WheelSlots).SpinTransition.Play(eval_img_btn_touch2);
-            (_view.wheel.GetChild("wheel_") as WheelSlots).SpinTransition.timeScale =
-                (_view.wheel.GetChild("wheel_") as WheelSlots).SpinTransition.timeScale - 0.3f;
+            if ((_view.wheel.GetChild("wheel_") as WheelSlots).SpinTransition.timeScale >= 2.2f)
+                (_view.wheel.GetChild("wheel_") as WheelSlots).SpinTransition.timeScale =
+                    (_view.wheel.GetChild("wheel_") as WheelSlots).SpinTransition.timeScale - 0.3f;
         }
     }
 

@@ -241,7 +241,8 @@ public class RewardBoxPanel:UIBase
                     binddata.btn_lookad.text=GameHelper.Get101Str((decimal)gold_Integer * systemValueArray[index%systemValueArray.Length]);
                 });
                 (binddata.wheel.GetChild("wheel_") as WheelSlots).SpinTransition.Play(WheelLoopFunc);
-                (binddata.wheel.GetChild("wheel_") as WheelSlots).SpinTransition.timeScale -= 0.3f;
+                if ((binddata.wheel.GetChild("wheel_") as WheelSlots).SpinTransition.timeScale >= 2f)
+                    (binddata.wheel.GetChild("wheel_") as WheelSlots).SpinTransition.timeScale -= 0.3f;
 
             }
         }

@@ -268,7 +268,8 @@ public class RewardPanel : UIBase
             _reward.btn_multi.title = prefix + GameHelper.getChString(main_js_src * boost[mult_totals_boosts % boost.Length]) + ")";
         });
         (_reward.wheel.GetChild("wheel_") as WheelSlots).SpinTransition.Play(OnSpinLoop);
-        (_reward.wheel.GetChild("wheel_") as WheelSlots).SpinTransition.timeScale = (_reward.wheel.GetChild("wheel_") as WheelSlots).SpinTransition.timeScale - 0.3f;
+        if ((_reward.wheel.GetChild("wheel_") as WheelSlots).SpinTransition.timeScale >= 2f)
+            (_reward.wheel.GetChild("wheel_") as WheelSlots).SpinTransition.timeScale = (_reward.wheel.GetChild("wheel_") as WheelSlots).SpinTransition.timeScale - 0.3f;
     }
 
     private void UpdateRewardShow()
