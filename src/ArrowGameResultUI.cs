@@ -68,7 +68,7 @@ public class ArrowGameResultUI : UIBase
         EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.StopArrowTouch, false);
         // A non-zero safe-area offset means a notched screen, so the gold button is moved down 68
         // units. UpdateUI does the same to top_group.
-        if (Screen.safeArea.y != 0)   //安全区
+        if (Screen.height - Screen.safeArea.yMax != 0)   //安全区
         {
             _UIView.btn_gold.y += 68;
         }
@@ -388,7 +388,7 @@ public class ArrowGameResultUI : UIBase
     //判定界面
     private void UpdateUI()
     {
-        if (Screen.safeArea.y != 0)   //安全区
+        if (Screen.height - Screen.safeArea.yMax != 0)   //安全区
         {
             _UIView.top_group.y += 68;
         }

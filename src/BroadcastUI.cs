@@ -79,7 +79,7 @@ public class BroadcastUI : UIBase
         // Base height below the main screen; 68 more is added when the safe area has a nonzero y
         // offset.
         _block.group_.y = 170;
-        if (Screen.safeArea.y != 0)
+        if (Screen.height - Screen.safeArea.yMax != 0)
         {
             _block.group_.y += 68;
         }
@@ -154,7 +154,7 @@ public class BroadcastUI : UIBase
     {
         // Sits lower than on the main screen (350 against 170), with the same 68 safe-area offset.
         _block.group_.y = 350;
-        if (Screen.safeArea.y != 0)
+        if (Screen.height - Screen.safeArea.yMax != 0)
         {
             _block.group_.y += 68;
         }

@@ -58,11 +58,11 @@ public class BuyGoldPanel2 : UIBase
     protected override void OnShow(object param)
     {
         // Applies only on devices whose safe area does not start at zero, such as notched screens.
-        if (Screen.safeArea.y != 0)
+        if (Screen.height - Screen.safeArea.yMax != 0)
         {
             // Moves the balance bar down by the safe area offset less 15. The offset is added on
             // every show, so repeated shows of the same panel shift it again.
-            baseView.top_gold.y += Screen.safeArea.y - 15;
+            baseView.top_gold.y += Screen.height - Screen.safeArea.yMax - 15;
         }
         WebviewManager.Instance.SetDarkThough(false);
         TrackingService.SendEvent(GameHelper.IsAdModelOfPay() ? GameEvents2.Event : GameEvents2.MaxPayEvent, GameEvents2.ShopEvents.shop_show, 1);

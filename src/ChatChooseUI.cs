@@ -60,11 +60,11 @@ public class ChatChooseUI : UIBase
     {
         // On devices with a notch or rounded corners, the safe area is offset, so the gold button
         // is pushed down by that offset less 15 pixels.
-        if (Screen.safeArea.y != 0)
+        if (Screen.height - Screen.safeArea.yMax != 0)
         {
             // This adds to the current position, so each OnShow shifts the button again; it
             // assumes a fresh instance per opening, as the module creates one.
-            _holder.btn_gold.y += Screen.safeArea.y-15;
+            _holder.btn_gold.y += Screen.height - Screen.safeArea.yMax-15;
         }
         SetTopCurr();
         ButtonUtil.SetClick(_holder.btn_close, this.ClosePanel, false, true);

@@ -48,9 +48,9 @@ public class ChatUIController : UIBase
         {
             GameData.ChatData.Value = new List<ChatHistory>();
         }
-        if (Screen.safeArea.y != 0)
+        if (Screen.height - Screen.safeArea.yMax != 0)
         {
-            panel.group_.y += Screen.safeArea.y - 15f;
+            panel.group_.y += Screen.height - Screen.safeArea.yMax - 15f;
         }
         Debug.Log(JsonConvert.SerializeObject(GameData.ChatData.Value));
         ButtonUtil.SetClick(panel.btn_close, CtrlCloseUI);

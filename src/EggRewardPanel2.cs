@@ -42,9 +42,9 @@ public class EggRewardPanel2 : UIBase
     protected override void OnShow(object args)
     {
         // 适配刘海屏
-        if (Screen.safeArea.y != 0)
+        if (Screen.height - Screen.safeArea.yMax != 0)
         {
-            ui.com_gold.y += Screen.safeArea.y;
+            ui.com_gold.y += Screen.height - Screen.safeArea.yMax;
         }
         castItemList.Add(ui.egg_item0);
         castItemList.Add(ui.egg_item1);

@@ -38,9 +38,9 @@ public class FirstRewardUI : UIBase
     {
         // Shifts the coin bar down by the safe-area offset so notches do not cover it; skipped
         // when the offset is zero.
-        if (UnityEngine.Screen.safeArea.y != 0)
+        if (UnityEngine.Screen.height - UnityEngine.Screen.safeArea.yMax != 0)
         {
-            UI.com_gold.y += UnityEngine.Screen.safeArea.y;
+            UI.com_gold.y += UnityEngine.Screen.height - UnityEngine.Screen.safeArea.yMax;
         }
         InitData();
     }

@@ -81,7 +81,7 @@ public class GameResultPanel : UIBase
     protected override void OnShow(object data)
     {
         EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.StopArrowTouch, false);
-        if (Screen.safeArea.y != 0)
+        if (Screen.height - Screen.safeArea.yMax != 0)
         {
             _view.btn_gold.y += 68f;
         }
@@ -251,7 +251,7 @@ public class GameResultPanel : UIBase
     /// </summary>
     void InitMakeupTask()
     {
-        if (Screen.safeArea.y != 0)
+        if (Screen.height - Screen.safeArea.yMax != 0)
         {
             _view.top_group.y += 68f;
         }

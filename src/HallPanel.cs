@@ -512,9 +512,9 @@ public class HallPanel : UIBase
 
         // On screens with a safe-area inset, the gold button is moved down by the inset less 15 so
         // it clears the notch.
-        if (Screen.safeArea.y != 0.0)
+        if (Screen.height - Screen.safeArea.yMax != 0.0)
         {
-            View.btn_gold.y += Screen.safeArea.y - 15f;
+            View.btn_gold.y += Screen.height - Screen.safeArea.yMax - 15f;
         }
 
         EnsureGoldTimes();

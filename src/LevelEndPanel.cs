@@ -403,7 +403,7 @@ public class LevelEndPanel : UIBase
     {
 
         // A non-zero safe-area offset means a notch, so the gold counter moves down 68 units.
-        if (Screen.safeArea.y != 0)//说明有刘海屏
+        if (Screen.height - Screen.safeArea.yMax != 0)//说明有刘海屏
         {
             this.win_lose_ui.btn_gold.y += 68;//修撑坐标
         }

@@ -499,9 +499,9 @@ public class NewTaskUI : UIBase
 	{
 		// Moves the gold counter down by the safe-area offset. This adds to the current value each
 		// time the window is entered.
-		if (Screen.safeArea.y != 0f)
+		if (Screen.height - Screen.safeArea.yMax != 0f)
 		{
-			view.gold.y +=  Screen.safeArea.y;
+			view.gold.y +=  Screen.height - Screen.safeArea.yMax;
 		}
 		GameUtils.CheckAdTimes();
 		WebviewManager.Instance.SetDarkThough(false);

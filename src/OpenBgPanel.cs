@@ -51,9 +51,9 @@ public class OpenBgPanel : UIBase
     {
         // On devices whose safe area starts below zero, the icon is pushed down by that offset so
         // it clears the cut-out.
-        if (Screen.safeArea.y != 0f)
+        if (Screen.height - Screen.safeArea.yMax != 0f)
         {
-            _view.img_icon.y += Screen.safeArea.y;
+            _view.img_icon.y += Screen.height - Screen.safeArea.yMax;
         }
         // The login effect loops on track 0; _fxRelease receives the release action from SetFx by
         // ref.

@@ -50,9 +50,9 @@ public class SavingPotPanel : UIBase
   {
     EventDispatcher<GameEventGroup, uint, object>.Instance.Dispatch(GameMessageIds.StopArrowTouch, false);
     // Shifts the content down by the safe-area offset on devices with a notch or inset.
-    if (Screen.safeArea.y != 0)
+    if (Screen.height - Screen.safeArea.yMax != 0)
     {
-      ui_view.group_.y += Screen.safeArea.y;
+      ui_view.group_.y += Screen.height - Screen.safeArea.yMax;
     }
     EventDispatcher<UIEventType, uint, object>.Instance.Dispatch(UiMessageIds.BuygoldUI_Close, null);
     SavingPotManager.TestingClearTime();

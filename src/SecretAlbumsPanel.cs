@@ -371,7 +371,7 @@ public class SecretAlbumsPanel : UIBase
     {
         // A non-zero safe-area offset shifts the top buttons by 58 and the list by 38; this runs
         // on every show.
-        if (Screen.safeArea.y != 0)
+        if (Screen.height - Screen.safeArea.yMax != 0)
         {
             view.btn_gold.y += 58;
             view.btn_close.y += 58;

@@ -48,9 +48,9 @@ public class SignInView : UIBase
 
     protected override void OnShow(object args)
     {
-        if (Screen.safeArea.y != 0)
+        if (Screen.height - Screen.safeArea.yMax != 0)
         {
-            signInPanel.com_gold.y += Screen.safeArea.y;
+            signInPanel.com_gold.y += Screen.height - Screen.safeArea.yMax;
         }
         for (int i = 0; i < signNumber; i++)
         {

@@ -88,8 +88,8 @@ public class StartupFlow : SceneState
                 Debug.Log($"kim offset_y: {offset_x} offset_y1: {offset_y}" );
                 float yOffset = 0f;
                 float downOffset = 155f;
-                if (Screen.safeArea.y != 0) {
-                    yOffset += Screen.safeArea.y;
+                if (Screen.height - Screen.safeArea.yMax != 0) {
+                    yOffset += Screen.height - Screen.safeArea.yMax;
                 }
                 DontConfuse.WebviewManager.Instance.SetOffset(offset_x,offset_y);
                 DontConfuse.WebviewManager.Instance.SetPadding(0,yOffset/AudioSettings.root.ratio,0,downOffset/AudioSettings.root.ratio);

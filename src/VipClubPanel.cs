@@ -205,7 +205,7 @@ public class VipClubPanel : UIBase
             bgImage = _vUI.bg_loader;
             InitData();
             
-            if (Screen.safeArea.y != 0)
+            if (Screen.height - Screen.safeArea.yMax != 0)
             {
                 _vUI.group_.y += 68;
             }

@@ -172,8 +172,8 @@ public class MenuView : UIBase {
 
         // The gold bar's value is increased by the safe-area y offset on every show, so it is only
         // left unchanged on screens with no top inset.
-        if (Screen.safeArea.y != 0) {
-            window.com_gold.y = window.com_gold.y + Screen.safeArea.y;
+        if (Screen.height - Screen.safeArea.yMax != 0) {
+            window.com_gold.y = window.com_gold.y + Screen.height - Screen.safeArea.yMax;
         }
         window.gift_switch.selectedIndex = GameHelper.IsGiftSwitch() ? 1 : 0;
         stateValue = 8;

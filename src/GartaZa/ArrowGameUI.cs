@@ -303,16 +303,16 @@ namespace GartaZa
 
         protected override void OnShow(object data)
         {
-            if (Screen.safeArea.y != 0)
+            if (Screen.height - Screen.safeArea.yMax != 0)
             {
                 // On devices with a top inset, the top bar items are pushed down by that inset
                 // less a small fixed amount.
-                mainUI.panel.y += Screen.safeArea.y - 25;
-                mainUI.com_money.y += Screen.safeArea.y - 15;
-                mainUI.com_gem.y += Screen.safeArea.y - 15;
-                mainUI.btn_signin.y += Screen.safeArea.y - 25;
-                mainUI.com_gift.y += Screen.safeArea.y - 15;
-                mainUI.btn_wv.y += Screen.safeArea.y - 25;
+                mainUI.panel.y += Screen.height - Screen.safeArea.yMax - 25;
+                mainUI.com_money.y += Screen.height - Screen.safeArea.yMax - 15;
+                mainUI.com_gem.y += Screen.height - Screen.safeArea.yMax - 15;
+                mainUI.btn_signin.y += Screen.height - Screen.safeArea.yMax - 25;
+                mainUI.com_gift.y += Screen.height - Screen.safeArea.yMax - 15;
+                mainUI.btn_wv.y += Screen.height - Screen.safeArea.yMax - 25;
             }
             mainUI.state.selectedIndex = GameHelper.IsGiftSwitch() ? 1 : 0;
             // 初始化关卡数据
