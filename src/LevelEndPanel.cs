@@ -128,10 +128,8 @@ public class LevelEndPanel : UIBase
     }
     private void BumpMultiplierSecond()
     {
-        // This step wraps on 5 rather than on the array length, so boost_array needs at least 5
-        // entries here.
         this.boostIndex++;
-        this.win_lose_ui.btn_mult.title = GameHelper.Get101Str((decimal)this.levelResult.ch_number * (decimal)this.levelResult.boost_array[this.boostIndex % 5]);
+        this.win_lose_ui.btn_mult.title = GameHelper.Get101Str((decimal)this.levelResult.ch_number * (decimal)this.levelResult.boost_array[this.boostIndex % this.levelResult.boost_array.Length]);
     }
     //转盘奖励
     private void add_reward_fleay(float e)

@@ -130,9 +130,8 @@ public class RewardBoxPanel:UIBase
         (binddata.wheel.GetChild("wheel_") as WheelSlots).StopTransition.Play(()=>
         {
             index++;
-            // Here the index wraps by 5, so systemValueArray needs at least 5 entries, unlike the
-            // other handlers that wrap by its length.
-            binddata.btn_lookad.text=(gold_Integer*systemValueArray[index%5]).ToString()??"";
+            // Here the index wraps by its length, like the other handlers.
+            binddata.btn_lookad.text=(gold_Integer*systemValueArray[index%systemValueArray.Length]).ToString()??"";
         });
         binddata.btn_lookad.text=(gold_Integer*systemValueArray[index]).ToString()??"";
         var item = binddata.wheel.GetChild("wheel_") as WheelSlots;

@@ -358,9 +358,9 @@ public class RewardPanel : UIBase
         (_reward.wheel.GetChild("wheel_") as WheelSlots).StopTransition.Play(() =>
         {
             mult_totals_boosts = mult_totals_boosts + 1;
-            // This first stop uses a fixed % 5, while later loops use boost.Length, so the boost
-            // table needs at least five entries here. The same goes for boost[4] below.
-            string str = GameHelper.getChString(main_js_src * boost[mult_totals_boosts % 5]);
+            // Wraps by boost.Length, like the later loops. boost[4] below still needs at least
+            // five entries.
+            string str = GameHelper.getChString(main_js_src * boost[mult_totals_boosts % boost.Length]);
             _reward.btn_multi.title = src + str + ")";
         });
         // Before any spin finishes, the multi button shows the reward times the fifth boost.
