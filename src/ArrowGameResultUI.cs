@@ -25,9 +25,9 @@ public class ArrowGameResultUI : UIBase
     private bool _isH5Reward;
     private Action _actionSpine;
    
-    private LevelResult _OpenSuccess;
-    private bool _isRrForest;
-    private int worldId = 3;
+    private LevelResult _levelResult;
+    private bool _isRewardPaid;
+    private int _boostPreviewIndex = 3;
     private int _broadcastTick;
     private int _wheelOffset;
     private int _wheelMode = 1;
@@ -86,14 +86,14 @@ public class ArrowGameResultUI : UIBase
         _isLevelSuccess = data.IsLevelSuccess;
         _isH5Reward = data.IsH5Reward;
 
-        _OpenSuccess = data;
+        _levelResult = data;
      
         // With the gift switch off, the wheel stop rate is forced to 2 and the shown award is
         // fixed at 20 instead of the level data.
         if (!GameHelper.IsGiftSwitch())
         {
-            _OpenSuccess.ch_number = (int)_OpenSuccess.ch_number;
-            _OpenSuccess.rate = 2;
+            _levelResult.ch_number = (int)_levelResult.ch_number;
+            _levelResult.rate = 2;
         }
 
         if (!GameHelper.IsGiftSwitch())
@@ -317,16 +317,16 @@ public class ArrowGameResultUI : UIBase
     }
     
     /// <summary>
-    /// Pays out only once per screen. _isRrForest is set on the first call and never cleared here,
+    /// Pays out only once per screen. _isRewardPaid is set on the first call and never cleared here,
     /// so a second path (claim, ad, wheel, cash-out) reaching this adds nothing.
     /// </summary>
     private void AddCoin(float reward)
     {
-        if (_isRrForest)
+        if (_isRewardPaid)
         {
             return;
         }
-        _isRrForest = true;
+        _isRewardPaid = true;
 
         RewardCollection rewardFlys = new RewardCollection();
         int num2 = 101;
@@ -532,7 +532,7 @@ public class ArrowGameResultUI : UIBase
 
             }
 
-            if (_OpenSuccess.boost_array != null && GameHelper.IsGiftSwitch())
+            if (_levelResult.boost_array != null && GameHelper.IsGiftSwitch())
             {
                 //循环动画
                 var wheel = _UIView.wheel.GetChild("wheel_") as WheelSlots;
@@ -541,12 +541,12 @@ public class ArrowGameResultUI : UIBase
                 wheel.SpinTransition.Play(RunRandom);
                 wheel.StopTransition.Play(() =>
                 {
-                    worldId++;
-                    _UIView.btn_mult.title = "(" + GameHelper.getChString((decimal)_OpenSuccess.ch_number * (decimal)_OpenSuccess.boost_array[worldId % _OpenSuccess.boost_array.Length]) + ")";
+                    _boostPreviewIndex++;
+                    _UIView.btn_mult.title = "(" + GameHelper.getChString((decimal)_levelResult.ch_number * (decimal)_levelResult.boost_array[_boostPreviewIndex % _levelResult.boost_array.Length]) + ")";
                 });
-                // worldId starts at 3, so the first label uses boost_array[3]. This needs at least
+                // _boostPreviewIndex starts at 3, so the first label uses boost_array[3]. This needs at least
                 // 4 entries. The stop handler then steps it modulo the array length.
-                _UIView.btn_mult.title = "(" + GameHelper.getChString((decimal)_OpenSuccess.ch_number * (decimal)_OpenSuccess.boost_array[worldId]) + ")";
+                _UIView.btn_mult.title = "(" + GameHelper.getChString((decimal)_levelResult.ch_number * (decimal)_levelResult.boost_array[_boostPreviewIndex]) + ")";
 
                 _gridItems = new List<WheelItem>()
                 {
@@ -565,7 +565,7 @@ public class ArrowGameResultUI : UIBase
                 {
                     //奖励倍数动画
                     _gridItems[i].type.selectedIndex = (i + _wheelOffset) % 3;
-                    _gridItems[i].text_rate.text = "X" + _OpenSuccess.boost_array[i % _OpenSuccess.boost_array.Length].ToString();
+                    _gridItems[i].text_rate.text = "X" + _levelResult.boost_array[i % _levelResult.boost_array.Length].ToString();
                 }
             }
           
@@ -630,9 +630,9 @@ public class ArrowGameResultUI : UIBase
 
     private void RunRate()
     {
-        worldId++;
+        _boostPreviewIndex++;
 
-        _UIView.btn_mult.title = "(" + GameHelper.getChString((decimal)_OpenSuccess.ch_number * (decimal)_OpenSuccess.boost_array[worldId % _OpenSuccess.boost_array.Length]) + ")";
+        _UIView.btn_mult.title = "(" + GameHelper.getChString((decimal)_levelResult.ch_number * (decimal)_levelResult.boost_array[_boostPreviewIndex % _levelResult.boost_array.Length]) + ")";
     }
    
     //翻倍事件
@@ -640,7 +640,7 @@ public class ArrowGameResultUI : UIBase
     {
         if (_gridItems == null)
         {
-            AddCoin(_OpenSuccess.ch_number * _OpenSuccess.rate);
+            AddCoin(_levelResult.ch_number * _levelResult.rate);
             return;
         }
         var wheel = _UIView.wheel.GetChild("wheel_") as WheelSlots;
@@ -666,7 +666,7 @@ public class ArrowGameResultUI : UIBase
             {
                 // The window wraps around boost_array. With a length of 5 and an offset of 7, slot
                 // 0 shows index 2, slot 1 index 3, and so on.
-                _list.Add(_OpenSuccess.boost_array[(_wheelOffset + i) % _OpenSuccess.boost_array.Length]);
+                _list.Add(_levelResult.boost_array[(_wheelOffset + i) % _levelResult.boost_array.Length]);
             }
 
             for (int i = 0; i < _gridItems.Count; i++)
@@ -688,7 +688,7 @@ public class ArrowGameResultUI : UIBase
         _list.Clear();
         for (int i = 0; i < 8; i++)
         {
-            _list.Add(_OpenSuccess.boost_array[(_wheelOffset + i) % _OpenSuccess.boost_array.Length]);
+            _list.Add(_levelResult.boost_array[(_wheelOffset + i) % _levelResult.boost_array.Length]);
         }
 
         // Stopping rule for the spin: each pass after DoubleRes takes 0.3 off the spin speed,
@@ -696,9 +696,9 @@ public class ArrowGameResultUI : UIBase
         // takes at least ten passes to get under 2.2), the wheel stops on the first pass where
         // slot 4 shows the preset rate. Slot 4 is the landing slot, and the payout is ch_number *
         // rate, whatever the wheel showed before.
-        if ((_UIView.wheel.GetChild("wheel_") as WheelSlots).SpinTransition.timeScale < 2.2f && _gridItems[4].text_rate.text == "X" + _OpenSuccess.rate.ToString())
+        if ((_UIView.wheel.GetChild("wheel_") as WheelSlots).SpinTransition.timeScale < 2.2f && _gridItems[4].text_rate.text == "X" + _levelResult.rate.ToString())
         {
-            var reward = _OpenSuccess.ch_number * _OpenSuccess.rate;
+            var reward = _levelResult.ch_number * _levelResult.rate;
             if (GameHelper.IsGiftSwitch())
             {
                 AddCoin(reward);
@@ -739,9 +739,9 @@ public class ArrowGameResultUI : UIBase
 
     private void TextChange()
     {
-        worldId++;
+        _boostPreviewIndex++;
 
-        _UIView.btn_mult.title = "(" + GameHelper.getChString((decimal)_OpenSuccess.ch_number * (decimal)_OpenSuccess.boost_array[worldId % _OpenSuccess.boost_array.Length]) + ")";
+        _UIView.btn_mult.title = "(" + GameHelper.getChString((decimal)_levelResult.ch_number * (decimal)_levelResult.boost_array[_boostPreviewIndex % _levelResult.boost_array.Length]) + ")";
     }
 
     #endregion

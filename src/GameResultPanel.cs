@@ -19,7 +19,7 @@ public class GameResultPanel : UIBase
 
     private bool isReturnArrow = false;
 
-    private LevelResult logEB;
+    private LevelResult levelResult;
 
     private int times = 0;
 
@@ -64,7 +64,7 @@ public class GameResultPanel : UIBase
     private float count_num = 20;
     private int count_rate = 10;
 
-    private void eval_img_btn_touch(bool state)
+    private void OnReviveAdResult(bool state)
     {
         if (state)
         {
@@ -75,7 +75,7 @@ public class GameResultPanel : UIBase
 
     /// <summary>
     /// Fills the view from a LevelResult and binds every button. The cast assumes data is a
-    /// LevelResult, because data1 is read without a null check. logEB keeps the same object as
+    /// LevelResult, because data1 is read without a null check. levelResult keeps the same object as
     /// data1, so the overrides below change the caller's LevelResult too.
     /// </summary>
     protected override void OnShow(object data)
@@ -100,14 +100,14 @@ public class GameResultPanel : UIBase
         isWin = data1.IsWin;
         isNextLevel = data1.IsLevelSuccess;
         isReturnArrow = data1.IsH5Reward;
-        logEB=data1;
+        levelResult=data1;
         //非赚金时
         if (!GameHelper.IsGiftSwitch())
         {
             // Outside gift mode the stored amount is cut to a whole number and the multiplier is
             // fixed at 2, so the wheel check that compares against "X" + rate looks for X2.
-            logEB.ch_number=(int)logEB.ch_number;
-            logEB.rate = 2;
+            levelResult.ch_number=(int)levelResult.ch_number;
+            levelResult.rate = 2;
         }
 
         if (!GameHelper.IsGiftSwitch())
@@ -139,7 +139,7 @@ public class GameResultPanel : UIBase
             _view.lab_lose_des.text = GameHelper.getDesByKey("game_resulte_1");
         }
 
-        ButtonUtil.SetClick(_view.btn_restart, click_img_again_touch, false, true);
+        ButtonUtil.SetClick(_view.btn_restart, OnRestartClick, false, true);
  
         ((ClaimButton2)_view.com_arrow_end.btn_watchAd).state.selectedIndex=GameData.ArrowResultLevel.Value==1?1:0;
         ((ClaimButton2)_view.com_arrow_end.btn_watchAd).title = GameData.ArrowResultLevel.Value==1?"Free Revive":"Revive";
@@ -155,7 +155,7 @@ public class GameResultPanel : UIBase
             }
             else if (GameData.ArrowResultLevel.Value == 0)
             {
-                GameHelper.ShowVideoAd("gameResult", eval_img_btn_touch);
+                GameHelper.ShowVideoAd("gameResult", OnReviveAdResult);
                 
             }
         }, false, true);
@@ -433,18 +433,18 @@ public class GameResultPanel : UIBase
         // taken modulo its length, so the array can be shorter than the 8 slots, but it cannot be
         // empty.
         init_wheel:
-        if (logEB.boost_array != null && GameHelper.IsGiftSwitch())
+        if (levelResult.boost_array != null && GameHelper.IsGiftSwitch())
         {
-            (_view.wheel.GetChild("wheel_") as WheelSlots).SpinTransition.Play(eval_img_btn_touch2);
+            (_view.wheel.GetChild("wheel_") as WheelSlots).SpinTransition.Play(OnSpinLoop);
             (_view.wheel.GetChild("wheel_") as WheelSlots).StopTransition.Play(() =>
             {
-                baozi_time++;
-                // baozi_time starts at 3 and goes up on each stop, so the preview cycles through
+                boostPreviewIndex++;
+                // boostPreviewIndex starts at 3 and goes up on each stop, so the preview cycles through
                 // boost_array. For example, with a length of 4 the first stop previews index 0.
-                _view.btn_mult.title = "(" + GameHelper.getChString((decimal)logEB.ch_number * logEB.boost_array[baozi_time % logEB.boost_array.Length]) +
+                _view.btn_mult.title = "(" + GameHelper.getChString((decimal)levelResult.ch_number * levelResult.boost_array[boostPreviewIndex % levelResult.boost_array.Length]) +
                                       ")";
             });
-            _view.btn_mult.title = "(" + GameHelper.getChString((decimal)logEB.ch_number * logEB.boost_array[baozi_time % logEB.boost_array.Length]) + ")";
+            _view.btn_mult.title = "(" + GameHelper.getChString((decimal)levelResult.ch_number * levelResult.boost_array[boostPreviewIndex % levelResult.boost_array.Length]) + ")";
             
             items = new List<WheelItem>()
             {
@@ -463,7 +463,7 @@ public class GameResultPanel : UIBase
                 // The slot look cycles through 3 types. rateTimes shifts both the look and the
                 // rates by one slot on each spin.
                 items[i].type.selectedIndex = (i + rateTimes) % 3;
-                items[i].text_rate.text = "X" + logEB.boost_array[i % logEB.boost_array.Length];
+                items[i].text_rate.text = "X" + levelResult.boost_array[i % levelResult.boost_array.Length];
             }
         }
     }
@@ -526,19 +526,19 @@ public class GameResultPanel : UIBase
 
 
     /// <summary>
-    /// Called each time a spin pass finishes, and it re-queues itself. In idle mode (change_state
-    /// 1) it keeps rotating the rates indefinitely. After add_rate_12 it slows down by 0.3 per pass
-    /// until the stop condition pays out.
+    /// Called each time a spin pass finishes, and it re-queues itself. In idle mode (wheelMode
+    /// 1) it keeps rotating the rates indefinitely. After StartStopSpin it slows down by 0.3 per
+    /// pass until it is below 2.2, and the stop condition pays out.
     /// </summary>
-    private void eval_img_btn_touch2()
+    private void OnSpinLoop()
     {
-        if (change_state == 1)
+        if (wheelMode == 1)
         {
             rateTimes++;
             newBoost.Clear();
             for (int i = 0; i < 8; i++)
             {
-                newBoost.Add(logEB.boost_array[(rateTimes + i) % logEB.boost_array.Length]);
+                newBoost.Add(levelResult.boost_array[(rateTimes + i) % levelResult.boost_array.Length]);
             }
 
             for (int i = 0; i < items.Count; i++)
@@ -549,10 +549,10 @@ public class GameResultPanel : UIBase
 
             (_view.wheel.GetChild("wheel_") as WheelSlots).StopTransition.Play(() =>
             {
-                baozi_time++;
-                _view.btn_mult.title = "(" + GameHelper.getChString((decimal)logEB.ch_number * logEB.boost_array[baozi_time % logEB.boost_array.Length]) + ")";
+                boostPreviewIndex++;
+                _view.btn_mult.title = "(" + GameHelper.getChString((decimal)levelResult.ch_number * levelResult.boost_array[boostPreviewIndex % levelResult.boost_array.Length]) + ")";
             });
-            (_view.wheel.GetChild("wheel_") as WheelSlots).SpinTransition.Play(eval_img_btn_touch2);
+            (_view.wheel.GetChild("wheel_") as WheelSlots).SpinTransition.Play(OnSpinLoop);
         }
         else
         {
@@ -560,7 +560,7 @@ public class GameResultPanel : UIBase
             newBoost.Clear();
             for (int i = 0; i < 8; i++)
             {
-                newBoost.Add(logEB.boost_array[(rateTimes + i) % logEB.boost_array.Length]);
+                newBoost.Add(levelResult.boost_array[(rateTimes + i) % levelResult.boost_array.Length]);
             }
 
             // The wheel pays out only once the spin has slowed below a time scale of 2.2 and the
@@ -568,9 +568,9 @@ public class GameResultPanel : UIBase
             // pass, that first holds after ten passes (5 - 10 * 0.3 = 2.0), and then only on a
             // pass whose slot 4 label matches "X" + rate.
             if ((_view.wheel.GetChild("wheel_") as WheelSlots).SpinTransition.timeScale < 2.2f &&
-                items[4].text_rate.text == "X" + logEB.rate)
+                items[4].text_rate.text == "X" + levelResult.rate)
             {
-                float add = logEB.ch_number * logEB.rate;
+                float add = levelResult.ch_number * levelResult.rate;
                 if (GameHelper.IsGiftSwitch())
                 {
                     ClaimReward(add);
@@ -601,10 +601,10 @@ public class GameResultPanel : UIBase
 
             (_view.wheel.GetChild("wheel_") as WheelSlots).StopTransition.Play(() =>
             {
-                baozi_time++;
-                _view.btn_mult.title = "(" + GameHelper.getChString((decimal)logEB.ch_number * logEB.boost_array[baozi_time % logEB.boost_array.Length]) + ")";
+                boostPreviewIndex++;
+                _view.btn_mult.title = "(" + GameHelper.getChString((decimal)levelResult.ch_number * levelResult.boost_array[boostPreviewIndex % levelResult.boost_array.Length]) + ")";
             });
-            (_view.wheel.GetChild("wheel_") as WheelSlots).SpinTransition.Play(eval_img_btn_touch2);
+            (_view.wheel.GetChild("wheel_") as WheelSlots).SpinTransition.Play(OnSpinLoop);
             if ((_view.wheel.GetChild("wheel_") as WheelSlots).SpinTransition.timeScale >= 2.2f)
                 (_view.wheel.GetChild("wheel_") as WheelSlots).SpinTransition.timeScale =
                     (_view.wheel.GetChild("wheel_") as WheelSlots).SpinTransition.timeScale - 0.3f;
@@ -620,7 +620,7 @@ public class GameResultPanel : UIBase
     bool isRewardClaimed = false;
 
 
-    private void click_img_again_touch()
+    private void OnRestartClick()
     {
         if (!GameHelper.GetCloseResult()) return;
         GameHelper.addInterAdnumber();
@@ -654,36 +654,36 @@ public class GameResultPanel : UIBase
                 ButtonUtil.SetClick(_view.com_ch.btn_cash, () => { }, false, true);
                 ButtonUtil.SetClick(_view.btn_claim, () => { }, false, true);
                 ButtonUtil.SetClick(_view.btn_mult, () => { }, false, true);
-                add_rate_12();
+                StartStopSpin();
             }
             else
             {
-                GameHelper.ShowVideoAd("reward_lobby", eval_img_btn_touch11);
+                GameHelper.ShowVideoAd("reward_lobby", OnWheelAdResult);
             }
         }
         else
         {
-            GameHelper.ShowVideoAd("reward_lobby", eval_img_btn_touch_v1);
+            GameHelper.ShowVideoAd("reward_lobby", OnDoubleAdResult);
         }
     }
 
-    int change_state = 1;
+    int wheelMode = 1;
     int rateTimes = 0;
 
     /// <summary>
     /// Switches the wheel into stopping mode at 5x speed. The slowdown and payout happen in
-    /// eval_img_btn_touch2.
+    /// OnSpinLoop.
     /// </summary>
-    private void add_rate_12()
+    private void StartStopSpin()
     {
         (_view.wheel.GetChild("wheel_") as WheelSlots).SpinTransition.timeScale = 5f;
-        change_state = 2;
+        wheelMode = 2;
     }
 
     List<WheelItem> items = null;
     List<int> newBoost = new List<int>();
 
-    private void eval_img_btn_touch_v1(bool state)
+    private void OnDoubleAdResult(bool state)
     {
         if (state)
         {
@@ -695,14 +695,14 @@ public class GameResultPanel : UIBase
     }
 
 
-    private void eval_img_btn_touch11(bool state)
+    private void OnWheelAdResult(bool state)
     {
         if (state)
         {
             ButtonUtil.SetClick(_view.com_ch.btn_cash, () => { }, false, true);
             ButtonUtil.SetClick(_view.btn_claim, () => { }, false, true);
             ButtonUtil.SetClick(_view.btn_mult, () => { }, false, true);
-            add_rate_12();
+            StartStopSpin();
         }
     }
 
@@ -737,5 +737,5 @@ public class GameResultPanel : UIBase
         }, true);
     }
 
-    int baozi_time = 3;
+    int boostPreviewIndex = 3;
 }
