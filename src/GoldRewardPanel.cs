@@ -73,21 +73,21 @@ public class GoldRewardPanel : UIBase
         // and a pick is found whenever the sum is positive.
         int randomWeight = UnityEngine.Random.Range(0, weight);
         int total = 0;
-        var reawd = default(TurnOffRewardConfig);
+        var reward = default(TurnOffRewardConfig);
         for (int i = 0; i < listVo.Count; i++)
         {
             total += listVo[i].weight;
             if (randomWeight < total)
             {
-                reawd = listVo[i];
+                reward = listVo[i];
                 break;
             }
         }
 
         // Only reached when every weight is zero or negative; an empty config list throws here.
-        if (reawd == null)
+        if (reward == null)
         {
-            reawd = listVo[0];
+            reward = listVo[0];
         }
 
         // Shows the largest configured quantity, not the one picked, so the granted amount can be
@@ -103,7 +103,7 @@ public class GoldRewardPanel : UIBase
                         // Clears the receive handler before granting, so a second tap after a
                         // successful ad grants nothing more.
                         ButtonUtil.SetClick(vb.btn_receive, () => { }, false, true);
-                        decimal num = (decimal)reawd.quantity;
+                        decimal num = (decimal)reward.quantity;
                         var startPos = GameHelper.GetUICenterPosition(vb.text_goldnum, false);
                         var endPos = GameHelper.GetUICenterPosition(vb.end_point, false);
                         var disVo = new RewardCollection();

@@ -97,8 +97,8 @@ namespace GartaZa
         protected override void RegisterListeners()
         {
             EventDispatcher<GameEventGroup, uint, object>.Instance.AddListener(GameMessageIds.reset_game, reset_game);
-            EventDispatcher<GameEventGroup, uint, object>.Instance.AddListener(GameMessageIds.Update102, OnEciCom);
-            EventDispatcher<GameEventGroup, uint, object>.Instance.AddListener(GameMessageIds.Update101, OnEciCom);
+            EventDispatcher<GameEventGroup, uint, object>.Instance.AddListener(GameMessageIds.Update102, RefreshMoney);
+            EventDispatcher<GameEventGroup, uint, object>.Instance.AddListener(GameMessageIds.Update101, RefreshMoney);
             EventDispatcher<GameEventGroup, uint, object>.Instance.AddListener(GameMessageIds.ThemeChange, ThemeChange);
             EventDispatcher<GameEventGroup, uint, object>.Instance.AddListener(GameMessageIds.UpdateSpeed, Update_MovSpeed);
             EventDispatcher<GameEventGroup, uint, object>.Instance.AddListener(GameMessageIds.UseProps, set_user_props);
@@ -381,8 +381,8 @@ namespace GartaZa
         {
             // 移除订阅事件
             EventDispatcher<GameEventGroup, uint, object>.Instance.RemoveListener(GameMessageIds.reset_game, reset_game);
-            EventDispatcher<GameEventGroup, uint, object>.Instance.RemoveListener(GameMessageIds.Update102, OnEciCom);
-            EventDispatcher<GameEventGroup, uint, object>.Instance.RemoveListener(GameMessageIds.Update101, OnEciCom);
+            EventDispatcher<GameEventGroup, uint, object>.Instance.RemoveListener(GameMessageIds.Update102, RefreshMoney);
+            EventDispatcher<GameEventGroup, uint, object>.Instance.RemoveListener(GameMessageIds.Update101, RefreshMoney);
             EventDispatcher<GameEventGroup, uint, object>.Instance.RemoveListener(GameMessageIds.ThemeChange, ThemeChange);
             EventDispatcher<GameEventGroup, uint, object>.Instance.RemoveListener(GameMessageIds.UpdateSpeed, Update_MovSpeed);
             EventDispatcher<GameEventGroup, uint, object>.Instance.RemoveListener(GameMessageIds.UseProps, set_user_props);
@@ -456,7 +456,7 @@ namespace GartaZa
             // views exist, and it is also set when there is no level.
             hasAddInputListener = true;
             ThemeChange();
-            OnEciCom();
+            RefreshMoney();
             Update101();
             OnGift();
             _FireworkView = FingerHint.CreateInstance();
@@ -506,16 +506,16 @@ namespace GartaZa
         #endregion
 
         #region 钻石余额
-        private void OnEciCom(object a = null)
+        private void RefreshMoney(object a = null)
         {
             if (mainUI.com_money is MoneyDisplay com_er)
             {
                 OnUpdate102();
-                ButtonUtil.SetClick(com_er, () => { OnEciConver(); }, false, true);
+                ButtonUtil.SetClick(com_er, () => { OnMoneyClick(); }, false, true);
             }
         }
 
-        private void OnEciConver()
+        private void OnMoneyClick()
         {
             if (GameData.MakeupTaskHistory.Value.Count == 0) return;
             var h = System.Linq.Enumerable.Last(GameData.MakeupTaskHistory.Value);
