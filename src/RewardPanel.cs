@@ -18,13 +18,13 @@ public class RewardPanel : UIBase
     private System.Action OpenEndCallback;
     private Tween delayTween;
 
-    private decimal main_js_src;
+    private decimal baseAmount;
     private int[] boost;
     private List<WheelItem> item_list;
     private int wheel_index;
-    private int _local_wheel_show;
+    private int _targetBoost;
 
-    int mult_totals_boosts = 3;
+    int boostPreviewIndex = 3;
     List<int> boosts = new List<int>();
     int mult = 1;
 
@@ -221,10 +221,10 @@ public class RewardPanel : UIBase
                 item_list[c].text_rate.text = "X" + boosts[c];
             }
             string src = "(";
-            string rewards = GameHelper.getChString(main_js_src * boost[mult_totals_boosts % boost.Length]);
+            string rewards = GameHelper.getChString(baseAmount * boost[boostPreviewIndex % boost.Length]);
             (_reward.wheel.GetChild("wheel_") as WheelSlots).StopTransition.Play(() =>
             {
-                mult_totals_boosts = mult_totals_boosts + 1;
+                boostPreviewIndex = boostPreviewIndex + 1;
                 _reward.btn_multi.title = src + rewards + ")";
             });
             (_reward.wheel.GetChild("wheel_") as WheelSlots).SpinTransition.Play(OnSpinLoop);
@@ -240,9 +240,9 @@ public class RewardPanel : UIBase
         // A spin ends only when it has slowed below timeScale 2 and slot 4 shows the chosen
         // multiplier. Starting at 5 and dropping 0.3 per loop, the first stop can come after 11
         // loops (5 - 11*0.3 = 1.7).
-        if ((_reward.wheel.GetChild("wheel_") as WheelSlots).SpinTransition.timeScale < 2f && item_list[4].text_rate.text == "X" + _local_wheel_show)
+        if ((_reward.wheel.GetChild("wheel_") as WheelSlots).SpinTransition.timeScale < 2f && item_list[4].text_rate.text == "X" + _targetBoost)
         {
-            _showData.GetReward(_local_wheel_show);
+            _showData.GetReward(_targetBoost);
             CtrlCloseUI();
             // The free-claim counter only grows after a multiplied reward is paid, whether the
             // multiplier was free or from a video.
@@ -264,8 +264,8 @@ public class RewardPanel : UIBase
         string prefix = "(";
         (_reward.wheel.GetChild("wheel_") as WheelSlots).StopTransition.Play(() =>
         {
-            mult_totals_boosts = mult_totals_boosts + 1;
-            _reward.btn_multi.title = prefix + GameHelper.getChString(main_js_src * boost[mult_totals_boosts % boost.Length]) + ")";
+            boostPreviewIndex = boostPreviewIndex + 1;
+            _reward.btn_multi.title = prefix + GameHelper.getChString(baseAmount * boost[boostPreviewIndex % boost.Length]) + ")";
         });
         (_reward.wheel.GetChild("wheel_") as WheelSlots).SpinTransition.Play(OnSpinLoop);
         if ((_reward.wheel.GetChild("wheel_") as WheelSlots).SpinTransition.timeScale >= 2f)
@@ -330,7 +330,7 @@ public class RewardPanel : UIBase
         }
 
         // weight is only set for Passview, SignIn or LuckyWheel; other sources return above
-        // with the multiplier disabled. A zero sum leaves _local_wheel_show at 0.
+        // with the multiplier disabled. A zero sum leaves _targetBoost at 0.
         int _weightSum = 0;
         foreach (var w in weight)
         {
@@ -347,24 +347,24 @@ public class RewardPanel : UIBase
             _nowWeight += weight[i];
             if (rand < _nowWeight)
             {
-                _local_wheel_show = boost[i];
+                _targetBoost = boost[i];
                 break;
             }
         }
 
-        main_js_src = multi_value;
+        baseAmount = multi_value;
         string src = "(";
         (_reward.wheel.GetChild("wheel_") as WheelSlots).SpinTransition.Play(OnSpinLoop);
         (_reward.wheel.GetChild("wheel_") as WheelSlots).StopTransition.Play(() =>
         {
-            mult_totals_boosts = mult_totals_boosts + 1;
+            boostPreviewIndex = boostPreviewIndex + 1;
             // Wraps by boost.Length, like the later loops. boost[4] below still needs at least
             // five entries.
-            string str = GameHelper.getChString(main_js_src * boost[mult_totals_boosts % boost.Length]);
+            string str = GameHelper.getChString(baseAmount * boost[boostPreviewIndex % boost.Length]);
             _reward.btn_multi.title = src + str + ")";
         });
         // Before any spin finishes, the multi button shows the reward times the fifth boost.
-        _reward.btn_multi.title = src + GameHelper.getChString(main_js_src * boost[4]) + ")";
+        _reward.btn_multi.title = src + GameHelper.getChString(baseAmount * boost[4]) + ")";
         List<WheelItem> _item = new List<WheelItem>();
         _item.Add((_reward.wheel.GetChild("wheel_") as WheelSlots).Slot0);
         _item.Add((_reward.wheel.GetChild("wheel_") as WheelSlots).Slot1);
