@@ -262,12 +262,6 @@ namespace PrivoVel.DataStorage
             if (version >= DataVersion.Value)
             {
                 cloudData = JsonConvert.DeserializeObject<Dictionary<string, object>>(json);
-                if (cloudData == null)
-                {
-                    cloudData = new Dictionary<string, object>();
-                    Log2.DataStorage.Warning("Invalid json or version for import");
-                    return;
-                }
                 if (cloudData != null)
                 {
                     var filteredData = new Dictionary<string, object>();
@@ -281,6 +275,12 @@ namespace PrivoVel.DataStorage
                         filteredData[kvp.Key] = kvp.Value;
                     }
                     cloudData = filteredData;
+                }
+                else
+                {
+                    cloudData = new Dictionary<string, object>();
+                    Log2.DataStorage.Warning("Invalid json or version for import");
+                    return;
                 }
                 // 只在版本不一致时才恢复数据
                 if (version > DataVersion.Value)
