@@ -87,7 +87,7 @@ public class ConsumeService : ManagerBase
         // Counts how many entries the player can currently afford. The request succeeds only when
         // this count equals the entry count. An empty request therefore succeeds with nothing
         // deducted.
-        ConsumeRequest request = (ConsumeRequest)a; int index = 0;
+        ConsumeRequest request = (ConsumeRequest)a; int index = 0; decimal coinNeed = 0, ticketNeed = 0;
         for (int i = 0; i < request.ItemId.Count; i++)
         {
             int itemId = request.ItemId[i];
@@ -98,9 +98,10 @@ public class ConsumeService : ManagerBase
             {
                 case CoinItemId:
                     {
-                        // Each entry is compared on its own against the full balance. Two coin
-                        // entries of 60 pass against 100 coins even though together they need 120.
-                        if (itemValue <= GameData.Coin.Value)
+                        // Each entry is compared, together with the entries of its kind before
+                        // it, against the balance. Two coin entries of 60 fail against 100 coins.
+                        coinNeed += itemValue;
+                        if (coinNeed <= GameData.Coin.Value)
                         {
                             index++;
                         }
@@ -114,7 +115,8 @@ public class ConsumeService : ManagerBase
                     }
                 case TicketItemId:
                     {
-                        if (itemValue <= GameData.Ticket.Value)
+                        ticketNeed += itemValue;
+                        if (ticketNeed <= GameData.Ticket.Value)
                         {
                             index++;
                         }
@@ -140,9 +142,8 @@ public class ConsumeService : ManagerBase
                     {
                         case CoinItemId:
                             {
-                                // The balance is checked again before each deduction. An earlier
-                                // entry in this loop may have lowered it, and such an entry is
-                                // then skipped while success is still reported.
+                                // The balance is checked again before each deduction. The first
+                                // loop counted the entries together, so each one still fits.
                                 if (itemValue <= GameData.Coin.Value)
                                 {
                                     GameData.Coin.Value -= (int)itemValue;
