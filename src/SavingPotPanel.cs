@@ -141,8 +141,9 @@ public class SavingPotPanel : UIBase
       btn.touchable = false;
       btn.can_buy.selectedIndex = 1;
       btn.btn_text.text = GameUtils.TimeFormat(SaveManager.GetSaveObject()._watch_ad_cd - Convert.ToInt32(GameHelper.GetNowTime(false)), TimeUnit.Hour, "");
-      InitUI();
+      // Subscribed before InitUI, so a pot that the ad has filled takes the tick off again.
       SingletonUnity<HallManager>.Instance.OneSecondTick += TicationBtn_echValue;
+      InitUI();
     }
   }
 
@@ -185,7 +186,6 @@ public class SavingPotPanel : UIBase
         ButtonUtil.SetClick(tmp, () => { }, false, true);
         ButtonUtil.SetClick(tmp, Btn_CompletedDecode, false, true);
         SingletonUnity<HallManager>.Instance.OneSecondTick -= TicationBtn_echValue;
-        DOVirtual.DelayedCall(0.1f, InitUI, true);
       }
       // Animates the count-up and plays the cash animation only when the balance grew since the
       // last viewing. Storing the new value below means each gain animates once.
@@ -538,6 +538,10 @@ public class SavingPotPanel : UIBase
 
     void OnConsumed(bool success)
     {
+      if (!success)
+      {
+        return;
+      }
       now_data.SetStatus(PotStatus.Inline);
       // The starting queue size is random within the configured [min, max] pair. The current
       // position is then random between the min and that start, so inlineNum never exceeds
