@@ -21,6 +21,7 @@ namespace GartaZa
 
         private bool isProcessingCover = false;
         private Coroutine workerCoroutineA;
+        private VideoDownloadRequest currentTaskA;
         private Coroutine workerCoroutineB;
 
         /// <summary>
@@ -254,15 +255,17 @@ namespace GartaZa
             // 只负责入队 + 启动对应队列
             if (priority)
             {
-                // Stopping the worker abandons its current request mid-flight: that request's
-                // callback is never invoked and its name stays in downloadingVideos, so later
-                // calls for the same file keep waiting on it.
+                // Stopping the worker abandons its current request mid-flight: that request is
+                // taken out of downloadingVideos and its callback gets null, so later calls for
+                // the same file download it again.
                 if (hardCancel)
                 {
                     if (workerCoroutineA != null)
                     {
                         StopCoroutine(workerCoroutineA);
                         workerCoroutineA = null;
+                        if (currentTaskA != null && downloadingVideos.Remove(currentTaskA.FileName))
+                            currentTaskA.Callback?.Invoke(null);
                     }
                     queueA.Clear();
                 }
@@ -300,8 +303,8 @@ namespace GartaZa
         {
             while (queueA.Count > 0)
             {
-                var task = queueA.Dequeue();
-                yield return DownloadVideoInternal(task);
+                currentTaskA = queueA.Dequeue();
+                yield return DownloadVideoInternal(currentTaskA);
             }
             workerCoroutineA = null;
         }
@@ -340,8 +343,8 @@ namespace GartaZa
             // .mp4 path that the cache checks and ScanCachedVideos look for.
             string tempDownloadPath = task.LocalPath + ".downloading";
             string url =  $"{videoBaseUrl}LiveAlbums/{task.FileName}.mp4";
-            // DownloadHandlerFile is created with append set to true, so a leftover side file from
-            // an earlier run must be removed or new bytes would be added after stale ones.
+            // DownloadHandlerFile is created with append set to false, so each attempt starts the
+            // side file afresh; a leftover side file from an earlier run is removed as well.
             if (File.Exists(tempDownloadPath))
                 File.Delete(tempDownloadPath);
 
@@ -358,7 +361,7 @@ namespace GartaZa
                 using (var request = UnityEngine.Networking.UnityWebRequest.Get(url))
                 {
                     request.downloadHandler =
-                        new UnityEngine.Networking.DownloadHandlerFile(tempDownloadPath, true);
+                        new UnityEngine.Networking.DownloadHandlerFile(tempDownloadPath, false);
 
                     yield return request.SendWebRequest();
 
@@ -371,7 +374,15 @@ namespace GartaZa
                         }
                         // 解密
                         Debug.Log("[DownloadVideo] 下载成功，开始解密视频 " + task.FileName);
-                        VideoFileCrypto.DecryptFile(tempDownloadPath, task.LocalPath);
+                        try
+                        {
+                            VideoFileCrypto.DecryptFile(tempDownloadPath, task.LocalPath);
+                        }
+                        catch (Exception e)
+                        {
+                            Debug.LogWarning($"视频解密失败: {task.FileName}, {e.Message}");
+                            break;
+                        }
                         Debug.Log("[DownloadVideo] 解密完成，保存路径：" + task.LocalPath);
                         cachedVideos.Add(task.FileName);
                         success = true;
