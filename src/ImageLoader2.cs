@@ -573,11 +573,16 @@ public class ImageLoader2
         {
             if (mat == null) return;
 
-            // Sorts by shader name, so any shader containing "Blur" goes to the blur pool, and
-            // every other material, including mosaic ones, goes to the normal pool.
+            // Sorts by shader name, so any shader containing "Blur" goes to the blur pool, a mosaic
+            // one (made anew by each SetImageMosaic) is destroyed, and every other material goes
+            // to the normal pool.
             if (mat.shader.name.Contains("Blur"))
             {
                 blurPool.Push(mat);
+            }
+            else if (mat.shader.name.Contains("Mosaic"))
+            {
+                UnityEngine.Object.Destroy(mat);
             }
             else
             {
@@ -989,9 +994,10 @@ public class ImageLoader2
                     {
                         yield break;
                     }
-                    // The texture is loaded only for tasks with a loader. Tasks without a loader
-                    // end here with the file saved.
-                    if (task.Loader != null)
+                    // The texture is loaded for tasks with a loader and for the game background,
+                    // whose callback shows it. Other tasks without a loader end here with the file
+                    // saved.
+                    if (task.Loader != null || task.IsGameBg)
                     {
                         yield return LoadTexture(task.FileName, task.Loader, task.Callback, task.LocalFolder, task.IsGameBg);
                     }
