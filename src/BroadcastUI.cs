@@ -49,7 +49,7 @@ public class BroadcastUI : UIBase
         {
             time = 0;
             // name_list and money_list are filled only when ExchangeRecordConfig exists; without
-            // it they stay null and this tick throws.
+            // it OnShow takes this handler off the tick again.
             int idx = UnityEngine.Random.Range(0, name_list.Count);
             int idx2 = UnityEngine.Random.Range(0, money_list.Count);
             Debug.Log(cast_broadcast_text.cast_text.text);
@@ -91,7 +91,7 @@ public class BroadcastUI : UIBase
 
     private void fx()
     {
-        // Tick subscription starts here and is not removed in UnregisterListeners or OnHide.
+        // Tick subscription starts here and is removed in UnregisterListeners.
         SingletonUnity<HallManager>.Instance.OneSecondTick += UpdateBroadcast;
         SkeletonAnimation sp_ty;
         sp_ty = SingletonUnity<FXManager>.Instance.SetFx<SkeletonAnimation>(_block.broad_cast_text.bg_panel, FxId.fx_broad, ref action);
@@ -105,6 +105,7 @@ public class BroadcastUI : UIBase
         EventDispatcher<GameEventGroup, uint, object>.Instance.RemoveListener(GameMessageIds.showBroadCast, this.openbroad);
         EventDispatcher<UIEventType, uint, object>.Instance.RemoveListener(UiMessageIds.MainUI_Open, this.openmain);
         EventDispatcher<UIEventType, uint, object>.Instance.RemoveListener(UiMessageIds.RainPlayUI_Open, this.openrainplay);
+        SingletonUnity<HallManager>.Instance.OneSecondTick -= UpdateBroadcast;
     }
 
     protected override void OnOpenAnimation()
@@ -200,6 +201,7 @@ public class BroadcastUI : UIBase
 
         if (ConfigManager.GetConfig<ExchangeRecordConfig>() == null)
         {
+            SingletonUnity<HallManager>.Instance.OneSecondTick -= UpdateBroadcast;
             return;
         }
         name_list = ExchangeDisplayLists.config_name_list;
