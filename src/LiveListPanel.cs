@@ -337,7 +337,8 @@ public class LiveListPanel : UIBase
                         {
                             if(tex != null)
                             {
-                                if(loader != null)
+                                // The loader may have gone back to the pool and on to another row.
+                                if(loader != null && (item.img_cover as CircleLoaderMask).loader == loader)
                                 {
                                     loader.texture = new ImageLoadResult(tex);
                                     loader.visible = true; // 显示加载好的封面
