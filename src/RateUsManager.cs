@@ -14,19 +14,19 @@ public class RateUsManager : ManagerBase
     }
     private void OnBackMainScene(object a)
     {
-        backMainQueue.Clear();
         hasReturnedToMain = true;
         backMainQueue.Run();
+        backMainQueue.Clear();
     }
     private void OnGameStart(object a)
     {
-        startQueue.Clear();
         if (startQueue.Count == 0)
         {
             OnStartQueueEmpty();
             return;
         }
         startQueue.Run();
+        startQueue.Clear();
     }
     private void OnStartQueueEmpty()
     {
