@@ -209,9 +209,10 @@ public class CountDownTimer
     /// <param name="consumeTime">扣除的时间：大于0为减少剩余时间 反之为增加</param>
     public void ConsumeTime(int consumeTime)
     {
-        // A negative argument adds time. It does not move END_TIME, so in server-dependent mode
-        // the added time is cut off when the server clock reaches the original end.
+        // A negative argument adds time. END_TIME moves with it, so in server-dependent mode the
+        // added time is kept.
         this.SurplusGameTime -= consumeTime;
+        END_TIME -= consumeTime;
         UpdateUI();
         if(SurplusGameTime <= 0)
         {
@@ -227,6 +228,7 @@ public class CountDownTimer
     public void DeductTime(int consumeTime)
     {
         this.SurplusGameTime -= consumeTime;
+        END_TIME -= consumeTime;
         UpdateUI();
         if(SurplusGameTime <= 0)
         {
@@ -245,15 +247,15 @@ public class CountDownTimer
         this.SurplusGameTime = 0;
         this.gText = null;
         this.text = null;
-        // After this, any trigger call or RegisterProgressEvent throws until a new dictionary is
-        // assigned.
-        this._triggerEvent = null;
+        // The triggers start empty again, so the timer can be set and started anew.
+        this._triggerEvent = new Dictionary<int, Action>();
         this._onCompleted = null;
     }
 
     public void ReduceTime(int consumeTime)
     {
         this.SurplusGameTime -= consumeTime;
+        END_TIME -= consumeTime;
         UpdateUI();
         if(SurplusGameTime <= 0)
         {
