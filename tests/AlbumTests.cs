@@ -193,6 +193,36 @@ public class AlbumTests
         });
     }
 
+    // Each download answers: a level background with no loader gets its texture, a live video that
+    // can't be decrypted gets null, and so does one dropped by a hard cancel of the fast queue.
+    [Fact]
+    public void DownloadsAnswerTheirCallersWhenTheyLoadFailOrAreCancelled()
+    {
+        GameBoot.ToLobby();
+        string bg = ConfigManager.GetLevelUnlockConfig().Last().Name;
+        File.Delete(Path.Combine(ImageLoader2.getResPath(), "LevelAlbums", bg + ".jpg"));
+        ImageLoadResult shown = null;
+        ImageLoader2.SetImgLoader(null, bg, r => shown = r, "LevelAlbums/", "LevelAlbums", true, false, true);
+        Assert.True(GameBoot.RunUntil(() => shown != null, 5f), "background");
+
+        string served = Path.Combine(System.AppContext.BaseDirectory, "res", "cdn", ConfigManager.GetConfigResVersion(), "LiveAlbums", "bad_1.mp4");
+        File.WriteAllText(served, "not encrypted");
+        try
+        {
+            string got = "none", dropped = "none";
+            GartaZa.LiveVideoManager.Instance.GetVideoLocalPath("bad_1", p => got = p);
+            Assert.True(GameBoot.RunUntil(() => got == null, 5f), "undecryptable video");
+            GartaZa.LiveVideoManager.Instance.GetVideoLocalPath("none_1", p => dropped = p);
+            EngineLoop.Run(0.1f);
+            GartaZa.LiveVideoManager.Instance.GetVideoLocalPath("none_2", p => { }, true, 1, true);
+            Assert.Null(dropped);
+        }
+        finally
+        {
+            File.Delete(served);
+        }
+    }
+
     // A live video unlocked for coins is downloaded, decrypted for the player and played; it is saved for coins.
     [Fact]
     public void LiveVideoUnlocksForCoinsPlaysDecryptedAndIsSaved()

@@ -151,6 +151,56 @@ public class ChatPotTests
         Close(Pot);
     });
 
+    // Entries of one kind are paid together: two of 60 coins don't fit 100, and nothing is taken.
+    [Fact]
+    public void EntriesOfOneKindMustFitTheBalanceTogether()
+    {
+        GameBoot.ToLobby();
+        GameData.Coin.Value = 100;
+        bool? paid = null;
+        ConsumeService.Consume(new[] { 101, 101 }, new[] { 60, 60 }, ok => paid = ok);
+        Assert.False(paid);
+        Assert.Equal(100, GameData.Coin.Value);
+    }
+
+    // A full pot still animating draws once: nothing redraws it after it is closed.
+    // A confirmed ad task whose tickets can't be paid stays a task.
+    [Fact]
+    public void FullPotDrawsOnceAndAnUnpaidTaskStaysATask() => WithGift(() =>
+    {
+        var history = SaveManager.GetSaveObject().saveingpot_history;
+        var full = new SavingPotEntry { tableId = 1, amount = 100, amountStr = "$100.00", orderID = "11112222", needShowAni = true };
+        var task = new SavingPotEntry { tableId = 1, amount = 100, amountStr = "$100.00", orderID = "33334444", status = PotStatus.Task, videoCount = 3 };
+        decimal tickets = GameData.Ticket.Value;
+        history.Add(full);
+        try
+        {
+            SaveManager.GetSaveObject().saveingpot_ch = 100f;
+            Open(UiMessageIds.SaveingPotUI_Open);
+            Assert.True(GameBoot.RunUntil(() => Text(Pot + "text_nowch") == "$100.00", 3f), "full pot");
+            Close(Pot);
+            SaveManager.GetSaveObject().last_saveingpot_ch = 0f;
+            EngineLoop.Run(0.5f);
+            Assert.Equal(0f, SaveManager.GetSaveObject().last_saveingpot_ch);
+
+            history.Remove(full);
+            history.Add(task);
+            GameData.Ticket.Value = 0; // the task's 100 tickets can't be paid
+            Open(UiMessageIds.SaveingPotUI_Open);
+            Assert.True(GameBoot.RunUntil(() => ToolkitDebug.Find(Pot + "btn_confirm") != null, 2f), "task page");
+            Assert.True(Tap(Pot + "btn_confirm"));
+            EngineLoop.Run(3f);
+            Assert.Equal(PotStatus.Task, task.status);
+            Close(Pot);
+        }
+        finally
+        {
+            history.Remove(full);
+            history.Remove(task);
+            GameData.Ticket.Value = tickets;
+        }
+    });
+
     [Fact]
     public void SmallAwardFormRefusesABadAccountOrNameAndSendsAGoodOne()
     {

@@ -68,6 +68,9 @@ public class LobbyTests
         Assert.False(string.IsNullOrEmpty(ToolkitDebug.Find("Popup/com_jilu/panel/item0/name").text));
         Close("Popup/com_jilu", UiMessageIds.RecordViewUI_Close);
         Close("Highest/com_broadcast1", UiMessageIds.BroadcastUI_Close);
+        // The closed banner is off the lobby's tick.
+        var tick = (Action)typeof(GartaZa.HallManager).GetField("OneSecondTick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(GartaZa.HallManager.Instance);
+        Assert.DoesNotContain(tick?.GetInvocationList() ?? Array.Empty<Delegate>(), d => d.Target is BroadcastUI);
     }
 
     // Collect pays the day's reward, appends today to SignState and clears the red dot.
